@@ -1,0 +1,26 @@
+/// <summary>
+/// Holds four unnamed flags, a start and end index and an enabled switch; the constructor sets all
+/// of these, while text starts empty and is filled in separately.
+/// </summary>
+class CommentMessageWithNodeInfo
+{
+	internal bool firstFlag;
+	internal bool secondFlag;
+	internal bool thirdFlag;
+	internal bool fourthFlag;
+	internal int startIndex;
+	internal int endIndex;
+	internal bool enabled;
+	internal string text = "";
+
+	internal CommentMessageWithNodeInfo(bool firstFlag, bool secondFlag, bool thirdFlag, bool fourthFlag, int startIndex, int endIndex, bool enabled)
+	{
+		this.firstFlag = firstFlag;
+		this.secondFlag = secondFlag;
+		this.thirdFlag = thirdFlag;
+		this.fourthFlag = fourthFlag;
+		this.startIndex = startIndex;
+		this.endIndex = endIndex;
+		this.enabled = enabled;
+	}
+}

@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+/// <summary>
+/// Snapshot of the converter's per-position state, saved and restored around preprocessor branches
+/// so each branch starts from the same state.
+/// </summary>
+internal class ConversionState
+{
+
+	internal bool StateFlag1;
+	internal bool StateFlag2;
+	internal bool StateFlag3;
+	internal bool StateFlag4;
+	internal bool StateFlag5;
+	internal bool StateFlag6;
+	internal bool StateFlag7;
+	internal bool StateFlag8;
+
+	internal bool StateFlag9;
+
+	internal Stack<z_a1074> TypeStack = new Stack<z_a1074>();
+
+	internal Stack<z_a1061> BlockStack = new Stack<z_a1061>();
+	internal Stack<string> NameStack = new Stack<string>();
+
+	internal string StateText1 = "";
+	internal string StateText2 = "";
+
+	internal string StateText3 = "";
+	internal string StateText4 = "";
+
+	internal ConversionState()
+	{
+	}
+
+	internal ConversionState Clone
+	{
+		// Stacks are copied by pushing the ToArray result in reverse, because ToArray returns top
+		// first; pushing from the last element restores the original top.
+		get
+		{
+			ConversionState copy = new ConversionState();
+			if (TypeStack.Count > 0)
+			{
+				z_a1074[] types = TypeStack.ToArray();
+				for (int i = types.Length - 1; i >= 0; i--)
+				{
+					// Each type and block entry is pushed as its z_a489 value rather than the same
+					// reference.
+					copy.TypeStack.Push(types[i].z_a489);
+				}
+			}
+			if (BlockStack.Count > 0)
+			{
+				z_a1061[] blocks = BlockStack.ToArray();
+				for (int i = blocks.Length - 1; i >= 0; i--)
+				{
+					copy.BlockStack.Push(blocks[i].z_a489);
+				}
+			}
+			if (NameStack.Count > 0)
+			{
+				string[] names = NameStack.ToArray();
+				for (int i = names.Length - 1; i >= 0; i--)
+				{
+					copy.NameStack.Push(names[i]);
+				}
+			}
+			// Flags and texts are copied by value, so later changes to the copy never reach the
+			// original.
+			copy.StateFlag1 = StateFlag1;
+			copy.StateFlag2 = StateFlag2;
+			copy.StateText1 = StateText1;
+			copy.StateText2 = StateText2;
+			copy.StateFlag3 = StateFlag3;
+			copy.StateFlag4 = StateFlag4;
+			copy.StateFlag5 = StateFlag5;
+			copy.StateFlag6 = StateFlag6;
+			copy.StateFlag7 = StateFlag7;
+			copy.StateFlag8 = StateFlag8;
+			copy.StateFlag9 = StateFlag9;
+			copy.StateText3 = StateText3;
+			copy.StateText4 = StateText4;
+			return copy;
+		}
+	}
+
+	internal string CurrentTypeName
+	{
+		get
+		{
+			// On an empty type stack this yields an empty string, never null.
+			if (TypeStack.Count > 0)
+			{
+				return TypeStack.Peek().z_a1075;
+			}
+			return "";
+		}
+	}
+
+	internal bool CurrentTypeFlag
+	{
+		get
+		{
+			return TypeStack.Count > 0 && TypeStack.Peek().z_a1077;
+		}
+	}
+	internal string CurrentTypeText
+	{
+		get
+		{
+			if (TypeStack.Count > 0)
+			{
+				return TypeStack.Peek().z_a1076;
+			}
+			return "";
+		}
+	}
+}

@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+/// <summary>
+/// Describes one open code block on the parser's block stack: its kind, its header line and how far
+/// its header has been parsed.
+/// </summary>
+internal class BlockInfo
+{
+    internal BlockType BlockType;
+    internal string BlockName = "";
+    internal HeaderParseState State;
+    internal string TypeParameters = "";
+    internal string BaseTypeList = "";
+    internal bool IsStatic;
+    internal bool IsPartial;
+    internal string HeaderLine;
+
+    internal BlockInfo(BlockType blockType, string headerLine)
+    {
+        BlockType = blockType;
+        State = HeaderParseState.HeaderState;
+        HeaderLine = headerLine;
+    }
+
+    internal BlockInfo(BlockType blockType, HeaderParseState state, string headerLine)
+    {
+        BlockType = blockType;
+        State = state;
+        HeaderLine = headerLine;
+    }
+
+    /// <summary>
+    /// Shallow copy: the string fields are shared, which is harmless because strings are immutable.
+    /// </summary>
+    internal BlockInfo Clone { get { BlockInfo copy = (BlockInfo)MemberwiseClone(); return copy; } }
+
+    /// <summary>
+    /// Pops at most one block per call. An empty stack leaves closedBlocks empty and every out flag
+    /// false. The popped block is removed even when the next line continues it with else, catch or
+    /// finally.
+    /// </summary>
+    internal static void CloseBlocks(System.Collections.Generic.Stack<BlockInfo> blockStack, System.Collections.Generic.List<string> lines, int lineIndex, bool checkState, System.Collections.Generic.Queue<ClosedBlock> closedBlocks, out bool closedClass, out bool closedStruct, out bool closedMethod, out bool closedEnum, out bool closedInterface, out bool closedNamespace, ref bool inEnum, ref bool inInterface)
+    {
+        closedClass = false;
+        closedStruct = false;
+        closedMethod = false;
+        closedEnum = false;
+        closedInterface = false;
+        closedNamespace = false;
+
+        bool isFirst = true;
+        // The queue is cleared first so it only describes the block closed by this call.
+        closedBlocks.Clear();
+        while (true)
+        {
+            if (blockStack.Count == 0)
+                break;
+            if (isFirst)
+            {
+                ClosedBlock closedBlock = new ClosedBlock();
+                closedBlocks.Enqueue(closedBlock);
+                BlockInfo block = blockStack.Pop();
+
+                bool blockEnded;
+                // On the first pass isFirst is true, so checkState is passed through unchanged.
+                CloseBlock(block, lines, lineIndex, !isFirst ? false : checkState, out blockEnded, out closedClass, out closedStruct, out closedMethod, out closedEnum, out closedInterface, out closedNamespace, ref inEnum, ref inInterface);
+                closedBlock.BlockType = block.BlockType;
+                closedBlock.BlockName = block.BlockName;
+
+                // A false blockEnded means an else, catch or finally follows. The loop then stops,
+                // so this call closes nothing further.
+                if (blockEnded)
+                {
+                    isFirst = false;
+                    continue;
+                }
+                break;
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Sets blockEnded and at most one closed flag for the given block. inEnum and inInterface are
+    /// only ever cleared here, never set.
+    /// </summary>
+    private static void CloseBlock(BlockInfo block, System.Collections.Generic.List<string> lines, int lineIndex, bool checkState, out bool blockEnded, out bool closedClass, out bool closedStruct, out bool closedMethod, out bool closedEnum, out bool closedInterface, out bool closedNamespace, ref bool inEnum, ref bool inInterface)
+    {
+        closedClass = false;
+        closedStruct = false;
+        closedMethod = false;
+        closedEnum = false;
+        closedInterface = false;
+        closedNamespace = false;
+        blockEnded = true;
+
+        // With checkState on, a block whose header has not reached WaitingForClosingBrace reports
+        // blockEnded true with no flags set.
+        if (checkState && block.State != HeaderParseState.WaitingForClosingBrace)
+            return;
+
+        int nextLineIndex;
+
+        switch (block.BlockType)
+        {
+            case BlockType.IfBlock:
+            case BlockType.ElseIfBlock:
+                // Only the next non-blank line is inspected. A -1 index means no such line exists,
+                // so the block counts as ended.
+                nextLineIndex = LineUtilities.NextNonBlankLineIndex(lines, lineIndex + 1);
+                if (nextLineIndex > -1)
+                {
+                    // A following else keeps the if/else-if chain open, so the brace does not end
+                    // the whole statement.
+                    if (KeywordMatcher.StartsWithKeyword(lines[nextLineIndex].Trim(), Keywords.Else, false, true))
+                    {
+                        blockEnded = false; break;
+                    }
+                }
+                break;
+
+            case BlockType.TryBlock:
+            case BlockType.CatchBlock:
+                nextLineIndex = LineUtilities.NextNonBlankLineIndex(lines, lineIndex + 1);
+                if (nextLineIndex > -1)
+                {
+                    // A try or catch followed by catch or finally is still part of the same try
+                    // statement.
+                    if (KeywordMatcher.StartsWithKeyword(lines[nextLineIndex].Trim(), Keywords.Catch, false, true) ||
+                        KeywordMatcher.StartsWithKeyword(lines[nextLineIndex].Trim(), Keywords.Finally, false, true))
+                    {
+                        blockEnded = false; break;
+                    }
+                }
+                break;
+
+            // These blocks end at their brace and report no closed flag.
+            case BlockType.UnknownBlock:
+            case BlockType.FixedBlock:
+            case BlockType.LockBlock:
+            case BlockType.UsingBlock:
+            case BlockType.PropertyBlock:
+            case BlockType.CheckedBlock:
+            case BlockType.UncheckedBlock:
+                break;
+
+            case BlockType.NamespaceBlock:
+                closedNamespace = true; break;
+
+            case BlockType.MethodBlock:
+            case BlockType.OperatorBlock:
+                closedMethod = true; break;
+
+            case BlockType.EnumBlock:
+                inEnum = false; closedEnum = true; break;
+
+            case BlockType.InterfaceBlock:
+                inInterface = false; closedInterface = true; break;
+
+            case BlockType.ClassBlock:
+                closedClass = true; break;
+
+            case BlockType.StructBlock:
+                closedStruct = true; break;
+        }
+    }
+}
+
+/// <summary>
+/// Holds one source file's text, lines, tokens, statements and the set of namespaces it can see.
+/// </summary>
+internal class SourceFileInfo
+{
+    internal string Source;
+    internal string FilePath;
+    internal string ProjectName;
+    internal string NamespaceName;
+    internal bool IsMainFile;
+    internal bool IsGenerated;
+    internal bool IsPartialClass;
+    internal bool IsConverted;
+    /// <summary>
+    /// This initial list is replaced by the tokenizer's result in the constructor.
+    /// </summary>
+    internal System.Collections.Generic.List<CodeToken> Tokens = new System.Collections.Generic.List<CodeToken>();
+    internal System.Collections.Generic.List<CodeStatement> Statements = new System.Collections.Generic.List<CodeStatement>();
+    internal System.Collections.Generic.List<string> Lines;
+    internal System.Collections.Generic.HashSet<NamespaceKey> KnownNamespaces = new System.Collections.Generic.HashSet<NamespaceKey>();
+
+    internal SourceFileInfo(string source, string filePath, string projectName, string namespaceName, int projectIndex, bool isMainFile, bool isGenerated, bool isPartialClass, System.Collections.Generic.List<string> lines, System.Collections.Generic.HashSet<ImportInfo> imports)
+    {
+        Source = source;
+        FilePath = filePath;
+        ProjectName = projectName;
+        NamespaceName = namespaceName;
+        IsMainFile = isMainFile;
+        IsGenerated = isGenerated;
+        IsPartialClass = isPartialClass;
+
+        Tokens = CodeTokenizer.Tokenize(Source, Source);
+        Lines = lines;
+
+        foreach (ImportInfo import in imports)
+        {
+            // KnownNamespaces is a HashSet, so an import repeated directly or through nesting is
+            // kept once.
+            NamespaceKeys.Add(import.Name, import.ProjectIndex, KnownNamespaces);
+
+            // Nested namespaces of each import are added as well. A null result means there are
+            // none to add.
+            System.Collections.Generic.HashSet<NamespaceEntry> childNamespaces = NamespaceRegistry.Current.GetNestedNamespaces(import.NamespaceName, import.ProjectIndex);
+            if (childNamespaces != null)
+            {
+                foreach (NamespaceEntry child in childNamespaces)
+                {
+                    NamespaceKeys.Add(child.Name, child.ProjectIndex, KnownNamespaces);
+                }
+            }
+        }
+
+        // namespaceName must not be null. An empty name skips the file's own nested namespaces.
+        if (NamespaceName.Length > 0)
+        {
+            // projectIndex is used only for the file's own namespace; each import supplies its own
+            // index.
+            System.Collections.Generic.HashSet<NamespaceEntry> namespaces = NamespaceRegistry.Current.GetNestedNamespaces(NamespaceName, projectIndex);
+            if (namespaces != null)
+            {
+                foreach (NamespaceEntry ns in namespaces)
+                {
+                    NamespaceKeys.Add(ns.Name, ns.ProjectIndex, KnownNamespaces);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Tokens, Lines and KnownNamespaces are given new collections so the copy can change them
+    /// without touching the original. Statements stays shared.
+    /// </summary>
+    internal SourceFileInfo Clone { get { SourceFileInfo copy = (SourceFileInfo)MemberwiseClone(); copy.Tokens = CollectionCloner.Clone<CodeToken>(Tokens, null); copy.Lines = CollectionCloner.Clone<string>(Lines, null); copy.KnownNamespaces = CollectionCloner.Clone<NamespaceKey>(KnownNamespaces, null); return copy; } }
+}

@@ -1,0 +1,55 @@
+/// <summary>
+/// A member queued for output. It starts in HeaderState unless a state is given.
+/// </summary>
+internal class PendingMember
+{
+	internal _g1667 Owner;
+	internal ElvaLin_g290 State;
+	internal bool IsMarked;
+	internal bool IsDone = false;
+
+	internal string LeadingText = "";
+	internal string TrailingText = "";
+	internal string Signature = "";
+
+	internal string Content;
+	internal bool HasContent;
+
+	internal PendingMember(_g1667 owner, string content)
+	{
+		Owner = owner;
+		State = ElvaLin_g290.HeaderState;
+		Content = content;
+	}
+	internal PendingMember(_g1667 owner, ElvaLin_g290 state, string content)
+	{
+		Owner = owner;
+		State = state;
+		Content = content;
+	}
+	private PendingMember()
+	{
+	}
+
+	/// <summary>
+	/// Returns a new instance on every read. Fields are copied one by one, so a field added later
+	/// must be added here too.
+	/// </summary>
+	internal PendingMember Copy
+	{
+		get
+		{
+			PendingMember copy = new PendingMember();
+			copy.Owner = this.Owner;
+			copy.State = this.State;
+			copy.LeadingText = this.LeadingText;
+			copy.IsMarked = this.IsMarked;
+			copy.TrailingText = this.TrailingText;
+			copy.Signature = this.Signature;
+			copy.IsDone = this.IsDone;
+			copy.Content = this.Content;
+			copy.HasContent = this.HasContent;
+			return copy;
+		}
+	}
+}
