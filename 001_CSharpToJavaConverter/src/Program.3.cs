@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Text;
 using System.Runtime.InteropServices;
 
-internal static class Program
+internal static partial class Program
 {
     /// <summary>
     /// Placeholder text written after CommentStart. GetEndOfStatementIndex treats it as a closing

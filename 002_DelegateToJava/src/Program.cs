@@ -73,7 +73,7 @@ namespace DelegateToJava
                     {
                         result += f;
                     }
-                    result += cs.Substring(header.Index + header.Length + content.Length + (f == NoRule ? 0 : f.Length));
+                    result += cs.Substring(header.Index + header.Length + content.Length);
                 }
                 cs = result;
             }

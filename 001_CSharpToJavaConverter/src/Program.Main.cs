@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The program's start: with no arguments it opens the main window; the window is kept here for
+/// the callers that ask for Program.MainForm.
+/// </summary>
+internal static partial class Program
+{
+	internal static frmMain MainForm;
+	internal static bool RunningFromCommandLine;
+
+	[STAThread]
+	private static void Main(string[] args)
+	{
+		Application.EnableVisualStyles();
+		Application.SetCompatibleTextRenderingDefault(false);
+
+		MainForm = new frmMain();
+		Application.Run(MainForm);
+	}
+}

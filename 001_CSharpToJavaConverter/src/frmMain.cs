@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// The main window: the menu and toolbar on top, and the Snippet, Project and Folder tabs below.
+/// </summary>
+internal partial class frmMain : Form
+{
+	public frmMain()
+	{
+		this.InitializeComponent();
+	}
+}
