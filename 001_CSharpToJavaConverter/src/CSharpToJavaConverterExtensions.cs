@@ -45,110 +45,6 @@ internal enum UnsignedIntegerType : int
 	UnsignedLong = 4,
 }
 
-/// <summary>
-/// Where a referenced code element is declared: the user's source, a custom assembly or a system
-/// assembly.
-/// </summary>
-internal enum CodeOrigin : int
-{
-	UserCode = 0,
-	CustomAssemblyCode = 1,
-	SystemAssemblyCode = 2,
-}
-
-internal enum CommentKind : int
-{
-	Note = 0,
-	Warning = 1,
-	ToDo = 2,
-}
-
-/// <summary>
-/// Conversion problems reported to the user. Each member has an explicit number, so new issues
-/// belong at the end and existing numbers stay fixed.
-/// </summary>
-internal enum ConversionIssue : int
-{
-	ThrowExpression = 0,
-	RefReturnLocalOrMethodCall = 1,
-	LocalFunction = 2,
-	TupleReturningMethod = 3,
-	OtherTupleUsage = 4,
-	CaseWhenClause = 5,
-	CasePatternVariable = 6,
-	IsOperatorPatternVariable = 7,
-	CSharpUnsafeCode = 8,
-	CoalesceOperator = 9,
-	NoEquivalentToChecked = 10,
-	NoEquivalentToUnchecked = 11,
-	ImplicitTyping = 12,
-	GenericCovarianceContravariance = 13,
-	NoEquivalentToAwait = 14,
-	NoEquivalentToAsync = 15,
-	MultipleUsesOfIncrementOrDecrementOperatorsOnProperties = 16,
-	IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements = 17,
-	CatchFilter = 18,
-	ObjectInitializerHasNoEquivalent = 19,
-	Attributes = 20,
-	NoEquivalentToModifier = 21,
-	NoEquivalentToShadows = 22,
-	OperatorOverloadNotConverted = 23,
-	InterfaceMethodsWillNeedAdjustment = 24,
-	PartialMethods = 25,
-	NoGoto = 26,
-	/// <summary>
-	/// RightShiftReplaced and RightShiftNotReplaced are separate issues, so the report shows
-	/// whether the shift was rewritten.
-	/// </summary>
-	RightShiftReplaced = 27,
-	RightShiftNotReplaced = 28,
-	CallsToPostIncrementAndPostIncrementInControlStatements = 29,
-	KeywordSoChangeName = 30,
-	NoPreprocessor = 31,
-	NoUserDefinedValueTypes = 32,
-	FollowingPackageShouldBeSavedToSeparateFile = 33,
-	IteratorsOnlyConvertedWithinLoopContexts = 34,
-	NoJavaConcurrentHashMapMethodEquivalent = 35,
-	NoJavaTwoArgumentVersionOfRandomNextInt = 36,
-	ListEqualsNotIdenticalToSequenceEqual = 37,
-	ArrayEqualsNotIdenticalToSequenceEqual = 38,
-	StreamReaderConstructorNotIdentical = 39,
-	StreamWriterConstructorNotIdentical = 40,
-	StreamAmbiguous = 41,
-	FileStreamAmbiguous = 42,
-	FileModeAmbiguous = 43,
-	MemoryStreamAmbiguous = 44,
-	ComparisonInvolvingNullableTypeInstances = 45,
-	ArithmeticOperationInvolvingNullableTypeInstances = 46,
-	BitwiseOperationInvolvingNullableTypeInstances = 47,
-	NoEquivalentToGetLowerBound = 48,
-	NoIgnoreCaseParameterForEnumValueOf = 49,
-	NoEquivalentToMidpointRounding = 50,
-	UpperBoundOrGetLengthMethodCanOnlyBeConvertedWhenArgumentIsIntegerLiteral = 51,
-	FormatSpecifierIsNotConverted = 52,
-	EventCannotBeConvertedToJava = 53,
-	NoEquivalentToLINQ = 54,
-	ConstructorDeclaredOutsideOfType = 55,
-	ArgListKeyword = 56,
-	DynamicKeyword = 57,
-	OverloadedMethodsCreated = 58,
-	NoEquivalentToOptionalParameters = 59,
-	NamespaceAliases = 60,
-	TypeAliases = 61,
-	UsingBlock = 62,
-	CouldNotResolveNamedParameters = 63,
-	NoEquivalentToFixedBlocks = 64,
-	NoEquivalentToExternAlias = 65,
-	FixedSizeBuffers = 66,
-	NoEquivalentToSizeOf = 67,
-	SwitchConvertedToIfElse = 68,
-	EventWireups = 69,
-	StackAlloc = 70,
-	YieldKeyword = 71,
-	NoCheckedBlocks = 72,
-	NoUncheckedBlocks = 73,
-}
-
 internal enum BracketKind : int
 {
 	Round = 0,
@@ -193,37 +89,6 @@ internal enum ControlBlockKind : int
 }
 
 /// <summary>
-/// The names follow precedence order: each step adds the next looser group of operators
-/// ("OrHigher"). A lower number binds tighter, and None (8) sorts after every real level.
-/// </summary>
-internal enum OperatorPrecedence : int
-{
-	UnaryOps = 0,
-	MultiplicativeOrHigher = 1,
-	AdditiveOrHigher = 2,
-	BitShiftsOrHigher = 3,
-	RelationalOrHigher = 4,
-	EqualityOrHigher = 5,
-	BitwiseOrHigher = 6,
-	LogicalOrHigher = 7,
-	None = 8,
-}
-
-/// <summary>
-/// Versions rise with their numbers, from Version2 = 0 to Version4p5 = 4. None is 5, so a plain
-/// "greater than" test also matches None.
-/// </summary>
-internal enum FrameworkVersion : int
-{
-	Version2 = 0,
-	Version3 = 1,
-	Version3p5 = 2,
-	Version4 = 3,
-	Version4p5 = 4,
-	None = 5,
-}
-
-/// <summary>
 /// None is 0 here, unlike DeclaredTypeKind and FrameworkVersion, where None is the last member.
 /// </summary>
 internal enum PrimitiveTypeKind : int
@@ -254,29 +119,6 @@ internal enum DpiSetting : int
 	DPIRegular = 0,
 	DPILarge = 1,
 	DPIExtraLarge = 2,
-}
-
-internal enum CodeLanguage : int
-{
-	VBCode = 0,
-	CPlusCode = 1,
-	JavaCode = 2,
-	CSharpCode = 3,
-}
-
-internal enum MemberKind : int
-{
-	None = 0,
-	Fields = 1,
-	Methods = 2,
-	Properties = 3,
-}
-
-internal enum VariableScope : int
-{
-	Local = 0,
-	ClassLevel = 1,
-	Global = 2,
 }
 
 /// <summary>
@@ -327,27 +169,6 @@ internal enum MethodReferenceKind : int
 	OuterClassStaticMethods = 2,
 	OuterClassInstanceMethods = 3,
 	DelegateVariable = 4,
-}
-
-/// <summary>
-/// Two states: reading a header, then waiting for the brace that closes it.
-/// </summary>
-internal enum HeaderParseState : int
-{
-	HeaderState = 0,
-	WaitingForClosingBrace = 1,
-}
-
-internal enum InterfaceKind : int
-{
-	GenericEnumerable = 0,
-	NonGenericEnumerable = 1,
-	Comparer = 2,
-	Comparable = 3,
-	Dictionary = 4,
-	List = 5,
-	Collection = 6,
-	Disposable = 7,
 }
 
 /// <summary>

@@ -34,7 +34,7 @@ static class CodeSearch
 	}
 	
 	// show search dialog
-	internal static void ShowFindDialog(RichTextBox window, CodeWindowType windowType)
+	internal static void ShowFindDialog(RichTextBox window, CodeSectionType windowType)
 	{
 		// Stored before the empty check so find-again still targets this window even when no
 		// dialog opens.
@@ -43,13 +43,13 @@ static class CodeSearch
 		// must be some data to search
 		if (searchWindow.Text.Trim().Length == 0)
 		{
-			if (windowType == CodeWindowType.Original)
+			if (windowType == CodeSectionType.OriginalCode)
 			{
-				MessageBox.Show(MainModule.frmMain, "There is no original code to search.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(Program.MainForm, "There is no original code to search.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			else
 			{
-				MessageBox.Show(MainModule.frmMain, "There is no converted code to search.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(Program.MainForm, "There is no converted code to search.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			
 			searchWindow.Focus();
@@ -57,7 +57,7 @@ static class CodeSearch
 		}
 		
 		string title;
-		if (windowType == CodeWindowType.Original)
+		if (windowType == CodeSectionType.OriginalCode)
 		{
 			title = "Find in Original Code";
 		}
@@ -70,7 +70,7 @@ static class CodeSearch
 		FindDialog dialog = new FindDialog(title, searchTerm, matchCase, wholeWord, new FindDialog.SearchMethodDelegate(Find));
 		// The dialog calls Find back on each search, which records the term and options for
 		// find-again.
-		dialog.ShowDialog(MainModule.frmMain);
+		dialog.ShowDialog(Program.MainForm);
 	}
 	
 	// find again
@@ -129,7 +129,7 @@ static class CodeSearch
 
 			if (position == -1)
 			{
-				MessageBox.Show(MainModule.frmMain, "The term \"" + searchTerm + "\" was not found.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(Program.MainForm, "The term \"" + searchTerm + "\" was not found.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 	}

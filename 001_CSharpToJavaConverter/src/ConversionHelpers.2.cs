@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Line-based rewrites of single source constructs; most take the line by ref and edit it in place.
 /// </summary>
-internal static class ConversionHelpers
+internal static partial class ConversionHelpers
 {
 	internal static void ConvertImplicitArrayCreation(ref string line)
 	{

@@ -7,7 +7,7 @@ using System.Text;
 /// parameters or by inserting into the shared line list, so callers must reread their indexes after
 /// a call.
 /// </summary>
-internal static class ConversionHelpers
+internal static partial class ConversionHelpers
 {
 	internal static void InitializeStatics()
 	{

@@ -9,6 +9,10 @@ internal static class ConversionSettings
 {
     internal const string RegionHandlingComment = "comment";
     internal const string RegionHandlingRemove = "remove";
+    internal const string RegionComment = "comment";
+    internal const string RegionRemove = "remove";
+    private const string AdjustPropertyCallsKey = "Adjust syntax for .net framework property calls";
+    private const string UseStringEqualsHelperKey = "Use String Equals Helper Method";
     const string AdjustFrameworkPropertyCallsKey = "Adjust syntax for .net framework property calls";
     const string ConvertDateTimeKey = "Convert DateTime to LocalDateTime";
     const string BypassAttributeConversionKey = "Bypass Attribute Conversion";
@@ -31,6 +35,8 @@ internal static class ConversionSettings
 
         set
         {
+            // Booleans are stored lowercase, "true" or "false", and read back through
+            // Convert.ToBoolean.
             TorbeLio.SetOptionValue(AdjustFrameworkPropertyCallsKey, value.ToString().ToLower());
         }
     }
@@ -48,6 +54,7 @@ internal static class ConversionSettings
         {
             TorbeLio.SetOptionValue(ConvertDateTimeKey, value.ToString().ToLower());
             // This setting change also calls _g462._g507 right after saving.
+            // Date/time mappings depend on this option and are rebuilt whenever it changes.
             _g462._g507();
         }
     }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// Snapshot of the converter's per-position state, saved and restored around preprocessor branches
 /// so each branch starts from the same state.
 /// </summary>
-internal class ConversionState
+internal partial class ConversionState
 {
 
 	internal bool StateFlag1;
@@ -23,17 +23,12 @@ internal class ConversionState
 	internal Stack<z_a1074> TypeStack = new Stack<z_a1074>();
 
 	internal Stack<z_a1061> BlockStack = new Stack<z_a1061>();
-	internal Stack<string> NameStack = new Stack<string>();
 
 	internal string StateText1 = "";
 	internal string StateText2 = "";
 
 	internal string StateText3 = "";
 	internal string StateText4 = "";
-
-	internal ConversionState()
-	{
-	}
 
 	internal ConversionState Clone
 	{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
  * Holds the state of the converter while it works through the code.
  * A copy of the state can be taken with the Copy property.
  */
-internal class ConversionState
+internal partial class ConversionState
 {
 	internal TargetType AssignmentTarget;
 	internal bool InMethodBody;

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
 /// Shared helpers for the converters. All state here is static, so the temp-variable counter, the
 /// help settings and the indent string are shared by every caller in the process.
 /// </summary>
-internal static class ConversionUtilities
+internal static partial class ConversionUtilities
 {
     internal const string IgnoreLine = "ignore";
     internal const string TempFlag = "ConverterTempFlag_"; //not quite as unique as I would like, but at least it's something, and cuts down on the number of characters that were causing conversion problems

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Static state shared by a whole conversion run. Reset must run between runs, or items from an
 /// earlier run stay visible.
 /// </summary>
-internal static class ConversionUtilities
+internal static partial class ConversionUtilities
 {
 	internal static void Reset()
 	{

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Conversion options read once from user storage when the class is first touched, and written back
 /// on every property set.
 /// </summary>
-internal static class ConverterSettings
+internal static partial class ConverterSettings
 {
 
 	private const string FilePerTypeKey = "File per Type";

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 /// <summary>Stores the application options, providing methods to set initial property values and access the settings.</summary>
 
-internal static class ConverterSettings
+internal static partial class ConverterSettings
 {
 
 	/// <summary>One of the application settings properties.</summary>

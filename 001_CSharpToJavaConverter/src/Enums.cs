@@ -45,19 +45,15 @@ internal enum JavaStreamType : int
     None = 10,
 }
 
+/// <summary>
+/// Where a referenced code element is declared: the user's source, a custom assembly or a system
+/// assembly.
+/// </summary>
 internal enum CodeOrigin : int
 {
     UserCode = 0,
     CustomAssemblyCode = 1,
     SystemAssemblyCode = 2,
-}
-
-internal enum BracketType : int
-{
-    Round = 0,
-    Square = 1,
-    Curly = 2,
-    Angle = 3,
 }
 
 internal enum ProjectGrouping : int
@@ -68,6 +64,10 @@ internal enum ProjectGrouping : int
 
 /// <summary>
 /// None is last here, so default(TypeKind) is ClassType rather than None.
+/// None is the last member, so default(TypeKind) and any unassigned field of this type is
+/// ClassType, not None.
+/// None comes last, so default(TypeKind) and an uninitialised field of this type equal ClassType,
+/// not None. Check for None explicitly rather than relying on zero.
 /// </summary>
 internal enum TypeKind : int
 {
@@ -97,6 +97,8 @@ internal enum ControlBlockType : int
 /// <summary>
 /// Values rise as binding gets looser, from unary at 0 to None at 8, so a numeric comparison orders
 /// two levels by how tightly they bind. Inserting a level means renumbering every level after it.
+/// The names follow precedence order: each step adds the next looser group of operators
+/// ("OrHigher"). A lower number binds tighter, and None (8) sorts after every real level.
 /// </summary>
 internal enum OperatorPrecedence : int
 {
@@ -116,7 +118,12 @@ internal enum OperatorPrecedence : int
 
 /// <summary>
 /// Versions ascend with their values, so a numeric comparison tells whether one version is later
-/// than another. None is 4, which is above every real version and also the largest value.
+/// than another. None is 5, which is above every real version and also the largest value.
+/// Versions rise with their numbers, from Version2 = 0 to Version4p5 = 4. None is 5, so a plain
+/// "greater than" test also matches None.
+/// None is last, so the default value is Version2. Members are in ascending version order, so
+/// comparisons like "at least Version4" only hold while new versions are added before None in
+/// order.
 /// </summary>
 internal enum FrameworkVersion : int
 {
@@ -124,7 +131,8 @@ internal enum FrameworkVersion : int
     Version3 = 1,
     Version3p5 = 2,
     Version4 = 3,
-    None = 4,
+    Version4p5 = 4,
+    None = 5,
 }
 
 /// <summary>
@@ -180,6 +188,7 @@ internal enum CollectionKind : int
 
 /// <summary>
 /// This is a read-only contract: implementers supply only getters.
+/// Describes a generic type by its type-parameter count and its full name.
 /// </summary>
 internal interface IGenericTypeInfo
 {
@@ -266,6 +275,9 @@ internal enum LineType : int
     PreservedMultilineStringFieldInitializer = 16,
 }
 
+/// <summary>
+/// Two states: reading a header, then waiting for the brace that closes it.
+/// </summary>
 internal enum HeaderParseState : int
 {
     HeaderState = 0,
@@ -368,8 +380,12 @@ internal enum CommentKind : int
 }
 
 /// <summary>
-/// The values run from 0 to 82 with no gaps. Add new issues at the end so that existing numbers
+/// The values run from 0 to 88 with no gaps. Add new issues at the end so that existing numbers
 /// keep their meaning.
+/// Conversion problems reported to the user. Each member has an explicit number, so new issues
+/// belong at the end and existing numbers stay fixed.
+/// Values follow declaration order. Append new issues at the end so that stored or cast values of
+/// existing members do not shift.
 /// </summary>
 internal enum ConversionIssue : int
 {
@@ -412,6 +428,10 @@ internal enum ConversionIssue : int
     InterfaceMethodsWillNeedAdjustment = 36,
     PartialMethods = 37,
     NoGoto = 38,
+    /// <summary>
+    /// RightShiftReplaced and RightShiftNotReplaced are separate issues, so the report shows
+    /// whether the shift was rewritten.
+    /// </summary>
     RightShiftReplaced = 39,
     RightShiftNotReplaced = 40,
     CallsToPostIncrementAndPostIncrementInControlStatements = 41,
@@ -456,4 +476,10 @@ internal enum ConversionIssue : int
     YieldKeyword = 80,
     NoCheckedBlocks = 81,
     NoUncheckedBlocks = 82,
+    OtherTupleUsage = 83,
+    NoEquivalentToModifier = 84,
+    MultipleInheritanceError = 85,
+    OnlyBeginningOfFileNamespacesCanBeConvertedToPackage = 86,
+    StaticConstructors = 87,
+    EventsNotAvailable = 88,
 }

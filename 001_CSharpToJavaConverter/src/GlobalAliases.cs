@@ -11,3 +11,6 @@
 // Classes with more than one version or piece
 
 // The main window and its panes
+global using frmAppMain = frmMain;
+global using frmConvertCode = frmMain;
+global using ctlLinkedControl = frmMain;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal static class MemberConversion
+internal static partial class MemberConversion
 {
     internal const string AnyClass = "<any>";
 

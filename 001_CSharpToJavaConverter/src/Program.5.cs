@@ -2,84 +2,9 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// Values follow declaration order. Append new issues at the end so that stored or cast values of
-/// existing members do not shift.
-/// </summary>
-internal enum ConversionIssue
-{
-	CoalesceOperator,
-	NoEquivalentToChecked,
-	NoEquivalentToUnchecked,
-	ImplicitTyping,
-	GenericCovarianceContravariance,
-	NoEquivalentToAwait,
-	NoEquivalentToAsync,
-	MultipleUsesOfIncrementOrDecrementOperatorsOnProperties,
-	IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements,
-	CatchFilter,
-	ObjectInitializerHasNoEquivalent,
-	Attributes,
-	StaticConstructors,
-	NoEquivalentToShadows,
-	OperatorOverloadNotConverted,
-	InterfaceMethodsWillNeedAdjustment,
-	PartialMethods,
-	NoGoto,
-	RightShiftReplaced,
-	RightShiftNotReplaced,
-	CallsToPostIncrementAndPostIncrementInControlStatements,
-	KeywordSoChangeName,
-	NoPreprocessor,
-	NoUserDefinedValueTypes,
-	EventsNotAvailable,
-	OnlyBeginningOfFileNamespacesCanBeConvertedToPackage,
-	IteratorsOnlyConvertedWithinLoopContexts,
-	NoJavaConcurrentHashMapMethodEquivalent,
-	NoJavaTwoArgumentVersionOfRandomNextInt,
-	ComparisonInvolvingNullableTypeInstances,
-	ArithmeticOperationInvolvingNullableTypeInstances,
-	BitwiseOperationInvolvingNullableTypeInstances,
-	NoEquivalentToGetLowerBound,
-	NoIgnoreCaseParameterForEnumValueOf,
-	NoEquivalentToMidpointRounding,
-	FormatSpecifierIsNotConverted,
-	UpperBoundOrGetLengthMethodCanOnlyBeConvertedWhenArgumentIsIntegerLiteral,
-	NoEquivalentToLINQ,
-	ConstructorDeclaredOutsideOfType,
-	ArgListKeyword,
-	DynamicKeyword,
-	OverloadedMethodsCreated,
-	NoEquivalentToOptionalParameters,
-	NamespaceAliases,
-	UsingBlock,
-	CouldNotResolveNamedParameters,
-	NoEquivalentToFixedBlocks,
-	NoEquivalentToExternAlias,
-	FixedSizeBuffers,
-	NoEquivalentToSizeOf,
-	SwitchConvertedToIfElse,
-	EventWireups,
-	StackAlloc,
-	YieldKeyword,
-	NoCheckedBlocks,
-	NoUncheckedBlocks
-}
-
-/// <summary>
-/// None comes last, so default(TypeKind) and an uninitialised field of this type equal ClassType,
-/// not None. Check for None explicitly rather than relying on zero.
-/// </summary>
-internal enum TypeKind
-{
-	ClassType,
-	StructType,
-	InterfaceType,
-	EnumType,
-	None
-}
-
-/// <summary>
 /// None is first, so default(DataType) is None. Adding members before it would change that.
+/// None is 0, so default(DataType) is None. Values follow declaration order, so inserting a member
+/// shifts every later value.
 /// </summary>
 internal enum DataType
 {
@@ -104,14 +29,6 @@ internal enum DataType
 	UIntPtr
 }
 
-internal enum MemberKind
-{
-	None,
-	Fields,
-	Methods,
-	Properties
-}
-
 internal enum SolutionItemKind
 {
 	Projects,
@@ -126,6 +43,10 @@ internal enum ParseState
 	WaitingForStatement
 }
 
+/// <summary>
+/// This is the only public type in this file. The others are internal and visible only inside this
+/// assembly.
+/// </summary>
 public enum SourceKind
 {
 	FileSource,
@@ -169,21 +90,6 @@ internal enum OperatorKind
 	OpNotConverted
 }
 
-internal enum CodeLanguage
-{
-	VBCode,
-	CPlusCode,
-	JavaCode,
-	CSharpCode
-}
-
-internal enum CommentKind
-{
-	Note,
-	Warning,
-	ToDo
-}
-
 internal enum CodeSide
 {
 	OriginalCode,
@@ -191,23 +97,10 @@ internal enum CodeSide
 }
 
 /// <summary>
-/// None is last, so the default value is Version2. Members are in ascending version order, so
-/// comparisons like "at least Version4" only hold while new versions are added before None in
-/// order.
-/// </summary>
-internal enum FrameworkVersion
-{
-	Version2,
-	Version3,
-	Version3p5,
-	Version4,
-	Version4p5,
-	None
-}
-
-/// <summary>
 /// Members take the values 0 to 8 in declaration order. If these values are used as grid column
 /// indexes, reordering or inserting a member moves every later column.
+/// Members take the values 0 to 8 in declaration order. Reordering or inserting a member changes
+/// the integer that every later column name maps to.
 /// </summary>
 internal enum ReplacementColumn
 {
@@ -229,6 +122,9 @@ internal enum Scope
 	Global
 }
 
+/// <summary>
+/// UnknownBlock is 0 and is therefore the value of any BlockKind that was never assigned.
+/// </summary>
 internal enum BlockKind
 {
 	UnknownBlock,
@@ -321,6 +217,7 @@ internal enum HelperKind
 
 /// <summary>
 /// NotApplicable is 0, so the default value means a type that is not unsigned.
+/// NotApplicable is 0, so an unassigned UnsignedKind reads as NotApplicable.
 /// </summary>
 internal enum UnsignedKind
 {

@@ -1,4 +1,4 @@
-class ConversionSettings
+class ConversionSettings_2
 {
 	public string InputFilePath;
 	public string InputText;
@@ -19,7 +19,7 @@ class ConversionSettings
 	public PackageMapping Mapping;
 	public string ConvertedText = "";
 
-	public ConversionSettings(string inputFilePath, string inputText, bool includeSystemUsings, string typeName, string typeParameters, string fullTypeName, bool isUsingSectionComingFromNamespace, bool usingStatic, bool preciseMathMode, bool keepDelegatesAsNestedTypes, int fileIndex, bool isNested, bool useSemicolonAfterPackageOrNamespaceDecl, string packageOption, bool useTextAsPackage, bool convertMain, ConversionMode mode, ConverterOptions options)
+	public ConversionSettings_2(string inputFilePath, string inputText, bool includeSystemUsings, string typeName, string typeParameters, string fullTypeName, bool isUsingSectionComingFromNamespace, bool usingStatic, bool preciseMathMode, bool keepDelegatesAsNestedTypes, int fileIndex, bool isNested, bool useSemicolonAfterPackageOrNamespaceDecl, string packageOption, bool useTextAsPackage, bool convertMain, ConversionMode mode, ConverterOptions options)
 	{
 		InputFilePath = inputFilePath;
 		this.InputText = inputText;
@@ -91,13 +91,13 @@ class ConversionSettings
 		}
 	}
 
-	public ConversionSettings CreateCopy
+	public ConversionSettings_2 CreateCopy
 	{
 		get
 		{
 			// Shallow copy: ClassSettings and Mapping stay shared with the original, so changes
 			// made through the copy to either object are seen by both.
-			ConversionSettings returnValue = (ConversionSettings)this.MemberwiseClone();
+			ConversionSettings_2 returnValue = (ConversionSettings_2)this.MemberwiseClone();
 			return returnValue;
 		}
 	}

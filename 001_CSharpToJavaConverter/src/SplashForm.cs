@@ -6,7 +6,7 @@ using System.Windows.Forms;
 internal class SplashForm : Form
 {
 	private PictureBox pictureBox1;
-	private ElvaLin_g510 ctlSplash1;
+	private ctlSplash ctlSplash1;
 	private Container components;
 
 	/// <summary>
@@ -17,7 +17,7 @@ internal class SplashForm : Form
 	{
 		InitializeComponent();
 
-		ctlSplash1._g511(this, isAbout, programName);
+		ctlSplash1.Initialize(this, isAbout, programName);
 
 		if (isAbout) // About
 		{
@@ -32,7 +32,7 @@ internal class SplashForm : Form
 			this.ControlBox = false;
 			// Shrinks the window by a height taken from the splash control, hiding its lower part
 			// while loading.
-			this.Height -= ctlSplash1._g512;
+			this.Height -= ctlSplash1.OkButtonHeight;
 			this.Show();
 			// Forces a paint now, since a modeless splash shown during startup would otherwise not
 			// draw until the message loop runs.
@@ -53,7 +53,7 @@ internal class SplashForm : Form
 	{
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(SplashForm));
 		this.pictureBox1 = new PictureBox();
-		this.ctlSplash1 = new ElvaLin_g510();
+		this.ctlSplash1 = new ctlSplash();
 		((ISupportInitialize)this.pictureBox1).BeginInit();
 		this.SuspendLayout();
 		//

@@ -11,7 +11,7 @@ using System.Reflection;
 /// name and read back with Convert.ToBoolean. The second argument to GetOptionValue is the default
 /// when nothing is stored yet, so only GenerateOverloads starts out enabled.
 /// </summary>
-static class Options
+static partial class Options
 {
 	public static bool ConvertAutoProperties
 	{

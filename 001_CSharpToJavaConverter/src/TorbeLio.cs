@@ -650,6 +650,44 @@ internal static class TorbeLio
         found = default(System.Collections.Generic.KeyValuePair<string, string>);
         return false;
     }
+    // The names the callers use for the members above.
+    internal static bool SettingsFileFoundOnStartup => TorbeLio.IsLoaded();
+    internal static string g_cLastUsed => TorbeLio.defaultAssemblyKey;
+    internal static string GetUserValue(string key, string defaultValue) => TorbeLio.GetUserSetting(key, defaultValue);
+    internal static void SetUserValue(string key, string value) => TorbeLio.SetUserSetting(key, value);
+    internal static string GetOptionValue(string key, string defaultValue) => TorbeLio.GetOptionSetting(key, defaultValue);
+    internal static void SetOptionValue(string key, string value) => TorbeLio.SetOptionSetting(key, value);
+    internal static void RemoveOptionValue(string key) => TorbeLio.RemoveOptionSetting(key);
+    internal static string LastResolvedAssemblyPath(string groupKey, string assemblyName) => TorbeLio.GetResolvedAssembly(groupKey, assemblyName);
+    internal static void AddResolvedAssembly(string groupKey, string assemblyName, string assemblyPath) => TorbeLio.SetResolvedAssembly(groupKey, assemblyName, assemblyPath);
+    internal static void SaveHistoryItem(string groupKey, string itemKey, int firstCount, int secondCount, int thirdCount) => TorbeLio.AddHistoryItem(groupKey, itemKey, firstCount, secondCount, thirdCount);
+    internal static void DeleteHistoryItem(string groupKey) => TorbeLio.RemoveHistoryItems(groupKey);
+    internal static void ClearAllHistoryItems() => TorbeLio.ClearHistoryItems();
+    internal static bool ProjectGroupExists(string groupName) => TorbeLio.HasProjectGroup(groupName);
+    internal static System.Collections.Generic.List<string> SortedProjectGroups => TorbeLio.GetProjectGroupNames();
+    internal static System.Collections.Generic.Dictionary<string, string> TypeReplacementsList => TorbeLio.GetTypeReplacements();
+    internal static System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> StringReplacementsList => TorbeLio.GetStringReplacements();
+    internal static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>> MemberReplacementsList => TorbeLio.GetMemberReplacements();
+    internal static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>> NorvoVioHistoryItems => TorbeLio.GetHistoryItems();
+    internal static void ExportToBackupFile() => TorbeLio.SaveToChosenFile();
+    internal static bool ImportFromBackupFile() => TorbeLio.LoadFromChosenFile();
+    /// <summary>
+    /// The project history and the per-source targets and statistics are stored beside the
+    /// history items; like GetHistoryItems these return or change the live collections.
+    /// </summary>
+    internal static System.Collections.Generic.Dictionary<string, string> NorvoVioProjectHistoryTargetsAndStats => TorbeLio.storage.ProjectHistoryTargetsAndStats;
+    internal static System.Collections.Generic.Dictionary<string, string> NorvoVioFolderHistoryTargetsAndStats => TorbeLio.storage.FolderHistoryTargetsAndStats;
+    internal static void DeleteHistoryProjectItem(string groupKey)
+    {
+        if (TorbeLio.storage.HistoryProjectItems.ContainsKey(groupKey))
+        {
+            TorbeLio.storage.HistoryProjectItems.Remove(groupKey);
+        }
+    }
+    internal static void ClearAllHistoryProjectItems()
+    {
+        TorbeLio.storage.HistoryProjectItems.Clear();
+    }
     /// <summary>
     /// Tries roaming AppData, then local AppData, then common AppData. Each later one is used only
     /// when the one before it throws or gives an empty string.

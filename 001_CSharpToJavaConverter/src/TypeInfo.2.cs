@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Tracks nesting of packages and types as two stacks; the top of each stack is the innermost name
 /// currently being processed.
 /// </summary>
-static class TypeInfo
+static class TypeInfo_2
 {
     static bool isActive = false;
     internal static bool IsActive { get { return isActive; } set { isActive = value; } }

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Settings are read once in the static constructor and each setter persists its value at once.
 /// </summary>
-static class UserSettings
+static partial class UserSettings
 {
 	internal static void Ping() { }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
-internal static class UserSettings
+internal static partial class UserSettings
 {
 	private const string LastSaveSnippetDirKey = "Last Save Snippet Dir";
 	private const string LastInsertFileDirKey = "Last Insert File Dir";

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using TangibleLibrary;
 
-static class WindowSettings
+static partial class WindowSettings
 {
 	private const string StateKey = "Main Window State";
 	private const string LeftKey = "Main Window Left";

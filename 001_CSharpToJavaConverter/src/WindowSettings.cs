@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-internal static class WindowSettings
+internal static partial class WindowSettings
 {
 	private const string MainWindowStateKey = "Main Window State";
 	private const string MainWindowLeftKey = "Main Window Left";

@@ -876,8 +876,8 @@ internal class ctlMenuAndToolbarControl : UserControl
         mnuSelectConvertedCode.Enabled = false;
         mnuSave.Enabled = false;
         mnuFind.Enabled = blnSnippetMode;
-        // Find Again needs a previous search, so it stays off until frmFind holds some find text.
-        mnuFindAgain.Enabled = blnSnippetMode && frmFind.strFindText.Length > 0;
+        // Find Again needs a previous search, so it stays off until a search term has been entered.
+        mnuFindAgain.Enabled = blnSnippetMode && CodeSearch.SearchTerm.Length > 0;
         mnuCut.Enabled = blnSnippetMode;
         mnuCopy.Enabled = blnSnippetMode;
         mnuPaste.Enabled = blnSnippetMode;
@@ -1036,7 +1036,7 @@ internal class ctlMenuAndToolbarControl : UserControl
 
     public void UpdateFindAgain()
     {
-        mnuFindAgain.Enabled = frmFind.strFindText.Length > 0;
+        mnuFindAgain.Enabled = CodeSearch.SearchTerm.Length > 0;
     }
 
     /// <summary>

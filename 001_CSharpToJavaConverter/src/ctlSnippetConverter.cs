@@ -116,7 +116,7 @@ internal partial class ctlSnippetConverter : UserControl
 		{
 			return;
 		}
-		FindManager.setActiveTextBox(this.txtSourceCode, ConversionState.findOptions);
+		CodeSearch.SearchWindow = this.txtSourceCode;
 	}
 	
 	private void txtTargetCode_Enter(object sender, EventArgs e)
@@ -128,7 +128,7 @@ internal partial class ctlSnippetConverter : UserControl
 		// Dropping the source selection makes the shared copy handler, which prefers the source
 		// box, fall through to the output box.
 		this.txtSourceCode.SelectionLength = 0;
-		FindManager.setActiveTextBox(this.txtTargetCode, ConversionState.findOptions);
+		CodeSearch.SearchWindow = this.txtTargetCode;
 	}
 	
 	private void txtSourceCode_Click(object sender, EventArgs e)
@@ -412,7 +412,7 @@ internal partial class ctlSnippetConverter : UserControl
 		{
 			return;
 		}
-		FileBrowser.saveAsFile("", this.txtTargetCode.Text, this._selectionInitialized);
+		CommonUtility.SaveResultsHelper("", this.txtTargetCode.Text, this._selectionInitialized);
 	}
 	
 	public void findInActiveBox()
@@ -431,9 +431,9 @@ internal partial class ctlSnippetConverter : UserControl
 			return;
 		}
 		// Repeating a search is skipped until a search string has been entered once.
-		if (FindManager.lastSearchString.Length > 0)
+		if (CodeSearch.SearchTerm.Length > 0)
 		{
-			FindManager.continueFinding();
+			CodeSearch.FindAgain();
 		}
 	}
 	
@@ -459,16 +459,16 @@ internal partial class ctlSnippetConverter : UserControl
 		{
 			richTextBox = txtToFindIn;
 		}
-		LanguageCodeContentType contentType;
+		CodeSectionType contentType;
 		if (richTextBox == this.txtSourceCode)
 		{
-			contentType = LanguageCodeContentType.OriginalCode;
+			contentType = CodeSectionType.OriginalCode;
 		}
 		else
 		{
-			contentType = LanguageCodeContentType.ConvertedCode;
+			contentType = CodeSectionType.ConvertedCode;
 		}
-		FindManager.find(richTextBox, contentType, ConversionState.findOptions);
+		CodeSearch.ShowFindDialog(richTextBox, contentType);
 		this._frmAppMain.EnableFindNext();
 	}
 	

@@ -82,7 +82,7 @@ namespace CSharpToJavaConverter
     /// A type declared in the source, together with its base type, interfaces, members and type
     /// parameters.
     /// </summary>
-    internal class TypeDeclarationInfo
+    internal class TypeDeclarationInfo_2
     {
         internal string TypeName;
         internal string FullName;
@@ -94,7 +94,7 @@ namespace CSharpToJavaConverter
         internal int TypeParameterCount;
         internal List<Copyright_LorriVik_g1505> Interfaces = new List<Copyright_LorriVik_g1505>();
 
-        internal TypeDeclarationInfo(string typeName, string fullName, _g1211 declaration, List<string> typeParameters)
+        internal TypeDeclarationInfo_2(string typeName, string fullName, _g1211 declaration, List<string> typeParameters)
         {
             TypeName = typeName;
             FullName = fullName;
