@@ -1160,6 +1160,12 @@ class AssemblyReference
         return configurationLists._g103(key, member, ref typeSub, scope,  strict);
     }
 
+    // Other names the callers use for the members above.
+    internal string _g1601 => coreAssemblyName;
+    internal void _g1599(Assembly customMscorlib) => SetCustomMscorlib(customMscorlib);
+    internal void _g1603() => LoadTypes();
+    internal void _g1604() => LoadMembers();
+
     private class MethodSignature
     {
         internal string Name;

@@ -16,6 +16,8 @@ internal static class BraceStyleOptions
 
 	private const string ElseAndCatchOnClosingBraceLineKey = "Place else and catch on same line as closing brace";
 
+	private const string WhileOnClosingBraceLineKey = "Place while on same line as closing brace";
+
 	internal static bool IndentBraces
 	{
 		get
@@ -71,6 +73,21 @@ internal static class BraceStyleOptions
 	/// that are not yet saved. With the opening brace on the statement line, else is shown as "
 	/// else {". Otherwise only " else" is shown, because its brace belongs on the next line.
 	/// </summary>
+	/// <summary>
+	/// The option the braces control also sets: a do-while's "while" on the closing brace's line.
+	/// </summary>
+	internal static bool WhileOnClosingBraceLine
+	{
+		get
+		{
+			return Convert.ToBoolean(TorbeLio.GetUserValue(WhileOnClosingBraceLineKey, "false"));
+		}
+		set
+		{
+			TorbeLio.SetUserValue(WhileOnClosingBraceLineKey, value.ToString().ToLower());
+		}
+	}
+
 	internal static void ShowBraceSample(bool indentBraces, bool openingOnStatementLine, bool elseOnClosingBraceLine, TextBox sampleTextBox)
 	{
 		if (indentBraces)

@@ -45,14 +45,6 @@ internal enum UnsignedIntegerType : int
 	UnsignedLong = 4,
 }
 
-internal enum BracketKind : int
-{
-	Round = 0,
-	Square = 1,
-	Curly = 2,
-	Angle = 3,
-}
-
 internal enum SolutionGrouping : int
 {
 	Projects = 0,

@@ -477,7 +477,7 @@ internal static class CodeRuleMatcher
                     }
                 }
 
-                if (Conversion.SourceLanguage == CodeLanguage.VisualBasicCode || Conversion.TargetLanguage == CodeLanguage.VisualBasicCode)
+                if (Conversion.SourceLanguage == CodeLanguage.VBCode || Conversion.TargetLanguage == CodeLanguage.VBCode)
                 {
                     if (CodeText.PreviousNonSpaceChar(source, index - 1) == '(' && (TextSearch.EndsWith(source.Substring(0, index).TrimEnd(), "GetType(") && !TextSearch.EndsWith(source.Substring(0, index).TrimEnd(), ".GetType(")))
                     {
@@ -526,7 +526,7 @@ internal static class CodeRuleMatcher
                                 }
                         }
                     }
-                    else if (Conversion.TargetLanguage == CodeLanguage.VisualBasicCode)
+                    else if (Conversion.TargetLanguage == CodeLanguage.VBCode)
                     {
                         switch (followingWord)
                         {
@@ -573,7 +573,7 @@ internal static class CodeRuleMatcher
                     {
                         // Is and IsNot are also accepted when the source is Visual Basic, whatever
                         // the target language.
-                        if (Conversion.SourceLanguage == CodeLanguage.VisualBasicCode)
+                        if (Conversion.SourceLanguage == CodeLanguage.VBCode)
                         {
                             switch (followingWord)
                             {

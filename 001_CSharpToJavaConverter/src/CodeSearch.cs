@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// Search state is static and shared, so find-again reuses the last term, options and window across
 /// all dialogs.
 /// </summary>
-static class CodeSearch
+static partial class CodeSearch
 {
 	// search options
 	private static bool matchCase = false;

@@ -23,4 +23,11 @@ class CommentMessageWithNodeInfo
 		this.endIndex = endIndex;
 		this.enabled = enabled;
 	}
+
+	/// <summary>
+	/// The same with the last switch off.
+	/// </summary>
+	internal CommentMessageWithNodeInfo(bool firstFlag, bool secondFlag, bool thirdFlag, bool fourthFlag, int startIndex, int endIndex) : this(firstFlag, secondFlag, thirdFlag, fourthFlag, startIndex, endIndex, false)
+	{
+	}
 }

@@ -28,7 +28,7 @@ static class CommentMessages
 		comments.Add(CommentNote.NoGoto, new CommentMessage("There is no 'goto' in Java:", PriorityLevel.ToDo, true, false));
 		comments.Add(CommentNote.CallsToPostIncrementAndPostIncrementInControlStatements, 
 			new CommentMessage("Calls to post-increment and post-decrement operators in control statements must be converted manually.", PriorityLevel.ToDo, true, false));
-		comments.Add(CommentNote.JavaDoesNotSupportUnsignedTypes,
+		comments.Add(CommentNote.UnsignedTypes,
 			new CommentMessage("Unsigned integer types have no direct equivalent in Java:", PriorityLevel.Warning, true, true));
 		// The two right-shift notes are paired: this one when the left operand was unsigned and >>
 		// became >>>, the other when it was left as >>.

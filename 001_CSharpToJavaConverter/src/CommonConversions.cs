@@ -61,12 +61,12 @@ internal static class CommonConversions
 		// are checked only when no keyword form matched.
 		if (StringHelper.IndexOfWord(typeName, "byte", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "uint", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "ushort", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "ulong", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "Byte", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "UInteger", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "UShort", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "ULong", 0, false, true) > -1)
 		{
-			ErrorReporting.AddError(ErrorKeys.UnsignedType);
+			ErrorReporting.AddError(ErrorKeys.UnsignedTypes);
 			return;
 		}
 		if (StringHelper.IndexOfWord(typeName, "System.Byte", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "System.UInt32", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "System.UInt16", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "System.UInt32", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "UInt32", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "UInt16", 0, false, true) > -1 || StringHelper.IndexOfWord(typeName, "UInt32", 0, false, true) > -1)
 		{
-			ErrorReporting.AddError(ErrorKeys.UnsignedType);
+			ErrorReporting.AddError(ErrorKeys.UnsignedTypes);
 		}
 	}
 

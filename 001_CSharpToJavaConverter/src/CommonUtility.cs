@@ -352,12 +352,12 @@ static class CommonUtility
             }
             else
             {
-                SaveDialog.Title = "Save " + Language.LongName + " Results";
-                string FileExtension = Language.FileExtension;
+                SaveDialog.Title = "Save " + TargetLanguage.TargetLanguageName + " Results";
+                string FileExtension = TargetLanguage.TargetFileExtension.TrimStart('.');
                 SaveDialog.DefaultExt = FileExtension;
-                // The dot comes before the placeholder, so Language.FileExtension must not include
-                // a leading dot.
-                SaveDialog.Filter = Language.LongName + " Code Files (*" + FileExtension + ")|*." + FileExtension + "|All Files (*.*)|*.*";
+                // The dot comes before the placeholder, so the extension is taken without its
+                // leading dot.
+                SaveDialog.Filter = TargetLanguage.TargetLanguageName + " Code Files (*" + FileExtension + ")|*." + FileExtension + "|All Files (*.*)|*.*";
                 SaveDialog.AddExtension = true;
             }
             SaveDialog.RestoreDirectory = true;
@@ -546,14 +546,14 @@ static class CommonUtility
         //Check that the output folder is not the same as the source folder.
         if (OutputFolderName == SourceFolderName)
         {
-            Program.ClearResults("The target folder cannot be the same as the " + Language.Name + " folder.");
+            Program.ClearResults("The target folder cannot be the same as the " + TargetLanguage.SourceLanguageName + " folder.");
             return false;
         }
 
         //Check that the output folder does not start with the source folder path.
-        if (StringFunctions.IndexOfStringIn(OutputFolderName, SourceFolderName + @"\", 0, true, false) == 0)
+        if (StringFunctions.IndexOfWord(OutputFolderName, SourceFolderName + @"\", 0, true, false) == 0)
         {
-            Program.ClearResults("The target folder cannot be within the " + Language.Name + " folder.");
+            Program.ClearResults("The target folder cannot be within the " + TargetLanguage.SourceLanguageName + " folder.");
             return false;
         }
 
@@ -586,7 +586,7 @@ static class CommonUtility
         // segment that differs.
         while ((SlashLoc = StringSearch.IndexOfChar(Path1, '/', SlashLoc + 1)) > -1)
         {
-            if (StringFunctions.StartsWithString(Path2, Path1.Substring(0, SlashLoc + 1), false, false))
+            if (StringFunctions.StartsWithWord(Path2, Path1.Substring(0, SlashLoc + 1), false, false))
                 CommonPath = Path1.Substring(0, SlashLoc + 1);
             else
                 return CommonPath;
@@ -612,8 +612,8 @@ static class CommonUtility
 
         if (separator != 0)
         {
-            string[] PathArray1 = StringFunctions.Split(Path1, separator);
-            string[] PathArray2 = StringFunctions.Split(Path2, separator);
+            string[] PathArray1 = StringFunctions.SplitOutsideGroups(Path1, separator);
+            string[] PathArray2 = StringFunctions.SplitOutsideGroups(Path2, separator);
 
             // Each result starts and ends with a backslash, for example "\\a\\b\\", whatever
             // separator was used.

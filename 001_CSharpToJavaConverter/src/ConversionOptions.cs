@@ -1,4 +1,4 @@
-internal class ConversionOptions
+internal partial class ConversionOptions
 {
     /// <summary>
     /// Defaults to false; both texts default to empty strings rather than null.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// Stores conversion options as lowercase "true"/"false" strings under fixed keys; changing a key
 /// string loses the value already saved under it.
 /// </summary>
-internal static class ConversionSettings
+internal static partial class ConversionSettings
 {
     internal const string RegionHandlingComment = "comment";
     internal const string RegionHandlingRemove = "remove";

@@ -113,4 +113,52 @@ internal partial class ConversionState
 			return "";
 		}
 	}
+
+	// The names the converters use for the fields above.
+	internal ref Stack<z_a1074> z_a1089 => ref TypeStack;
+	internal ref Stack<z_a1061> z_a1090 => ref BlockStack;
+	internal ref Stack<z_a1061> Blocks => ref BlockStack;
+	internal ref Stack<string> z_a1091 => ref NameStack;
+	internal ref Stack<string> Namespaces => ref NameStack;
+	internal ref bool z_a1092 => ref StateFlag1;
+	internal ref bool PendingBlockEnd => ref StateFlag1;
+	internal ref bool z_a1093 => ref StateFlag2;
+	internal ref string z_a1094 => ref StateText1;
+	internal ref bool z_a1095 => ref StateFlag3;
+	internal ref bool IsStaticMethod => ref StateFlag3;
+	internal ref string z_a1096 => ref StateText2;
+	internal ref string MethodReturnType => ref StateText2;
+	internal ref bool z_a1097 => ref StateFlag4;
+	internal ref bool InInterface => ref StateFlag4;
+	internal ref bool z_a1098 => ref StateFlag5;
+	internal ref bool ConsoleInputUsed => ref StateFlag5;
+	internal ref bool z_a1099 => ref StateFlag6;
+	internal ref bool TypeDeclared => ref StateFlag6;
+	internal ref bool z_a1100 => ref StateFlag7;
+	internal ref bool InSealedType => ref StateFlag7;
+	internal ref bool z_a1101 => ref StateFlag8;
+	internal ref bool InEnum => ref StateFlag8;
+	internal ref bool z_a1102 => ref StateFlag9;
+	internal ref bool EnumHasValues => ref StateFlag9;
+	internal ref string z_a1103 => ref StateText3;
+	internal ref string EnumName => ref StateText3;
+	internal ref string z_a1104 => ref StateText4;
+	internal ref string EnumLastValue => ref StateText4;
+	internal string z_a1107 => CurrentTypeName;
+	internal bool z_a1108 => CurrentTypeFlag;
+	internal string ScopeKind => CurrentTypeName;
+	internal string Options => CurrentTypeName;
+	internal ref string MethodName => ref CurrentMethodName;
+
+	// Used by the conversion of a whole file only.
+	internal Stack<CodeObject> ClassStack = new Stack<CodeObject>();
+	internal List<string> UsingImports = new List<string>();
+	internal List<string> EnumValues = new List<string>();
+	internal string EnumUnderlyingType = "";
+	internal bool IsFlagsEnum;
+	internal bool InStaticClass;
+	internal bool IsInitializeComponent;
+	internal bool GenerateExtensionHelpers;
+	internal string PendingForEachDeclaration = "";
+	internal MethodReturnConverter ReturnConverter;
 }

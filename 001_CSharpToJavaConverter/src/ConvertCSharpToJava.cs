@@ -367,7 +367,7 @@ internal static class ConvertCSharpToJava
 				}
 				if (LineClassifier.HasRefReturn(line))
 				{
-					Warnings.Add(Warning.RefReturn);
+					Warnings.Add(Warning.RefReturnLocalOrMethodCall);
 					line = LineHelper.CommentOut(line);
 					return true;
 				}
@@ -432,7 +432,7 @@ internal static class ConvertCSharpToJava
 						}
 						if (LineClassifier.HasRefReturn(line))
 						{
-							Warnings.Add(Warning.RefReturn);
+							Warnings.Add(Warning.RefReturnLocalOrMethodCall);
 							line = LineHelper.CommentOut(line);
 							return true;
 						}
@@ -540,7 +540,7 @@ internal static class ConvertCSharpToJava
 							{
 								line = LineHelper.CommentOut(line);
 							}
-							Warnings.Add(Warning.RefReturn);
+							Warnings.Add(Warning.RefReturnLocalOrMethodCall);
 							return true;
 						}
 						ConvertMethodHeader(ref line, state, output, lines, lineIndex, isObsolete, ref hasAttributes, ref attributes, refParameters, out isStaticConstructor, out skipMethodLine, out outputMethodLine);
@@ -2463,7 +2463,7 @@ internal static class ConvertCSharpToJava
 			}
 			// A brace that no pending block is waiting for starts a block of unknown type, so the
 			// closing brace still has something to pair with.
-			if (state.Blocks.Count == 0 || top.BraceState != BraceState.WaitingForOpeningBrace)
+			if (state.Blocks.Count == 0 || top.BraceState != BraceState.HeaderState)
 			{
 				state.Blocks.Push(new BlockInfo(BlockType.UnknownBlock, BraceState.WaitingForClosingBrace, ConvertCSharpAndJavaCommon.LeadingWhitespace(line)));
 				return;

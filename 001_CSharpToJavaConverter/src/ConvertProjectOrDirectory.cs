@@ -321,7 +321,7 @@ internal static class ConvertProjectOrDirectory
             return; // nothing to do in this situation.
         }
 
-        if (Form1.ConvertingConsoleWrite(csFilePaths, Form1.ConversionSource.ProjectsOrFolders) == false)
+        if (Form1.ConvertingConsoleWrite(csFilePaths, LicenseState.ConversionScope.ProjectsOrFolders) == false)
         {
             return;
         }

@@ -28,6 +28,17 @@ internal delegate void DetermineASPScriptStatusMethod(ref string line, List<stri
 /// </summary>
 internal delegate void InsertASPContentEmissionSegmentMethod(bool isExpression, ref string line, ref string content, ref int startIndex, ref int endIndex, out int insertedLength, out bool inserted);
 
+/// <summary>
+/// Callback that cleans up characters of one line while the code is stabilized.
+/// </summary>
+internal delegate void MiscCharacterCleanupMethod(ref string line);
+
+/// <summary>
+/// Callback that converts the increments and decrements of one line; the lines and the index of
+/// the line let it split a statement.
+/// </summary>
+internal delegate void ConvertPostfixAndPrefixIncrementsMethod(ref string line, bool isStatement, List<string> lines, int lineIndex);
+
 internal delegate bool GeneralMethodDelegate(string text, string name, int index);
 
 internal delegate bool AssemblyMemberReturnsType(string memberName, string typeName);

@@ -337,7 +337,7 @@ internal static class ConverterFunctions
 										if (CSState.z_a1090.Count > 0)
 										{
 											z_a1061 Block = CSState.z_a1090.Peek();
-											if (Block.z_a1063 == z_a144.WaitingForOpeningBrace)
+											if (Block.z_a1063 == z_a144.HeaderState)
 											{
 												Block.z_a1063 = z_a144.WaitingForStatement;
 												// A block waiting for its opening brace has received
@@ -1998,13 +1998,13 @@ internal static class ConverterFunctions
 
 				// A brace that no statement is waiting for opens an anonymous block, so the
 				// matching "}" has a block entry to pop.
-				if (CSState.z_a1090.Count == 0 || CurrBlock.z_a1063 != z_a144.WaitingForOpeningBrace)
+				if (CSState.z_a1090.Count == 0 || CurrBlock.z_a1063 != z_a144.HeaderState)
 				{
 					CSState.z_a1090.Push(new z_a1061(z_a1054.UnknownBlock, z_a144.WaitingForClosingBrace, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
-				if (CurrBlock.z_a1063 == z_a144.WaitingForOpeningBrace)
+				if (CurrBlock.z_a1063 == z_a144.HeaderState)
 				{
 					CurrBlock.z_a1063 = z_a144.WaitingForClosingBrace;
 					return;
@@ -2115,7 +2115,7 @@ internal static class ConverterFunctions
 				if (CSState.z_a1090.Count > 0)
 				{
 					z_a1061 Block = CSState.z_a1090.Peek();
-					if (Block.z_a1063 == z_a144.WaitingForOpeningBrace)
+					if (Block.z_a1063 == z_a144.HeaderState)
 					{
 						Block.z_a1063 = z_a144.WaitingForStatement;
 						if (z_a977.z_a979)

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Forms;
 
-class ConverterOptions
+partial class ConverterOptions
 {
     internal string CopyrightNotice = "Example Code Tools -  www.codetools.example";
     internal string Header = "";

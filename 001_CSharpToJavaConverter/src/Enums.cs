@@ -214,7 +214,7 @@ internal enum VariableScope : int
 }
 
 /// <summary>
-/// The members run from 0 to 24 with no gaps. BlockType and ControlBlockType share member names but
+/// The members run from 0 to 25 with no gaps. BlockType and ControlBlockType share member names but
 /// not values.
 /// </summary>
 internal enum BlockType : int
@@ -244,6 +244,7 @@ internal enum BlockType : int
     TryBlock = 22,
     CatchBlock = 23,
     FinallyBlock = 24,
+    UnsafeBlock = 25,
 }
 
 /// <summary>
@@ -282,6 +283,7 @@ internal enum HeaderParseState : int
 {
     HeaderState = 0,
     WaitingForClosingBrace = 1,
+    WaitingForStatement = 2,
 }
 
 internal enum InterfaceKind : int
@@ -380,7 +382,7 @@ internal enum CommentKind : int
 }
 
 /// <summary>
-/// The values run from 0 to 88 with no gaps. Add new issues at the end so that existing numbers
+/// The values run from 0 to 90 with no gaps. Add new issues at the end so that existing numbers
 /// keep their meaning.
 /// Conversion problems reported to the user. Each member has an explicit number, so new issues
 /// belong at the end and existing numbers stay fixed.
@@ -482,4 +484,6 @@ internal enum ConversionIssue : int
     OnlyBeginningOfFileNamespacesCanBeConvertedToPackage = 86,
     StaticConstructors = 87,
     EventsNotAvailable = 88,
+    UnsignedTypes = 89,
+    ConvertingTypeMight = 90,
 }

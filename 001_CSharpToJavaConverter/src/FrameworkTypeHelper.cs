@@ -2196,7 +2196,7 @@ static class FrameworkTypeHelper
             return "";
         }
 
-        if (memberKind == _a861._a909 && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return "";
         }
@@ -2249,7 +2249,7 @@ static class FrameworkTypeHelper
             return false;
         }
 
-        if (memberKind == _a861._a909 && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return false;
         }
@@ -2288,7 +2288,7 @@ static class FrameworkTypeHelper
             return false;
         }
 
-        if (memberKind == _a861._a909 && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return false;
         }
@@ -2336,7 +2336,7 @@ static class FrameworkTypeHelper
             return false;
         }
 
-        if (memberKind == _a861._a909 && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return false;
         }

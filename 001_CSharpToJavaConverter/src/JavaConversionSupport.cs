@@ -61,7 +61,7 @@ internal static class JavaConversionSupport
 
         // Temporaries are only introduced for these block kinds; in any other block kind the
         // argument is left unchanged.
-        if (blockType == _g1246.None || blockType == _g1246.IfBlock || blockType == _g1246.ElseIfBlock || blockType == _g1246.ForBlock || blockType == _g1246.WhileBlock)
+        if (blockType == _g1246.NoBlock || blockType == _g1246.IfBlock || blockType == _g1246.ElseIfBlock || blockType == _g1246.ForBlock || blockType == _g1246.WhileBlock)
         {
             // A trailing ".clone()" is dropped before wrapping, so the wrapper is built from the
             // expression itself and the write-back targets that expression rather than a copy.

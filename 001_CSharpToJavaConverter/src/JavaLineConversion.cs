@@ -104,7 +104,7 @@ internal static partial class JavaLineConversion
 				var whatToConvert = Expressions.LastOperand(precedingVariableName.Trim());
 				// Only literals are rewritten, because a literal cannot take .toString() directly
 				// in Java. Boolean literals count only when the source is Java.
-				if (TextEdit.IsStringLiteral(whatToConvert) || TextEdit.IsCharacterLiteral(whatToConvert) || NumericLiteral.IsNumeric(whatToConvert) || (App.SourceLanguage == Language.Java && TextEdit.IsBooleanLiteral(whatToConvert)))
+				if (TextEdit.IsStringLiteral(whatToConvert) || TextEdit.IsCharacterLiteral(whatToConvert) || NumericLiteral.IsNumeric(whatToConvert) || (App.SourceLanguage == Language.JavaCode && TextEdit.IsBooleanLiteral(whatToConvert)))
 				{
 					var toStringEnd = any + ".toString()".Length;
 					var beginningExpr = TextSearch.FindStartBefore(line, precedingVariableName, any);

@@ -1584,4 +1584,13 @@ public final class " + StringHelperClassName + @"
 }";
 		}
 	}
+
+	// The names the other files use for the helper classes above.
+	internal static string DotNetToJavaDateHelperClassName => DateHelperClassName;
+	internal static string DotNetToJavaDateHelperClassNamePackageQualified => DateHelperClassNamePackageQualified;
+	internal static string DotNetToJavaDateHelperText => DateHelperText;
+	internal static string DotNetToJavaStringHelperClassName => StringHelperClassName;
+	internal static string DotNetToJavaStringHelperClassNamePackageQualified => StringHelperClassNamePackageQualified;
+	internal static string DotNetToJavaStringHelperText => StringHelperText;
+	internal static string ArgValueName => RefObjectArgValueFieldName;
 }

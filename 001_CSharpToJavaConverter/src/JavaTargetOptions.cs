@@ -295,4 +295,44 @@ internal static class JavaTargetOptions
 			TorbeLio.SetOptionValue(m_cOmitFinalOnMethodsKey, value.ToString().ToLower());
 		}
 	}
+
+	// The names the other files use for the options above (JavaTargetCommonOptions is another
+	// name of this class; _g876, Copyright_LorriVik_g885 and _g889 are the _g build's numbers of
+	// UseOptional, FunctionalInterfaceAnnotation and FilePerType, _g806 and _g807 another build's
+	// of ShouldConvertToIdiomaticName and LowerFirstCharacter).
+	internal static bool UseTryWithResources => AutoResourceManagement;
+	internal static bool AllowAutomaticResourceManagement { get => AutoResourceManagement; set => AutoResourceManagement = value; }
+	internal static bool AutomaticResourceManagementOption { get => AutoResourceManagement; set => AutoResourceManagement = value; }
+	internal static bool OmitFinalKeywordsOnMethods { get => OmitFinalKeywordOnMethods; set => OmitFinalKeywordOnMethods = value; }
+	internal static bool OmitFinalKeywordsOnMethodsOption { get => OmitFinalKeywordOnMethods; set => OmitFinalKeywordOnMethods = value; }
+	internal static bool OmitFinalMethods => OmitFinalKeywordOnMethods;
+	internal static bool NullableToJavaOptional { get => UseOptional; set => UseOptional = value; }
+	internal static bool ConvertNullable => UseOptional;
+	internal static bool _g876 => UseOptional;
+	internal static bool IdiomaticJavaNamingForTypeMembersAndLocals { get => ConvertToIdiomaticJavaNaming; set => ConvertToIdiomaticJavaNaming = value; }
+	internal static bool IdiomaticJavaNamingForTypeMembersAndLocalsOption { get => ConvertToIdiomaticJavaNaming; set => ConvertToIdiomaticJavaNaming = value; }
+	internal static bool _g806(string name) => ShouldConvertToIdiomaticName(name);
+	internal static string _g807(string name) => LowerFirstCharacter(name);
+	internal static string DefaultPackage => PackageNameIfNoNamespace;
+	internal static string PackageNameIfNoNamespaces { get => PackageNameIfNoNamespace; set => PackageNameIfNoNamespace = value; }
+	internal static bool AllowSwitchOnStrings { get => SwitchOnStrings; set => SwitchOnStrings = value; }
+	internal static bool SwitchOnStringsOption { get => SwitchOnStrings; set => SwitchOnStrings = value; }
+	internal static bool KeepStringSwitch => SwitchOnStrings;
+	internal static bool AllowGenericTypeInference { get => GenericTypeInference; set => GenericTypeInference = value; }
+	internal static bool GenericTypeInferenceOption { get => GenericTypeInference; set => GenericTypeInference = value; }
+	internal static bool UseDiamondOperator => GenericTypeInference;
+	internal static bool AllowFunctionalInterfaceAnnotation { get => FunctionalInterfaceAnnotation; set => FunctionalInterfaceAnnotation = value; }
+	internal static bool FunctionalInterfaceAnnotationOption { get => FunctionalInterfaceAnnotation; set => FunctionalInterfaceAnnotation = value; }
+	internal static bool AddFunctionalInterfaceAnnotation => FunctionalInterfaceAnnotation;
+	internal static bool Copyright_LorriVik_g885 => FunctionalInterfaceAnnotation;
+	internal static bool UnsignedTypeToSignedWithBitmasking { get => BitMaskUnsignedReferences; set => BitMaskUnsignedReferences = value; }
+	internal static bool BitMaskUnsignedReferencesOption { get => BitMaskUnsignedReferences; set => BitMaskUnsignedReferences = value; }
+	internal static bool UnsignedMasking => BitMaskUnsignedReferences;
+	internal static bool UnsignedTypeToLargerSignedType { get => UnsignedTypesToNextLargerSignedType; set => UnsignedTypesToNextLargerSignedType = value; }
+	internal static bool ConvertUnsignedTypes => BitMaskUnsignedReferences || UnsignedTypesToNextLargerSignedType;
+	internal static bool LowerCasePackageNames => PackagesLowercase;
+	internal static bool LowCaseForFilesAndNamespacesKey { get => PackagesLowercase; set => PackagesLowercase = value; }
+	internal static bool UseSingleFileKey { get => FilePerType; set => FilePerType = value; }
+	internal static bool _g889 => FilePerType;
+	internal static bool ApplyToOtherAssembliesKey { get => ApplyNamespaceRenamingToCustomAssemblies; set => ApplyNamespaceRenamingToCustomAssemblies = value; }
 }

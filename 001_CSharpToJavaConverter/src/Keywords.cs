@@ -1,7 +1,7 @@
 /**
  * Keywords used during the conversion.
  */
-internal static class Keywords
+internal static partial class Keywords
 {
 	/// <summary>
 	/// The Target properties name the keyword used in the output: C# base maps to super, and null,
@@ -123,4 +123,52 @@ internal static class Keywords
 	internal static readonly string Void = "void";
 	internal static readonly string Where = "where";
 	internal static readonly string While = "while";
+
+	/// <summary>
+	/// Words that callers compare against but that are not among the keywords above.
+	/// </summary>
+	internal static readonly string Var = "var";
+	internal static readonly string Dynamic = "dynamic";
+	internal static readonly string TypeOf = "typeof";
+	internal static readonly string Exception = "Exception";
+	/// <summary>
+	/// The null literal of VB source, checked beside Null.
+	/// </summary>
+	internal static readonly string Nothing = "Nothing";
+
+	/// <summary>
+	/// Other names under which callers read the words above: the JavaConstants spellings, the
+	/// accessor prefixes of generated getters and setters ("get", "set", "this."), and the names
+	/// of the operator, special-member and marker words of other builds.
+	/// </summary>
+	internal static string AbstractKeyword => Abstract;
+	internal static string BaseKeyword => Base;
+	internal static string EventKeyword => Event;
+	internal static string ExternKeyword => Extern;
+	internal static string InterfaceKeyword => Interface;
+	internal static string OperatorKeyword => Operator;
+	internal static string OutKeyword => Out;
+	internal static string PrivateKeyword => Private;
+	internal static string RefKeyword => Ref;
+	internal static string ReturnKeyword => Return;
+	internal static string StaticKeyword => Static;
+	internal static string ValueKeyword => Value;
+	internal static string NullLiteral => Null;
+	internal static string NullValue => Null;
+	internal static string CaseNull => Null;
+	internal static string NothingKeyword => Nothing;
+	internal static string NewOperator => New;
+	internal static string NewArrayKeyword => New;
+	internal static string SelfReference => This;
+	internal static string SwitchCase => Case;
+	internal static string Not => Operator;
+	internal static string GetterPrefix => Get;
+	internal static string GetPrefix => Get;
+	internal static string AccessorPrefix => Get;
+	internal static string SetterPrefix => Set;
+	internal static string ThisPrefix => This + ".";
+	internal static string ThisQualifier => This + ".";
+	internal static string SpecialMember => Value;
+	internal static string OverloadMarker => Static;
+	internal static string AttributeNote => Java.Tool.JavaConstants.AttributeWarning;
 }

@@ -251,4 +251,18 @@ internal static class LanguageSettings
 
 		return false;
 	}
+
+	// The names the other files use for the members above; the keyword checks are TargetLanguage's.
+	internal static _g2 outputLanguage => TargetCodeType;
+	internal static _g2 LanguageOut => TargetCodeType;
+	internal static _g2 TargetLanguage => TargetCodeType;
+	internal static _g2 inputLanguage => SourceCodeType;
+	internal static _g2 LanguageIn => SourceCodeType;
+	internal static _g2 SourceLanguage => SourceCodeType;
+	internal static _g2 CurrentCode => SourceCodeType;
+	internal static string TargetLanguageName => TargetLanguageId;
+	internal const string CommentStart = LanguageSettings.LineCommentMarker;
+	internal static TextParser.IsLanguageKeywordFunction IsKeyword => global::TargetLanguage.KeywordCheck;
+	internal static TextParser.IsLanguageKeywordFunction IsQueryKeyword => global::TargetLanguage.SecondaryKeywordCheck;
+	internal static TextParser.IsLanguageKeywordFunction IsQueryClause => global::TargetLanguage.TertiaryKeywordCheck;
 }

@@ -7,7 +7,6 @@ using System.Threading;
 using System.IO;
 using System.Reflection;
 
-using CsToCpp;
 
 /// <summary>
 /// Holds edition, licence and runtime-detection state. All values are static and set up once by the
@@ -17,7 +16,7 @@ static class LicenseState
 {
 	private const string NotAvailable = "<not available>";
 
-	internal static _a1 Edition;
+	internal static Edition Edition;
 	internal static bool IsEvaluation = false;
 
 	static private readonly int demoSnippetLineLimit;
@@ -347,7 +346,7 @@ static class LicenseState
 
 			// The title is set once, on assignment. Edition and IsEvaluation must already be
 			// final, and Demo wins over evaluation.
-			if(Edition == _a1.Demo)
+			if(Edition == Edition.Demo)
 				mainForm.Text = Application.ProductName + " (Demo Edition)";
 			else if(IsEvaluation)
 				mainForm.Text = Application.ProductName + " (Evaluation Copy)";
@@ -378,7 +377,7 @@ static class LicenseState
 				return false;
 			}
 		}
-		else if(Edition == _a1.Demo && lineCount > DemoSnippetLineLimit)
+		else if(Edition == Edition.Demo && lineCount > DemoSnippetLineLimit)
 		{
 			new _a565("The Demo Edition of " + Application.ProductName + " doesn't allow conversion of snippets with more than " + DemoSnippetLineLimit.ToString() + " lines at a time.");
 
@@ -418,7 +417,7 @@ static class LicenseState
 				}
 			}
 		}
-		else if(Edition == _a1.Demo)
+		else if(Edition == Edition.Demo)
 		{
 			if(Application.ProductName == "Instant C#" || Application.ProductName == "Instant VB")
 			{
@@ -449,7 +448,7 @@ static class LicenseState
 	};
 	internal static bool CheckFilesLineLimit(List<string> files, ConversionScope scope)
 	{
-		if(Edition == _a1.Demo || (IsEvaluation && EvaluationFolderLineLimit < 10000))
+		if(Edition == Edition.Demo || (IsEvaluation && EvaluationFolderLineLimit < 10000))
 		{
 			int totalLines = 0;
 
@@ -488,7 +487,7 @@ static class LicenseState
 					return false;
 				}
 			}
-			else if(Edition == _a1.Demo)
+			else if(Edition == Edition.Demo)
 			{
 				if(totalLines > demoFolderLineLimit)
 				{

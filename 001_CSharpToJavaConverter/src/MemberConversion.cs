@@ -381,7 +381,7 @@ internal static partial class MemberConversion
                     // In Visual Basic a property may be written with or without parentheses, so
                     // both forms are accepted; in C# only the call form is converted and plain
                     // property access is skipped.
-                    if (App.SourceLanguage == SourceLanguage.VisualBasic)
+                    if (App.SourceLanguage == SourceLanguage.VBCode)
                     {
                         if (isCall)
                         {

@@ -217,7 +217,7 @@ internal static class MemberReferenceFinder
 					previousWord = _a987._a1076(line.Substring(0, qualifierStart));
 					// For these code kinds a name qualified by System or System.* is rejected
 					// outright.
-					if (codeKind == _a690.Default || codeKind == _a690.CustomAssemblyCode)
+					if (codeKind == _a690.UserCode || codeKind == _a690.CustomAssemblyCode)
 					{
 						if (qualifierText == "System")
 						{
@@ -380,7 +380,7 @@ internal static class MemberReferenceFinder
 						return true;
 					}
 				}
-				else if (_a1352._a1369 == _a0.Default && line.Substring(0, position).TrimEnd(new char[0]).EndsWith("GetType(", System.StringComparison.Ordinal))
+				else if (_a1352._a1369 == _a0.VBCode && line.Substring(0, position).TrimEnd(new char[0]).EndsWith("GetType(", System.StringComparison.Ordinal))
 				{
 					return true;
 				}
@@ -404,7 +404,7 @@ internal static class MemberReferenceFinder
 								isOperatorWord = true;
 							}
 						}
-						else if (_a1352._a1369 == _a0.Default)
+						else if (_a1352._a1369 == _a0.VBCode)
 						{
 							switch (nextWord)
 							{
@@ -448,7 +448,7 @@ internal static class MemberReferenceFinder
 					}
 					if (_a1352._a1371(previousWord))
 					{
-						if (_a1352._a1369 == _a0.Default)
+						if (_a1352._a1369 == _a0.VBCode)
 						{
 							// "new"/"New" rejects only when options are given without
 							// RequireSelfQualifier.

@@ -324,7 +324,7 @@ internal static partial class MethodsCalledOnBclCollectionsVisitor
 						// VB passes the out argument without a keyword, so the argument itself is
 						// the variable; for C# only an explicit "out x" argument is converted,
 						// otherwise nothing is rewritten.
-						if (App.SourceLanguage == SourceLanguage.VB)
+						if (App.SourceLanguage == SourceLanguage.VBCode)
 							outVariable = valueArgument;
 						else if (StringHelperMethods.StartsWith(valueArgument, "out "))
 							outVariable = valueArgument.Substring("out".Length + 1);

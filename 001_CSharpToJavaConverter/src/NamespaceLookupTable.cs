@@ -9,7 +9,7 @@ using System.Linq;
 
             // A Visual Basic file that mentions VisualBasic is left as it is, so none of the
             // string-split rewriting below is done for it.
-            if (App.sourceLanguage == SourceLanguage.VisualBasic && text.Contains("VisualBasic"))
+            if (App.sourceLanguage == SourceLanguage.VBCode && text.Contains("VisualBasic"))
                 return;
 
             int dotSplitIndex = -1;
@@ -72,7 +72,7 @@ using System.Linq;
                             for (int parameter = 0, parameterCount = parameterList.Length; parameter < parameterCount; parameter++)
                             {
                                 string parameterFromList = parameterList[parameter].Trim();
-                                if (App.sourceLanguage == SourceLanguage.VisualBasic)
+                                if (App.sourceLanguage == SourceLanguage.VBCode)
                                 {
                                     if (parameterFromList.IsValidVariableNameOrLiteral())
                                         parameterFromList = parameterFromList.TrimEnd(new char[] { 'c', 'C' });
@@ -128,7 +128,7 @@ using System.Linq;
                                                 foreach (string character in individualCharacters)
                                                 {
                                                     string characterEntry = character.Trim();
-                                                    if (App.sourceLanguage == SourceLanguage.VisualBasic)
+                                                    if (App.sourceLanguage == SourceLanguage.VBCode)
                                                     {
                                                         if (characterEntry.IsValidVariableNameOrLiteral())
                                                         {

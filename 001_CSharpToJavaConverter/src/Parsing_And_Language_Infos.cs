@@ -16,6 +16,32 @@ internal class BlockInfo
     internal bool IsStatic;
     internal bool IsPartial;
     internal string HeaderLine;
+    internal int StartLine;
+    internal bool BraceAdded;
+    internal string ClosingCode = "";
+    internal bool IsSwitchAsIf;
+    internal bool IsFirstCase;
+    internal string SwitchExpression = "";
+    internal string SwitchEnumType = "";
+
+    // Other names the callers use for the fields above.
+    internal ref BlockType Type => ref BlockType;
+    internal ref string Name => ref BlockName;
+    internal ref HeaderParseState BraceState => ref State;
+    internal ref string Indent => ref HeaderLine;
+    internal ref string Header => ref HeaderLine;
+    internal ref string UsingResource => ref ClosingCode;
+    internal ref bool IsStringSwitch => ref IsSwitchAsIf;
+    internal ref string z_a1058 => ref HeaderLine;
+    internal ref bool z_a1059 => ref BraceAdded;
+    internal ref BlockType z_a1062 => ref BlockType;
+    internal ref HeaderParseState z_a1063 => ref State;
+    internal ref string z_a1065 => ref ClosingCode;
+    internal ref bool z_a1066 => ref IsSwitchAsIf;
+    internal ref string z_a1067 => ref SwitchEnumType;
+    internal ref string z_a1068 => ref SwitchExpression;
+    internal ref bool z_a1069 => ref IsFirstCase;
+    internal BlockInfo z_a489 => Clone;
 
     internal BlockInfo(BlockType blockType, string headerLine)
     {
@@ -68,6 +94,7 @@ internal class BlockInfo
                 CloseBlock(block, lines, lineIndex, !isFirst ? false : checkState, out blockEnded, out closedClass, out closedStruct, out closedMethod, out closedEnum, out closedInterface, out closedNamespace, ref inEnum, ref inInterface);
                 closedBlock.BlockType = block.BlockType;
                 closedBlock.BlockName = block.BlockName;
+                closedBlock.ClosingCode = block.ClosingCode;
 
                 // A false blockEnded means an else, catch or finally follows. The loop then stops,
                 // so this call closes nothing further.

@@ -312,7 +312,7 @@ internal static partial class _g462 {
             if (_g1566.CopyrightDorbevoSoftware_Solutions_g1580(type)) {
                 _g1363._g1393(ref line, type + "<", javaType + "<", true, false, true);
                 _g1363._g1393(ref line, type + " <", javaType + "<", true, false, true);
-                if (_g1698._g1704 == _g1552.VB) {
+                if (_g1698._g1704 == _g1552.VBCode) {
                     _g1363._g1393(ref line, type + "(Of ", javaType + "(Of ", true, false, false);
                     _g1363._g1393(ref line, type + " (Of ", javaType + "(Of ", true, false, false);
                 } else if (_g1698._g1704 == _g1552.CPlusCode) {

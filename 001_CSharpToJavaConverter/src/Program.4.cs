@@ -291,7 +291,7 @@ internal static class ConversionNotes
             // text too.
             OriginalLineFormatter.Normalize(ref originalLine);
 
-            if (ConversionSettings.TargetLanguage == Language.Java)
+            if (ConversionSettings.TargetLanguage == Language.JavaCode)
                 ConvertGenericSyntax();
 
             // With the Comments style, trailing semicolons are stripped; for example "x = 1;;"
@@ -411,7 +411,7 @@ internal static class ConversionNotes
 
             OriginalLineFormatter.Normalize(ref originalLine);
 
-            if (ConversionSettings.TargetLanguage == Language.Java)
+            if (ConversionSettings.TargetLanguage == Language.JavaCode)
                 ConvertGenericSyntax();
 
             // Uses the OriginalLinePrefix constant here, while the direct writers spell out the
@@ -434,7 +434,7 @@ internal static class ConversionNotes
 
         OriginalLineFormatter.Normalize(ref originalLine);
 
-        if (ConversionSettings.TargetLanguage == Language.Java)
+        if (ConversionSettings.TargetLanguage == Language.JavaCode)
             ConvertGenericSyntax();
 
         if (ConversionSettings.OriginalLineStyle == LineStyle.Comments)

@@ -163,7 +163,13 @@ internal enum BlockKind
 internal enum Edition
 {
 	FreeEdition,
-	StandardEdition
+	StandardEdition,
+	// The other builds' names of the free (unregistered) edition.
+	Free = FreeEdition,
+	FreeNoCode = FreeEdition,
+	Demo = FreeEdition,
+	Individual = FreeEdition,
+	Disabled = FreeEdition
 }
 
 internal enum LineKind

@@ -19,4 +19,16 @@ internal static partial class Program
 		MainForm = new frmMain();
 		Application.Run(MainForm);
 	}
+
+	/// <summary>
+	/// Reports why the files can't be converted: on the console from the command line, else in a
+	/// message box over the main window.
+	/// </summary>
+	internal static void ClearResults(string message)
+	{
+		if (RunningFromCommandLine)
+			Console.WriteLine(message);
+		else
+			MessageBox.Show(MainForm, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+	}
 }

@@ -238,14 +238,14 @@ internal static class ProjConverter
 						// The project-properties folder is renamed to the target language's
 						// convention. Only the output folder changes; path still points at the
 						// source.
-						if (ConversionSettings.SourceLanguage == Language.VB && ConversionSettings.TargetLanguage == Language.CSharpCode) {
+						if (ConversionSettings.SourceLanguage == Language.VBCode && ConversionSettings.TargetLanguage == Language.CSharpCode) {
 							if (text3 == "My Project") {
 								text3 = "Properties";
 							} else if (text3.StartsWith("My Project\\")) {
 								text3 = text3.Replace("My Project\\", "Properties\\");
 							}
 						}
-						else if (ConversionSettings.SourceLanguage == Language.CSharpCode && ConversionSettings.TargetLanguage == Language.VB) {
+						else if (ConversionSettings.SourceLanguage == Language.CSharpCode && ConversionSettings.TargetLanguage == Language.VBCode) {
 							if (text3 == "Properties") {
 								text3 = "My Project";
 							} else if (text3.StartsWith("Properties\\")) {
@@ -255,7 +255,7 @@ internal static class ProjConverter
 						// Every list is filled in pairs with its folder list, so index i of a file
 						// matches index i of its folder. Callers such as CopyFiles rely on this.
 						if (File.Exists(path)) {
-							if (ConversionSettings.SourceLanguage == Language.VB && StringUtils.EndsWith(currentFilename2, ".VB", true, false)) {
+							if (ConversionSettings.SourceLanguage == Language.VBCode && StringUtils.EndsWith(currentFilename2, ".VB", true, false)) {
 								sourceFiles.Add(path);
 								sourceFolders.Add(text3);
 							} else if (ConversionSettings.SourceLanguage == Language.CSharpCode && StringUtils.EndsWith(currentFilename2, ".CS", true, false)) {
@@ -268,7 +268,7 @@ internal static class ProjConverter
 									// properties-folder renaming.
 									copyFolders.Add(relPath);
 								}
-							} else if (ConversionSettings.TargetLanguage == Language.CSharpCode || ConversionSettings.TargetLanguage == Language.VB) {
+							} else if (ConversionSettings.TargetLanguage == Language.CSharpCode || ConversionSettings.TargetLanguage == Language.VBCode) {
 								if (otherFiles != null && aspFileType != null && aspFileType(currentFilename2).Length > 0) {
 									otherFiles.Add(path);
 									otherFolders.Add(text3);
@@ -500,7 +500,7 @@ internal static class ProjConverter
 						// folder.
 						string str = text4.Substring(0, num10);
 						text2 = FileUtils.GetAbsolutePath(projectFolder, str);
-						if (ConversionSettings.SourceLanguage == Language.VB) {
+						if (ConversionSettings.SourceLanguage == Language.VBCode) {
 							// The marker is inserted after "LINK", so "LINK = " no longer matches
 							// there. Because projectText is passed by ref, the caller sees the
 							// marked text. The insertion lies after i, so the next search position
@@ -522,7 +522,7 @@ internal static class ProjConverter
 				path = text2 + "\\" + text;
 			}
 			if (File.Exists(path)) {
-				if (ConversionSettings.SourceLanguage == Language.VB && StringUtils.EndsWith(text, ".VB", true, false)) {
+				if (ConversionSettings.SourceLanguage == Language.VBCode && StringUtils.EndsWith(text, ".VB", true, false)) {
 					sourceFiles.Add(path);
 					sourceFolders.Add(text3);
 				} else if (ConversionSettings.SourceLanguage == Language.CSharpCode && StringUtils.EndsWith(text, ".CS", true, false)) {
@@ -533,7 +533,7 @@ internal static class ProjConverter
 						copyFiles.Add(path);
 						copyFolders.Add(text3);
 					}
-				} else if (ConversionSettings.TargetLanguage == Language.CSharpCode || ConversionSettings.TargetLanguage == Language.VB) {
+				} else if (ConversionSettings.TargetLanguage == Language.CSharpCode || ConversionSettings.TargetLanguage == Language.VBCode) {
 					if (otherFiles != null && aspFileType != null && aspFileType(text).Length > 0) {
 						otherFiles.Add(path);
 						otherFolders.Add(text3);
@@ -764,7 +764,7 @@ internal static class ProjConverter
 	internal static string GetConvertedFilePath(string fileName, string outputFolder, string relativeFolder, bool createFolder)
 	{
 		string text;
-		if (ConversionSettings.SourceLanguage == Language.VB) {
+		if (ConversionSettings.SourceLanguage == Language.VBCode) {
 			text = StringUtils.ReplaceEnding(fileName, ".vb", ".cs", true);
 			if (text == "Application.xaml.cs") {
 				text = "App.xaml.cs";

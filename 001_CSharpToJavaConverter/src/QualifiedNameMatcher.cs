@@ -81,7 +81,7 @@ internal static class QualifiedNameMatcher
         }
         _g1702 kind = _g1707._g1742(name);
         // Two names of the same valid kind match even if their text differs.
-        if (kind != _g1702.Invalid && _g1707._g1742(qualifiedName) == kind)
+        if (kind != _g1702.None && _g1707._g1742(qualifiedName) == kind)
         {
             return true;
         }

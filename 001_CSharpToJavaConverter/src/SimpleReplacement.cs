@@ -29,4 +29,10 @@ internal class SimpleReplacement {
         IncludeStringLiterals = includeStringLiterals;
         Regex = regex;
     }
+
+    // Other names the callers use for the fields above.
+    internal ref String From => ref FindTerm;
+    internal ref String To => ref ReplacementTerm;
+    internal ref bool ApplyAfterConversion => ref PreOrPostConversion;
+    internal ref bool WholeWordMatchOnly => ref MatchWholeWord;
 }

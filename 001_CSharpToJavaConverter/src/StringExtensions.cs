@@ -809,4 +809,11 @@ internal static class StringExtensions
 		}
 		return true;
 	}
+
+	// Other names of these helpers that callers use; each calls the fullest existing member.
+	internal static char CharAt(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+	internal static void ReplaceRange(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static string[] SplitOutsideGroupings(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static int IndexOfInCode(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static int IndexOfInCodeExact(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
 }

@@ -4010,4 +4010,51 @@ internal static class StringFunctions
             qualifier = "";
         }
     }
+
+    // Other names of these helpers that callers use; each calls the fullest existing member.
+    internal static bool StartsWith(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+    internal static bool StartsWith(string inputString, char c) { return LorriVik.ExtensionMethods.StartsWith(inputString, c); }
+    internal static int IndexOf(string inputString, char c) { return LorriVik.ExtensionMethods.IndexOf(inputString, c); }
+    internal static int IndexOf(string inputString, string substring) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring); }
+    internal static int IndexOf(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
+    internal static int IndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
+    internal static int IndexOfChar(string inputString, char c) { return LorriVik.ExtensionMethods.IndexOf(inputString, c); }
+    internal static int IndexOfChar(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
+    internal static void ReplaceWholeWord(ref string text, string oldWord, string newWord) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, true, false, true); }
+    internal static void ReplaceWholeWord(ref string text, string oldWord, string newWord, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, true, ignoreWordBoundary, caseSensitive); }
+    internal static bool EndsWith(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }
+    internal static bool EndsWith(string inputString, char c) { return LorriVik.ExtensionMethods.EndsWith(inputString, c); }
+    internal static bool StartsWithChar(string inputString, char c) { return LorriVik.ExtensionMethods.StartsWith(inputString, c); }
+    internal static void ReplaceRange(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+    internal static string[] SplitArguments(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+    internal static bool EndsWithChar(string inputString, char c) { return LorriVik.ExtensionMethods.EndsWith(inputString, c); }
+    internal static int LastIndexOf(string inputString, char c) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c); }
+    internal static int LastIndexOf(string inputString, string substring) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring); }
+    internal static int LastIndexOf(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c, offset); }
+    internal static int LastIndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
+    internal static string RemoveWhitespace(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+    internal static int LastIndexOfChar(string inputString, char c) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c); }
+    internal static int LastIndexOfChar(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c, offset); }
+    internal static int IndexOfWholeWord(string text, string word, int startIndex) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex); }
+    internal static int IndexOfWholeWord(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+    internal static string LeadingWhiteSpace(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+    internal static string LeadingWhitespace(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+    internal static int IndexOfText(string inputString, string substring) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring); }
+    internal static int IndexOfText(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
+    internal static int IndexOfIgnoringStrings(string text, char find, int start, bool ignoreBoundary) { return Utilities.IndexOfOutside(text, find, start, ignoreBoundary); }
+    internal static int IndexOfIgnoringStrings(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+    internal static char NextNonSpaceChar(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+    internal static void ReplaceExpression(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+    internal static void ReplaceText(ref string text, string oldWord, string newWord) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, true, false, true); }
+    internal static void ReplaceText(ref string text, string oldWord, string newWord, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, true, ignoreWordBoundary, caseSensitive); }
+    internal static bool Contains(string text, char character) { return StringFunctions.ContainsOutsideLiteralsCaseSensitive(text, character.ToString()); }
+    internal static string RemoveSpaces(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+    internal static string RemoveWhiteSpace(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+    internal static bool IsStringLiteral(string text) { return StringFunctions.IsSimpleStringLiteral(text); }
+    internal static char NextNonWhiteSpaceChar(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+    internal static char PreviousNonSpaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+    internal static char PreviousNonWhiteSpaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+    internal static void ReplaceAll(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+    internal static string[] Split(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+    internal static bool StartsWithIgnoringSpace(string text, string word, bool ignoreWordBoundary) { return StringFunctions.StartsWithWord(text, word, ignoreWordBoundary, true); }
 }

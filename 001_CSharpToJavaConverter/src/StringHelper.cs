@@ -654,7 +654,7 @@ internal static class StringHelper
 	}
 
 	[DebuggerStepThrough]
-	private static int IndexOfOrdinal(string text, string find, int startIndex)
+	internal static int IndexOfOrdinal(string text, string find, int startIndex)
 	{
 		int findLength = find.Length;
 		// Returns -1 when find cannot fit between startIndex and the end, which also guards
@@ -671,7 +671,7 @@ internal static class StringHelper
 	}
 
 	[DebuggerStepThrough]
-	private static int IndexOfIgnoreCase(string text, string find, int startIndex)
+	internal static int IndexOfIgnoreCase(string text, string find, int startIndex)
 	{
 		if (text.Length < startIndex + find.Length)
 		{
@@ -1651,4 +1651,141 @@ internal static class StringHelper
 			text = text.Insert(position, " ");
 		}
 	}
+
+	// Other names of these helpers that callers use; each calls the fullest existing member.
+	internal static bool Contains(string text, string part) { return StringFunctions.ContainsOutsideLiteralsCaseSensitive(text, part); }
+	internal static bool StartsWith(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+	internal static bool StartsWith(string inputString, char c) { return LorriVik.ExtensionMethods.StartsWith(inputString, c); }
+	internal static bool StartsWith(string text, string word, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.StartsWithWord(text, word, ignoreWordBoundary, caseSensitive); }
+	internal static bool EndsWith(string inputString, char c) { return LorriVik.ExtensionMethods.EndsWith(inputString, c); }
+	internal static bool EndsWith(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }
+	internal static void Replace(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static void Replace(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static int IndexOf(string inputString, char c) { return LorriVik.ExtensionMethods.IndexOf(inputString, c); }
+	internal static int IndexOf(string inputString, string substring) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring); }
+	internal static int IndexOf(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
+	internal static int IndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
+	internal static int IndexOf(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static void ReplaceRange(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static char NextNonSpaceChar(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+	internal static bool StartsWithOrdinal(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+	internal static char PreviousNonSpaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+	internal static bool StartsWithWord(string text, string word) { return StringFunctions.StartsWithWord(text, word); }
+	internal static bool StartsWithWord(string text, string word, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.StartsWithWord(text, word, ignoreWordBoundary, caseSensitive); }
+	internal static int IndexOfChar(string inputString, char c) { return LorriVik.ExtensionMethods.IndexOf(inputString, c); }
+	internal static int IndexOfChar(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
+	internal static void ReplaceSection(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static int LastIndexOf(string inputString, char c) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c); }
+	internal static int LastIndexOf(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c, offset); }
+	internal static int LastIndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
+	internal static void ReplaceKeywordWithNoCase(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static void replace(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static bool EndsWithOrdinal(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }
+	internal static int IndexOfWholeWord(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static string Newline { get { return StringFunctions.NewLine; } }
+	internal static char CharAt(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+	internal static bool StartsWithKeyword(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+	internal static bool StartsWithKeyword(string text, string word, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.StartsWithWord(text, word, ignoreWordBoundary, caseSensitive); }
+	internal static string GetIndentation(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+	internal static int IndexOfWord(string text, string word) { return StringFunctions.IndexOfUnqualifiedWord(text, word, 0); }
+	internal static int IndexOfWord(string text, string word, int startIndex) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex); }
+	internal static int IndexOfWord(string text, char find, int start, bool ignoreBoundary) { return Utilities.IndexOfOutside(text, find, start, ignoreBoundary); }
+	internal static int IndexOfWord(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static void ReplaceWholeWord(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static int FindOutsideStrings(string text, string word, int startIndex) { return StringFunctions.IndexOfWord(text, word, startIndex); }
+	internal static int FindOutsideStrings(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static string[] GetArguments(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static int IndexOfCode(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static void replaceRange(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static void ReplaceStartingAtIndexForCount(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static string[] Split(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static string[] SplitTopLevel(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static int indexOf(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static string LeadingWhitespace(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+	internal static bool EndsWithWord(string text, string word, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.EndsWithWord(text, word, ignoreWordBoundary, caseSensitive); }
+	internal static char NextNonWhitespaceChar(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+	internal static int IndexOfClosingBracket(string text, int openingIndex, BracketType bracket) { return StringFunctions.FindClosingBracket(text, openingIndex, bracket); }
+	internal static int IndexOfOpeningBracket(string text, int closingIndex, BracketType bracket) { return StringFunctions.FindOpeningBracket(text, closingIndex, bracket); }
+	internal static void ReplaceExpression(ref string text, string oldWord, string newWord, bool replaceAll) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll); }
+	internal static void ReplaceExpression(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static bool StartsWithChar(string inputString, char c) { return LorriVik.ExtensionMethods.StartsWith(inputString, c); }
+	internal static bool Contains(string text, char character) { return StringFunctions.ContainsOutsideLiteralsCaseSensitive(text, character.ToString()); }
+	internal static string CurrentIndent { get { return StringFunctions.StoredText; } }
+	internal static bool EndsWithChar(string inputString, char c) { return LorriVik.ExtensionMethods.EndsWith(inputString, c); }
+	internal static int findFirstIndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
+	internal static int IndexOfOutsideIgnored(string text, char character, int startIndex) { return StringHelper.IndexOfCode(text, character, startIndex); }
+	internal static int IndexOfText(string inputString, string substring) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring); }
+	internal static int IndexOfText(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
+	internal static string[] split(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static int findLastIndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
+	internal static string GetLeadingSpace(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+	internal static string RemoveWhitespace(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+	internal static void ReplaceText(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static string[] SplitIgnoringNesting(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static int FindClosingBracket(string text, int openingIndex, BracketType bracket) { return StringFunctions.FindClosingBracket(text, openingIndex, bracket); }
+	internal static int FindCode(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static int LastIndexOfWord(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.LastIndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static string LineBreak { get { return StringFunctions.NewLine; } }
+	internal static string SkipLeadingSpace(string text) { return StringFunctions.GetFirstWord(text); }
+	internal static string[] SplitOutsideGrouping(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static char charAt(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+	internal static int FindClosingQuote(string text, int index) { return StringFunctions.FindStringLiteralEnd(text, index); }
+	internal static string GetBracketContents(string text, int openingIndex, BracketType bracket) { return StringFunctions.GetBracketContents(text, openingIndex, bracket); }
+	internal static string GetGroupingContents(string text, int openingIndex, BracketType bracket) { return StringFunctions.GetBracketContents(text, openingIndex, bracket); }
+	internal static string getIndent(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+	internal static string GetQualifier(string code, int position, bool allowKeywords) { return StringFunctions.GetPrecedingExpression(code, position, allowKeywords); }
+	internal static int GetStringLiteralEnd(string text, int index) { return StringFunctions.FindStringLiteralEnd(text, index); }
+	internal static int IndexOfIgnoringLiterals(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static int IndexOfRightGroupingChar(string text, int openingIndex, BracketType bracket) { return StringFunctions.FindClosingBracket(text, openingIndex, bracket); }
+	internal static int IndexOfWordStart(string text, string word, int startIndex) { return StringFunctions.IndexOfWord(text, word, startIndex); }
+	internal static bool IsMemberAccess(string text, int index) { return StringFunctions.IsPrecededByMemberAccess(text, index); }
+	internal static int LastIndexOfChar(string inputString, char c) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c); }
+	internal static int LastIndexOfChar(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c, offset); }
+	internal static int LastIndexOfTerm(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
+	internal static void NormalizeSpacing(ref string text) { StringFunctions.RemoveExtraSpaces(ref text); }
+	internal static void ReplaceSubstringAtSpecificLocation(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+	internal static bool startsWith(string text, string word, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.StartsWithWord(text, word, ignoreWordBoundary, caseSensitive); }
+	internal static bool StartsWithText(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+	internal static string ChangeCase(string word) { return StringHelper.CapitalizeFirst(word); }
+	internal static bool EndsWithText(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }
+	internal static int FindGenericEnd(string text, int openingIndex) { return StringFunctions.FindGenericClosing(text, openingIndex); }
+	internal static int findIndex(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static int FindMatchingOpenBracket(string text, int closingIndex, BracketType bracket) { return StringFunctions.FindOpeningBracket(text, closingIndex, bracket); }
+	internal static int FindOpeningBracket(string text, int closingIndex, BracketType bracket) { return StringFunctions.FindOpeningBracket(text, closingIndex, bracket); }
+	internal static string GetTrailingOperand(string text) { return StringFunctions.GetTrailingToken(text); }
+	internal static int IndexOfLeftGroupingChar(string text, int closingIndex, BracketType bracket) { return StringFunctions.FindOpeningBracket(text, closingIndex, bracket); }
+	internal static int IndexOfNotInQuotes(string text, char character, int startIndex) { return StringHelper.IndexOfCode(text, character, startIndex); }
+	internal static int IndexOfNotInQuotes(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static bool IsInsideBrackets(string text, int index, BracketType bracket) { return StringFunctions.IsInsideBrackets(text, index, bracket); }
+	internal static int LastIndexOfOutsideIgnored(string text, char character, int startIndex) { return StringHelper.LastIndexOfCode(text, character, startIndex); }
+	internal static void ReplaceKeyword(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static void ReplaceQualified(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static string[] SplitArguments(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static string ToVbCase(string word) { return StringHelper.CapitalizeFirst(word); }
+	internal static string Trim(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+	internal static bool AreEqual(string first, string second) { return StringFunctions.EqualsIgnoreCase(first, second); }
+	internal static char CharAtOrBefore(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+	internal static void CleanUpSpacing(ref string text) { StringFunctions.RemoveExtraSpaces(ref text); }
+	internal static int countOccurrences(string text, string value, bool includeLiterals) { return StringFunctions.CountOccurrences(text, value, includeLiterals); }
+	internal static string DefaultIndent { get { return StringFunctions.StoredText; } }
+	internal static string FormatKeyword(string word) { return StringHelper.CapitalizeFirst(word); }
+	internal static char GetCharAtIndex(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
+	internal static string GetLeftOperand(string code, int position, bool allowKeywords) { return StringFunctions.GetPrecedingExpression(code, position, allowKeywords); }
+	internal static string GetRightOperand(string code, int position, bool allowGenerics, bool includeOperators) { return StringFunctions.GetFollowingExpression(code, position, allowGenerics, includeOperators); }
+	internal static string GetStringLiteral(string text) { return StringFunctions.GetLeadingStringLiteral(text); }
+	internal static int IndexOfIgnoreCase(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	internal static int IndexOfOrdinal(string inputString, string substring) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring); }
+	internal static bool IsInsideCharLiteral(string text, int index) { return StringFunctions.IsInCharLiteral(text, index); }
+	internal static bool IsInsideStringLiteral(string text, int index) { return StringFunctions.IsInStringLiteral(text, index); }
+	internal static bool IsInStringLiteral(string text, int index) { return StringFunctions.IsInStringLiteral(text, index); }
+	internal static bool IsVbCharLiteral(string text) { return StringFunctions.IsCharacterStringLiteral(text); }
+	internal static string LastToken(string text) { return StringFunctions.GetTrailingToken(text); }
+	internal static int NextNonSpaceIndex(string text, int startIndex) { return StringHelper.NextNonBlankIndex(text, startIndex); }
+	internal static void ParsePropertyAccess(string expression, out string memberName, out string qualifier, out bool isMemberAccess) { StringFunctions.SplitMemberAccess(expression, out memberName, out qualifier, out isMemberAccess); }
+	internal static char PrecedingNonWhitespaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+	internal static char PreviousNonWhitespaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+	internal static string RemoveWhiteSpace(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+	internal static void ReplaceWithNoCase(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
+	internal static string[] SplitOutsideStrings(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+	internal static string ToLanguageKeyword(string word) { return StringHelper.CapitalizeFirst(word); }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-internal static class StringUtility
+internal static partial class StringUtility
 {
     private static readonly char[] CSharpPunctuation = new[] { ' ', '{', '}', '[', ']', '(', ')', '=', ',', '/', '<', '>', '+', '*', '-', ';', ':', '"', '^', '~', '#', '%', '&', '|', '\'', '\\', '?' };
 

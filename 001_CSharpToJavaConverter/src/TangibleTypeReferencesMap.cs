@@ -62,11 +62,11 @@ internal static class TangibleTypeReferencesMap
             {
                 // Generic replacements are recognised by the output language's syntax, so the same
                 // map can give different answers when the output language changes.
-                if ((LanguageSettings.outputLanguage == Language.VisualBasic && targetUnit.Contains("(Of ")) ||
-                    (LanguageSettings.outputLanguage != Language.VisualBasic && targetUnit.IndexOf("<") > -1))
+                if ((LanguageSettings.outputLanguage == Language.VBCode && targetUnit.Contains("(Of ")) ||
+                    (LanguageSettings.outputLanguage != Language.VBCode && targetUnit.IndexOf("<") > -1))
                 {
                     int genericIndex;
-                    if (LanguageSettings.outputLanguage == Language.VisualBasic)
+                    if (LanguageSettings.outputLanguage == Language.VBCode)
                         genericIndex = targetUnit.IndexOf("(Of ?)");
                     else
                         genericIndex = targetUnit.IndexOf("<?>");
@@ -78,11 +78,11 @@ internal static class TangibleTypeReferencesMap
                             // Unit has a nested name after its generic arguments, e.g.
                             // "Outer<int>.Inner"; only then is the trailing part after the
                             // placeholder compared.
-                            if ((LanguageSettings.outputLanguage == Language.VisualBasic && unit.IndexOf(").") > -1)
-                                || (LanguageSettings.outputLanguage != Language.VisualBasic && unit.IndexOf(">.") > -1))
+                            if ((LanguageSettings.outputLanguage == Language.VBCode && unit.IndexOf(").") > -1)
+                                || (LanguageSettings.outputLanguage != Language.VBCode && unit.IndexOf(">.") > -1))
                             {
                                 int closeIndex;
-                                if (LanguageSettings.outputLanguage == Language.VisualBasic)
+                                if (LanguageSettings.outputLanguage == Language.VBCode)
                                     closeIndex = BracketUtil.FindMatchingOpenOrCloseIndex(targetUnit, genericIndex, BracketType.Round);
                                 else
                                     closeIndex = BracketUtil.FindMatchingOpening(targetUnit, genericIndex);
@@ -91,7 +91,7 @@ internal static class TangibleTypeReferencesMap
                                     // Has extra-generics information on end of target unit:
                                     string extraTargetGenParts = targetUnit.Substring(closeIndex + 1);
                                     // Check if has extra-generics info on end of source unit:
-                                    if (LanguageSettings.outputLanguage == Language.VisualBasic)
+                                    if (LanguageSettings.outputLanguage == Language.VBCode)
                                     {
                                         if (unit.StartsWith(targetRoot + "(Of ") && unit.EndsWith(")" + extraTargetGenParts))
                                             unitRefs.Add(srcUnit);
@@ -221,14 +221,14 @@ internal static class TangibleTypeReferencesMap
                 keyUnit = s;
                 // The key holds the placeholder in the input language's syntax, e.g.
                 // "Dictionary<?>" for C# input or "Dictionary(Of ?)" for VB input.
-                if (LanguageSettings.inputLanguage == Language.VisualBasic)
+                if (LanguageSettings.inputLanguage == Language.VBCode)
                     genericProviderIndex = keyUnit.IndexOf("(Of ?)");
                 else
                     genericProviderIndex = keyUnit.IndexOf("<?>");
                 if (genericProviderIndex > -1)
                 {
                     genericsProvider = keyUnit.Substring(0, genericProviderIndex);
-                    if (LanguageSettings.inputLanguage == Language.VisualBasic)
+                    if (LanguageSettings.inputLanguage == Language.VBCode)
                         genericsProviderCloseIndex = BracketUtil.FindMatchingOpenOrCloseIndex(keyUnit, genericProviderIndex, BracketType.Round);
                     else
                         genericsProviderCloseIndex = BracketUtil.FindMatchingOpening(keyUnit, genericProviderIndex);
@@ -425,7 +425,7 @@ internal static class TangibleTypeReferencesMap
     private static string getMatchingGenericsForPattern(string targetUnit, string replacementText)
     {
         int genericIndex;
-        if (LanguageSettings.outputLanguage == Language.VisualBasic)
+        if (LanguageSettings.outputLanguage == Language.VBCode)
             genericIndex = targetUnit.IndexOf("(Of ?)");
         else
             genericIndex = targetUnit.IndexOf("<?>");
@@ -433,7 +433,7 @@ internal static class TangibleTypeReferencesMap
         {
             string targetRoot = targetUnit.Substring(0, genericIndex);
             int targetCloseIndex;
-            if (LanguageSettings.outputLanguage == Language.VisualBasic)
+            if (LanguageSettings.outputLanguage == Language.VBCode)
                 targetCloseIndex = BracketUtil.FindMatchingOpenOrCloseIndex(targetUnit, genericIndex, BracketType.Round);
             else
                 targetCloseIndex = BracketUtil.FindMatchingOpening(targetUnit, genericIndex);

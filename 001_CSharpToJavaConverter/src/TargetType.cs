@@ -269,4 +269,12 @@ internal class TargetType
 		}
 		return changed;
 	}
+
+	internal bool IsDelegate;
+	internal DelegateDeclaration Delegate;
+
+	// Other names the callers use for the members above.
+	internal bool ConvertReturnValue(ref string value, string genericArguments, bool addCasts, bool skipWrapping) => AdjustValue(ref value, genericArguments, addCasts, skipWrapping);
+	internal bool ConvertArgument(ref string value, string genericArguments, bool addCasts, bool skipWrapping) => AdjustValue(ref value, genericArguments, addCasts, skipWrapping);
+	internal string TypeKey => TypeName;
 }

@@ -48,7 +48,7 @@ static class TypeMatching
         {
             return false;
         }
-        if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+        if (z_a989.z_a1007 == z_a0.VBCode)
         {
             if (z_a649.z_a658(typeName, fullTypeName))
             {
@@ -99,7 +99,7 @@ static class TypeMatching
         // namespace "A.B.C" against parent "A.B".
         if (typeName.Length == 0)
         {
-            if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+            if (z_a989.z_a1007 == z_a0.VBCode)
             {
                 if (z_a649.z_a658(namespaceName, parentName) || z_a649.z_a659(namespaceName, parentName + "."))
                 {
@@ -119,7 +119,7 @@ static class TypeMatching
             if (namespaceName.Length > 0)
             {
                 bool endsWithName = false;
-                if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+                if (z_a989.z_a1007 == z_a0.VBCode)
                 {
                     endsWithName = z_a649.z_a661(fullTypeName, "." + typeName);
                 }
@@ -129,7 +129,7 @@ static class TypeMatching
                 }
                 if (endsWithName)
                 {
-                    if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+                    if (z_a989.z_a1007 == z_a0.VBCode)
                     {
                         if (z_a649.z_a659(namespaceName, parentName + ".") || z_a649.z_a658(namespaceName, parentName))
                         {
@@ -163,7 +163,7 @@ static class TypeMatching
     }
     private static bool CastTargetMatches(string expression, string fullTypeName, string currentNamespace, System.Collections.Generic.List<System.Collections.Generic.List<string>> importedNamespaces)
     {
-        if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+        if (z_a989.z_a1007 == z_a0.VBCode)
         {
             // VB cast forms take the type as the second of exactly two arguments; any other
             // argument count means no match.
@@ -220,7 +220,7 @@ static class TypeMatching
                 {
                     return false;
                 }
-                if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+                if (z_a989.z_a1007 == z_a0.VBCode)
                 {
                     if (expression == z_a1125.z_a1201 || expression == z_a1125.z_a1200)
                     {
@@ -248,7 +248,7 @@ static class TypeMatching
         if (isTypeName)
         {
             expressionTypeName = z_a649.z_a739(expression);
-            if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+            if (z_a989.z_a1007 == z_a0.VBCode)
             {
                 if (z_a649.z_a658(expressionTypeName, targetName))
                 {
@@ -263,12 +263,12 @@ static class TypeMatching
                 }
             }
             // Only C# and VB targets compare against the alias, so "int" satisfies "Int32" there.
-            if (z_a989.z_a1007 == z_a0.CSharpCode || z_a989.z_a1007 == z_a0.VisualBasicCode)
+            if (z_a989.z_a1007 == z_a0.CSharpCode || z_a989.z_a1007 == z_a0.VBCode)
             {
                 alias = GetTypeAlias(targetName);
                 if (alias.Length > 0 && alias != targetName)
                 {
-                    if (z_a989.z_a1007 == z_a0.VisualBasicCode)
+                    if (z_a989.z_a1007 == z_a0.VBCode)
                     {
                         if (z_a649.z_a658(expressionTypeName, alias))
                         {
@@ -294,12 +294,12 @@ static class TypeMatching
             }
             // For non-VB targets a type name that failed every check above is a mismatch; VB falls
             // through to the cast and value checks.
-            if (z_a989.z_a1007 != z_a0.VisualBasicCode)
+            if (z_a989.z_a1007 != z_a0.VBCode)
             {
                 return true;
             }
         }
-        if (!isTypeName || z_a989.z_a1007 == z_a0.VisualBasicCode)
+        if (!isTypeName || z_a989.z_a1007 == z_a0.VBCode)
         {
             if (CastTargetMatches(expression, targetType, currentNamespace, importedNamespaces))
             {
@@ -347,7 +347,7 @@ static class TypeMatching
             // list, so no conversion is added.
             if (endsWithCall)
             {
-                if (z_a989.z_a1007 == z_a0.VisualBasicCode || z_a989.z_a1007 == z_a0.CSharpCode)
+                if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1007 == z_a0.CSharpCode)
                 {
                     if (valueExpression.EndsWith("()"))
                     {
@@ -391,7 +391,7 @@ static class TypeMatching
                 {
                     return false;
                 }
-                if (z_a989.z_a1007 == z_a0.VisualBasicCode || z_a989.z_a1007 == z_a0.CSharpCode)
+                if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1007 == z_a0.CSharpCode)
                 {
                     if (z_a649.z_a739(GetTypeAlias(expressionType)) == targetName)
                     {
@@ -446,7 +446,7 @@ static class TypeMatching
     /// </summary>
     private static string GetTypeAlias(string typeName)
     {
-        if (z_a989.z_a1006 == z_a0.VisualBasicCode)
+        if (z_a989.z_a1006 == z_a0.VBCode)
         {
             string vbName = typeName;
             switch (vbName)

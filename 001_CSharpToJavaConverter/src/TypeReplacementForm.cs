@@ -188,13 +188,13 @@ internal class TypeReplacementForm : Form
         }
         // Generic syntax differs by language: VB writes generics with "(Of ...)", so an angle
         // bracket in a VB original is rejected, and a round bracket in a non-VB one.
-        if ((ConverterSettings.SourceLanguage == Language.VB) && (TextUtility.IndexOfChar(originalType, '<') > -1))
+        if ((ConverterSettings.SourceLanguage == Language.VBCode) && (TextUtility.IndexOfChar(originalType, '<') > -1))
         {
             MessageBox.Show(this, "Specify the original type with a VB-format generic.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             txtOriginalType.Focus();
             return;
         }
-        if ((ConverterSettings.SourceLanguage != Language.VB) && (TextUtility.IndexOfChar(originalType, '(') > -1))
+        if ((ConverterSettings.SourceLanguage != Language.VBCode) && (TextUtility.IndexOfChar(originalType, '(') > -1))
         {
             MessageBox.Show(this, "Specify the original type with a " + ConverterSettings.SourceLanguageName + "-format generic.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             txtOriginalType.Focus();
@@ -202,13 +202,13 @@ internal class TypeReplacementForm : Form
         }
         // The replacement is checked against the target language, not the source, since it is
         // written in the converted code.
-        if ((ConverterSettings.TargetLanguage == Language.VB) && (TextUtility.IndexOfChar(replacementType, '<') > -1))
+        if ((ConverterSettings.TargetLanguage == Language.VBCode) && (TextUtility.IndexOfChar(replacementType, '<') > -1))
         {
             MessageBox.Show(this, "Specify the replacement type with a VB-format generic.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.txtReplacementType.Focus();
             return;
         }
-        if ((ConverterSettings.TargetLanguage != Language.VB) && (TextUtility.IndexOfChar(replacementType, '(') > -1))
+        if ((ConverterSettings.TargetLanguage != Language.VBCode) && (TextUtility.IndexOfChar(replacementType, '(') > -1))
         {
             MessageBox.Show(this, "Specify the replacement type with a " + ConverterSettings.TargetLanguageName + "-format generic.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.txtReplacementType.Focus();
@@ -221,7 +221,7 @@ internal class TypeReplacementForm : Form
             // comparisons see one form, for example "List(Of? )" becomes "List(Of ?)" and
             // "Dictionary< ? ,int>" becomes "Dictionary<?,int>".
             originalType = originalType.Replace("? ,", "?,");
-            if (ConverterSettings.SourceLanguage == Language.VB)
+            if (ConverterSettings.SourceLanguage == Language.VBCode)
             {
                 originalType = originalType.Replace("(Of?", "(Of ?");
                 originalType = originalType.Replace(" (Of ?", "(Of ?");
@@ -240,7 +240,7 @@ internal class TypeReplacementForm : Form
             originalWildcard = TextUtility.IndexOfChar(originalType, '?');
             // Only the first '?' is checked for lying inside the generic brackets of the source
             // language.
-            if (((ConverterSettings.SourceLanguage == Language.VB) && !BracketUtility.IsInsideBrackets(originalType, originalWildcard, BracketType.Round)) || ((ConverterSettings.SourceLanguage != Language.VB) && !BracketUtility.IsInsideBrackets(originalType, originalWildcard, BracketType.Angle)))
+            if (((ConverterSettings.SourceLanguage == Language.VBCode) && !BracketUtility.IsInsideBrackets(originalType, originalWildcard, BracketType.Round)) || ((ConverterSettings.SourceLanguage != Language.VBCode) && !BracketUtility.IsInsideBrackets(originalType, originalWildcard, BracketType.Angle)))
             {
                 MessageBox.Show(this, "The wildcard character '?' can only be used to indicate a type in a generic type specifier.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 txtOriginalType.Focus();
@@ -252,7 +252,7 @@ internal class TypeReplacementForm : Form
             if (replacementWildcard > -1)
             {
                 replacementType = replacementType.Replace("? ,", "?,");
-                if (ConverterSettings.TargetLanguage == Language.VB)
+                if (ConverterSettings.TargetLanguage == Language.VBCode)
                 {
                     replacementType = replacementType.Replace("(Of?", "(Of ?");
                     replacementType = replacementType.Replace(" (Of ?", "(Of ?");
@@ -267,7 +267,7 @@ internal class TypeReplacementForm : Form
                     replacementType = replacementType.Replace("?> ", "?>");
                 }
                 replacementWildcard = TextUtility.IndexOfChar(replacementType, '?');
-                if (((ConverterSettings.TargetLanguage == Language.VB) && !BracketUtility.IsInsideBrackets(replacementType, replacementWildcard, BracketType.Round)) || ((ConverterSettings.TargetLanguage != Language.VB) && !BracketUtility.IsInsideBrackets(replacementType, replacementWildcard, BracketType.Angle)))
+                if (((ConverterSettings.TargetLanguage == Language.VBCode) && !BracketUtility.IsInsideBrackets(replacementType, replacementWildcard, BracketType.Round)) || ((ConverterSettings.TargetLanguage != Language.VBCode) && !BracketUtility.IsInsideBrackets(replacementType, replacementWildcard, BracketType.Angle)))
                 {
                     MessageBox.Show(this, "The wildcard character '?' can only be used to indicate a type in a generic type specifier.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.txtReplacementType.Focus();

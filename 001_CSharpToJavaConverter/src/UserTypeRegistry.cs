@@ -515,7 +515,7 @@ static class UserTypeRegistry
 
                         string delegateName = DeclarationParser.GetDelegateName(line);
 
-                        if (delegateName.Length > 0 && pass == DetailsPass.AcquireContent)
+                        if (delegateName.Length > 0 && pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                         {
                             MemberRegistry.AddDelegate(line, delegateName, lines, lineIndex, nestedTypeNameEntries, typeNameEntries);
                         }
@@ -534,7 +534,7 @@ static class UserTypeRegistry
                             skipDepth = 0;
                         }
 
-                        if (pass == DetailsPass.AcquireContent)
+                        if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                         {
                             string returnType = DeclarationParser.GetReturnType(line, false);
 
@@ -628,7 +628,7 @@ static class UserTypeRegistry
                                     }
                                     catch { }
                                 }
-                                else if (pass == DetailsPass.AcquireContent)
+                                else if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                                 {
                                     try
                                     {
@@ -657,7 +657,7 @@ static class UserTypeRegistry
 
                             string currentClass = ConversionContext.CurrentClassName;
 
-                            if (pass == DetailsPass.AcquireContent)
+                            if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                             {
                                 bool isPrivateClass = TextHelper.StartsWithWord(line.TrimStart(), Keywords.Private);
                                 TypeCatalog.AddType(currentClass, isPrivateClass);
@@ -728,7 +728,7 @@ static class UserTypeRegistry
 
                             // Struct scopes are pushed in every pass after this, so that brace
                             // counting is the same whatever the pass.
-                            if (pass == DetailsPass.AcquireContent)
+                            if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                             {
                                 string structParent = ConversionContext.CurrentClassName;
                                 string structFullName = (structParent.Length > 0 ? structParent + "." : "") + structName;
@@ -774,7 +774,7 @@ static class UserTypeRegistry
                             Dictionary<string, List<string>> interfaceConstraints;
                             GenericParameterParser.Parse(line, out interfaceTypeParameters, out interfaceConstraints);
 
-                            if (pass == DetailsPass.AcquireContent)   // new interface declaration
+                            if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)   // new interface declaration
                             {
                                 // A null type parameter list means the interface is not generic.
                                 bool isGeneric = interfaceTypeParameters != null;
@@ -786,7 +786,7 @@ static class UserTypeRegistry
 
                             // The Members pass leaves this out, since it does not need the
                             // extended interfaces.
-                            if (pass == DetailsPass.UserBaseClassMembers || pass == DetailsPass.AcquireContent || pass == DetailsPass.BaseClasses)   // need to get the "extends" declarations within the interface
+                            if (pass == DetailsPass.UserBaseClassMembers || pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers || pass == DetailsPass.BaseClasses)   // need to get the "extends" declarations within the interface
                             {
                                 string extendsBase;
                                 List<TypeReference> extendedInterfaces;
@@ -808,7 +808,7 @@ static class UserTypeRegistry
                                             }
                                             catch { }
                                         }
-                                        else if (pass == DetailsPass.AcquireContent)
+                                        else if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                                         {
                                             try
                                             {
@@ -836,7 +836,7 @@ static class UserTypeRegistry
                         enumName = DeclarationParser.GetEnumName(line);
                         if (enumName.Length > 0)
                         {
-                            if (pass == DetailsPass.AcquireContent)
+                            if (pass == DetailsPass.TypesIndexersAndAssemblyBaseClassMembers)
                             {
                                 // Private enums, and non-public enums inside a type, are recorded
                                 // as nested; all others are recorded as global.

@@ -3595,4 +3595,12 @@ static class Utilities {
         objectName = "";
     }
     #endregion
+
+    // Other names of these helpers that callers use; each calls the fullest existing member.
+    internal static void ReplaceRange(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
+    internal static string[] Split(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
+    internal static string LeadingWhitespace(string text) { return StringFunctions.GetLeadingWhitespace(text); }
+    internal static char GetChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
+    internal static int IndexOfWordOrRenamedCall(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+    internal static char GetCharAt(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
 }

@@ -521,7 +521,7 @@ internal static class _a72
 
 										// Constructor initializers for both keywords are moved
 										// into the body, in Default and Java modes only.
-										if (_a1352._a1369 == _a0.Default || _a1352._a1369 == _a0.JavaCode)
+										if (_a1352._a1369 == _a0.VBCode || _a1352._a1369 == _a0.JavaCode)
 										{
 											ConvertConstructorInitializer(ref line, lines, index, ref insertIndex, _a1459._a1464);
 											ConvertConstructorInitializer(ref line, lines, index, ref insertIndex, _a1459._a1523);
@@ -1420,7 +1420,7 @@ internal static class _a72
 		if (initializerIndex > -1)
 		{
 			string initializerCall = line.Substring(initializerIndex + 1).TrimStart();
-			if (_a1352._a1369 == _a0.Default)
+			if (_a1352._a1369 == _a0.VBCode)
 			{
 				_a987._a1027(ref initializerCall, keyword + "(", keyword + "." + _a987._a1009(_a1459._a1502) + "(", false, false, true);
 			}
@@ -1565,7 +1565,7 @@ internal static class _a72
 				continue;
 			}
 
-			if (_a1352._a1369 == _a0.Default)
+			if (_a1352._a1369 == _a0.VBCode)
 			{
 				line = line.Insert(colonIndex + 1, "=");
 			}

@@ -345,11 +345,11 @@ using System.Text;
 
 			bool matchedClass = false;
 			bool isInstanceMatch = false;
-			if (kind == _g1948.None || kind == _g1948.OuterClassStaticMethods)
+			if (kind == _g1948.ClassMethods || kind == _g1948.OuterClassStaticMethods)
 			{
 				// A None match needs the exact owner; an outer static match also accepts an owner
 				// that is the last dotted part of className.
-				bool classMatch = (kind == _g1948.None) ? (className == method._g1731) : ((kind == _g1948.OuterClassStaticMethods) ? (className == method._g1731 || _g1353._g1358(className, "." + method._g1731)) : false);
+				bool classMatch = (kind == _g1948.ClassMethods) ? (className == method._g1731) : ((kind == _g1948.OuterClassStaticMethods) ? (className == method._g1731 || _g1353._g1358(className, "." + method._g1731)) : false);
 				bool baseMatch = !classMatch && (baseClassName == method._g1731 || _g1353._g1358(baseClassName, "." + method._g1731));
 				if (classMatch || baseMatch)
 				{
@@ -381,7 +381,7 @@ using System.Text;
 						continue;
 					}
 
-					if (kind == _g1948.None && !method._g851 && !method.Copyright_LorriVik_g850)
+					if (kind == _g1948.ClassMethods && !method._g851 && !method.Copyright_LorriVik_g850)
 					{
 						_g731.Copyright_LorriVik_g780(ref line, name, method._g1103, method._g1951, ref qualifier, ref start, ref position, ref end);
 					}

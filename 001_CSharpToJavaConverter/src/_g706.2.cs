@@ -8,7 +8,7 @@ internal static partial class _g706
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.Text.RegularExpressions.Regex.Split", "Regex.Split", true, false, true);
 		// For Visual Basic input, lines that mention VisualBasic are left alone; every other
 		// language is always processed.
-		if (_g1957._g1963 != _g1.VisualBasicCode || !code.Contains("VisualBasic"))
+		if (_g1957._g1963 != _g1.VBCode || !code.Contains("VisualBasic"))
 		{
 			int splitPos = -1;
 			// Each match is searched from one past the last one, so a rewrite that keeps ".Split("
@@ -65,7 +65,7 @@ internal static partial class _g706
 								string charArg = args[argIndex].Trim();
 								// Visual Basic char literals end in c or C; the suffix is removed
 								// so that the quotes remain at both ends for the Substring below.
-								if (_g1957._g1963 == _g1.VisualBasicCode)
+								if (_g1957._g1963 == _g1.VBCode)
 								{
 									if (_g1583.Copyright_LorriVik_g1600(charArg))
 									{
@@ -109,7 +109,7 @@ internal static partial class _g706
 												foreach (string item in _g1583._g1621(arrayItems, ','))
 												{
 													string charItem = item.Trim();
-													if (_g1957._g1963 == _g1.VisualBasicCode)
+													if (_g1957._g1963 == _g1.VBCode)
 													{
 														if (_g1583.Copyright_LorriVik_g1600(charItem))
 														{

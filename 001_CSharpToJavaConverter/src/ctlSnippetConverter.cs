@@ -49,7 +49,7 @@ internal partial class ctlSnippetConverter : UserControl
 		this._frmAppMain.UndoTriggered += this.undo;
 		// Save from the main form is wired here only for targets other than CPlusCode; that target
 		// routes its saves through mnuSaveTriggered instead.
-		if (Utils.CurrentConversionTarget != LanguageConversionTarget.CPlusCode)
+		if (ConverterInfo.TargetLanguage != LanguageConversionTarget.CPlusCode)
 		{
 			this._frmAppMain.SaveHumanCodeTriggered += this.save;
 		}
@@ -185,7 +185,7 @@ internal partial class ctlSnippetConverter : UserControl
 	{
 		// Only raises a shared flag; the running conversion must poll it, so the cancel takes
 		// effect at its next check.
-		ConversionState.cancelConversion = true;
+		App.CancelRequested = true;
 	}
 	
 	private void mnuSourceSelectAll_Click(object sender, EventArgs e)
@@ -389,7 +389,7 @@ internal partial class ctlSnippetConverter : UserControl
 		{
 			return;
 		}
-		if (Utils.CurrentConversionTarget == LanguageConversionTarget.CPlusCode && this.mnuSaveTriggered != null)
+		if (ConverterInfo.TargetLanguage == LanguageConversionTarget.CPlusCode && this.mnuSaveTriggered != null)
 		{
 			this.mnuSaveTriggered();
 			return;
@@ -554,7 +554,7 @@ internal partial class ctlSnippetConverter : UserControl
 		// Reads the saved source-pane width, falling back to the current width when nothing is
 		// stored; the value is applied only when it leaves more than 100 pixels for the splitter
 		// and output pane.
-		int num = TypeConversions.ToInteger(TorbeLio.GetUserValue("Source Pane Width", this.txtSourceCode.Width.ToString()));
+		int num = ConversionUtilities.ToInt(TorbeLio.GetUserValue("Source Pane Width", this.txtSourceCode.Width.ToString()));
 		if (num < this.Width - 100)
 		{
 			this.txtSourceCode.Width = num;

@@ -29,9 +29,9 @@ public class ctlSplash : UserControl
 
         int i = 0;
         string t = System.Windows.Forms.Application.ProductVersion;
-        i = StringFunctions.LastIndexOf(t, '.');
+        i = LorriVik.ExtensionMethods.LastIndexOf(t, '.');
         t = t.Substring(0, i);
-        i = StringFunctions.LastIndexOf(t, '.');
+        i = LorriVik.ExtensionMethods.LastIndexOf(t, '.');
         t = t.Substring(0, i);
         // Doubled so the label shows a literal ampersand instead of reading it as a mnemonic
         // prefix.

@@ -83,6 +83,10 @@ internal static class Settings
 		get { return System.Convert.ToBoolean(TorbeLio.GetOptionValue(KEY_MethodOverloadsForOptionalParameters, "true")); }
 		set { TorbeLio.SetOptionValue(KEY_MethodOverloadsForOptionalParameters, value.ToString().ToLower()); }
 	}
+
+	// The other options under the names the helper-class writers use.
+	internal static bool UseJavaTime => ConversionSettings.ConvertDateTimeToLocalDateTime;
+	internal static bool FileEncoding => UserSettings.IncludeBOMForUTF8Output;
 }
 
 /// <summary>

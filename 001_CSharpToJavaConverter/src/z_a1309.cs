@@ -294,7 +294,7 @@ internal static class z_a1309 {
         // Static method passes treat a member of the current class or of any enclosing class as
         // its own, so it needs no qualifier. The enclosing check also matches a qualified outer
         // name: "N.Outer" matches an owner of "Outer".
-        if (kind == z_a1257.MethodLevelStaticMethods || kind == z_a1257.OuterClassStaticMethods) {
+        if (kind == z_a1257.ClassMethods || kind == z_a1257.OuterClassStaticMethods) {
             bool sameClass = className == method.z_a1075;
             bool outerClass;
             if (sameClass) {
@@ -621,7 +621,7 @@ internal static class z_a1309 {
         bool declaredTemp = false;
         z_a771 scope = z_a771.Global;
         System.Collections.Generic.List<z_a1281> methods = null;
-        if (kind == z_a1257.MethodLevelStaticMethods) {
+        if (kind == z_a1257.ClassMethods) {
             if (classMethods.Count > 0) {
                 string classKey = z_a577.z_a591;
                 if (classMethods.ContainsKey(classKey)) {

@@ -749,7 +749,7 @@ static class z_a65
 				#region Look for a method group conversion like += (Of Integer)(AddressOf Foo)
 				// For C# input, a leading "(Of ...)" group is skipped so the paren after it holds
 				// the handler.
-				if (z_a989.z_a1006 == z_a0.CSCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
+				if (z_a989.z_a1006 == z_a0.CSharpCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
 				{
 					iParenLimit = z_a649.z_a710(line, iAnonymousMeth, z_a648.Round);
 					if (iParenLimit > -1)
@@ -784,7 +784,7 @@ static class z_a65
 			if (iAddHandlerRef > -1 && iAddHandlerRef + 2 < line.Length)
 			{
 				string sNewRight = line.Substring(iAddHandlerRef + 2).Trim();
-				if (z_a989.z_a1006 == z_a0.CSCode)
+				if (z_a989.z_a1006 == z_a0.CSharpCode)
 				{
 					string sAnon = "AddressOf " + z_a66;
 					// For C# input, the anonymous method may appear as "AddressOf
@@ -855,7 +855,7 @@ static class z_a65
 			{
 				int iParenLimit = 0;
 				#region Look for a method group conversion like -= (Of Integer)(AddressOf Foo)
-				if (z_a989.z_a1006 == z_a0.CSCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
+				if (z_a989.z_a1006 == z_a0.CSharpCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
 				{
 					iParenLimit = z_a649.z_a710(line, iAnonymousMeth, z_a648.Round);
 					if (iParenLimit > -1)
@@ -888,7 +888,7 @@ static class z_a65
 			if (iRemoveHandlerRef > -1 && iRemoveHandlerRef + 2 < line.Length)
 			{
 				string sNewRight = line.Substring(iRemoveHandlerRef + 2).Trim();
-				if (z_a989.z_a1006 == z_a0.CSCode)
+				if (z_a989.z_a1006 == z_a0.CSharpCode)
 				{
 					string sAnon = "AddressOf " + z_a66;
 					// Unlike the add case, a parenthesized form and Function or Sub lambdas are
@@ -925,7 +925,7 @@ static class z_a65
 		// ...)" groups, or -1 if there is none.
 		while ((iIndex = z_a649.z_a701(line, "(", iIndex + 1)) > -1)
 		{
-			if (z_a989.z_a1006 == z_a0.CSCode && z_a649.z_a701(line, "(Of ", iIndex) == iIndex)
+			if (z_a989.z_a1006 == z_a0.CSharpCode && z_a649.z_a701(line, "(Of ", iIndex) == iIndex)
 			{
 				int endOfCasting = z_a649.z_a710(line, iIndex, z_a648.Round);
 				if (endOfCasting > -1)
@@ -974,7 +974,7 @@ static class z_a65
 	internal static void z_a102(string line, bool toNativeCpp)
 	{
 		// For C# input, nothing is reported when z_a989.z_a1014 is set.
-		if (z_a989.z_a1006 == z_a0.CSCode && z_a989.z_a1014)
+		if (z_a989.z_a1006 == z_a0.CSharpCode && z_a989.z_a1014)
 		{
 			return;
 		}
@@ -1036,7 +1036,7 @@ static class z_a65
 		// While there's another modifier to skip.
 
 		string sFlagToRemove;
-		if (z_a989.z_a1006 == z_a0.CSCode)
+		if (z_a989.z_a1006 == z_a0.CSharpCode)
 		{
 			sFlagToRemove = z_a649.z_a672(z_a1125.z_a1168);
 		}
@@ -1107,7 +1107,7 @@ static class z_a65
 				return heading.Substring(iOpenParen, iChecking - iOpenParen).Trim();
 			}
 		}
-		if (z_a989.z_a1006 == z_a0.CSCode && heading.Substring(iChecking).TrimStart().StartsWith("(Of "))
+		if (z_a989.z_a1006 == z_a0.CSharpCode && heading.Substring(iChecking).TrimStart().StartsWith("(Of "))
 		{
 			// Same as above
 			int iOpenAngle = heading.IndexOf("(Of ", iChecking);
@@ -1143,7 +1143,7 @@ static class z_a65
 		}
 
 		string sRet = heading.Substring(iOpenParen, iChecking - iOpenParen).Trim();
-		if (z_a989.z_a1006 == z_a0.CSCode)
+		if (z_a989.z_a1006 == z_a0.CSharpCode)
 		{
 			int iOpenAngle = -1;
 			while ((iOpenAngle = sRet.IndexOf("(Of ", iOpenAngle + 1)) > -1)
@@ -1225,7 +1225,7 @@ static class z_a65
 			if (heading.Substring(0, iOpenCurls).TrimEnd().EndsWith("]"))
 			{
 				// If this is an indexer method:
-				if (z_a989.z_a1006 == z_a0.CSCode)
+				if (z_a989.z_a1006 == z_a0.CSharpCode)
 				{
 					return "get_Item";
 				}
@@ -1238,7 +1238,7 @@ static class z_a65
 			// The match here ignores case, so ".this[" in any case marks a qualified indexer.
 			isQualified = z_a649.z_a701(heading, ".this[", 0, true, true) > -1;
 			// We don't know if it's a getter or setter.
-			if (z_a989.z_a1006 == z_a0.CSCode)
+			if (z_a989.z_a1006 == z_a0.CSharpCode)
 			{
 				return "get_Item";
 			}
@@ -1511,7 +1511,7 @@ static class z_a65
 		isArgList = false;
 		string sDT = declaration.Substring(0, declaration.Length - varName.Length).Trim();
 		int iGenericThingy;
-		if (z_a989.z_a1006 == z_a0.CSCode)
+		if (z_a989.z_a1006 == z_a0.CSharpCode)
 		{
 			iGenericThingy = z_a649.z_a701(sDT, "(Of ", 0);
 			if (iGenericThingy > -1)

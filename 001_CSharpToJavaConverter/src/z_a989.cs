@@ -106,6 +106,10 @@ static class TargetLanguage
 	{
 		get { return ".java"; }
 	}
+	internal static string SourceFileExtension
+	{
+		get { return ".cs"; }
+	}
 
 	internal static string SourceLanguageName
 	{
@@ -1292,6 +1296,15 @@ class VariableDeclaration
             arrayDimensions,
             isNullable);
     }
+
+    // Other names the callers use for the fields above.
+    internal ref string z_a200 => ref Name;
+    internal ref string z_a1262 => ref FullClassName;
+    internal ref bool z_a874 => ref IsStatic;
+    internal ref bool z_a1265 => ref IsPublic;
+    internal ref bool z_a1266 => ref IsProtected;
+    internal ref bool z_a1267 => ref IsReadOnly;
+    internal ref TypeDescriptor z_a1269 => ref Type;
 
     /// <summary>
     /// Line is not copied, so clones always have line 0, and Type is shared with the original.

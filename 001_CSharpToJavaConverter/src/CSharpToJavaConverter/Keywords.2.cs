@@ -5,7 +5,7 @@ namespace CSharpToJavaConverter
 	/// mixes words of both languages, such as extends, final, instanceof and native beside C#
 	/// modifiers.
 	/// </summary>
-	internal static class Keywords
+	internal static partial class Keywords
 	{
 		internal static readonly string Abstract = "abstract";
 		internal static readonly string Add = "add";

@@ -14,12 +14,12 @@ namespace ElvaLin
         /// <summary>
         /// Implementation code as used in the code port token properties. 
         /// </summary>
-        internal static ElvaLin.CodePortLanguage Java => ElvaLin.CodePortLanguage.JavaCode;
+        internal static CodeLanguage Java => CodeLanguage.JavaCode;
 
         /// <summary>
         /// Reference code as used in the code port token properties. 
         /// </summary>
-        internal static ElvaLin.CodePortLanguage CSharp => ElvaLin.CodePortLanguage.CSharpCode;
+        internal static CodeLanguage CSharp => CodeLanguage.CSharpCode;
 
         /// <summary>
         /// Name of the implementation (result) language.
@@ -67,7 +67,7 @@ namespace ElvaLin
         /// </summary>
         /// <param name="value">Token.</param>
         /// <returns>Language.</returns>
-        internal static ElvaLin.CodeLanguage GetTokenSectionDelimiterTokenLanguage(string value)
+        internal static CodeLanguage GetTokenSectionDelimiterTokenLanguage(string value)
         {
             CodeLanguage sectionDelimierTokenLanguage = ElvaLin.JavaConstants.GetSectionDelimiterTokenLanguage(value);
             if (sectionDelimierTokenLanguage == CodeLanguage.Unknown)
@@ -92,7 +92,7 @@ namespace ElvaLin
         {
             // An initializer is cut at the first top-level '=', so an '=' nested inside brackets
             // or type arguments does not end the declaration.
-            int equalsIndex = ElvaLin.StringUtility.IndexOfTopLevel(declaration, '=');
+            int equalsIndex = StringUtility.IndexOfTopLevel(declaration, '=');
             if (equalsIndex > -1)
             {
                 hasInitializer = true;
@@ -109,12 +109,12 @@ namespace ElvaLin
             string typeAndModifiers = declaration.Substring(0, declaration.Length - name.Length).Trim();
             // Type arguments are lifted out before the type name is taken, so "List<int>" leaves
             // "List" as the last token and "<int>" in typeArguments.
-            int genericStart = ElvaLin.CodeSearch.IndexOfChar(typeAndModifiers, '<', 0);
+            int genericStart = CodeSearch.IndexOfChar(typeAndModifiers, '<', 0);
             if (genericStart > -1)
             {
                 // This repeats the same search from index 0, so it always equals genericStart and
                 // the else branch with empty arguments is not reached.
-                int firstGenericStart = ElvaLin.CodeSearch.IndexOfChar(typeAndModifiers, '<', 0);
+                int firstGenericStart = CodeSearch.IndexOfChar(typeAndModifiers, '<', 0);
                 if (genericStart == firstGenericStart)
                 {
                     int genericEnd = ElvaLin.Brackets.GetClosingBracketIndex(typeAndModifiers, genericStart);
@@ -137,10 +137,10 @@ namespace ElvaLin
             }
 
             // A "void*" type, with any spacing, becomes Object and has no array suffix.
-            if (ElvaLin.StringUtility.RemoveWhiteSpace(typeAndModifiers) == ElvaLin.Keywords.Void + "*")
+            if (StringUtility.RemoveWhiteSpace(typeAndModifiers) == Keywords.Void + "*")
             {
-                typeName = ElvaLin.Keywords.Object;
-                typeAndModifiers = ElvaLin.Keywords.Object;
+                typeName = Keywords.Object;
+                typeAndModifiers = Keywords.Object;
                 arraySuffix = "";
             }
             else
@@ -148,7 +148,7 @@ namespace ElvaLin
                 string lastToken = ElvaLin.Tokens.GetLastToken(typeAndModifiers);
                 // For a last token "int[]", bracketIndex is 3, giving typeName "int" and
                 // arraySuffix "[]".
-                int bracketIndex = ElvaLin.StringUtility.IndexOfTopLevel(lastToken, '[');
+                int bracketIndex = StringUtility.IndexOfTopLevel(lastToken, '[');
                 if (bracketIndex > -1)
                 {
                     typeName = lastToken.Substring(0, bracketIndex).Trim();
@@ -164,13 +164,13 @@ namespace ElvaLin
             // Modifiers are what remains before the type name; const wins over readonly when both
             // appear.
             string modifiers = typeAndModifiers.Substring(0, typeAndModifiers.Length - typeName.Length).Trim();
-            if (ElvaLin.CodeSearch.IndexOfWholeWord(modifiers, ElvaLin.Keywords.Const, 0, false, true) > -1)
-                modifier = ElvaLin.Keywords.Const;
-            else if (ElvaLin.CodeSearch.IndexOfWholeWord(modifiers, ElvaLin.Keywords.ReadOnly, 0, false, true) > -1)
-                modifier = ElvaLin.Keywords.ReadOnly;
+            if (CodeSearch.IndexOfWholeWord(modifiers, Keywords.Const, 0, false, true) > -1)
+                modifier = Keywords.Const;
+            else if (CodeSearch.IndexOfWholeWord(modifiers, Keywords.ReadOnly, 0, false, true) > -1)
+                modifier = Keywords.ReadOnly;
             else
                 modifier = "";
-            isStatic = ElvaLin.CodeSearch.IndexOfWholeWord(modifiers, ElvaLin.Keywords.Static, 0, false, true) > -1;
+            isStatic = CodeSearch.IndexOfWholeWord(modifiers, Keywords.Static, 0, false, true) > -1;
 
             ElvaLin.TypeMappingItem mappingItem;
             // The type mapping is looked up by name and type parameter count, so "List" with one
@@ -214,7 +214,7 @@ namespace ElvaLin
         /// <returns>If true, override modifier present.</returns>
         internal static bool HasOverrideModifier(string value)
         {
-            return ElvaLin.CodeSearch.IndexOfWholeWord(value, ElvaLin.Keywords.Override, 0, false, true) > -1;
+            return CodeSearch.IndexOfWholeWord(value, Keywords.Override, 0, false, true) > -1;
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace ElvaLin
                     case "decimal":
                         // UseDotNetTypes keeps decimal as System.Decimal; otherwise it maps to
                         // java.math.BigDecimal.
-                        if (ElvaLin.GlobalSettings.PreAndPostConversionSettings.UseDotNetTypes)
+                        if (GlobalSettings.PreAndPostConversionSettings.UseDotNetTypes)
                             result = "System.Decimal";
                         else
                             result = "java.math.BigDecimal";
@@ -253,13 +253,13 @@ namespace ElvaLin
                     case "object":
                         // object and string become the Java types unless .NET types are chosen
                         // without the matching UseJavaObject or UseJavaString override.
-                        if (!ElvaLin.GlobalSettings.PreAndPostConversionSettings.UseDotNetTypes || ElvaLin.GlobalSettings.PreAndPostConversionSettings.UseJavaObject)
+                        if (!GlobalSettings.PreAndPostConversionSettings.UseDotNetTypes || GlobalSettings.PreAndPostConversionSettings.UseJavaObject)
                             result = "Object";
                         else
                             result = "System.Object";
                         break;
                     case "string":
-                        if (!ElvaLin.GlobalSettings.PreAndPostConversionSettings.UseDotNetTypes || ElvaLin.GlobalSettings.PreAndPostConversionSettings.UseJavaString)
+                        if (!GlobalSettings.PreAndPostConversionSettings.UseDotNetTypes || GlobalSettings.PreAndPostConversionSettings.UseJavaString)
                             result = "String";
                         else
                             result = "System.String";
@@ -280,19 +280,19 @@ namespace ElvaLin
         /// <returns>Access modifier.</returns>
         internal static string GetAccessModifier(string value)
         {
-            if (value == ElvaLin.Keywords.Private)
-                return ElvaLin.Keywords.Private;
-            if (value == ElvaLin.Keywords.Public)
-                return ElvaLin.Keywords.Public;
-            if (value == ElvaLin.Keywords.Internal)
-                return ElvaLin.Keywords.Internal;
+            if (value == Keywords.Private)
+                return Keywords.Private;
+            if (value == Keywords.Public)
+                return Keywords.Public;
+            if (value == Keywords.Internal)
+                return Keywords.Internal;
             // "protected internal" is matched only with exactly one space between the two words.
-            if (value == ElvaLin.Keywords.Protected + " " + ElvaLin.Keywords.Internal)
-                return ElvaLin.Keywords.Protected + " " + ElvaLin.Keywords.Internal;
-            if (value == ElvaLin.Keywords.Protected)
-                return ElvaLin.Keywords.Protected;
+            if (value == Keywords.Protected + " " + Keywords.Internal)
+                return Keywords.Protected + " " + Keywords.Internal;
+            if (value == Keywords.Protected)
+                return Keywords.Protected;
             // Any value not matched above, including an empty string, yields private.
-            return ElvaLin.Keywords.Private;
+            return Keywords.Private;
         }
 
         /// <summary>
@@ -304,10 +304,10 @@ namespace ElvaLin
         internal static void ParseDelegateDeclaration(string declaration, out string name, out string returnType)
         {
             name = ElvaLin.Declarations.GetName(declaration);
-            int nameIndex = ElvaLin.StringUtility.IndexOfWord(declaration, name);
+            int nameIndex = StringUtility.IndexOfWord(declaration, name);
             // The return type starts one character past the "delegate" keyword and ends one
             // character before the name; for "delegate int D(...)" it is "int".
-            int typeStart = ElvaLin.CodeSearch.IndexOfWholeWord(declaration, ElvaLin.Keywords.Delegate, 0, false, true) + ElvaLin.Keywords.Delegate.Length + 1;
+            int typeStart = CodeSearch.IndexOfWholeWord(declaration, Keywords.Delegate, 0, false, true) + Keywords.Delegate.Length + 1;
             returnType = declaration.Substring(typeStart, nameIndex - typeStart - 1).Trim();
         }
 

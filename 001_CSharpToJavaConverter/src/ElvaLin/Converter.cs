@@ -32,7 +32,7 @@ namespace ElvaLin
     internal class ItemPair
     {
         internal ElvaLin.StateTag StateTag;
-        internal ElvaLin.ParserState State;
+        internal HeaderParseState State;
         internal bool IsParameterizedProperty;
         internal bool IsStaticMember;
         internal string PrecedingKeyword;
@@ -43,7 +43,7 @@ namespace ElvaLin
         internal ItemPair(StateTag stateTag, string precedingKeyword)
         {
             this.StateTag = stateTag;
-            this.State = ElvaLin.ParserState.HeaderState;
+            this.State = HeaderParseState.HeaderState;
             this.PrecedingKeyword = precedingKeyword;
         }
 

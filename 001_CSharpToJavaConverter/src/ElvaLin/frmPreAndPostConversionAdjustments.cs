@@ -34,7 +34,7 @@ namespace ElvaLin
 
             // The top-of-files box is loaded from and saved to AddStringToEndOfFiles in
             // GlobalSettings, while the three token fields use AppSettings.
-            this.txtAddToTopOfFiles.Text = ElvaLin.GlobalSettings.PreAndPostConversionSettings.AddStringToEndOfFiles;
+            this.txtAddToTopOfFiles.Text = GlobalSettings.PreAndPostConversionSettings.AddStringToEndOfFiles;
             this.txtOmitFromConversionTokens.Text = ElvaLin.AppSettings.PreAndPostConversionSettings.OmitCodeTokens;
             this.txtCopyUnconvertedTokens.Text = ElvaLin.AppSettings.PreAndPostConversionSettings.CopyCodeUnconvertedTokens;
             this.txtCodeInCommentsTag.Text = ElvaLin.AppSettings.PreAndPostConversionSettings.CodeInCommentsTag;
@@ -58,7 +58,7 @@ namespace ElvaLin
         {
             // Top-of-files text is stored untrimmed so leading indentation and trailing newlines
             // in the multiline box are kept; the token lists and the tag are trimmed.
-            ElvaLin.GlobalSettings.PreAndPostConversionSettings.AddStringToEndOfFiles = this.txtAddToTopOfFiles.Text;
+            GlobalSettings.PreAndPostConversionSettings.AddStringToEndOfFiles = this.txtAddToTopOfFiles.Text;
             ElvaLin.AppSettings.PreAndPostConversionSettings.OmitCodeTokens = this.txtOmitFromConversionTokens.Text.Trim();
             ElvaLin.AppSettings.PreAndPostConversionSettings.CopyCodeUnconvertedTokens = this.txtCopyUnconvertedTokens.Text.Trim();
             ElvaLin.AppSettings.PreAndPostConversionSettings.CodeInCommentsTag = this.txtCodeInCommentsTag.Text.Trim();

@@ -44,7 +44,7 @@ namespace Java_Target
 		{
 			if (JavaKeywords.IsKeyword(name))
 			{
-				ConversionNotes.Add(NoteType.KeywordSoChangeName, name);
+				ConversionNotes.Add(ConversionIssue.KeywordSoChangeName, name);
 			}
 		}
 
@@ -62,12 +62,12 @@ namespace Java_Target
 			}
 			if (StringHelper.IndexOfWord(code, "byte", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "uint", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "ushort", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "ulong", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "Byte", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "UInteger", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "UShort", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "ULong", 0, false, true) > -1)
 			{
-				ConversionNotes.Add(NoteType.UnsignedTypes);
+				ConversionNotes.Add(ConversionIssue.UnsignedTypes);
 				return;
 			}
 			if (StringHelper.IndexOfWord(code, "System.Byte", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "System.UInt32", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "System.UInt16", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "System.UInt64", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "UInt32", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "UInt16", 0, false, true) > -1 || StringHelper.IndexOfWord(code, "UInt64", 0, false, true) > -1)
 			{
-				ConversionNotes.Add(NoteType.UnsignedTypes);
+				ConversionNotes.Add(ConversionIssue.UnsignedTypes);
 			}
 		}
 
@@ -93,11 +93,11 @@ namespace Java_Target
 						// operator again.
 						code = code.Insert(index, ">");
 						index++;
-						ConversionNotes.Add(NoteType.RightShiftReplaced);
+						ConversionNotes.Add(ConversionIssue.RightShiftReplaced);
 					}
 					else
 					{
-						ConversionNotes.Add(NoteType.RightShiftNotReplaced);
+						ConversionNotes.Add(ConversionIssue.RightShiftNotReplaced);
 					}
 				}
 			}
@@ -615,7 +615,7 @@ namespace Java_Target
 									// so only a note is added.
 									if (StringHelper.StartsWithWord(trimmed, Keywords.If, false, true) || StringHelper.StartsWithWord(trimmed, Keywords.ElseIf, false, true) || StringHelper.StartsWithWord(trimmed, Keywords.While, false, true) || StringHelper.StartsWithWord(trimmed, Keywords.For, false, true))
 									{
-										ConversionNotes.Add(NoteType.CallsToPostIncrementAndPostIncrementInControlStatements);
+										ConversionNotes.Add(ConversionIssue.CallsToPostIncrementAndPostIncrementInControlStatements);
 									}
 									else
 									{
@@ -1261,7 +1261,7 @@ namespace Java_Target
 				catch
 				{
 					ConversionNotes.LineConverted = false;
-					ConversionNotes.AddComment(pending, CommentType.ToDo, "The following line could not be converted:");
+					ConversionNotes.AddComment(pending, CommentKind.ToDo, "The following line could not be converted:");
 					pending.Append(StringHelper.NewLine + ConversionNotes.CurrentLine);
 				}
 			}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A member of a class used by member replacements.
+/// </summary>
+internal class AbstractMemberModel
+{
+}

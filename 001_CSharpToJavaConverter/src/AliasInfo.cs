@@ -1,0 +1,7 @@
+/// <summary>
+/// A alias info as ValueTypeInitializer uses it, with the fields its callers read and set.
+/// </summary>
+internal class AliasInfo
+{
+	internal string TargetName;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An annotation of a type declaration.
+/// </summary>
+internal class Annotation
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A member of an API type.
+/// </summary>
+internal class ApiMemberInfo
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The dimensions of one array suffix of a type.
+/// </summary>
+internal class BracketDimensions
+{
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// The name some callers use for members of StringFunctions and StringExtensions; each member calls the existing one.
+/// </summary>
+internal static class BracketUtil
+{
+    internal static string GetInnerText(string text, int openingIndex, BracketType bracket) { return StringFunctions.GetBracketContents(text, openingIndex, bracket); }
+    internal static string GetInnerText(string text, int openIndex, int closeIndex) { return StringExtensions.SubstringInBetween(text, openIndex, closeIndex); }
+    internal static int FindClosingAngle(string text, int openingIndex) { return StringFunctions.FindGenericClosing(text, openingIndex); }
+    internal static int FindMatchingOpening(string text, int closingIndex) { return StringFunctions.FindGenericOpening(text, closingIndex); }
+    internal static int FindMatchingOpenOrCloseIndex(string text, int index, BracketType bracket) { return StringFunctions.FindEnclosingOpeningBracket(text, index, bracket); }
+    internal static int FindClosingBracket(string text, int openingIndex, BracketType bracket) { return StringFunctions.FindClosingBracket(text, openingIndex, bracket); }
+    internal static int FindOpeningBracket(string text, int closingIndex, BracketType bracket) { return StringFunctions.FindOpeningBracket(text, closingIndex, bracket); }
+}

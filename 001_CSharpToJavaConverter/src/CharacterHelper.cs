@@ -1,0 +1,8 @@
+/// <summary>
+/// The name some callers use for members of StringUtility; each member calls the existing one.
+/// </summary>
+internal static class CharacterHelper
+{
+    internal static bool IsIdentifier(string text) { return StringUtility.IsIdentifier(text); }
+    internal static bool IsLetterChar(char ch) { return StringUtility.IsLetterOrCSharpPunctuation(ch); }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// A code block as AnonymousMethod, ConversionState use it, with the fields its callers read and set.
+/// </summary>
+internal class CodeBlock
+{
+	internal string BlockType;
+	internal bool IsLoop;
+	internal bool IsSwitch;
+	internal string Label;
+}

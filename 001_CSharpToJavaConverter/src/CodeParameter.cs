@@ -1,0 +1,6 @@
+/// <summary>
+/// A parameter of a code element.
+/// </summary>
+internal class CodeParameter
+{
+}

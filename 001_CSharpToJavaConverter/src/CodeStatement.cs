@@ -1,0 +1,6 @@
+/// <summary>
+/// A statement of a source file.
+/// </summary>
+internal class CodeStatement
+{
+}

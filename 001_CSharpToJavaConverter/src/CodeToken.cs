@@ -1,0 +1,6 @@
+/// <summary>
+/// A token of a source file.
+/// </summary>
+internal class CodeToken
+{
+}

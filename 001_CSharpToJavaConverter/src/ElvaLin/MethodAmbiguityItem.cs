@@ -1,0 +1,9 @@
+namespace ElvaLin
+{
+	/// <summary>
+	/// A method call whose overload is ambiguous.
+	/// </summary>
+	internal class MethodAmbiguityItem
+	{
+	}
+}

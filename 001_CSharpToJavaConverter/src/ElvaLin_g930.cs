@@ -1,0 +1,6 @@
+/// <summary>
+/// A statement of a pending constructor.
+/// </summary>
+internal class ElvaLin_g930
+{
+}

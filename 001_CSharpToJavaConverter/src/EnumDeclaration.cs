@@ -1,0 +1,11 @@
+/// <summary>
+/// A enum declaration as SyntaxTree.vb, TargetSnippets use it, with the fields its callers read and set.
+/// </summary>
+internal class EnumDeclaration
+{
+	internal bool AllowsUndefinedValues;
+	internal bool HasExplicitValues;
+	internal bool IsSynchronized;
+	internal string Name;
+	internal string UnderlyingType;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A node of a parsed expression.
+/// </summary>
+internal class ExpressionNode
+{
+}

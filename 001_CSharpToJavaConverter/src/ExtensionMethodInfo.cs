@@ -1,0 +1,6 @@
+/// <summary>
+/// An extension method known by name.
+/// </summary>
+internal class ExtensionMethodInfo
+{
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A external member as Method_AST, MethodReferenceConverter use it, with the fields its callers read and set.
+/// </summary>
+internal class ExternalMember
+{
+	internal string DeclaringType;
+	internal bool IsMethod;
+	internal bool IsProtected;
+	internal bool IsReadOnly;
+	internal bool IsStatic;
+	internal bool IsWriteOnly;
+	internal string Name;
+	internal string Namespace;
+	internal int OverloadIndex;
+	internal int ParameterCount;
+	internal List<MethodParameter> Parameters;
+	internal string ReturnType;
+	internal int TypeIndex;
+	internal object TypeReference;
+}

@@ -1,0 +1,53 @@
+/// <summary>
+/// A field data as Method_AST uses it, with the fields its callers read and set.
+/// </summary>
+internal class FieldData
+{
+	internal string Name;
+	internal string ClassName;
+	internal bool IsPrivate;
+	internal string TypeName;
+	internal string GenericArguments;
+	internal string ArraySuffix;
+	internal bool IsStatic;
+	internal bool HoldsDelegate;
+	internal bool IsProtected;
+	internal bool IsConstant;
+	internal int ScopeDepth;
+	internal bool IsTypeParameter;
+	internal bool IsRenamed;
+	internal string ReplacementName;
+	internal bool Value14;
+	internal bool HasConflict;
+	internal NameConflict Conflict;
+	internal SpecialType SpecialType;
+	internal string DeclaringType;
+	internal MethodData DelegateMethod;
+	internal string GenericTypeArguments;
+	internal bool HasReplacementName;
+	internal bool IsGenericDeclaringType;
+	internal bool IsReservedWord;
+	internal string Type;
+
+	internal FieldData(string name, string className, bool isPrivate, string typeName, string genericArguments, string arraySuffix, bool isStatic, bool holdsDelegate, bool isProtected, bool isConstant, int scopeDepth, bool isTypeParameter, bool isRenamed, string replacementName, bool value14, bool hasConflict, NameConflict conflict, SpecialType specialType)
+	{
+		Name = name;
+		ClassName = className;
+		IsPrivate = isPrivate;
+		TypeName = typeName;
+		GenericArguments = genericArguments;
+		ArraySuffix = arraySuffix;
+		IsStatic = isStatic;
+		HoldsDelegate = holdsDelegate;
+		IsProtected = isProtected;
+		IsConstant = isConstant;
+		ScopeDepth = scopeDepth;
+		IsTypeParameter = isTypeParameter;
+		IsRenamed = isRenamed;
+		ReplacementName = replacementName;
+		Value14 = value14;
+		HasConflict = hasConflict;
+		Conflict = conflict;
+		SpecialType = specialType;
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An import of a converted module.
+/// </summary>
+internal class ImportStatement
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Where declarations are inserted before a statement.
+/// </summary>
+internal class InsertionPoint
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The interfaces an interface inherits from.
+/// </summary>
+internal class InterfaceInheritanceList
+{
+}

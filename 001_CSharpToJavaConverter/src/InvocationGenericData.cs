@@ -1,0 +1,7 @@
+/// <summary>
+/// A invocation generic data as GenericTypeIndexing uses it, with the fields its callers read and set.
+/// </summary>
+internal class InvocationGenericData
+{
+	internal object Indexes;
+}

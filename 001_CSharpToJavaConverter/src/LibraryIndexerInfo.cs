@@ -1,0 +1,6 @@
+/// <summary>
+/// An indexer of a library type.
+/// </summary>
+internal class LibraryIndexerInfo
+{
+}

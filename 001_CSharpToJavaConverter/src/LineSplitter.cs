@@ -1,0 +1,8 @@
+/// <summary>
+/// The name some callers use for members of StringFunctions; each member calls the existing one.
+/// </summary>
+internal static class LineSplitter
+{
+    internal static string[] Split(string text) { return StringFunctions.SplitLines(text); }
+    internal static string[] SplitLines(string text) { return StringFunctions.SplitLines(text); }
+}

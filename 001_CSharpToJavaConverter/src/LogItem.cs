@@ -1,0 +1,6 @@
+/// <summary>
+/// One entry of the batch processor log.
+/// </summary>
+internal class LogItem
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The signature of a member of a class.
+/// </summary>
+internal class MemberSignature
+{
+}

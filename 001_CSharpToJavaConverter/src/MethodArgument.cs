@@ -1,0 +1,6 @@
+/// <summary>
+/// One argument of a method call.
+/// </summary>
+internal class MethodArgument
+{
+}

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A method data as Method_AST uses it, with the fields its callers read and set.
+/// </summary>
+internal class MethodData
+{
+	internal string MethodName;
+	internal string ClassName;
+	internal bool IsIndexer;
+	internal ReturnTypeInfo ReturnTypeInfo;
+	internal bool IsPrivate;
+	internal bool IsProtected;
+	internal bool IsProperty;
+	internal bool IsMethod;
+	internal bool IsConstructor;
+	internal bool IsStatic;
+	internal bool HasGetter;
+	internal bool HasSetter;
+	internal int ParameterCount;
+	internal int RequiredParameterCount;
+	internal List<ParameterInfo> Parameters;
+	internal bool HasParamsArray;
+	internal bool IsRenamed;
+	internal string ReplacementName;
+	internal bool IsOverloadGroup;
+	internal NameConflict Conflict;
+	internal string DeclaringType;
+	internal object Details;
+	internal string GenericTypeArguments;
+	internal bool HasAmbiguousOverloads;
+	internal bool HasReplacementName;
+	internal bool IsGenericDeclaringType;
+	internal bool IsReservedWord;
+	internal string Name;
+	internal string OriginalDeclaringType;
+	internal string ReturnType;
+
+	internal MethodData(string methodName, string className, bool isIndexer, ReturnTypeInfo returnTypeInfo, bool isPrivate, bool isProtected, bool isProperty, bool isMethod, bool isConstructor, bool isStatic, bool hasGetter, bool hasSetter, int parameterCount, int requiredParameterCount, List<ParameterInfo> parameters, bool hasParamsArray, bool isRenamed, string replacementName, bool isOverloadGroup, NameConflict conflict)
+	{
+		MethodName = methodName;
+		ClassName = className;
+		IsIndexer = isIndexer;
+		ReturnTypeInfo = returnTypeInfo;
+		IsPrivate = isPrivate;
+		IsProtected = isProtected;
+		IsProperty = isProperty;
+		IsMethod = isMethod;
+		IsConstructor = isConstructor;
+		IsStatic = isStatic;
+		HasGetter = hasGetter;
+		HasSetter = hasSetter;
+		ParameterCount = parameterCount;
+		RequiredParameterCount = requiredParameterCount;
+		Parameters = parameters;
+		HasParamsArray = hasParamsArray;
+		IsRenamed = isRenamed;
+		ReplacementName = replacementName;
+		IsOverloadGroup = isOverloadGroup;
+		Conflict = conflict;
+	}
+}

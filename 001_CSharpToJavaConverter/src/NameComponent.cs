@@ -1,0 +1,6 @@
+/// <summary>
+/// One part of a qualified type name.
+/// </summary>
+internal class NameComponent
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A namespace a source file can see.
+/// </summary>
+internal class NamespaceKey
+{
+}

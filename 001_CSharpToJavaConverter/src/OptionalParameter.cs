@@ -1,0 +1,6 @@
+/// <summary>
+/// An optional parameter of a package method.
+/// </summary>
+internal class OptionalParameter
+{
+}

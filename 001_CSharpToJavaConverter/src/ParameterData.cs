@@ -1,0 +1,6 @@
+/// <summary>
+/// The type of one parameter of a delegate.
+/// </summary>
+internal class ParameterData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A parameter of a package method.
+/// </summary>
+internal class ParameterDescriptor
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An error found while a source file was parsed.
+/// </summary>
+internal class ParseError
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One pointer level of a declared type.
+/// </summary>
+internal class PointerDimension
+{
+}

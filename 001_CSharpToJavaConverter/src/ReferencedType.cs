@@ -1,0 +1,6 @@
+/// <summary>
+/// A type found in a referenced assembly.
+/// </summary>
+internal class ReferencedType
+{
+}

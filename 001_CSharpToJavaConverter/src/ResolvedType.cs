@@ -1,0 +1,6 @@
+/// <summary>
+/// A type a statement refers to, once resolved.
+/// </summary>
+internal class ResolvedType
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Where a statement starts and ends in converted code.
+/// </summary>
+internal class StatementPosition
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A node of a parsed source file.
+/// </summary>
+internal class SyntaxNode
+{
+}

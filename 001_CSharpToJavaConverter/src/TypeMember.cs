@@ -1,0 +1,6 @@
+/// <summary>
+/// A member of a nested type.
+/// </summary>
+internal class TypeMember
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An indexer of a user type.
+/// </summary>
+internal class UserIndexerInfo
+{
+}

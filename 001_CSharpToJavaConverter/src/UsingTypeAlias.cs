@@ -1,0 +1,8 @@
+/// <summary>
+/// A using type alias as CSharpToJavaContext uses it, with the fields its callers read and set.
+/// </summary>
+internal class UsingTypeAlias
+{
+	internal string className;
+	internal string typeArguments;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// How a value is converted to a built-in type.
+/// </summary>
+internal class ValueConversionInfo
+{
+}

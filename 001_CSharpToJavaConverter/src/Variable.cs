@@ -1,0 +1,7 @@
+/// <summary>
+/// A variable as DetermineTypes, CommentConversionProcess use it, with the fields its callers read and set.
+/// </summary>
+internal class Variable
+{
+	internal string Name;
+}

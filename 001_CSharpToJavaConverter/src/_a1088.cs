@@ -1,0 +1,6 @@
+/// <summary>
+/// An item whose generic type arguments are resolved by name.
+/// </summary>
+internal class _a1088
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A replacement of a member of a C# type.
+/// </summary>
+internal class _a703
+{
+}

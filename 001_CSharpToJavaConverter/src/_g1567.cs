@@ -1,0 +1,19 @@
+/// <summary>
+/// The ordinal string helpers under a _g build name; each member calls LorriVik.ExtensionMethods.
+/// </summary>
+internal static class _g1567
+{
+    internal static string _g1568(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
+    internal static bool _g1569(string inputString, char c) { return LorriVik.ExtensionMethods.StartsWith(inputString, c); }
+    internal static bool Copyright_LorriVik_g1570(string inputString, char c) { return LorriVik.ExtensionMethods.EndsWith(inputString, c); }
+    internal static bool _g1571(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+    internal static bool _g1572(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }
+    internal static int _g1573(string inputString, string substring) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring); }
+    internal static int _g1573(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
+    internal static int _g1576(string inputString, string substring) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring); }
+    internal static int _g1576(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
+    internal static int _g1578(string inputString, char c) { return LorriVik.ExtensionMethods.IndexOf(inputString, c); }
+    internal static int _g1578(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
+    internal static int _g1581(string inputString, char c) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c); }
+    internal static int _g1581(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, c, offset); }
+}

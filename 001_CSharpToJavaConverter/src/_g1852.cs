@@ -1,0 +1,6 @@
+/// <summary>
+/// The block a statement is converted in.
+/// </summary>
+internal class _g1852
+{
+}

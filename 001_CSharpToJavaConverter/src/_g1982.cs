@@ -1,0 +1,6 @@
+/// <summary>
+/// The converter that owns a conversion context.
+/// </summary>
+internal class _g1982
+{
+}

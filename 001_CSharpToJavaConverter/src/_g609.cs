@@ -1,0 +1,6 @@
+/// <summary>
+/// A modifier of an expression context.
+/// </summary>
+internal class _g609
+{
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// A record of z_a1309, with the fields its callers read and set.
+/// </summary>
+internal class z_a773
+{
+	internal string Value0;
+	internal string BaseClass;
+	internal object Value2;
+	internal object Value3;
+
+	internal z_a773(string value0, string baseClass, object value2, object value3)
+	{
+		Value0 = value0;
+		BaseClass = baseClass;
+		Value2 = value2;
+		Value3 = value3;
+	}
+}
