@@ -1,5 +1,5 @@
 /// <summary>
-/// A access options as RegularExpressionsHelper uses it, with the fields its callers read and set.
+/// An access options as RegularExpressionsHelper uses it, with the fields its callers read and set.
 /// </summary>
 internal class AccessOptions
 {

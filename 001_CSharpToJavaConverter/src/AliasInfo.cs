@@ -1,5 +1,5 @@
 /// <summary>
-/// A alias info as ValueTypeInitializer uses it, with the fields its callers read and set.
+/// An alias info as ValueTypeInitializer uses it, with the fields its callers read and set.
 /// </summary>
 internal class AliasInfo
 {

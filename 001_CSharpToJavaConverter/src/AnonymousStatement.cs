@@ -1,5 +1,5 @@
 /// <summary>
-/// A anonymous statement as CSharpTests uses it, with the fields its callers read and set.
+/// An anonymous statement as CSharpTests uses it, with the fields its callers read and set.
 /// </summary>
 internal class AnonymousStatement
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A api member as ApiAssembly uses it, with the fields its callers read and set.
+/// An api member as ApiAssembly uses it, with the fields its callers read and set.
 /// </summary>
 internal class ApiMember
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A api member parameter as ApiAssembly uses it, with the fields its callers read and set.
+/// An api member parameter as ApiAssembly uses it, with the fields its callers read and set.
 /// </summary>
 internal class ApiMemberParameter
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A api static member as ApiAssembly uses it, with the fields its callers read and set.
+/// An api static member as ApiAssembly uses it, with the fields its callers read and set.
 /// </summary>
 internal class ApiStaticMember
 {

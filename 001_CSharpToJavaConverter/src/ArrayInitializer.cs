@@ -1,5 +1,5 @@
 /// <summary>
-/// A array initializer as DetermineTypes uses it, with the fields its callers read and set.
+/// An array initializer as DetermineTypes uses it, with the fields its callers read and set.
 /// </summary>
 internal class ArrayInitializer
 {

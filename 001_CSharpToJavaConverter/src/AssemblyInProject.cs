@@ -1,5 +1,5 @@
 /// <summary>
-/// A assembly in project as FormUtil uses it, with the fields its callers read and set.
+/// An assembly in project as FormUtil uses it, with the fields its callers read and set.
 /// </summary>
 internal class AssemblyInProject
 {

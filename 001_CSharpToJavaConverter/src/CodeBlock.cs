@@ -1,5 +1,5 @@
 /// <summary>
-/// A code block as AnonymousMethod, ConversionState use it, with the fields its callers read and set.
+/// A code block as AnonymousMethod and ConversionState use it, with the fields its callers read and set.
 /// </summary>
 internal class CodeBlock
 {

@@ -51,7 +51,6 @@ internal class CollectedMethod
 	}
 
 	internal string OwnerType;
-	internal string OriginalOwnerType;
 	internal string OwnerTypeArguments = "";
 	internal bool HasTypeArguments;
 	internal CommentMessageWithNodeInfo Signature;

@@ -30,4 +30,16 @@ class CommentMessageWithNodeInfo
 	internal CommentMessageWithNodeInfo(bool firstFlag, bool secondFlag, bool thirdFlag, bool fourthFlag, int startIndex, int endIndex) : this(firstFlag, secondFlag, thirdFlag, fourthFlag, startIndex, endIndex, false)
 	{
 	}
+
+	// Other names the callers use for the fields above.
+	internal ref string ArraySuffix => ref text;
+	internal ref bool HasParamsArray => ref enabled;
+	internal ref bool AllowMemberAccessOnResult => ref firstFlag;
+	internal ref bool RequiresSelfQualifier => ref secondFlag;
+	internal ref bool IsTypeRule => ref thirdFlag;
+	internal ref bool SkipArgumentCheck => ref fourthFlag;
+	internal ref int MaxArguments => ref startIndex;
+	internal ref int MinArguments => ref endIndex;
+	internal ref bool HasParamsArgument => ref enabled;
+	internal CommentMessageWithNodeInfo CreateCopy => (CommentMessageWithNodeInfo)MemberwiseClone();
 }

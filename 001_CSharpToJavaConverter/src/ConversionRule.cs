@@ -1,5 +1,5 @@
 /// <summary>
-/// A conversion rule as ProjectTypes, MethodConversion_ use it, with the fields its callers read and set.
+/// A conversion rule as ProjectTypes and MethodConversion_ use it, with the fields its callers read and set.
 /// </summary>
 internal class ConversionRule
 {

@@ -1,3 +1,5 @@
+using System.Text;
+
 /// <summary>
 /// A converted file info as FolderConversion uses it, with the fields its callers read and set.
 /// </summary>

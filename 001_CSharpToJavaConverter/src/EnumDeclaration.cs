@@ -1,5 +1,5 @@
 /// <summary>
-/// A enum declaration as SyntaxTree.vb, TargetSnippets use it, with the fields its callers read and set.
+/// An enum declaration as SyntaxTree.vb and TargetSnippets use it, with the fields its callers read and set.
 /// </summary>
 internal class EnumDeclaration
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A enum entry as TypeInfoCache uses it, with the fields its callers read and set.
+/// An enum entry as TypeInfoCache uses it, with the fields its callers read and set.
 /// </summary>
 internal class EnumEntry
 {

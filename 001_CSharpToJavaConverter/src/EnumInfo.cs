@@ -1,5 +1,5 @@
 /// <summary>
-/// A enum info as CommonConversions uses it, with the fields its callers read and set.
+/// An enum info as CommonConversions uses it, with the fields its callers read and set.
 /// </summary>
 internal class EnumInfo
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A event data as Method_AST uses it, with the fields its callers read and set.
+/// An event data as Method_AST uses it, with the fields its callers read and set.
 /// </summary>
 internal class EventData
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A event entry as MemberTracker uses it, with the fields its callers read and set.
+/// An event entry as MemberTracker uses it, with the fields its callers read and set.
 /// </summary>
 internal class EventEntry
 {

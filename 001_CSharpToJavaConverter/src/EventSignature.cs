@@ -1,5 +1,5 @@
 /// <summary>
-/// A event signature as MemberTracker uses it, with the fields its callers read and set.
+/// An event signature as MemberTracker uses it, with the fields its callers read and set.
 /// </summary>
 internal class EventSignature
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A explicit cast as TangibleTypeConversion uses it, with the fields its callers read and set.
+/// An explicit cast as TangibleTypeConversion uses it, with the fields its callers read and set.
 /// </summary>
 internal class ExplicitCast
 {

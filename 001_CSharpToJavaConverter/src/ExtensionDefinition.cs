@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A extension definition as WhereManager uses it, with the fields its callers read and set.
+/// An extension definition as WhereManager uses it, with the fields its callers read and set.
 /// </summary>
 internal class ExtensionDefinition
 {

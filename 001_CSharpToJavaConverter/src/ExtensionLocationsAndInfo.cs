@@ -1,5 +1,5 @@
 /// <summary>
-/// A extension locations and info as WhereManager uses it, with the fields its callers read and set.
+/// An extension locations and info as WhereManager uses it, with the fields its callers read and set.
 /// </summary>
 internal class ExtensionLocationsAndInfo
 {

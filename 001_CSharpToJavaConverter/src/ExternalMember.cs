@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A external member as Method_AST, MethodReferenceConverter use it, with the fields its callers read and set.
+/// An external member as Method_AST and MethodReferenceConverter use it, with the fields its callers read and set.
 /// </summary>
 internal class ExternalMember
 {

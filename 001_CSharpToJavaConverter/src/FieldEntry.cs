@@ -1,5 +1,5 @@
 /// <summary>
-/// A field entry as ExtensionMethods_cs.out, AcquireMembers use it, with the fields its callers read and set.
+/// A field entry as ExtensionMethods_cs.out and AcquireMembers use it, with the fields its callers read and set.
 /// </summary>
 internal class FieldEntry
 {

@@ -291,6 +291,25 @@ global using TypeDefinition = TypeEntry;
 global using UserType = TypeEntry;
 global using StringReplacement = SimpleReplacement;
 global using OperatorInfo = OperatorEntry;
+global using SearchFlags = CommentMessageWithNodeInfo;
+global using CodeComparisonDelegate = GeneralMethodDelegate;
+global using IsFalsePositiveMethodInvocationDelegate = GeneralMethodDelegate;
+global using ClassInfo = NamespaceData;
+global using Extensions = NamespaceData;
+global using AssemblyResolutionFailure = SystemReferenceItem;
+global using WaitCondition = CheckHandler;
+global using _g864 = CheckHandler;
+global using TypeNameCheck = IsLocalVariableDelegate;
+global using ClassLayoutInfo = CommentMessageWithNodeInfo;
+global using Copyright_LorriVik_g900 = CommentMessageWithNodeInfo;
+global using DotNetFieldOptions = CommentMessageWithNodeInfo;
+global using MatchOptions = CommentMessageWithNodeInfo;
+global using MemberCallInfo = CommentMessageWithNodeInfo;
+global using OptionalParameterOptions = CommentMessageWithNodeInfo;
+global using TangibleObjectTree = CommentMessageWithNodeInfo;
+global using TokenizerOptions = CommentMessageWithNodeInfo;
+global using TypeModifiers = CommentMessageWithNodeInfo;
+global using ValidContinuations = CommentMessageWithNodeInfo;
 
 // Classes with more than one version or piece
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// A identifier info as StreamHelper uses it, with the fields its callers read and set.
+/// An identifier info as StreamHelper uses it, with the fields its callers read and set.
 /// </summary>
 internal class IdentifierInfo
 {

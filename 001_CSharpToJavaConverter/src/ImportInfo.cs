@@ -1,5 +1,5 @@
 /// <summary>
-/// A import info as Parsing_And_Language_Infos uses it, with the fields its callers read and set.
+/// An import info as Parsing_And_Language_Infos uses it, with the fields its callers read and set.
 /// </summary>
 internal class ImportInfo
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A import requirements as LibraryCallConversion uses it, with the fields its callers read and set.
+/// An import requirements as LibraryCallConversion uses it, with the fields its callers read and set.
 /// </summary>
 internal class ImportRequirements
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A indexed property info as MethodConversion_ uses it, with the fields its callers read and set.
+/// An indexed property info as MethodConversion_ uses it, with the fields its callers read and set.
 /// </summary>
 internal class IndexedPropertyInfo
 {

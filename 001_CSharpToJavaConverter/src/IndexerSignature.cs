@@ -1,5 +1,5 @@
 /// <summary>
-/// A indexer signature as ExtensionMethods_cs.out uses it, with the fields its callers read and set.
+/// An indexer signature as ExtensionMethods_cs.out uses it, with the fields its callers read and set.
 /// </summary>
 internal class IndexerSignature
 {

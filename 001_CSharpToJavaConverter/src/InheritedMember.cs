@@ -1,5 +1,5 @@
 /// <summary>
-/// A inherited member as MethodReferenceConverter uses it, with the fields its callers read and set.
+/// An inherited member as MethodReferenceConverter uses it, with the fields its callers read and set.
 /// </summary>
 internal class InheritedMember
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A input output translator as ExtractTypesFromAssembly uses it, with the fields its callers read and set.
+/// An input output translator as ExtractTypesFromAssembly uses it, with the fields its callers read and set.
 /// </summary>
 internal class InputOutputTranslator
 {

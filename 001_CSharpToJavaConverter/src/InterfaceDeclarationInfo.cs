@@ -1,5 +1,5 @@
 /// <summary>
-/// A interface declaration info as DelegateManager uses it, with the fields its callers read and set.
+/// An interface declaration info as DelegateManager uses it, with the fields its callers read and set.
 /// </summary>
 internal class InterfaceDeclarationInfo
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A interface entry as ReflectedLibrary uses it, with the fields its callers read and set.
+/// An interface entry as ReflectedLibrary uses it, with the fields its callers read and set.
 /// </summary>
 internal class InterfaceEntry
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A invocation generic data as GenericTypeIndexing uses it, with the fields its callers read and set.
+/// An invocation generic data as GenericTypeIndexing uses it, with the fields its callers read and set.
 /// </summary>
 internal class InvocationGenericData
 {

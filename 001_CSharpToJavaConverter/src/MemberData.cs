@@ -16,7 +16,7 @@ internal class MemberData
 	internal string OwnerType;
 	internal object TypeData;
 
-	internal MemberData(string name, string xlatType2, bool isProtected, bool isStatic, string qualifiedName, bool canWrite, string namespace, string packageName, string packageNameConcat)
+	internal MemberData(string name, string xlatType2, bool isProtected, bool isStatic, string qualifiedName, bool canWrite, string namespaceName, string packageName, string packageNameConcat)
 	{
 		Name = name;
 		XlatType2 = xlatType2;
@@ -24,7 +24,7 @@ internal class MemberData
 		IsStatic = isStatic;
 		QualifiedName = qualifiedName;
 		CanWrite = canWrite;
-		Namespace = namespace;
+		Namespace = namespaceName;
 		PackageName = packageName;
 		PackageNameConcat = packageNameConcat;
 	}

@@ -30,7 +30,7 @@ internal class MethodEntry
 	internal string OriginalQualifierType;
 	internal bool QualifierHasGenerics;
 	internal string QualifierGenerics = "";
-	internal GenericTypeIndexes GenericInfo = new GenericTypeIndexes();
+	internal CommentMessageWithNodeInfo GenericInfo;
 	internal string Alias = "";
 	internal string Namespace = "";
 	internal string DeclaringTypeName = "";
@@ -44,7 +44,6 @@ internal class MethodEntry
 	internal bool IsLambda;
 	internal bool HasLambdaArguments;
 	internal bool MasksText;
-	internal MemberMatchOptions SearchFlags;
 
 	internal MethodEntry(string name, string className, bool isIndexer, TypeDescriptor returnType, bool isPrivate, bool isProtected, bool isProperty, bool isFunction, bool isConstructor, bool isStatic, bool isReadOnly, bool isWriteOnly, int parameterCount, int requiredParameterCount, List<ParameterEntry> parameters, bool isReservedWord, bool isRenamed, string newName)
 		: this(name, className, isIndexer, returnType, isPrivate, isProtected, isProperty, isFunction, isConstructor, isStatic, isReadOnly, isWriteOnly, parameterCount, requiredParameterCount, parameters)
@@ -72,6 +71,7 @@ internal class MethodEntry
 		ParameterCount = parameterCount;
 		RequiredParameterCount = requiredParameterCount;
 		Parameters = parameters;
+		GenericInfo = new CommentMessageWithNodeInfo(isFunction, isConstructor, false, parameterCount > 0, parameterCount, requiredParameterCount);
 	}
 
 	internal bool HasAlias => Alias.Length > 0;
@@ -95,4 +95,5 @@ internal class MethodEntry
 	internal ref string OwnerClass => ref ClassName;
 	internal ref TypeDescriptor Type => ref ReturnType;
 	internal ref bool IsMethod => ref IsFunction;
+	internal ref CommentMessageWithNodeInfo SearchFlags => ref GenericInfo;
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// A method parameter as MethodReferenceConverter, CollectedMethod use it, with the fields its callers read and set.
+/// A method parameter as MethodReferenceConverter and CollectedMethod use it, with the fields its callers read and set.
 /// </summary>
 internal class MethodParameter
 {

@@ -12,4 +12,6 @@ internal class SystemReferenceItem
 	internal ref string z_a605 => ref _projectName;
 	internal ref string z_a606 => ref _referenceName;
 	internal ref bool z_a607 => ref _com;
+	internal ref string AssemblyName => ref _projectName;
+	internal ref string ProjectName => ref _referenceName;
 }

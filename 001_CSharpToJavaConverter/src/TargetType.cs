@@ -272,9 +272,11 @@ internal class TargetType
 
 	internal bool IsDelegate;
 	internal DelegateDeclaration Delegate;
+	internal bool CanAddAlternativeTypes;
 
 	// Other names the callers use for the members above.
 	internal bool ConvertReturnValue(ref string value, string genericArguments, bool addCasts, bool skipWrapping) => AdjustValue(ref value, genericArguments, addCasts, skipWrapping);
 	internal bool ConvertArgument(ref string value, string genericArguments, bool addCasts, bool skipWrapping) => AdjustValue(ref value, genericArguments, addCasts, skipWrapping);
 	internal string TypeKey => TypeName;
+	internal bool TryCastArgument(ref string value, string genericArguments, bool addCasts, bool skipWrapping) => AdjustValue(ref value, genericArguments, addCasts, skipWrapping);
 }

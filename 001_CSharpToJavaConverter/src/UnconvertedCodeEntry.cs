@@ -1,5 +1,5 @@
 /// <summary>
-/// A unconverted code entry as UnconvertedPublicCommentedCodeAndHelperInfoClasses uses it, with the fields its callers read and set.
+/// An unconverted code entry as UnconvertedPublicCommentedCodeAndHelperInfoClasses uses it, with the fields its callers read and set.
 /// </summary>
 internal class UnconvertedCodeEntry
 {

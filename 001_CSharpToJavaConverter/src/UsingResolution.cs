@@ -1,5 +1,5 @@
 /// <summary>
-/// A using resolution as _g1534 uses it, with the fields its callers read and set.
+/// An using resolution as _g1534 uses it, with the fields its callers read and set.
 /// </summary>
 internal class UsingResolution
 {

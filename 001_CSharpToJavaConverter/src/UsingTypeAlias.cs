@@ -1,5 +1,5 @@
 /// <summary>
-/// A using type alias as CSharpToJavaContext uses it, with the fields its callers read and set.
+/// An using type alias as CSharpToJavaContext uses it, with the fields its callers read and set.
 /// </summary>
 internal class UsingTypeAlias
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A variable as DetermineTypes, CommentConversionProcess use it, with the fields its callers read and set.
+/// A variable as DetermineTypes and CommentConversionProcess use it, with the fields its callers read and set.
 /// </summary>
 internal class Variable
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A variable entry as MemberTracker, HelperMethods use it, with the fields its callers read and set.
+/// A variable entry as MemberTracker and HelperMethods use it, with the fields its callers read and set.
 /// </summary>
 internal class VariableEntry
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// A variable info as UserTypeRegistry, HelperMethods use it, with the fields its callers read and set.
+/// A variable info as UserTypeRegistry and HelperMethods use it, with the fields its callers read and set.
 /// </summary>
 internal class VariableInfo
 {

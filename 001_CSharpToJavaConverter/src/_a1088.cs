@@ -1,6 +1,6 @@
 /// <summary>
-/// An item whose generic type arguments are resolved by name.
+/// A name index of items looked up by name.
 /// </summary>
-internal class _a1088
+internal class _a1088<T> : NameIndex<T>
 {
 }

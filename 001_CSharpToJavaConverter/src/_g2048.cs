@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A record of _g1943, with the fields its callers read and set.
+/// The state of an enum being converted: its flags, the current member value and the value
+/// recorded for each member name.
 /// </summary>
 internal class _g2048
 {
@@ -9,5 +10,5 @@ internal class _g2048
 	internal bool _g2067;
 	internal string _g2068;
 	internal string _g2069;
-	internal List<var> ElvaLin_g2070;
+	internal Dictionary<string, string> ElvaLin_g2070 = new Dictionary<string, string>();
 }

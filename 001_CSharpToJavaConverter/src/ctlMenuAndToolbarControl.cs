@@ -132,7 +132,7 @@ internal class ctlMenuAndToolbarControl : UserControl
         mnuConvertASPSnippet.Visible = false;
         // Paid editions hide every ordering entry, both menu items and the toolbar button, so no
         // stray separator is left behind.
-        if (!DesignMode && dorbevo_Tools.Edition != dorbevo_Tools.enumEdition.FreeEdition)
+        if (!DesignMode && dorbevo_Tools.Edition != Edition.FreeEdition)
         {
             mnuOrderStandardEdition.Visible = false;
             mnuSeparatorAfterOrderItem.Visible = false;
@@ -1161,7 +1161,7 @@ internal class ctlMenuAndToolbarControl : UserControl
         {
             // The free edition always opens the update location. Other editions either start the
             // check-and-download path or open the web location, depending on blnDirectDownload.
-            if (dorbevo_Tools.Edition == dorbevo_Tools.enumEdition.FreeEdition)
+            if (dorbevo_Tools.Edition == Edition.FreeEdition)
             {
                 Process.Start(dorbevo_Tools.strUpdateLocation);
             }
@@ -1418,7 +1418,7 @@ internal class ctlMenuAndToolbarControl : UserControl
         if (DesignMode)
             return;
 
-        new frmWelcome(dorbevo_Tools.frmThis, true, dorbevo_Tools.strAppDataFolder);
+        new SplashForm(dorbevo_Tools.frmThis, true, dorbevo_Tools.strAppDataFolder);
     }
 
     private void cboOutputStructure_SelectedIndexChanged(object sender, EventArgs e)

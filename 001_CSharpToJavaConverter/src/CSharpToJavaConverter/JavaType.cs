@@ -541,6 +541,61 @@ namespace CSharpToJavaConverter
 			}
 		}
 
+		/// <summary>
+		/// The form used for the type of a declared variable, with its nullability.
+		/// </summary>
+		internal JavaType(string typeName, string namespaceName, string typeArguments, string arraySuffix, bool isNullable) : this(typeName, namespaceName, typeArguments, arraySuffix, false, -1, -1, false)
+		{
+			if (isNullable)
+			{
+				this.IsNullable = true;
+			}
+		}
+
+		/// <summary>
+		/// The form used for the type of a member, with where it comes from among generic arguments.
+		/// </summary>
+		internal JavaType(string typeName, string namespaceName, string typeArguments, string arraySuffix, bool isValueType, GenericTypeIndexes generics, bool isBoxed) : this(typeName, namespaceName, typeArguments, arraySuffix, false, -1, -1, false)
+		{
+			this.IsValueType = isValueType;
+			this.Generics = generics;
+			this.IsBoxed = isBoxed;
+		}
+
+		/// <summary>
+		/// The form used for the return type of a member, with where it comes from among generic
+		/// arguments.
+		/// </summary>
+		internal JavaType(string typeName, string typeArguments, string arraySuffix, bool isDelegate, GenericTypeIndexes generics, bool isTypeParameter, JavaStreamType streamType) : this(typeName, "", typeArguments, arraySuffix, false, -1, -1, false)
+		{
+			this.IsDelegate = isDelegate;
+			this.Generics = generics;
+			this.IsTypeParameter = isTypeParameter;
+			this.StreamType = streamType;
+		}
+
+		internal JavaType(string typeName, string typeArguments, string arraySuffix) : this(typeName, "", typeArguments, arraySuffix, false, -1, -1, false)
+		{
+		}
+
+		internal bool IsValueType;
+		internal GenericTypeIndexes Generics = new GenericTypeIndexes();
+		internal bool IsBoxed;
+		internal bool IsDelegate;
+		internal bool IsTypeParameter;
+		internal JavaStreamType StreamType;
+
+		// Other names the callers use for the members of this type.
+		internal ref string TypeName => ref CSharpTypeName;
+		internal ref string GenericArguments => ref TypeArguments;
+		internal ref bool _g1809 => ref IsDelegate;
+		internal void ConvertAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void ConvertMemberAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void _g2221(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void ConvertReference(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void _g1946(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void _g2192(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+
 		internal void SetElementType()
 		{
 			// Only indexed or keyed collections can have an element type. Empty element argument

@@ -84,6 +84,19 @@ namespace CSharpToJavaConverter
                 return node;
             }
         }
+
+        internal bool IsPrimitive;
+
+        // Other names the callers use for the members above.
+        internal ref string TypeName => ref ParameterType;
+        internal ref string ArraySuffix => ref Modifiers;
+        internal ref string GenericArguments => ref Attributes;
+        internal ref string GenericSuffix => ref Attributes;
+        internal ref _g732 TypeInfo => ref Position;
+        internal ref DelegateDefinition Delegate => ref DelegateDefinition;
+        internal ref DelegateDefinition DelegateType => ref DelegateDefinition;
+        internal Parameter Copy => Clone;
+        internal void SetType(string parameterType) => SetParameterType(parameterType);
     }
     #endregion
 
