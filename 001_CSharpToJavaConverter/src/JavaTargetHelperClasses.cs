@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CSharp.Structures;
 
 /// <summary>
 /// Supplies the Java source of every support class the translator writes beside converted code.

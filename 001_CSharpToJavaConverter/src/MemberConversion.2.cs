@@ -766,7 +766,7 @@ internal static partial class MemberConversion
     /// <summary>
     /// Turns "obj.method" into "function(obj)". An empty className means nothing is done.
     /// </summary>
-    internal static void ConvertInstanceMethodToFunction(ref string code, string className, string methodName, string functionName, MemberKind memberKind)
+    internal static void ConvertInstanceMethodToFunction(ref string code, string className, string methodName, string functionName, ObjectMatch memberKind)
     {
         string match;
         if (className == AnyClass)
@@ -790,7 +790,7 @@ internal static partial class MemberConversion
                 {
                     // If the object instance doesn't match the class of the function, and the function is an instance member, don't change it.
                     // However, if the function is marked static or shared, then it will get changed.
-                    if (memberKind != MemberKind.Instance || className == AnyClass || oldObjectInstance == className)
+                    if (memberKind != ObjectMatch.Exact || className == AnyClass || oldObjectInstance == className)
                     {
                         int oldObjectInstanceStart = StringHelper.IndexOfWordStart(code, oldObjectInstance, objectInstanceIndex);
                         int ContainererEndOfFunction = objectInstanceIndex + methodName.Length;
@@ -805,7 +805,7 @@ internal static partial class MemberConversion
     /// Replaces "Class.member" with "Class.getter()". Outside VB, a member already followed by "("
     /// is left alone.
     /// </summary>
-    internal static void ConvertStaticMemberToGetter(ref string code, string className, string memberName, string getterName, MemberKind memberKind)
+    internal static void ConvertStaticMemberToGetter(ref string code, string className, string memberName, string getterName, ObjectMatch memberKind)
     {
         int i = -1;
         while ((i = TextSearch.IndexOfText(code, className + "." + memberName, i + 1, false, true)) > -1)
@@ -813,7 +813,7 @@ internal static partial class MemberConversion
             int objectInstanceIndex = StringHelper.IndexOfChar(code, '.', i);
             string oldObjectInstance = ExpressionHelper.GetObjectInstance(code, objectInstanceIndex).Trim();
 
-            if (memberKind != MemberKind.Instance || oldObjectInstance == className)
+            if (memberKind != ObjectMatch.Exact || oldObjectInstance == className)
             {
                 if (ConversionSettings.SourceLanguage == CodeLanguage.VBCode || TextSearch.CharAt(code, objectInstanceIndex + 1 + memberName.Length) != '(')
                 {
