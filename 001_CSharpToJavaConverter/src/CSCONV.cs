@@ -1,18 +1,19 @@
 using System.Windows.Forms;
 
 // The VB port's names of the program's state, used by the braces, region and project panes: the
-// options (BraceStyleOptions, ConversionSettings, UserSettings), the converting and cancel flags,
-// the languages' names and the main window.
+// options (Settings_ConvertedCode's formatting options, which the formatting pass reads,
+// ConversionSettings, UserSettings), the converting and cancel flags, the languages' names and the
+// main window.
 namespace CSCONV
 {
 	internal static class gSettings
 	{
-		internal static bool g_bCSBraceOpenPositionIsNextLine { get => BraceStyleOptions.OpeningBracesOnStatementLine; set => BraceStyleOptions.OpeningBracesOnStatementLine = value; }
-		internal static bool g_bCSIndentBrace { get => BraceStyleOptions.IndentBraces; set => BraceStyleOptions.IndentBraces = value; }
-		internal static bool C_bCSBracePlaceElseAndCatchOnSameLineAsClosingBrace { get => BraceStyleOptions.ElseAndCatchOnClosingBraceLine; set => BraceStyleOptions.ElseAndCatchOnClosingBraceLine = value; }
-		internal static bool C_bCSBraceIncludeInSingleStatementBlocks { get => BraceStyleOptions.IncludeBracesOnSingleStatementBlocks; set => BraceStyleOptions.IncludeBracesOnSingleStatementBlocks = value; }
-		internal static bool g_bCSBracePlaceWhileOnSameLineAsClosingBrace { get => BraceStyleOptions.WhileOnClosingBraceLine; set => BraceStyleOptions.WhileOnClosingBraceLine = value; }
-		internal static void UpdateBracesScheme(bool indentBraces, bool openingOnStatementLine, bool elseOnClosingBraceLine, TextBox sampleTextBox) => BraceStyleOptions.ShowBraceSample(indentBraces, openingOnStatementLine, elseOnClosingBraceLine, sampleTextBox);
+		internal static bool g_bCSBraceOpenPositionIsNextLine { get => CSharpToJavaConverter.Settings_ConvertedCode._OpeningBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._OpeningBraces_Statement = value; }
+		internal static bool g_bCSIndentBrace { get => CSharpToJavaConverter.Settings_ConvertedCode._IndentBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._IndentBraces_Statement = value; }
+		internal static bool C_bCSBracePlaceElseAndCatchOnSameLineAsClosingBrace { get => CSharpToJavaConverter.Settings_ConvertedCode._SplitLines_CurlyBrackets; set => CSharpToJavaConverter.Settings_ConvertedCode._SplitLines_CurlyBrackets = value; }
+		internal static bool C_bCSBraceIncludeInSingleStatementBlocks { get => CSharpToJavaConverter.Settings_ConvertedCode._IncludeBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._IncludeBraces_Statement = value; }
+		internal static bool g_bCSBracePlaceWhileOnSameLineAsClosingBrace { get => CSharpToJavaConverter.Settings_ConvertedCode._SplitLines_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._SplitLines_Statement = value; }
+		internal static void UpdateBracesScheme(bool indentBraces, bool openingOnStatementLine, bool elseOnClosingBraceLine, TextBox sampleTextBox) => CSharpToJavaConverter.Settings_ConvertedCode.PlaceOpeningBraces_DisplayPreview(indentBraces, openingOnStatementLine, elseOnClosingBraceLine, sampleTextBox);
 		internal static string g_sConversionOfRegionToJava { get => ConversionSettings.RegionHandling; set => ConversionSettings.RegionHandling = value; }
 		internal static string g_sLastProjectFileDirSource => UserSettings.LastSourceProjectFolder;
 		internal static string g_sLastProjectFileDirTarget => UserSettings.LastTargetFolder;

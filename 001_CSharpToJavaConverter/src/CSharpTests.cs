@@ -198,7 +198,7 @@ internal static class CSharpTests
         return TextSearch.IndexOfKeyword(statement, Keywords.Delegate, 0, false, true) > -1;
     }
 
-    private static bool IsAbstractMethodHeader(string statement)
+    internal static bool IsAbstractMethodHeader(string statement)
     {
         if (TextSearch.IndexOfKeyword(statement, Keywords.Abstract, 0, false, true) > -1)
         {
@@ -1221,7 +1221,7 @@ internal static class CSharpTests
                 // For classes, entries before the first interface are taken as the base class.
                 // Once an interface is found, every later entry is treated as an interface and the
                 // lookup is skipped.
-                if (kind == TypeDeclarationKind.Class && IsInterfaceFound == false)
+                if (kind == TypeDeclarationKind.ClassType && IsInterfaceFound == false)
                 {
                     string lookupName = baseType;
                     if (StringFunctions.EndsWithChar(lookupName, '>'))

@@ -42,4 +42,8 @@ class CommentMessageWithNodeInfo
 	internal ref int MinArguments => ref endIndex;
 	internal ref bool HasParamsArgument => ref enabled;
 	internal CommentMessageWithNodeInfo CreateCopy => (CommentMessageWithNodeInfo)MemberwiseClone();
+	internal ref bool AllowChainedAccess => ref firstFlag;
+	internal ref bool RequireSelfQualifier => ref secondFlag;
+	internal ref bool IsVariable => ref thirdFlag;
+	internal ref bool SkipScopeChecks => ref fourthFlag;
 }

@@ -34,16 +34,16 @@ internal static partial class ConversionSettings
     internal static bool UseJavaTimeLocalDateTime => ConversionSettings.ConvertDateTimeToLocalDateTime;
 
     // The prefixes and the renaming token that the option controls load and save, which had no
-    // holder: stored like the options above. The prefixes default to ConversionComments' and the
+    // holder: stored like the options above. The prefixes default to ConversionNotes' and the
     // token is a suffix unless set otherwise.
     private const string NotePrefixKey = "Note Prefix";
     private const string WarningPrefixKey = "Warning Prefix";
     private const string ToDoPrefixKey = "ToDo Prefix";
     private const string RenamingTokenKey = "Renaming Token";
     private const string RenamingTokenIsSuffixKey = "Renaming Token Is Suffix";
-    internal static string NotePrefix { get => TorbeLio.GetOptionValue(NotePrefixKey, ConversionComments.NotePrefix); set => TorbeLio.SetOptionValue(NotePrefixKey, value); }
-    internal static string WarningPrefix { get => TorbeLio.GetOptionValue(WarningPrefixKey, ConversionComments.WarningPrefix); set => TorbeLio.SetOptionValue(WarningPrefixKey, value); }
-    internal static string ToDoPrefix { get => TorbeLio.GetOptionValue(ToDoPrefixKey, ConversionComments.ToDoPrefix); set => TorbeLio.SetOptionValue(ToDoPrefixKey, value); }
+    internal static string NotePrefix { get => TorbeLio.GetOptionValue(NotePrefixKey, ConversionNotes.NoteHeader); set => TorbeLio.SetOptionValue(NotePrefixKey, value); }
+    internal static string WarningPrefix { get => TorbeLio.GetOptionValue(WarningPrefixKey, ConversionNotes.WarningHeader); set => TorbeLio.SetOptionValue(WarningPrefixKey, value); }
+    internal static string ToDoPrefix { get => TorbeLio.GetOptionValue(ToDoPrefixKey, ConversionNotes.ToDoHeader); set => TorbeLio.SetOptionValue(ToDoPrefixKey, value); }
     internal static string RenamingToken { get => TorbeLio.GetOptionValue(RenamingTokenKey, ""); set => TorbeLio.SetOptionValue(RenamingTokenKey, value); }
     internal static bool RenamingTokenIsSuffix { get => System.Convert.ToBoolean(TorbeLio.GetOptionValue(RenamingTokenIsSuffixKey, "true")); set => TorbeLio.SetOptionValue(RenamingTokenIsSuffixKey, value.ToString().ToLower()); }
 }

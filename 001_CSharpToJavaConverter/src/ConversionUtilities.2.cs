@@ -1864,6 +1864,38 @@ internal static partial class ConversionUtilities
     }
 
     /// <summary>
+    /// Works like FindNextCodeLine, but also passes over the lines of block comments.
+    /// startsInsideBlockComment tells whether startIndex lies inside one. A line that ends a block
+    /// comment and still holds code after it is returned.
+    /// </summary>
+    internal static int FindNextCodeLine(List<string> lines, int startIndex, bool startsInsideBlockComment)
+    {
+        bool insideBlockComment = startsInsideBlockComment;
+
+        for (int i = startIndex; i <= lines.Count - 1; i++)
+        {
+            string trimmedLine = lines[i].Trim();
+
+            if (trimmedLine.Length > 0 && !trimmedLine.StartsWith(_a1352._a1355, StringComparison.Ordinal) && lines[i] != IgnoreLine)
+            {
+                if (insideBlockComment || trimmedLine.StartsWith("/*", StringComparison.Ordinal))
+                {
+                    insideBlockComment = !trimmedLine.Contains("*/");
+
+                    if (insideBlockComment || trimmedLine.EndsWith("*/", StringComparison.Ordinal))
+                    {
+                        continue;
+                    }
+                }
+
+                return i;
+            }
+        }
+
+        return NotFound;
+    }
+
+    /// <summary>
     /// Works like FindNextCodeLine, but also passes over "&lt;%" and "%&gt;" lines and every
     /// directive line. With skipAlternateBranches, an #else or #elif jumps ahead to its matching
     /// #endif, so code in that branch is never returned.
@@ -2052,6 +2084,27 @@ internal static partial class ConversionUtilities
         {
             return NotFound;
         }
+    }
+
+    /// <summary>
+    /// FindNextNonDirectiveLine that also passes over block comments, as FindNextCodeLine's
+    /// block-comment overload does.
+    /// </summary>
+    internal static int FindNextNonDirectiveLine(List<string> lines, int startIndex, bool skipAlternateBranches, bool startsInsideBlockComment)
+    {
+        int i = FindNextCodeLine(lines, startIndex, startsInsideBlockComment);
+
+        while (i != NotFound && lines[i].Trim().StartsWith("#", StringComparison.Ordinal))
+        {
+            i = FindNextNonDirectiveLine(lines, i, skipAlternateBranches);
+
+            if (i != NotFound)
+            {
+                i = FindNextCodeLine(lines, i, false);
+            }
+        }
+
+        return i;
     }
 
     internal static int FindPreviousCodeLine(List<string> lines, int startIndex)

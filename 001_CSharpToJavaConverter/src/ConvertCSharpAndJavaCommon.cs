@@ -1,5 +1,5 @@
 /// <summary>
-/// The name some callers use for members of StringFunctions, Utilities and StringHelper; each member calls the existing one.
+/// The name some callers use for members of StringFunctions, Utilities, StringHelper and ConversionUtilities; each member calls the existing one.
 /// </summary>
 internal static class ConvertCSharpAndJavaCommon
 {
@@ -22,4 +22,5 @@ internal static class ConvertCSharpAndJavaCommon
     internal static char NextNonSpaceChar(string text, int startIndex) { return StringFunctions.NextNonWhitespaceChar(text, startIndex); }
     internal static void RemoveIndent(ref string line, int length) { StringHelper.RemoveIndent(ref line, length); }
     internal static void ReplaceIndent(ref string line, string oldIndent, string newIndent) { StringHelper.ReplaceIndent(ref line, oldIndent, newIndent); }
+    internal static string AdjustIndent(string line) { return ConversionUtilities.ConvertLeadingSpacesToTabs(line); }
 }

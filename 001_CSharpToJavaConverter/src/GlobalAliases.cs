@@ -319,3 +319,17 @@ global using frmConvertCode = frmMain;
 global using ctlLinkedControl = frmMain;
 global using ParametrizedMethod = SampleHandler;
 global using _g1626 = BusyCursor;
+
+// Main pass: declarations, statements, blocks and locals
+global using TypeDeclarationKind = TypeKind;
+
+// Engine: preprocessing, type scans, line classification, conversion context and symbol registry
+global using MethodPlusParams = IndexerInfo;
+global using PointerDimension = z_a1272;
+global using MemberMatchOptions = CommentMessageWithNodeInfo;
+
+// Expressions, member and library calls, type names (issue 11)
+
+// Final pass, helper classes, formatting pass and notes (issue 12)
+global using CommentTypeInfo = MessageDefinition;
+global using ConversionMessage = MessageDefinition;

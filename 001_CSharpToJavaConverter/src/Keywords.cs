@@ -171,4 +171,8 @@ internal static partial class Keywords
 	internal static string SpecialMember => Value;
 	internal static string OverloadMarker => Static;
 	internal static string AttributeNote => Java.Tool.JavaConstants.AttributeWarning;
+	/// <summary>
+	/// The type a "void*" declaration is read as (TargetLanguage.ParseDeclaration).
+	/// </summary>
+	internal static readonly string Pointer = "IntPtr";
 }

@@ -442,7 +442,7 @@ internal static partial class LibraryConverter
     /// Turns a quoted .NET composite format literal into a quoted Java printf literal, one
     /// placeholder at a time.
     /// </summary>
-    private static string ConvertFormatString(string formatLiteral)
+    internal static string ConvertFormatString(string formatLiteral)
     {
         // Existing percent signs are doubled before any mask is inserted, because Java's printf
         // reads a lone % as the start of a conversion. Doing this afterwards would also double the

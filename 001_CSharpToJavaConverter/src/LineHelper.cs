@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The name some callers use for members of StringFunctions and CSharpToJavaConverter.ParsingHelper; each member calls the existing one.
 /// </summary>
-internal static class LineHelper
+internal static partial class LineHelper
 {
     internal static string CommentOut(string line) { return CSharpToJavaConverter.ParsingHelper.ToComment(line); }
     internal static void SplitTrailingComment(ref string line, out string comment) { CSharpToJavaConverter.ParsingHelper.SplitTrailingComment(ref line, out comment); }

@@ -1701,4 +1701,9 @@ internal static class LocalExtensions
     internal delegate int LastLineOfIfElseSequenceDelegate(List<string> lines, int index);
 
     internal delegate void StabilizeLineMethod(ref string line, string nextLine, Stack<string> pending, bool option, out bool changed, out int firstIndex, out int secondIndex);
+
+    // Other names the callers use for the members above (TargetLanguage, z_a989.cs).
+    internal static int IsLastLineOfIfElseSequence(List<string> lines, int index) => LastLineOfIfElseSequence(lines, index);
+    internal static string ExtractType(string declaration) => GetDeclaredName(declaration);
+    internal static bool CodeEquals(string line, string typeName, int index) => IsCast(line, typeName, index);
 }

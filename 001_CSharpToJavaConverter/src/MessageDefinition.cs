@@ -2,7 +2,7 @@
 /// The text and kind of a comment the converter can add to converted code, with two flags of the
 /// message tables. The shorter forms leave the first flag on and the second off.
 /// </summary>
-internal class MessageDefinition
+internal partial class MessageDefinition
 {
 	internal string Text;
 	internal CommentKind Kind;

@@ -109,6 +109,9 @@ internal class BlockInfo
         }
     }
 
+    // The name the main pass uses for CloseBlocks.
+    internal static void CloseBlock(System.Collections.Generic.Stack<BlockInfo> blockStack, System.Collections.Generic.List<string> lines, int lineIndex, bool checkState, System.Collections.Generic.Queue<ClosedBlock> closedBlocks, out bool closedClass, out bool closedStruct, out bool closedMethod, out bool closedEnum, out bool closedInterface, out bool closedNamespace, ref bool inEnum, ref bool inInterface) => CloseBlocks(blockStack, lines, lineIndex, checkState, closedBlocks, out closedClass, out closedStruct, out closedMethod, out closedEnum, out closedInterface, out closedNamespace, ref inEnum, ref inInterface);
+
     /// <summary>
     /// Sets blockEnded and at most one closed flag for the given block. inEnum and inInterface are
     /// only ever cleared here, never set.
@@ -136,7 +139,7 @@ internal class BlockInfo
             case BlockType.ElseIfBlock:
                 // Only the next non-blank line is inspected. A -1 index means no such line exists,
                 // so the block counts as ended.
-                nextLineIndex = LineUtilities.NextNonBlankLineIndex(lines, lineIndex + 1);
+                nextLineIndex = LineHelper.NextCodeLine(lines, lineIndex + 1);
                 if (nextLineIndex > -1)
                 {
                     // A following else keeps the if/else-if chain open, so the brace does not end
@@ -150,7 +153,7 @@ internal class BlockInfo
 
             case BlockType.TryBlock:
             case BlockType.CatchBlock:
-                nextLineIndex = LineUtilities.NextNonBlankLineIndex(lines, lineIndex + 1);
+                nextLineIndex = LineHelper.NextCodeLine(lines, lineIndex + 1);
                 if (nextLineIndex > -1)
                 {
                     // A try or catch followed by catch or finally is still part of the same try

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
 
-internal static class ConversionNotes
+internal static partial class ConversionNotes
 {
     private static int noteCount = 0;
     private static int warningCount = 0;

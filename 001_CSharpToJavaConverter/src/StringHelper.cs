@@ -115,7 +115,7 @@ internal static class StringHelper
 		}
 		// Longer literals are accepted only as escape forms; whether \0 and \x count depends on
 		// the current language.
-		if (literal.Length > 4 && (literal[2] == 'u' || (LanguageSyntax.Language != CodeLanguage.CSharpCode && literal[3] == '0') || (LanguageSyntax.Language != CodeLanguage.JavaCode && literal[3] == 'x') || literal[3] == 'U'))
+		if (literal.Length > 4 && (literal[2] == 'u' || (TargetLanguage.SourceCodeType != CodeLanguage.CSharpCode && literal[3] == '0') || (TargetLanguage.SourceCodeType != CodeLanguage.JavaCode && literal[3] == 'x') || literal[3] == 'U'))
 		{
 			return true;
 		}
@@ -1009,7 +1009,7 @@ internal static class StringHelper
 		// The position is inside a comment when an unquoted comment marker lies after the last
 		// line break before position; with neither found, both sides are -1 and the result is
 		// false.
-		if (LastIndexOfToken(text, LanguageSyntax.LineComment, position, false, true) > text.LastIndexOf(StringHelper.NewLine, position, StringComparison.Ordinal))
+		if (LastIndexOfToken(text, TargetLanguage.LineComment, position, false, true) > text.LastIndexOf(StringHelper.NewLine, position, StringComparison.Ordinal))
 		{
 			return true;
 		}
@@ -1534,7 +1534,7 @@ internal static class StringHelper
 		{
 			// Lines equal to "ignore" are skipped along with blank, comment and '#' lines.
 			if (lines[index].Trim().Length > 0 && lines[index] != "ignore"
-				&& (lines[index].TrimStart().StartsWith(LanguageSyntax.LineComment, StringComparison.Ordinal) == false) && LineClassifier.StartsWithChar(lines[index].TrimStart(), '#') == false)
+				&& (lines[index].TrimStart().StartsWith(TargetLanguage.LineComment, StringComparison.Ordinal) == false) && LorriVik.ExtensionMethods.StartsWith(lines[index].TrimStart(), '#') == false)
 			{
 				return StringHelper.GetIndent(lines[index]);
 			}
@@ -1562,7 +1562,7 @@ internal static class StringHelper
 		string result = "";
 		for (int index = 1; index <= levels; index++)
 		{
-			result += IndentSettings.IndentUnit;
+			result += ConversionUtilities.IndentString;
 		}
 		return result;
 	}
@@ -1570,12 +1570,12 @@ internal static class StringHelper
 	[DebuggerStepThrough]
 	internal static string ConvertIndentToTabs(string line)
 	{
-		if (ConverterOptions.IndentWithTabs && line.IndexOf(IndentSettings.IndentUnit, StringComparison.Ordinal) > -1)
+		if (ConverterSettings.LeadingWhiteSpaceTabs && line.IndexOf(ConversionUtilities.IndentString, StringComparison.Ordinal) > -1)
 		{
 			int indentLength = line.Length - line.TrimStart().Length;
 			if (indentLength > 0)
 			{
-				return line.Substring(0, indentLength).Replace(IndentSettings.IndentUnit, StringHelper.Tab) + line.Substring(indentLength);
+				return line.Substring(0, indentLength).Replace(ConversionUtilities.IndentString, StringHelper.Tab) + line.Substring(indentLength);
 			}
 		}
 		return line;
@@ -1589,7 +1589,7 @@ internal static class StringHelper
 			return;
 		}
 
-		if (LineClassifier.StartsWithChar(line, '#'))
+		if (LorriVik.ExtensionMethods.StartsWith(line, '#'))
 		{
 			return;
 		}

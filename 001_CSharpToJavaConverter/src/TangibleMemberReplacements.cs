@@ -343,7 +343,7 @@ internal class TangibleMemberReplacement
         // Varargs rules add the original line as a comment so the output can be checked by hand.
         if (IsMethodWithVarargs)
         {
-            TangibleMessageBox.AddOriginalLineMessage();
+            ConversionNotes.AddOriginalLine();
         }
 
         if (IsRenamed)
@@ -505,7 +505,7 @@ internal class TangibleMemberReplacement
 
         if (IsMethodWithVarargs)
         {
-            TangibleMessageBox.AddOriginalLineMessage();
+            ConversionNotes.AddOriginalLine();
         }
 
         // Arguments are rewritten before the name because they lie after it. Changing the name

@@ -607,7 +607,7 @@ static class Utilities {
                 } else {
                     // If this might be a 'from' in a LINQ statement then don't
                     // include the from in the name
-                    if (!includeKeywords && LanguageSettings.IsKeyword(temp) && temp != Keywords.This && temp != Keywords.Base && !TypeNames.IsBuiltInType(temp) && _charBeforeSpace != '.' && _charBeforeSpace != '\0' && _charBeforeSpace != '[') {
+                    if (!includeKeywords && LanguageSettings.IsKeyword(temp) && temp != Keywords.This && temp != Keywords.Base && !JavaHelperFunctions.IsPrimitiveType(temp) && _charBeforeSpace != '.' && _charBeforeSpace != '\0' && _charBeforeSpace != '[') {
                         if (_tryingFromDot && (_charBeforeSpace == ':' || _charBeforeSpace == '-')) {
                             //skip this because it is part of a class:: or obj->
                         } else {
@@ -678,7 +678,7 @@ static class Utilities {
                 } else if (_position == ')') {
                     // In VB source, a name that follows the parameter list of a Function or Sub
                     // declaration is not joined to that list.
-                    if (LanguageSettings.SourceLanguage == Options.Language.VB &&
+                    if (LanguageSettings.SourceLanguage == CodeLanguage.VBCode &&
                         LanguageSettings.CurrentCode != CodeType.JavaCode) {
                         int close = text.LastIndexOf(')', _last - 1);
                         if (close > -1) {
@@ -834,7 +834,7 @@ static class Utilities {
                                 end--;
                                 break;
                             }
-                            if (Options.ConvertQueries &&
+                            if (LicenseState.IsCSharpCPlusPair &&
                                 LanguageSettings.IsQueryKeyword != null &&
                                 LanguageSettings.IsQueryClause != null) {
                                 // Inside a query, meaning "from" occurs before last, query
@@ -1077,7 +1077,7 @@ static class Utilities {
                 case "E":
                 case "F":
                     int length;
-                    if (LanguageSettings.SourceLanguage == Options.Language.VB) {
+                    if (LanguageSettings.SourceLanguage == CodeLanguage.VBCode) {
                         length = GetVbHexLength(text.Substring(pos));
                     } else {
                         length = GetHexLength(text.Substring(pos));

@@ -417,7 +417,7 @@ internal static partial class _g462
 		// spellings.
 		if (_g1363.Copyright_LorriVik_g1400(code, "System.", 0, false, true) > - 1)
 		{
-			foreach (_g462._g503 _tempConversion in _m24)
+			foreach (_g503 _tempConversion in _m24)
 			{
 				_g1363._g1393(ref code, "System." + _tempConversion.Copyright_LorriVik_g500, _tempConversion.Copyright_LorriVik_g500, true, false, VBToJava);
 			}
@@ -485,7 +485,7 @@ internal static partial class _g462
 		// type (_g501). The same search position is reused for each entry, starting from -1.
 		if (_g1363.Copyright_LorriVik_g1400(code, "Convert.", 0, false, VBToJava) > - 1)
 		{
-			foreach (_g462._g503 _tempConversion in _m24)
+			foreach (_g503 _tempConversion in _m24)
 			{
 				int _tempPosition;
 				_tempPosition = -1;

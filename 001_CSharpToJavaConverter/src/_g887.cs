@@ -9,6 +9,6 @@ internal static class _g887
     internal static string _g892(string text) { return CSharpToVBConverter.TypeParsing.ParseBackwardForQualifiedIdentifier(text); }
     internal static string _g893(string text) { return CSharpToVBConverter.TypeParsing.ParseBackwardForDottedQualifiedIdentifier(text); }
     internal static bool _g894(string text, int index) { return CSharpToVBConverter.TypeParsing.IsDotBeforeCurrentIndex(text, index); }
-    internal static string _g896(string text) { return CSharpToVBConverter.TypeParsing.ParseForQualifiedIdentifier(text); }
-    internal static string _g897(string text) { return CSharpToVBConverter.TypeParsing.RemoveNonIdentifierCharacters(text); }
+    internal static string _g896(string text) { return CSharpToVBConverter.TypeParsing.ParseForIdentifier(text); }
+    internal static string _g897(string text) { return CSharpToVBConverter.TypeParsing.ParseForQualifiedIdentifier(text); }
 }

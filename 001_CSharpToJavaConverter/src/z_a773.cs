@@ -15,4 +15,8 @@ internal class z_a773
 		Value2 = value2;
 		Value3 = value3;
 	}
+
+	// Other names the callers use for the fields above.
+	internal ref string z_a774 => ref Value0;
+	internal ref string z_a775 => ref BaseClass;
 }

@@ -1201,6 +1201,26 @@ class MemberDeclaration
         Modifiers = new TypeModifiers(IsReference, IsOutput, IsValueType, (ArrayDimensions > 0), ArrayDimensions, NullableDimensions);
     }
 
+    // Other names the callers use for the fields above (the z_a build's method record, which the
+    // symbol collector z_a1309 creates through the constructor above). The setter and getter flags
+    // are the constructor's last two flags, stored negated for property members.
+    internal ref string z_a1282 => ref Name;
+    internal ref string z_a1075 => ref ClassName;
+    internal ref string z_a1262 => ref FullClassName;
+    internal ref bool z_a457 => ref IsParameter;
+    internal ref TypeDescriptor z_a878 => ref DeclaredType;
+    internal ref bool z_a1266 => ref IsProtected;
+    internal ref bool z_a458 => ref IsValueType;
+    internal ref bool z_a456 => ref IsReference;
+    internal ref bool z_a1289 => ref IsOutput;
+    internal ref bool z_a874 => ref IsStatic;
+    internal bool z_a1287 => IsValueType && !IsPointer;
+    internal bool z_a1288 => IsValueType && !IsNotInitObject;
+    internal ref int z_a460 => ref ArrayDimensions;
+    internal ref int z_a1296 => ref NullableDimensions;
+    internal ref PointerDimension[] z_a1297 => ref PointerDimensions;
+    internal ref TypeModifiers z_a480 => ref Modifiers;
+
     /// <summary>
     /// A shallow copy: PointerDimensions, Modifiers and DeclaredType are shared with the original,
     /// so changing them through the copy affects both.
@@ -1305,6 +1325,7 @@ class VariableDeclaration
     internal ref bool z_a1266 => ref IsProtected;
     internal ref bool z_a1267 => ref IsReadOnly;
     internal ref TypeDescriptor z_a1269 => ref Type;
+    internal ref int LineIndex => ref Line;
 
     /// <summary>
     /// Line is not copied, so clones always have line 0, and Type is shared with the original.

@@ -1,4 +1,3 @@
-using CSharpToJavaConverter.Entities;
 
 namespace CSharpToJavaConverter
 {

@@ -1,9 +1,6 @@
 using System;
-using CSharpToJavaConverter.Util;
 using System.Windows.Forms;
-using CSharpToJavaConverter.Visitors;
 using System.Collections.Generic;
-using CSharpToJavaConverter.Entities;
 
 namespace CSharpToJavaConverter
 {    

@@ -1,4 +1,3 @@
-using CSharpToJavaConverter.Util;
 
 namespace CSharpToJavaConverter
 {

@@ -1,4 +1,3 @@
-using CSharpToJavaConverter.Entities;
 using System.Collections.Generic;
 
 namespace CSharpToJavaConverter

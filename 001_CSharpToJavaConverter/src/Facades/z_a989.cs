@@ -33,4 +33,16 @@ internal static class z_a989
 	internal static bool z_a1032(string code) => TargetLanguage.IsStaticReference(code);
 	internal static AssemblyMemberReturnsType z_a1033 => TargetLanguage.MemberReturnsTypeHandler;
 	internal static bool z_a1035(string expression) => TargetLanguage.IsIntegerExpression(expression);
+
+	// Members that carry the number of a same-named member of another class of that build: z_a68
+	// of LineClassifier (z_a65), z_a888 … z_a898 of AssemblyTypes, z_a263 and z_a264 of
+	// SharedProjectHelper (z_a218), whose type look-ups they are.
+	internal static bool z_a68(string code) => TargetLanguage.IsDefineDirective(code);
+	internal static bool z_a888(string typeName) => TargetLanguage.IsEnum(typeName);
+	internal static bool z_a890(string typeName) => TargetLanguage.HasIndexer(typeName);
+	internal static List<IndexerInfo> z_a891(string typeName) => TargetLanguage.GetIndexers(typeName);
+	internal static bool z_a893(string typeName) => TargetLanguage.IsInterface(typeName);
+	internal static bool z_a898(string code, out bool isStatic) => TargetLanguage.IsProperty(code, out isStatic);
+	internal static string z_a263(string expression) => SharedProjectHelper.GetLocalSymbolTypeName(expression);
+	internal static string z_a264(string expression) => SharedProjectHelper.GetSymbolTypeName(expression);
 }

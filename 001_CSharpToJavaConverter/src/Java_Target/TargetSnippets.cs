@@ -13,8 +13,8 @@ namespace Java_Target
 		internal const string PrivatePrefix = "tempPrivatePrefix";
 
 		private static List<string> packageNames;
-		private static List<OperatorMethod> bigDecimalOperators;
-		private static List<OperatorMethod> bigIntegerOperators;
+		internal static List<OperatorMethod> bigDecimalOperators;
+		internal static List<OperatorMethod> bigIntegerOperators;
 		private static readonly List<string> primitiveTypeNames;
 		private static readonly Dictionary<string, UnsignedKind> unsignedCasts;
 

@@ -1,7 +1,5 @@
-using CSharpToJavaLogic;
 
 
-using SettingsSerializer;
 
 namespace AvaloniaMVVM.ViewModels;
 

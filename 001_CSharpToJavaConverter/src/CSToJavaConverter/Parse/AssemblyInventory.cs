@@ -557,6 +557,24 @@ namespace CSToJavaConverter.Parse
 		    return "";
 		}
 
+		// Other names the callers use for the members above: TargetLanguage's (z_a989.cs) and the
+		// z_a build's.
+		internal bool HasIndexer(string typeName) => HasTypeEntries(typeName);
+		internal List<IndexerInfo> GetIndexers(string typeName) => GetTypeEntries(typeName);
+		internal bool IsDelegate(string name, out bool isStatic) => FindProperty(name, out isStatic);
+		internal bool IsDelegate(string name, out bool isStatic, out string fullName) => FindProperty(name, out isStatic, out fullName);
+		internal bool IsStaticMember(string code) => ContainsEnumType(code);
+		internal bool MemberReturnsType(string memberName, string typeName) => ReturnsType(memberName, typeName);
+		internal bool IsProperty(string code, out bool isStatic) => HasEnumResult(code, out isStatic);
+		internal bool z_a883(string path, bool includesAssembly) => AddAssembly(path, includesAssembly);
+		internal bool z_a886(string propertyName, string typeName) => HasProperty(propertyName, typeName);
+		internal bool z_a888(string name) => IsEnum(name);
+		internal List<string> z_a892 => SpecialOperators;
+		internal void z_a894(ref string data, StringBuilder stringBuilder, List<string> list, ref int ptr, bool forConditional, string valueTypes, string valueTypesSplitByNamespace, List<string> nullableValueTypeBases, Dictionary<string, int> nullableValueTypeIndices, string delegates, string enums, bool inInitBlock, bool forValue, out bool hasOutOrRefParameter) => ConvertOutParameters(ref data, stringBuilder, list, ref ptr, forConditional, valueTypes, valueTypesSplitByNamespace, nullableValueTypeBases, nullableValueTypeIndices, delegates, enums, inInitBlock, forValue, out hasOutOrRefParameter);
+		internal void z_a895(ref string data, bool extended, string valueTypes, string valueTypesSplitByNamespace, StringBuilder stringBuilder, List<string> list, ref int ptr, ref bool backInTime) => ConvertProperties(ref data, extended, valueTypes, valueTypesSplitByNamespace, stringBuilder, list, ref ptr, ref backInTime);
+		internal void z_a896(ref string data, bool extended, string valueTypes, string valueTypesSplitByNamespace, StringBuilder stringBuilder, List<string> list, ref int ptr, ref bool backInTime) => ConvertFields(ref data, extended, valueTypes, valueTypesSplitByNamespace, stringBuilder, list, ref ptr, ref backInTime);
+		internal void z_a897(string namespaceName, string typeName, string data, string pattern) => RegisterMembers(namespaceName, typeName, data, pattern);
+
 		/// <summary>
 		/// Contains data about specific types within an assembly.
 		/// </summary>

@@ -1,6 +1,0 @@
-/// <summary>
-/// A method of an inventoried assembly type with its parameters.
-/// </summary>
-internal class MethodPlusParams
-{
-}

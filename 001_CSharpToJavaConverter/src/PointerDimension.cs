@@ -1,6 +1,0 @@
-/// <summary>
-/// One pointer level of a declared type.
-/// </summary>
-internal class PointerDimension
-{
-}

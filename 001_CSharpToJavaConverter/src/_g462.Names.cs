@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+
+// The private members the other pieces of _g462 use under other names: the tables Program.2.cs
+// declares, the comparisons of _g797.2.cs, and the few members no piece holds.
+internal static partial class _g462
+{
+    private static Dictionary<string, string> _m3 { get { return TypeReplacements; } }
+    private static List<_g503> _m24 { get { return ConvertMethods; } }
+    private static string[] Copyright_LorriVik_m25 { get { return ParseMethods; } }
+    private static Dictionary<string, string> _m28 { get { return ObjectMethodNames; } }
+    private static Dictionary<string, string> _m29 { get { return StringMethodNames; } }
+
+    private static bool Copyright_LorriVik_g510(ref string csharpSource, string variableName, PrimitiveType variableType, ref int variableIndex, ref int csharpIndex) { return _g797.ConvertEqualityComparison(ref csharpSource, variableName, variableType, false, ref variableIndex, ref csharpIndex); }
+    private static void _g511(ref string csharpSource, string variableName, PrimitiveType variableType, int variableIndex, int csharpIndex) { _g797.ConvertRelationalComparison(ref csharpSource, variableName, variableType, variableIndex, csharpIndex); }
+    private static string CopyrightDorbevoSoftware_Solutions_m15(string format) { return LibraryConverter.ConvertFormatString(format); }
+
+    /// <summary>
+    /// Renames the member at csharpIndex by the object and string method tables, as far as the
+    /// syntax-only options allow. True when the member was renamed.
+    /// </summary>
+    private static bool _g521(ref string csharpSource, string variableName, string typeName, ref int variableIndex, ref int csharpIndex)
+    {
+        if (!_g1686.Copyright_LorriVik_g1690 || _g1686._g1691)
+        {
+            foreach (KeyValuePair<string, string> method in ObjectMethodNames)
+            {
+                if (_g959._g963(ref csharpSource, csharpIndex, method.Key + "(", method.Value + "("))
+                    return true;
+            }
+        }
+        if (!_g1686.Copyright_LorriVik_g1690 || _g1686._g1692)
+        {
+            foreach (KeyValuePair<string, string> method in StringMethodNames)
+            {
+                if (_g959._g963(ref csharpSource, csharpIndex, method.Key + "(", method.Value + "("))
+                    return true;
+            }
+        }
+        return false;
+    }
+
+    private static void _m34(ref string csharpSource, string typeName, string variableName, int variableIndex, int csharpIndex)
+    {
+        _g521(ref csharpSource, variableName, typeName, ref variableIndex, ref csharpIndex);
+    }
+
+    /// <summary>
+    /// After a call on a value of typeName has been converted, converts the member chained after
+    /// the call as a member of the same type, so sb.Insert(0, a).Append(b) is converted whole.
+    /// start is the start of the whole expression.
+    /// </summary>
+    private static void _m43(ref string line, string typeName, ref int start, int position)
+    {
+        int openIndex = _g1353._g1361(line, '(', position);
+        if (openIndex == -1)
+            return;
+        int closeIndex = _g102._g107(line, openIndex, _g101.Round);
+        if (closeIndex == -1 || closeIndex + 1 >= line.Length || line[closeIndex + 1] != '.')
+            return;
+        if (typeName == "System.Text.StringBuilder")
+            ConvertStringBuilderMember(ref line, line.Substring(start, 1 + closeIndex - start), start, closeIndex + 1);
+    }
+}
