@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The window, console mode, messages and help under the names the _g build and the option forms
-/// use; each member calls the holder (Program.MainForm, LicenseState, General).
+/// use; each member calls the holder (Program.MainForm, LicenseState, ConversionUtilities).
 /// </summary>
 internal static class AppUI
 {
@@ -13,9 +13,9 @@ internal static class AppUI
 	internal static void DoEvents() => Application.DoEvents();
 	internal static void DisplayToMessageBoxOrConsole(string message) => LicenseState.ShowMessage(message);
 	internal static void DisplayMessageBox(Form owner, string message) => MessageBox.Show(owner, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-	internal static void ShowHelp(string topic) => General.ShowHelpIfWanted(topic);
-	internal static void LaunchHelp(string topic) => General.ShowHelpIfWanted(topic);
-	internal static void OpenUrl(string topic) => General.ShowHelpIfWanted(topic);
+	internal static void ShowHelp(string topic) => ConversionUtilities.ShowHelpTopic(topic);
+	internal static void LaunchHelp(string topic) => ConversionUtilities.ShowHelpTopic(topic);
+	internal static void OpenUrl(string topic) => ConversionUtilities.ShowHelpTopic(topic);
 
 	/// <summary>
 	/// A help link shows the hand cursor; the three names are the forms' names for it.

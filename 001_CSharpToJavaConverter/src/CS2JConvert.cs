@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-static class ConversionHelper
+static partial class ConversionHelper
 {
 	internal static void Initialize()
 	{

@@ -48,10 +48,10 @@ internal static class CSharpTests
                         if (StartsBlock(line))
                             return true;
                         string comment;
-                        StatementUtil.StripComment(ref line, out comment);
+                        ConversionUtilities.SplitOffComment(ref line, out comment);
                         // StripComment must run first so that a trailing comment does not affect
                         // categorizing.
-                        CSharpStatementCategory category = CategorizeStatement(line, Parsing.IsTypeLevel(line, lines, i), "");
+                        CSharpStatementCategory category = CategorizeStatement(line, LocalExtensions.IsFollowedByBlock(line, lines, i), "");
                         if (category == CSharpStatementCategory.FileLevelDeclaration)
                         {
                             // Field-level text is allowed unless it is static or declares a class.
@@ -78,7 +78,7 @@ internal static class CSharpTests
     internal static CSharpStatementCategory CategorizeStatement(string statement, bool isTypeLevel, string className)
     {
         // The statement is normalized before any keyword search.
-        StatementUtil.NormalizeStatement(ref statement);
+        LocalExtensions.RemoveGenericArguments(ref statement);
 
         if (isTypeLevel)
         {
@@ -539,7 +539,7 @@ internal static class CSharpTests
         if (lineIndex > 0)
         {
             // Comment and blank lines are skipped when looking for the previous code line.
-            int previousIndex = StatementUtil.PreviousCodeLineIndex(lines, lineIndex - 1);
+            int previousIndex = ConversionUtilities.FindPreviousCodeLine(lines, lineIndex - 1);
             if (previousIndex > -1)
             {
                 string previousLine = lines[previousIndex].Trim();
@@ -829,7 +829,7 @@ internal static class CSharpTests
                     // strip a leading attribute before looking for a default value
                     if (StringFunctions.StartsWithChar(parts[i].TrimStart(), '['))
                     {
-                        Parsing.RemoveAttribute(ref parts[i]);
+                        LocalExtensions.RemoveAttribute(ref parts[i]);
                     }
                     // A parameter without '=' has no default, so it is required.
                     if (StringFunctions.IndexOfChar(parts[i], '=') == -1)
@@ -842,11 +842,11 @@ internal static class CSharpTests
     internal static void FindAccessors(List<string> lines, int lineIndex, out bool hasGet, out bool hasSet, out int getLine, out int setLine)
     {
         // Both searches start on the line after the declaration.
-        if (Parsing.FindKeywordLine(lines, Keywords.Get, lineIndex + 1, false, false, out getLine, "", false))
+        if (LocalExtensions.FindLineInBlock(lines, Keywords.Get, lineIndex + 1, false, false, out getLine, "", false))
             hasGet = true;
         else
             hasGet = false;
-        if (Parsing.FindKeywordLine(lines, Keywords.Set, lineIndex + 1, false, false, out setLine, "", false))
+        if (LocalExtensions.FindLineInBlock(lines, Keywords.Set, lineIndex + 1, false, false, out setLine, "", false))
             hasSet = true;
         else
             hasSet = false;
@@ -1032,7 +1032,7 @@ internal static class CSharpTests
 
     internal static string GetMemberName(string statement, out bool isQualified, bool unused)
     {
-        StatementUtil.NormalizeStatement(ref statement);
+        LocalExtensions.RemoveGenericArguments(ref statement);
 
         int parenIndex = StringFunctions.IndexOfChar(statement, '(');
         int braceIndex = StringFunctions.IndexOfChar(statement, '{');
@@ -1353,7 +1353,7 @@ internal static class CSharpTests
         }
         else
         {
-            string baseTypeName = Parsing.GetBaseTypeName(typeText);
+            string baseTypeName = LocalExtensions.GetDeclaredName(typeText);
             int squareIndex = StringFunctions.IndexOfChar(baseTypeName, '[');
             if (squareIndex > -1)
             {

@@ -1995,6 +1995,8 @@ internal static class ConvertCSharpToJava
 	internal static string Convert(string sourceCode, bool skipTrialCheck, string fileName)
 	{
 		App.IsConverting = true;
+		// A snippet comes without a file name; files of a project or folder carry theirs.
+		CodeContext.IsSnippet = fileName.Length == 0;
 		MemberAccessConverter.Scan(sourceCode);
 		MemberAccessConverter.Properties.Scan(sourceCode);
 		try

@@ -1,4 +1,4 @@
-internal static class DeclarationConverter
+internal static partial class DeclarationConverter
 {
     internal static void ConvertRefOutArguments(ref string line, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, ref int lineIndex, System.Collections.Generic.Dictionary<string, int> counters, string context, bool firstOption, bool secondOption, out bool lineChanged, string methodContext)
     {

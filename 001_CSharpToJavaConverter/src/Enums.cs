@@ -8,6 +8,9 @@ internal enum CodeLanguage : int
     CPlusCode = 1,
     JavaCode = 2,
     CSharpCode = 3,
+    // Other builds' names of VBCode.
+    VisualBasic = VBCode,
+    VB = VBCode,
 }
 
 internal enum LookupCategory : int

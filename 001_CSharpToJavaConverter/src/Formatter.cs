@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// CSharpToJavaConverter.Settings_ConvertedCode; each member calls the existing one.
 /// KeepBlankLines is the option to keep braces around single statements.
 /// </summary>
-internal static class Formatter
+internal static partial class Formatter
 {
     internal static void IndentLine(ref string line, List<string> lines, int lineIndex, bool frontOnly) { CSharpToJavaConverter.Settings_ConvertedCode.PlaceOpeningBraces(ref line, lines, lineIndex, frontOnly); }
     internal static void ProcessBraces(ref string line, List<string> lines, ref int lineIndex, out bool revisitLine) { CSharpToJavaConverter.Settings_ConvertedCode.DoFormatting_Statement(ref line, lines, ref lineIndex, out revisitLine); }

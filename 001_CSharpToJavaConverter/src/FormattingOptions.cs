@@ -4,7 +4,7 @@ using System.Windows.Forms;
 /// The name the spacing options and the converters use for the formatting options of
 /// CSharpToJavaConverter.Settings_ConvertedCode; each member calls the existing one.
 /// </summary>
-internal static class FormattingOptions
+internal static partial class FormattingOptions
 {
     internal static bool PadParenthesisContents { get { return CSharpToJavaConverter.Settings_ConvertedCode._SpaceInParens_Statement; } set { CSharpToJavaConverter.Settings_ConvertedCode._SpaceInParens_Statement = value; } }
     internal static bool PadBraceInitializers { get { return CSharpToJavaConverter.Settings_ConvertedCode._SpaceInInitializerBraces_Statement; } set { CSharpToJavaConverter.Settings_ConvertedCode._SpaceInInitializerBraces_Statement = value; } }

@@ -322,11 +322,14 @@ global using _g1626 = BusyCursor;
 
 // Main pass: declarations, statements, blocks and locals
 global using TypeDeclarationKind = TypeKind;
+global using LanguageType = CodeLanguage;
+global using LanguageKind = CodeLanguage;
 
 // Engine: preprocessing, type scans, line classification, conversion context and symbol registry
 global using MethodPlusParams = IndexerInfo;
 global using PointerDimension = z_a1272;
 global using MemberMatchOptions = CommentMessageWithNodeInfo;
+global using z_a151 = Edition;
 
 // Expressions, member and library calls, type names (issue 11)
 

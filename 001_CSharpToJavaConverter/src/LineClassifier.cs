@@ -1539,4 +1539,12 @@ static class LineClassifier
 		}
 		return parameters;
 	}
+
+	// Other names the engine's main pass uses for the members above.
+	internal static bool IsStatementSnippet(string code, string directivePrefix) => ContainsOnlyStatements(code, directivePrefix);
+	internal static string GetMemberName(string line) => GetMemberName(line, LocalExtensions.RemoveGenericArguments);
+	internal static bool IsMethodDeclaration(string line, string typeName) => IsMethodHeader(line, typeName);
+	internal static int GetParameterStart(string line) => GetFirstMethodParenIndex(line);
+	internal static string GetEnumName(string line) => GetNameBeforeColon(line);
+	internal static string GetDelegateName(string line) => GetNameBeforeLastParentheses(line);
 }

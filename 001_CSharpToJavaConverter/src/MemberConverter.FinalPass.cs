@@ -9,7 +9,9 @@ internal static partial class MemberConverter
     internal static void ConvertComment(ref string line) { _g524._g582(ref line); }
     internal static void ConvertStringComparisons(ref string line) { TargetSnippets.ConvertStringComparisons(ref line); }
     internal static void FinalizeTypes(ref string line) { TargetSnippets.ConvertPrimitiveTypeArguments(ref line); }
+    internal static void FinalizeModifiers(ref string line) { TargetSnippets.RemoveArrayInitializerSizes(ref line); }
     internal static void FinalizeCalls(ref string line) { TargetSnippets.ConvertSubstringCalls(ref line); }
+    internal static void FinalizeOperators(ref string line) { TargetSnippets.MoveGenericMethodArguments(ref line); }
     internal static void FinalizeCasts(ref string line) { TargetSnippets.ConvertRefObjectCasts(ref line); }
     internal static void FinalizeNames(ref string line) { AssemblyInfoHelper.ConvertNameOf(ref line); }
 }

@@ -12,11 +12,7 @@ internal class MemberReplacement
     internal bool IsField;
 
     internal static bool ReplaceMethodCall(ref string code, int index, string oldName, string newName) { return MemberConversion.ReplaceDelegateMember(ref code, index, oldName, newName); }
-    internal static bool replaceMethod(ref string code, int index, string oldName, string newName) { return MemberConversion.ReplaceDelegateMember(ref code, index, oldName, newName); }
     internal static bool ReplaceMethodCallWithArgumentCount(ref string code, int index, string oldName, string newName, int argumentCount) { return MemberConversion.ReplaceMethodName(ref code, index, oldName, newName, argumentCount); }
-    internal static bool replaceMethodWithArgumentCount(ref string code, int index, string oldName, string newName, int argumentCount) { return MemberConversion.ReplaceMethodName(ref code, index, oldName, newName, argumentCount); }
     internal static void ConvertProperty(ref string code, string className, string propertyName, string setterName, string getterName, bool caseSensitive) { MemberConversion.ConvertPropertyReferences(ref code, className, propertyName, setterName, getterName, caseSensitive); }
-    internal static void replaceProperty(ref string code, string className, string propertyName, string setterName, string getterName, bool caseSensitive) { MemberConversion.ConvertPropertyReferences(ref code, className, propertyName, setterName, getterName, caseSensitive); }
     internal static void ConvertPropertyAt(ref string code, string propertyName, string setterName, string getterName, int nameIndex) { MemberConversion.ConvertPropertyAccess(ref code, propertyName, setterName, getterName, nameIndex); }
-    internal static void replacePropertyAt(ref string code, string propertyName, string setterName, string getterName, int nameIndex) { MemberConversion.ConvertPropertyAccess(ref code, propertyName, setterName, getterName, nameIndex); }
 }

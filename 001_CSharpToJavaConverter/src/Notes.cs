@@ -1,9 +1,9 @@
 /// <summary>
-/// The conversion notes under the name TargetLanguage (z_a989.cs) uses: Add queues a comment and
-/// Commit adds the original line it belongs to.
+/// Another name the converters use for ConversionNotes: a note, then the original line it is
+/// about; each member calls the existing one.
 /// </summary>
-internal static class Notes
+internal static partial class Notes
 {
-	internal static void Add(CommentKind kind, string text) => ConversionComments.AddComment(kind, text);
-	internal static void Commit() => ConversionComments.AddOriginalLine();
+    internal static void Add(NoteType kind, string text) { ConversionNotes.AddComment(kind, text); }
+    internal static void Commit() { ConversionNotes.AddOriginalLine(); }
 }

@@ -169,7 +169,8 @@ internal enum Edition
 	FreeNoCode = FreeEdition,
 	Demo = FreeEdition,
 	Individual = FreeEdition,
-	Disabled = FreeEdition
+	Disabled = FreeEdition,
+	WindowsAppSolution = FreeEdition
 }
 
 internal enum LineKind

@@ -11,7 +11,7 @@ internal static class StringHelperClass
     internal static int IndexOf(string inputString, string substring, int offset, int count) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset, count); }
     internal static string StringBetween(string text, int openingIndex, BracketType bracket) { return StringFunctions.GetBracketContents(text, openingIndex, bracket); }
     internal static string StringBetween(string text, int openIndex, int closeIndex) { return StringExtensions.SubstringInBetween(text, openIndex, closeIndex); }
-    internal static string StringBetweenFinish(string text, int openingIndex, BracketType bracket) { return StringFunctions.GetBracketContents(text, openingIndex, bracket); }
+    internal static int StringBetweenFinish(string text, int openingIndex, BracketType bracket) { return StringFunctions.FindClosingBracket(text, openingIndex, bracket); }
     internal static void StringBuilderReplace(ref string text, int index, int length, string replacement) { StringFunctions.ReplaceAt(ref text, index, length, replacement); }
     internal static int IndexOfChar(string inputString, char c) { return LorriVik.ExtensionMethods.IndexOf(inputString, c); }
     internal static int IndexOfChar(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
@@ -22,7 +22,7 @@ internal static class StringHelperClass
     internal static int IndexOfSubstring(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, substring, offset); }
     internal static int IndexOfSubstring(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
     internal static int LastIndexOf(string inputString, string substring) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring); }
-    internal static string StringBetweenStart(string text, int openingIndex, BracketType bracket) { return StringFunctions.GetBracketContents(text, openingIndex, bracket); }
+    internal static int StringBetweenStart(string text, int closingIndex, BracketType bracket) { return StringFunctions.FindOpeningBracket(text, closingIndex, bracket); }
     internal static int FindGenericsEnd(string text, int openingIndex) { return StringFunctions.FindGenericClosing(text, openingIndex); }
     internal static bool IsInsideBrackets(string text, int index, BracketType bracket) { return StringFunctions.IsInsideBrackets(text, index, bracket); }
     internal static bool EndsWith(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }

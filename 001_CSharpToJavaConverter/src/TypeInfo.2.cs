@@ -97,4 +97,59 @@ static class TypeInfo_2
             return qualified;
         }
     }
+
+    // The later builds' members of this context (the engine's main pass calls it CodeContext, the
+    // type scans of _g272.cs _g1228), written from their callers: the type parameters of each type
+    // entered, its base class and base list, the member being read and the snippet mode.
+    static Dictionary<string, List<string>> typeParameterLists = new Dictionary<string, List<string>>();
+
+    internal static void PushType(string name, List<string> typeParameters, Dictionary<string, List<string>> constraints)
+    {
+        PushType(name);
+        typeParameterLists[QualifiedTypeName] = typeParameters ?? new List<string>();
+    }
+
+    internal static List<string> TypeParameters
+    {
+        get
+        {
+            if (typeParameterLists.ContainsKey(QualifiedTypeName))
+                return typeParameterLists[QualifiedTypeName];
+            return new List<string>();
+        }
+    }
+
+    internal static string BaseClass = "";
+    internal static int BaseClassArity;
+    internal static List<string> BaseTypes = new List<string>();
+    internal static List<string> UserBaseClasses = new List<string>();
+
+    internal static void SetBaseTypes(string baseClass, List<string> baseTypes)
+    {
+        BaseClass = baseClass;
+        BaseTypes = baseTypes;
+    }
+
+    internal static void SetBaseType(string baseClass, int arity)
+    {
+        BaseClass = baseClass;
+        BaseClassArity = arity;
+    }
+
+    internal static string CurrentMember = "";
+
+    /// <summary>
+    /// True while a snippet is converted rather than a file: a snippet may lack its own type, so
+    /// the conversion wraps it in an unnamed one, which adds a level of nesting.
+    /// </summary>
+    internal static bool IsSnippet;
+
+    /// <summary>
+    /// Whether a type header read at the given depth of enclosing types is outermost; a snippet's
+    /// unnamed wrapper counts as one level.
+    /// </summary>
+    internal static bool IsOutermostType(int typeDepth)
+    {
+        return ConversionUtilities.IsMatchingIncrementForm(IsSnippet, typeDepth);
+    }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Static text helpers over plain strings. Searches return -1 or "" when nothing is found. Word
-/// boundaries use Separators, and several methods read LanguageSettings and Options each time they
+/// boundaries use Separators, and several methods read TargetLanguage and LicenseState each time they
 /// run.
 /// </summary>
 static class Utilities {
@@ -32,7 +32,7 @@ static class Utilities {
 
     /// <summary>
     /// Runs once, when Utilities is first used. Separators is chosen from
-    /// LanguageSettings.CurrentCode at that moment and is not recomputed if the code type changes
+    /// TargetLanguage.SourceCodeType at that moment and is not recomputed if the code type changes
     /// later.
     /// </summary>
     static Utilities() {
@@ -40,7 +40,7 @@ static class Utilities {
 
         // Always CR followed by LF, whatever the text itself uses.
         NewLine = '\r'.ToString() + '\n'.ToString();
-        if (LanguageSettings.CurrentCode == CodeType.CSharpCode) {
+        if (TargetLanguage.SourceCodeType == CodeType.CSharpCode) {
             // For C# code '!', '&' and '%' are not separators. A word touching them, as in "!x",
             // is then not at a word boundary.
             Separators = LineFeed.ToString() + CarriageReturn + Tab + " {}[]().=,/<>+*-;:\"~^|?'";
@@ -607,14 +607,14 @@ static class Utilities {
                 } else {
                     // If this might be a 'from' in a LINQ statement then don't
                     // include the from in the name
-                    if (!includeKeywords && LanguageSettings.IsKeyword(temp) && temp != Keywords.This && temp != Keywords.Base && !JavaHelperFunctions.IsPrimitiveType(temp) && _charBeforeSpace != '.' && _charBeforeSpace != '\0' && _charBeforeSpace != '[') {
+                    if (!includeKeywords && TargetLanguage.KeywordCheck(temp) && temp != Keywords.This && temp != Keywords.Base && !JavaHelperFunctions.IsPrimitiveType(temp) && _charBeforeSpace != '.' && _charBeforeSpace != '\0' && _charBeforeSpace != '[') {
                         if (_tryingFromDot && (_charBeforeSpace == ':' || _charBeforeSpace == '-')) {
                             //skip this because it is part of a class:: or obj->
                         } else {
                             // _last is the keyword's last char, +1 is the single space after it,
                             // and +2 is the first char already collected. The keyword is left out.
                             // Example: "return (x)" with pos 10 gives "(x)" when return is a
-                            // keyword for LanguageSettings.
+                            // keyword for TargetLanguage.
                             _end = _last + 2;
                             break;
                         }
@@ -678,8 +678,8 @@ static class Utilities {
                 } else if (_position == ')') {
                     // In VB source, a name that follows the parameter list of a Function or Sub
                     // declaration is not joined to that list.
-                    if (LanguageSettings.SourceLanguage == CodeLanguage.VBCode &&
-                        LanguageSettings.CurrentCode != CodeType.JavaCode) {
+                    if (TargetLanguage.TargetCodeType == CodeLanguage.VBCode &&
+                        TargetLanguage.SourceCodeType != CodeType.JavaCode) {
                         int close = text.LastIndexOf(')', _last - 1);
                         if (close > -1) {
                             int open = FindOpeningGrouping(text, close, GroupingType.Round);
@@ -826,7 +826,7 @@ static class Utilities {
                         // After a ')', which may be a cast or a grouped expression, a keyword
                         // other than TypeOf, This or Base ends the object.
                         if (charBeforeSpace == ')') {
-                            if (LanguageSettings.IsKeyword(temp) && temp != Keywords.TypeOf && temp != Keywords.This && temp != Keywords.Base) {
+                            if (TargetLanguage.KeywordCheck(temp) && temp != Keywords.TypeOf && temp != Keywords.This && temp != Keywords.Base) {
                                 end = last - 1;
                                 if (text[end] != ' ') {
                                     break;
@@ -835,16 +835,16 @@ static class Utilities {
                                 break;
                             }
                             if (LicenseState.IsCSharpCPlusPair &&
-                                LanguageSettings.IsQueryKeyword != null &&
-                                LanguageSettings.IsQueryClause != null) {
+                                TargetLanguage.SecondaryKeywordCheck != null &&
+                                TargetLanguage.TertiaryKeywordCheck != null) {
                                 // Inside a query, meaning "from" occurs before last, query
                                 // keywords and clauses are not taken as names. "Order" counts only
                                 // when "Order By" follows as a word.
                                 int from = IndexOfMember(text, "from", 0, false, false);
                                 if (from > -1 && from < last) {
                                     if ((EqualsIgnoreCase(temp, "Order") && StartsWithWord(text.Substring(last).TrimStart(), "Order By")) ||
-                                        LanguageSettings.IsQueryKeyword(temp) ||
-                                        LanguageSettings.IsQueryClause(temp)) {
+                                        TargetLanguage.SecondaryKeywordCheck(temp) ||
+                                        TargetLanguage.TertiaryKeywordCheck(temp)) {
                                         end = last - 1;
                                         if (text[end] != ' ') {
                                             break;
@@ -1077,7 +1077,7 @@ static class Utilities {
                 case "E":
                 case "F":
                     int length;
-                    if (LanguageSettings.SourceLanguage == CodeLanguage.VBCode) {
+                    if (TargetLanguage.TargetCodeType == CodeLanguage.VBCode) {
                         length = GetVbHexLength(text.Substring(pos));
                     } else {
                         length = GetHexLength(text.Substring(pos));
@@ -2540,7 +2540,7 @@ static class Utilities {
     internal static bool IsInLineComment(string text, int pos) {
         // The comment start must come after the last CR LF at or before pos. With neither present
         // both sides are -1, which gives false.
-        if (LastIndexOfOutside(text, LanguageSettings.CommentStart, pos) > text.LastIndexOf(NewLine, pos, StringComparison.Ordinal)) {
+        if (LastIndexOfOutside(text, TargetLanguage.LineComment, pos) > text.LastIndexOf(NewLine, pos, StringComparison.Ordinal)) {
             return true;
         }
         return false;

@@ -39,6 +39,15 @@ internal static partial class _g462
         return false;
     }
 
+    /// <summary>
+    /// Renames a member that no type-specific conversion handled, by the same tables.
+    /// </summary>
+    internal static void ConvertRemainingMember(ref string csharpSource, int csharpIndex)
+    {
+        int variableIndex = csharpIndex;
+        _g521(ref csharpSource, "", "", ref variableIndex, ref csharpIndex);
+    }
+
     private static void _m34(ref string csharpSource, string typeName, string variableName, int variableIndex, int csharpIndex)
     {
         _g521(ref csharpSource, variableName, typeName, ref variableIndex, ref csharpIndex);

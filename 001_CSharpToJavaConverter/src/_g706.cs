@@ -44,7 +44,7 @@ internal static partial class _g706
 				return;
 			}
 			string value_Renamed;
-			int index_Renamed;
+			string index_Renamed;
 			// Only a read of IsReadOnly is rewritten; when _g1141 reports a match, the member is
 			// left untouched.
 			if (!_g1128._g1141(code, "IsReadOnly", expressionStart, out value_Renamed, out index_Renamed))

@@ -589,6 +589,16 @@ namespace CSharpToJavaConverter
 		internal ref string TypeName => ref CSharpTypeName;
 		internal ref string GenericArguments => ref TypeArguments;
 		internal ref bool _g1809 => ref IsDelegate;
+		internal ref string z_a1207 => ref JavaTypeName;
+		internal ref string z_a1208 => ref CSharpTypeName;
+		internal ref string z_a206 => ref TypeArguments;
+		internal ref string z_a1212 => ref RawTypeArguments;
+		internal ref bool z_a1213 => ref IsArray;
+		internal ref string z_a1214 => ref ArraySuffix;
+		internal ref List<OperatorOverload> z_a1222 => ref OperatorOverloads;
+		internal ref bool z_a1223 => ref IsGeneric;
+		internal ref bool z_a1225 => ref IsNullable;
+		internal ref bool z_a1227 => ref IsEnum;
 		internal void ConvertAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void ConvertMemberAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void _g2221(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);

@@ -21,4 +21,6 @@ internal static class _a1352
 	internal static TextParser.IsLanguageKeywordFunction _a1371 => TargetLanguage.KeywordCheck;
 	internal static string _a1374 => TargetLanguage.TargetLanguageName;
 	internal static bool _a1378 => TargetLanguage.IncludeNotes;
+	internal static bool _a1240(string typeName) => TargetLanguage.IsInterface(typeName);
+	internal static bool _a1247(string typeName) => TargetLanguage.IsTypeParameter(typeName);
 }

@@ -5,6 +5,9 @@ using System.Text;
 
 namespace com.dorbevo.JavaToCSharpConverter
 {
+    // The converter's state, which this version of the class calls its context.
+    using ConversionContext = ConversionState;
+
     /// <summary>
     /// Contains methods that perform C# to Java conversion.
     /// </summary>
