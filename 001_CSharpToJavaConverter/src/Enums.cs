@@ -95,6 +95,8 @@ internal enum ControlBlockType : int
     DoWhileBlock = 5,
     SwitchBlock = 6,
     OtherBlock = 7,
+    // Another build's name of NoBlock.
+    None = NoBlock,
 }
 
 /// <summary>

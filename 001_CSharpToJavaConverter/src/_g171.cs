@@ -16,12 +16,19 @@ internal static class _g171
     internal static string _g212(string statement) { return CSharpTests.GetMemberName(statement, false); }
 
     /// <summary>
-    /// The member name together with the method's type parameters ("&lt;T&gt;", or "" when it has none).
+    /// The member name, and for an explicit interface implementation such as "IFoo.Bar" the
+    /// interface name, with the name itself unqualified.
     /// </summary>
-    internal static string _g212(string statement, out bool isGeneric, out string typeParameters)
+    internal static string _g212(string statement, out bool isExplicitImplementation, out string interfaceName)
     {
-        typeParameters = CSharpTests.GetMethodTypeParameters(statement);
-        isGeneric = typeParameters.Length > 0;
-        return CSharpTests.GetMemberName(statement, false);
+        string name = CSharpTests.GetMemberName(statement, out isExplicitImplementation, false);
+        interfaceName = "";
+        int dotIndex = name.LastIndexOf('.');
+        if (isExplicitImplementation && dotIndex > -1)
+        {
+            interfaceName = name.Substring(0, dotIndex);
+            name = name.Substring(dotIndex + 1);
+        }
+        return name;
     }
 }

@@ -7,6 +7,8 @@ namespace com.dorbevo.JavaToCSharpConverter
 {
     // The converter's state, which this version of the class calls its context.
     using ConversionContext = ConversionState;
+    // The kind of control statement a line is, which this version calls its block type.
+    using BlockType = ControlBlockType;
 
     /// <summary>
     /// Contains methods that perform C# to Java conversion.
