@@ -28,6 +28,7 @@ namespace CSCONV
 	internal static class modOnDemandFuncs
 	{
 		internal static Form g_oFormMain => Program.MainForm;
+		internal static CodeLanguage g_eSourceLanguage => TargetLanguage.SourceCodeType;
 		internal static string g_sSourceLanguageName => TargetLanguage.SourceLanguageName;
 		internal static string g_sTargetLanguageName => TargetLanguage.TargetLanguageName;
 	}

@@ -7,4 +7,15 @@ internal class CodeBlock
 	internal bool IsLoop;
 	internal bool IsSwitch;
 	internal string Label;
+
+	/// <summary>
+	/// A copy of the block's fields, so a copied state can change its blocks on its own.
+	/// </summary>
+	internal CodeBlock Copy
+	{
+		get
+		{
+			return (CodeBlock)MemberwiseClone();
+		}
+	}
 }

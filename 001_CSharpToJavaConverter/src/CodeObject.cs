@@ -36,6 +36,8 @@ internal class CodeObject
 		IsStatic = isStatic;
 		IsFinal = isFinal;
 		BaseTypes = baseTypes;
+		// The indexers the type declares, which the main pass turns into get and set calls.
+		TypeParameters = TargetLanguage.GetIndexers(name);
 		if (interfaces != null)
 		{
 			foreach (string interfaceDeclaration in interfaces)

@@ -14,6 +14,7 @@ internal partial class ConversionOptions
     internal static bool IncludeNotes => !UserSettings.SuppressNotesAndWarnings;
     internal static bool OmitOverrideAnnotations => UserSettings.OmitOverrideAnnotation;
     internal static bool SelectiveConversion => Settings.SyntaxOnlyConversion;
+    internal static bool ConvertPropertiesToMethods => !Settings.SyntaxOnlyConversion;
     internal static bool ConvertMemberwiseClone => Settings.SyntaxOnlyConvertObject;
     internal static bool ConvertStringMembers => Settings.SyntaxOnlyConvertString;
     internal static string AddToTopOfFiles { get => Settings.Footer; set => Settings.Footer = value; }

@@ -26,6 +26,7 @@ internal static partial class ConversionSettings
     internal static bool ConvertAutoProperties => Settings.ConvertAutomaticPropertiesToFields;
     internal static bool IsRestricted => Settings.SyntaxOnlyConversion;
     internal static bool IsLimitedConversion => Settings.SyntaxOnlyConversion;
+    internal static bool KeepUsingStatements => Settings.SyntaxOnlyConversion;
     internal static bool AllowStringLiteralConversion => Settings.SyntaxOnlyConvertString;
     internal static bool ConvertStringMethods => Settings.SyntaxOnlyConvertString;
     internal static bool AllowCloneConversion => Settings.SyntaxOnlyConvertObject;

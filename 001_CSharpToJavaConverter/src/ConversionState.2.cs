@@ -153,7 +153,7 @@ internal partial class ConversionState
 	// Used by the conversion of a whole file only.
 	internal Stack<CodeObject> ClassStack = new Stack<CodeObject>();
 	internal List<string> UsingImports = new List<string>();
-	internal List<string> EnumValues = new List<string>();
+	internal Dictionary<string, string> EnumValues = new Dictionary<string, string>();
 	internal string EnumUnderlyingType = "";
 	internal bool IsFlagsEnum;
 	internal bool InStaticClass;

@@ -340,7 +340,7 @@ internal static class ConvertCSharpToJava
 			}
 
 			BlockType memberBlock;
-			MethodSignature signature;
+			ReturnTypeInfo signature;
 
 			// Interface members have no bodies, so only the header is converted and the line
 			// returns early. Method scope is entered and left around the header so its parameters
@@ -2079,7 +2079,7 @@ internal static class ConvertCSharpToJava
 		}
 		string originalHeader = line;
 		CodeContext.EnterMethod(line);
-		MethodSignature signature;
+		ReturnTypeInfo signature;
 		DeclarationConverter.ConvertMemberHeader(ref line, state.MethodName, CodeContext.CurrentTypeName(), false, false, false, false, refParameters, out blockType, output, lines, lineIndex, true, IsInNonStaticNestedClass(state.ClassStack), out isStaticConstructor, isObsolete, out isExtensionMethod, out state.MethodReturnType, state.InStaticClass, out signature);
 
 		// When a method implements several interfaces explicitly, one public dispatcher is written

@@ -8,6 +8,7 @@ using Java.Tool;
 internal static class Copyright_LorriVik_g2050
 {
 	internal static string _g2068 => JavaConstants.EventKeyword;
+	internal static string ElvaLin_g2085 => JavaConstants.InterfaceKeyword;
 	internal static string _g2086 => JavaConstants.InternalKeyword;
 	internal static string _g2088 => JavaConstants.ItemKeyword;
 	internal static string _g2093 => JavaConstants.NullKeyword;
@@ -18,6 +19,7 @@ internal static class Copyright_LorriVik_g2050
 	internal static string _g2101 => JavaConstants.ProtectedKeyword;
 	internal static string _g2102 => JavaConstants.PublicKeyword;
 	internal static string _g2104 => JavaConstants.RefKeyword;
+	internal static string _g2106 => JavaConstants.ReturnKeyword;
 	internal static string _g2109 => JavaConstants.StaticKeyword;
 	internal static string _g2111 => JavaConstants.SuperKeyword;
 	internal static string _g2113 => JavaConstants.ThisKeyword;

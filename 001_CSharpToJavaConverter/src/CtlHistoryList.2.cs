@@ -254,11 +254,11 @@ internal class CtlHistoryList : UserControl
 			string destination = this.lsvHistory.SelectedItems[0].SubItems[1].Text;
 			if (this.projectMode)
 			{
-				FolderViewer.OpenProjectFolder(destination);
+				CommonUtility.OpenPathInExplorer(destination);
 			}
 			else
 			{
-				FolderViewer.OpenFolder(destination);
+				CommonUtility.OpenPathInExplorer(destination);
 			}
 		}
 	}
@@ -332,8 +332,7 @@ internal class CtlHistoryList : UserControl
 
 		if (this.projectMode)
 		{
-			// Sort column and direction are kept apart for project and file history, so each mode
-			// keeps its own sort.
+			// The sort column and direction are saved so the list opens sorted the same way next time.
 			HistoryManager.ProjectSortColumn = e.Column;
 			HistoryManager.ProjectSortDescending = (this.columnSorter.Order == SortOrder.Descending);
 		}
@@ -343,7 +342,7 @@ internal class CtlHistoryList : UserControl
 			HistoryManager.SortDescending = (this.columnSorter.Order == SortOrder.Descending);
 		}
 
-        HistoryXml.GenerateHistoryXML(this.lsvHistory);
+        ConversionUtilities.AlternateRowColors(this.lsvHistory);
 	}
 
 	private void lsvHistory_DoubleClick(object sender, EventArgs e)
@@ -358,7 +357,7 @@ internal class CtlHistoryList : UserControl
 		if (!this.projectMode && this.lsvHistory.SelectedItems.Count == 1)
 		{
 			this.browseConvertProgress.SourcePath = this.lsvHistory.SelectedItems[0].SubItems[0].Text;
-			this.browseConvertProgress.DestinationPath = this.lsvHistory.SelectedItems[0].SubItems[1].Text;
+			this.browseConvertProgress.TargetPath = this.lsvHistory.SelectedItems[0].SubItems[1].Text;
 		}
 	}
 

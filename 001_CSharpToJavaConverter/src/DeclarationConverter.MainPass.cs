@@ -3,7 +3,8 @@ using System.Text;
 
 /// <summary>
 /// The declaration members the main pass calls under its own names. Each calls the member of the
-/// same place and shape in the main pass's version of the class, HelperMethods.
+/// same place and shape in the main pass's version of the class, HelperMethods; ConvertCasts is
+/// the stream constructor step that follows the stream check of LineClassifier.TrackStatement (_g611).
 /// </summary>
 internal static partial class DeclarationConverter
 {
@@ -27,6 +28,7 @@ internal static partial class DeclarationConverter
     internal static void ConvertEventModifiers(ref string line, bool isTopLevel, bool addDefault) { com.dorbevo.JavaToCSharpConverter.HelperMethods.ConvertAccessModifier(ref line, isTopLevel, addDefault); }
     internal static void ConvertNewExpressions(ref string line) { com.dorbevo.JavaToCSharpConverter.HelperMethods.ReplaceKeywords(ref line); }
     internal static void ConvertArrayCreation(ref string line) { com.dorbevo.JavaToCSharpConverter.HelperMethods.ReplaceArrayIndexes(ref line); }
+    internal static void ConvertCasts(ref string line) { _g611._g617(ref line); }
 
     /// <summary>
     /// The main pass keeps its own block kind and method signature types, so the header's block

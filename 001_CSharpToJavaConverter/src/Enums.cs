@@ -11,6 +11,10 @@ internal enum CodeLanguage : int
     // Other builds' names of VBCode.
     VisualBasic = VBCode,
     VB = VBCode,
+    VBNet = VBCode,
+    MainForm_Organize = VBCode,
+    // Another build's name of CSharpCode.
+    CSharp = CSharpCode,
 }
 
 internal enum LookupCategory : int

@@ -16,4 +16,7 @@ internal static class ExpressionHelper
     internal static int IndexOfArguments(string text, int keywordIndex, string keyword, out string genericArguments) { return CSharpToJavaConverter.ParsingHelper.FindOpeningParenthesisAfterKeyword(text, keywordIndex, keyword, out genericArguments); }
     internal static bool TryConvertCompoundAssignment(ref string line, string target, string operatorText, int index) { return CSharpToJavaConverter.ParsingHelper.ExpandCompoundAssignment(ref line, target, operatorText, index); }
     internal static void SplitTrailingComment(ref string line, out string comment) { CSharpToJavaConverter.ParsingHelper.SplitTrailingComment(ref line, out comment); }
+    internal static string GetObjectInstance(string code, int index) { return StringFunctions.GetPrecedingExpression(code, index, false); }
+    internal static bool IsSimpleExpression(string text) { return CSharpToVBConverter.TypeParsing.IsQualifiedIdentifier(text); }
+    internal static string RemoveOuterParentheses(string text) { ExpressionTypes.StripOuterParentheses(ref text); return text; }
 }

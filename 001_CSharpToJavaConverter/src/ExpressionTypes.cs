@@ -229,7 +229,7 @@ internal static class ExpressionTypes
 		return false;
 	}
 
-	private static void StripOuterParentheses(ref string expression)
+	internal static void StripOuterParentheses(ref string expression)
 	{
 		if (expression[0] == '(' && expression[expression.Length - 1] == ')')
 		{
@@ -1124,7 +1124,7 @@ internal static class ExpressionTypes
 		return IsValueType(primitive);
 	}
 	
-	private static bool IsValueType(PrimitiveType type)
+	internal static bool IsValueType(PrimitiveType type)
 	{
 		if (IsIntegralType(type))
 		{
@@ -1669,7 +1669,7 @@ internal static class ExpressionTypes
 			// The Date spelling depends only on the Java option, not on the target language.
 			case PrimitiveType.Date:
 				{
-					if (JavaOptions.UseLocalDateTime)
+					if (ConversionSettings.ConvertDateTimeToLocalDateTime)
 					{
 						return "java.time.LocalDateTime";
 					}
@@ -1954,7 +1954,7 @@ internal static class ExpressionTypes
 
 		if (StringTests.IndexOfChar(expression, '(') > -1 && StringTests.EndsWithText(expression, "()"))
 		{
-			foreach (string methodName in KnownMembers.ObjectReturningMethods)
+			foreach (string methodName in AssemblyInfoHelper.CloneMethodNames)
 			{
 				if (StringTests.EndsWithText(expression, methodName + "()"))
 				{
@@ -2543,7 +2543,7 @@ internal static class ExpressionTypes
 				
 				// The text before the call must be a plain identifier chain, so that ToList and
 				// similar names are matched only on the receiver of this call.
-				if (Identifiers.IsIdentifier(target) || ExpressionText.LeadingPart(expression, openIndex, ExpressionFlags.None).Trim() == target)
+				if (Identifiers.IsIdentifier(target) || ExpressionHelper.GetPrecedingOperand(expression, openIndex, ExpressionFlags.None).Trim() == target)
 				{
 					// LINQ-style results are given object type arguments because the element types
 					// are not inferred here. The generic syntax follows the target language.
@@ -2607,17 +2607,17 @@ internal static class ExpressionTypes
 		{
 			// An ".argvalue" suffix is removed before the lookups below so the underlying variable
 			// is found.
-			expression = RefArguments.StripArgValue(expression);
+			expression = expression.Substring(0, expression.Length - ".argvalue".Length);
 		}
 
-		if (LocalVariables.TryGetType(expression, out baseType, out genericPart, out arrayPart))
+		if (Method_AST.TryGetVariableType(expression, out baseType, out genericPart, out arrayPart))
 		{
 			return true;
 		}
 		
 		// Member lookup runs only when the caller allows it; local variables are always consulted
 		// first.
-		if (allowMembers && Members.TryGetType(expression, out baseType, out genericPart, out arrayPart))
+		if (allowMembers && Method_AST.TryGetMethodReturnType(expression, out baseType, out genericPart, out arrayPart))
 		{
 			return true;
 		}
@@ -3088,12 +3088,12 @@ internal static class ExpressionTypes
 						
 						// The cast must cover the whole rest of the text. "(int)a + b" is rejected
 						// here and left to the operator stage.
-						if (operand != ExpressionText.FirstTerm(operand, -1, ExpressionFlags.None).Trim())
+						if (operand != ExpressionHelper.GetFollowingOperand(operand, -1, ExpressionFlags.None).Trim())
 						{
 							return false;
 						}
 						
-						ExpressionText.SplitType(castType, out baseType, out genericPart, out arrayPart);
+						CSharpToJavaConverter.ParsingHelper.SplitTypeName(castType, out baseType, out genericPart, out arrayPart);
 						return true;
 					}
 				}

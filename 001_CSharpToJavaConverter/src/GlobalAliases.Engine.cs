@@ -7,3 +7,12 @@ global using AspConversion = ProjConverter;
 global using Identifier = CSharpToJavaConverter.Utility.Identifier;
 global using z_a1281 = MemberDeclaration;
 global using LineReference = VariableDeclaration;
+// Main pass: declarations, statements, blocks and locals (issue 10), waiting for their types to join the build.
+global using _g1852 = ConversionState;
+// Main pass helpers (ctx).
+global using _g1648 = ControlBlockType;
+// Main pass helpers (ctx2).
+global using _g1949 = FieldData;
+global using GenericMethodData = ExplicitImplementation;
+global using _g786 = ImportCollection;
+global using MessagePrefixes = CommentMarkers;

@@ -5,7 +5,6 @@ global using z_a1061 = BlockInfo;
 global using CSToJavaClassInfo = ConversionState;
 global using z_a1088 = ConversionState;
 global using MethodReturnConverter = TargetType;
-global using DelegateInfo = CSharpToJavaConverter.DelegateDefinition;
 global using z_a1074 = TypeContext;
 global using _g1593 = AssemblyReference;
 global using _g331 = BlockTracker;

@@ -324,6 +324,12 @@ global using _g1626 = BusyCursor;
 global using TypeDeclarationKind = TypeKind;
 global using LanguageType = CodeLanguage;
 global using LanguageKind = CodeLanguage;
+global using DelegateInfo = _g2263;
+global using TypeParameter = IndexerInfo;
+global using SpecialType = JavaStreamType;
+global using ParameterModifier = JavaStreamType;
+global using NameConflict = NoneOption;
+global using ExtensionMethodInfo = NoneOption;
 
 // Engine: preprocessing, type scans, line classification, conversion context and symbol registry
 global using MethodPlusParams = IndexerInfo;
@@ -331,8 +337,20 @@ global using PointerDimension = z_a1272;
 global using MemberMatchOptions = CommentMessageWithNodeInfo;
 global using z_a151 = Edition;
 
+// Engine helpers of the main pass and their z_a/_g build names (issues 9 and 10, ctx)
+global using _g2014 = Syntax.StmntAndLine;
+global using SourceLanguageType = CodeLanguage;
+
 // Expressions, member and library calls, type names (issue 11)
+global using ElvaLin_g2050 = Copyright_LorriVik_g2050;
+global using _g32 = CodeLanguage;
+global using _g35 = CodeLanguage;
+global using CodeSubject = CodeLanguage;
+global using Copyright_LorriVik_g34 = CodeLanguage;
 
 // Final pass, helper classes, formatting pass and notes (issue 12)
 global using CommentTypeInfo = MessageDefinition;
 global using ConversionMessage = MessageDefinition;
+
+// Project and folder conversion, history and command line (issue 16)
+global using ProjectType = SourceKind;

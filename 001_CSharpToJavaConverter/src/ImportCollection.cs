@@ -8,6 +8,10 @@ internal class ImportCollection
 	internal bool HasPendingImports;
 	internal bool UsesSwing;
 
+	// Other names the callers use for the flags above.
+	internal ref bool _g787 => ref UsesSwing;
+	internal ref bool _g788 => ref HasPendingImports;
+
 	/// <summary>
 	/// Returns the import lines still missing from the output, one a line; an import that the
 	/// output already holds as code is left out.

@@ -334,5 +334,6 @@ internal static class JavaTargetOptions
 	internal static bool LowCaseForFilesAndNamespacesKey { get => PackagesLowercase; set => PackagesLowercase = value; }
 	internal static bool UseSingleFileKey { get => FilePerType; set => FilePerType = value; }
 	internal static bool _g889 => FilePerType;
+	internal static bool WarnSeparatePackages => !FilePerType;
 	internal static bool ApplyToOtherAssembliesKey { get => ApplyNamespaceRenamingToCustomAssemblies; set => ApplyNamespaceRenamingToCustomAssemblies = value; }
 }

@@ -168,6 +168,9 @@ internal static partial class Keywords
 	internal static string SetterPrefix => Set;
 	internal static string ThisPrefix => This + ".";
 	internal static string ThisQualifier => This + ".";
+	internal static string GenericQualifier => This;
+	internal static string GenericPrefix => Get;
+	internal static string GenericSuffix => Set;
 	internal static string SpecialMember => Value;
 	internal static string OverloadMarker => Static;
 	internal static string AttributeNote => Java.Tool.JavaConstants.AttributeWarning;

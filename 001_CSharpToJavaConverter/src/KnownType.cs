@@ -11,6 +11,7 @@ internal class KnownType
 	internal List<BaseTypeInfo> BaseTypes = new List<BaseTypeInfo>();
 	internal TypeKind Kind;
 	internal List<string> TypeParameters;
+	internal string FullName = "";
 
 	internal KnownType(string name, TypeKind kind, List<string> typeParameters)
 	{

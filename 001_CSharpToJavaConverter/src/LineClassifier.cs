@@ -1547,4 +1547,129 @@ static class LineClassifier
 	internal static int GetParameterStart(string line) => GetFirstMethodParenIndex(line);
 	internal static string GetEnumName(string line) => GetNameBeforeColon(line);
 	internal static string GetDelegateName(string line) => GetNameBeforeLastParentheses(line);
+
+	// The main pass's members that CSharpTests, the C# tests of the other build, and _g611 hold; the
+	// line kinds of both enums have the same values.
+	internal static LineType Classify(string line, bool hasBody, string className) => (LineType)GetLineType(line, hasBody, className);
+	internal static string GetDelegateTypeParameters(string line) => CSharpTests.GetMethodTypeParameters(line);
+	internal static bool IsEventSubscription(string line, bool allowLambda) => CSharpTests.IsEventSubscription(line, allowLambda);
+	internal static void GetParameterRange(string line, int parenIndex, out int parameterCount, out int requiredParameterCount) => CSharpTests.CountParameters(parenIndex > -1 ? line.Substring(parenIndex) : "", false, out parameterCount, out requiredParameterCount);
+	internal static void TrackStatement(string line) => _g611._g616(line);
+
+	/// <summary>
+	/// The name of the member the header declares; for an explicit interface implementation, as
+	/// in "void IComparer.Compare(", the interface name is given as well.
+	/// </summary>
+	internal static string GetMemberName(string line, out bool isExplicitImplementation, out string interfaceName)
+	{
+		string name = GetMemberName(line, out isExplicitImplementation, LocalExtensions.RemoveGenericArguments);
+		interfaceName = "";
+		if (isExplicitImplementation)
+		{
+			string header = line;
+			LocalExtensions.RemoveGenericArguments(ref header);
+			int parenIndex = header.IndexOf('(');
+			string qualifiedName = _a987._a1076(parenIndex > -1 ? header.Substring(0, parenIndex) : header);
+			int dotIndex = qualifiedName.LastIndexOf('.');
+			if (dotIndex > -1)
+			{
+				interfaceName = qualifiedName.Substring(0, dotIndex);
+			}
+		}
+		return name;
+	}
+
+	/// <summary>
+	/// True for a line holding C# 'unsafe' code, which is not converted; the note is added for each
+	/// such line.
+	/// </summary>
+	internal static bool HasUnconvertibleSyntax(string line)
+	{
+		if (_a987._a1041(line, "unsafe", 0, false, true) > -1)
+		{
+			Warnings.Add(Warning.CSharpUnsafeCode);
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// True for a member whose type is a tuple, as in "(int, string) Find(". A name, not the
+	/// "where" of a constraint, follows the type's parentheses.
+	/// </summary>
+	internal static bool ReturnsTuple(string line)
+	{
+		int parenIndex = GetFirstMethodParenIndex(line);
+		if (parenIndex == -1)
+		{
+			return false;
+		}
+		int closeIndex = _a987._a1047(line, parenIndex, _a986.Round);
+		if (closeIndex == -1)
+		{
+			return false;
+		}
+		string rest = line.Substring(closeIndex + 1).TrimStart();
+		return rest.Length > 0 && (char.IsLetter(rest[0]) || rest[0] == '_') && !_a987._a996(rest, _a1459._a1531, false, true);
+	}
+
+	/// <summary>
+	/// True for a member that returns by reference, as in "ref int Find(" or "ref readonly".
+	/// </summary>
+	internal static bool HasRefReturn(string line)
+	{
+		int parenIndex = GetFirstMethodParenIndex(line);
+		string header = parenIndex > -1 ? line.Substring(0, parenIndex) : line;
+		return _a987._a1041(header, Java.Tool.JavaConstants.RefKeyword, 0, false, true) > -1;
+	}
+
+	/// <summary>
+	/// The event name and its delegate type from an event declaration: the type is the text
+	/// between "event" and the last occurrence of the name.
+	/// </summary>
+	internal static void ParseEventDeclaration(string line, out string eventName, out string eventType)
+	{
+		eventName = GetFieldName(line);
+		eventType = "";
+		if (eventName.Length > 0)
+		{
+			int eventIndex = _a987._a1041(line, _a1459._a1478, 0, false, true);
+			if (eventIndex > -1)
+			{
+				int nameIndex = line.LastIndexOf(eventName, StringComparison.Ordinal);
+				int typeStart = eventIndex + _a1459._a1478.Length;
+				eventType = line.Substring(typeStart, nameIndex - typeStart).Trim();
+			}
+		}
+	}
+
+	/// <summary>
+	/// True for a statement Java has no form for, which is kept as written with its note: a
+	/// deconstruction, as in "var (x, y) = point;" or "(x, y) = (y, x);", or a ref local, as in
+	/// "ref int item = ref items[0];".
+	/// </summary>
+	internal static bool IsUnsupportedStatement(string line)
+	{
+		string statement = line.Trim();
+		if (statement.StartsWith("var (", StringComparison.Ordinal) || statement.StartsWith("var(", StringComparison.Ordinal))
+		{
+			Warnings.Add(Warning.DeconstructionDeclarations);
+			return true;
+		}
+		if (statement.StartsWith("(", StringComparison.Ordinal))
+		{
+			int closeIndex = _a987._a1047(statement, 0, _a986.Round);
+			if (closeIndex > -1 && statement.Substring(closeIndex + 1).TrimStart().StartsWith("=", StringComparison.Ordinal) && !statement.Substring(closeIndex + 1).TrimStart().StartsWith("==", StringComparison.Ordinal))
+			{
+				Warnings.Add(Warning.DeconstructionAssignments);
+				return true;
+			}
+		}
+		if (_a987._a996(statement, Java.Tool.JavaConstants.RefKeyword, false, true))
+		{
+			Warnings.Add(Warning.RefReturnLocalOrMethodCall);
+			return true;
+		}
+		return false;
+	}
 }

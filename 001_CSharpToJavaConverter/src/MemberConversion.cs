@@ -339,7 +339,7 @@ internal static partial class MemberConversion
 
             while ((methodIndex = CodeText.IndexOfCode(code, methodName, methodIndex + 1, false, false, false)) > -1)
             {
-                if (Syntax.IsMemberAccessAt(code, methodIndex))
+                if (StringFunctions.IsPrecededByMemberAccess(code, methodIndex))
                 {
                     bool isCall = CodeText.NextNonSpaceChar(code, methodIndex + methodName.Length) == '(';
 
@@ -357,7 +357,7 @@ internal static partial class MemberConversion
                         if (Brackets.GetContents(code, openParen, BracketType.Round).Trim().Length != 0)
                         {
                             int callEnd = closeParen + 1;
-                            string target = Expressions.GetPrecedingExpression(code, methodIndex - 1, ExpressionOptions.None).Trim();
+                            string target = ExpressionHelper.GetPrecedingOperand(code, methodIndex - 1, ExpressionOptions.None).Trim();
                             int targetStart = TextSearch.FindExpressionStart(code, target, methodIndex);
                             string callExpression = code.Substring(targetStart, callEnd - targetStart);
                             ConvertStringMethod(ref code, callExpression, ref targetStart, ref callEnd);
@@ -373,7 +373,7 @@ internal static partial class MemberConversion
 
             while ((memberIndex = CodeText.IndexOfCode(code, memberName, memberIndex + 1, false, false, false)) > -1)
             {
-                if (Syntax.IsMemberAccessAt(code, memberIndex))
+                if (StringFunctions.IsPrecededByMemberAccess(code, memberIndex))
                 {
                     bool isCall = CodeText.NextNonSpaceChar(code, memberIndex + memberName.Length) == '(';
                     int memberEnd;
@@ -410,7 +410,7 @@ internal static partial class MemberConversion
                         memberEnd = callCloseParen + 1;
                     }
 
-                    string target = Expressions.GetPrecedingExpression(code, memberIndex - 1, ExpressionOptions.None).Trim();
+                    string target = ExpressionHelper.GetPrecedingOperand(code, memberIndex - 1, ExpressionOptions.None).Trim();
 
                     // Members accessed on the char type itself are static character members, not
                     // string members, so they are not rewritten.
@@ -488,7 +488,7 @@ internal static partial class MemberConversion
                             // Parentheses are added where the argument needs them, so that, for
                             // example, a concatenation is not split by the member access that
                             // follows.
-                            if (Expressions.NeedsParentheses(argument))
+                            if (ExpressionHelper.NeedsParentheses(argument))
                                 argument = "(" + argument + ")";
 
                             CodeText.ReplaceAt(ref code, callIndex, 1 + closeParen - callIndex, argument + ".getBytes(" + charset + ")");
@@ -505,7 +505,7 @@ internal static partial class MemberConversion
         {
             // MemberwiseClone is mapped to clone() only when the converted code does not declare a
             // member of that name itself.
-            if (TextSearch.IndexOfWord(code, "MemberwiseClone") > -1 && !UserDefinedMembers.IsDefined("MemberwiseClone"))
+            if (TextSearch.IndexOfWord(code, "MemberwiseClone") > -1 && !Method_AST.IsMethodName("MemberwiseClone"))
             {
                 CodeText.ReplaceAll(ref code, "MemberwiseClone()", "clone()", true, false, true);
                 CodeText.ReplaceAll(ref code, "this.MemberwiseClone()", "this.clone()", true, false, true);
@@ -550,7 +550,7 @@ internal static partial class MemberConversion
                             // The enclosing parentheses must not follow an identifier; otherwise
                             // they are the argument list of a call rather than a grouping around
                             // the concatenation.
-                            if (openParen <= 0 || !Syntax.IsIdentifierChar(CodeText.PreviousNonSpaceChar(code, openParen - 1)))
+                            if (openParen <= 0 || !StringUtility.IsIdentifierPartCharacter(CodeText.PreviousNonSpaceChar(code, openParen - 1)))
                             {
                                 int closeParen = Brackets.FindClosing(code, openParen, BracketType.Round);
 
@@ -672,12 +672,12 @@ internal static partial class MemberConversion
     }
 
     /// <summary>
-    /// Returns true only when the specifier has the shape accepted by HasFormatSpecifierShape and
+    /// Returns true only when the specifier is a simple string literal (StringFunctions) and
     /// its second character is one of D, E, F, G or X in either case.
     /// </summary>
     internal static bool IsNumericFormatSpecifier(string specifier)
     {
-        if (CodeText.HasFormatSpecifierShape(specifier))
+        if (StringFunctions.IsSimpleStringLiteral(specifier))
         {
             switch (specifier[1])
             {

@@ -15,7 +15,7 @@ internal static class MemberReplacementHandler
         {
             item = new ListViewItem();
             item.Text = fullClass;
-            item.SubItems.Add(Common.ParseFullClassName(fullClass));
+            item.SubItems.Add(TypeReplacements.GetReplacement(fullClass));
             lvMemberClasses.Items.Add(item);
         }
     }

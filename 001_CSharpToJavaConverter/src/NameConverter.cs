@@ -10,4 +10,5 @@ internal static partial class NameConverter
 {
     internal static void WrapLongLines(ref string line, List<string> lines, int lineIndex) { CSharpToJavaConverter.ParsingHelper.SplitJoinedLines(ref line, lines, lineIndex); }
     internal static bool UseUnixLineEndings { get { return Environment.NewLine == "\n"; } }
+    internal static string ToJavaMethodName(string name) { return JavaTargetOptions.LowerFirstCharacter(name); }
 }

@@ -25,7 +25,7 @@ internal class NotesAndWarningsForm : Form
 			// get file contents
 			string contents;
 			// Files are read in list order; line numbers shown are one-based.
-			FileHelper.ReadFile(files[fileIndex], out contents);
+			CommonUtility.ReadTextFile(files[fileIndex], out contents);
 			
 			// get code lines
 			string[] lines = StringHelper.SplitLines(contents);
@@ -195,7 +195,7 @@ internal class NotesAndWarningsForm : Form
 			}
 			
 			// save log
-			FileHelper.WriteFile(fileName, log, Encoding.Default);
+			CommonUtility.WriteTextFile(fileName, log, Encoding.Default);
 		}
 	}
 }

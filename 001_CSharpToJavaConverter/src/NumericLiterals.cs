@@ -4,7 +4,7 @@ using System;
 /// Recognises, classifies, range-checks and rewrites numeric literals held as source text; every
 /// method is static and works on strings, so nothing here is evaluated as code.
 /// </summary>
-internal static class NumericLiterals {
+internal static partial class NumericLiterals {
 	internal static bool IsUnsuffixedNumber(string text) {
 		if (text != null && text.Length > 0) {
 			// A literal that still carries a suffix is rejected here, so callers can strip one

@@ -134,7 +134,7 @@ internal static partial class Program
         {
             Syntax.StmntAndLine tempStmntAndLine = StatementTracker.Peek();
 
-            if (tempStmntAndLine.stmntType == Syntax.StatementType.DoWhileBlock)
+            if (tempStmntAndLine.stmntType == BlockType.DoWhileBlock)
             {
                 if (newLine.Trim() == "}")
                 {
@@ -2005,7 +2005,7 @@ internal static partial class Program
                                     bool isContinuation;
                                     int firstIndex;
                                     int secondIndex;
-                                    LineJoiner.TryJoin(ref combinedLine, trimmedNextLine, new Stack<string>(), false, out isContinuation, out firstIndex, out secondIndex);
+                                    MelneTor.CSharpCodeCleanup.StabilizeLine(ref combinedLine, trimmedNextLine, new Stack<string>(), false, out isContinuation, out firstIndex, out secondIndex);
 
                                     if (isContinuation)
                                     {
@@ -2264,7 +2264,7 @@ internal static partial class Program
 
         for (int k = i; k <= endTryIndex; k++)
         {
-            outputLines[k] = CodeFormatter.IndentString + outputLines[k];
+            outputLines[k] = TextFunctions.IndentCode + outputLines[k];
         }
 
         outputLines.Insert(endTryIndex + 1, CatchVariable + ConversionSettings.CommentStart + removalCode);

@@ -73,7 +73,7 @@ internal static class ProjectConverter
 		projectText = projectText.Replace("\"</Package>", "</Package>");
 		projectText = projectText.Replace("\\\"", "\"");
 		bool isMSBuildProject = _g456._g466(projectText);
-		_g141._g142();
+		Java_Target.TargetSnippets.Reset();
 		Copyright_LorriVik_g1405._g1421(projectText, sourceFolder);
 		Copyright_LorriVik_g1405._g1417(sourceFolder);
 		string userFile = projectFile + ".user";
@@ -122,7 +122,7 @@ internal static class ProjectConverter
 			else if (!_g456._g483)
 			{
 				bool proceed = true;
-				new _g639(AppUI.MainForm, sourceFolder, "", references, ref proceed);
+				new _g639(AppUI.MainForm, sourceFolder, "", references, ref proceed, "html\\hs100.htm");
 
 				if (!proceed)
 				{
@@ -139,8 +139,7 @@ internal static class ProjectConverter
 
 		try
 		{
-			_g456._g457._g109();
-			_g456._g457.Copyright_LorriVik_g110();
+			CodeDetails.Reset();
 		}
 		catch
 		{
@@ -495,7 +494,7 @@ internal static class ProjectConverter
 			job.ConvertedFiles.Add(outputFiles[index]);
 		}
 
-		if (_g158._g179.Length > 0)
+		if (JavaTargetOptions.PackageNameIfNoNamespace.Length > 0)
 		{
 			// The converted-file list is rebuilt by this pass, so the entries from the seventh
 			// pass would otherwise appear twice.
@@ -547,7 +546,7 @@ internal static class ProjectConverter
 				// folder instead; it is only written back at its old path when keepFile is set.
 				File.Delete(outputFiles[index]);
 				bool keepFile;
-				_g797._g822(text, folder, job.TargetFolder, packageFiles, encoding, out keepFile);
+				Java_Target.TargetSnippets.SplitIntoFiles(text, folder, job.TargetFolder, packageFiles, encoding, out keepFile);
 
 				if (App._g18)
 					return;
@@ -695,7 +694,7 @@ internal static class ProjectConverter
 					{
 						int startTicks = Environment.TickCount;
 						_g996._g1004();
-						_g141._g142();
+						Java_Target.TargetSnippets.Reset();
 
 						if (App._g13 && !App._g26(filesToConvert, _g1234.Folders))
 							return;

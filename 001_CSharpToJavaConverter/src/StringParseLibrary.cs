@@ -133,7 +133,7 @@ internal static class StringParseLibrary
         if (startIndex < methodName.Length && methodName.Substring(startIndex).StartsWith("." + objectName, StringComparison.Ordinal))
         {
             // method assignment
-            if (StringSearchLibrary.IsMatch(methodName, objectName, startIndex + 1))
+            if (StringFunctions.IsWholeWord(methodName, objectName, startIndex + 1))
             {
                 StringSearchLibrary.ReplaceStatement(ref methodName, startIndex + 1, objectName.Length, insertString);
                 return true;
@@ -241,7 +241,7 @@ internal static class StringParseLibrary
             }
             else
             {
-                if (StringSearchLibrary.IsSurroundedBy(strBlock, objIndex))
+                if (CharacterHelper.IsInsideWord(strBlock, objIndex))
                 {
                     continue;
                 }
@@ -541,7 +541,7 @@ internal static class StringParseLibrary
                     int closingIndex = StringSearchLibrary.FindMatchingDelimiter(strBlock, parenthesesIndex, BracketTypes.Round);
                     string memberCall = "." + memberName + (addParentheses ? "()" : "");
                     if (StringPreparationLibrary.IsAQuote(parentheseString)
-                        || ((converterName == "Convert.ToString" || converterName == "String.valueOf") && StringSearchLibrary.IsStringExpression(parentheseString)))
+                        || ((converterName == "Convert.ToString" || converterName == "String.valueOf") && ExpressionTypes.IsStringExpression(parentheseString)))
                     {
                         // the value can call the member itself
                         StringSearchLibrary.ReplaceStatement(ref strBlock, objIndex, 1 + closingIndex - objIndex, parentheseString + memberCall);
@@ -776,7 +776,6 @@ internal static class StringParseLibrary
     /// </summary>
     internal static bool ReplaceSetterMethod(ref string strBlock, string objectName, string methodName, string propertyName)
     {
-        StringPreparationLibrary.EnquoteSource(ref strBlock, methodName);
         int objIndex = StringSearchLibrary.FindWholeWord(strBlock, objectName + "." + methodName + "(", 0, false, true);
         bool hasObject;
         // With no objectName, a bare "M(" at the start of the statement is accepted and rewritten
@@ -872,7 +871,6 @@ internal static class StringParseLibrary
     /// </summary>
     internal static bool ReplaceIndexedSetterMethod(ref string strBlock, string objectName, string strAdd)
     {
-        StringPreparationLibrary.EnquoteSource(ref strBlock, strAdd);
         int objIndex = StringSearchLibrary.FindWholeWord(strBlock, objectName + "." + strAdd + "(", 0, false, true);
         if (objIndex > -1)
         {
@@ -924,7 +922,6 @@ internal static class StringParseLibrary
     /// </summary>
     internal static void GlobalRemoveMethodCall(ref string strBlock, string objectName, int parameterCount, bool isWholeWord)
     {
-        StringPreparationLibrary.EnquoteSource(ref strBlock, objectName);
         int objIndex = -1;
         while ((objIndex = StringSearchLibrary.FindWholeWordInCode(strBlock, objectName + "(", objIndex + 1, false, isWholeWord)) > -1)
         {
@@ -942,7 +939,6 @@ internal static class StringParseLibrary
     }
     internal static void GlobalReplaceFunctionWithCast(ref string strBlock, string sourceType, string strAdd)
     {
-        StringPreparationLibrary.EnquoteSource(ref strBlock, sourceType);
         int index = strBlock.Length;
         // Scanning runs backwards from the end. Each edit lies at or after index, so positions
         // still to be searched do not move, and a call nested in an argument is converted before
@@ -969,7 +965,7 @@ internal static class StringParseLibrary
                 string sourceString = StringSearchLibrary.FindContainedString(strBlock, parenthesesIndex, closingIndex).Trim();
                 // A quoted or numeric argument loses its parentheses, so "CInt(5)" becomes
                 // "(int)5". The ')' is removed first so parenthesesIndex stays valid.
-                if (StringPreparationLibrary.IsAQuote(sourceString) || StringPreparationLibrary.IsNumeric(sourceString))
+                if (StringPreparationLibrary.IsAQuote(sourceString) || NumericLiterals.IsNumber(sourceString))
                 {
                     strBlock = strBlock.Remove(closingIndex, 1);
                     strBlock = strBlock.Remove(parenthesesIndex, 1);
@@ -996,7 +992,7 @@ internal static class StringParseLibrary
         // The length guard keeps the next search start inside the text.
         while (objStrBlock.Length > objIndex + 1 && (objIndex = StringSearchLibrary.FindWholeWord(objStrBlock, objObjectName, objIndex + 1, blank, false)) > -1)
         {
-            if (avoidChar.Length <= 0 || !StringSearchLibrary.HasTruth(StringSearchLibrary.Chop(objStrBlock.Substring(0, objIndex)), avoidChar))
+            if (avoidChar.Length <= 0 || !objStrBlock.Substring(0, objIndex).TrimEnd().EndsWith(avoidChar, StringComparison.Ordinal))
             {
                 string objParentheses = StringSearchLibrary.Before(objStrBlock, objIndex, false);
                 if (objParentheses.Trim().Length != 0)
@@ -1029,7 +1025,6 @@ internal static class StringParseLibrary
     /// </summary>
     internal static void GlobalReplaceFunctionWithNewObject(ref string strBlock, string functionName, string memberName, string typeName, int parameterCount)
     {
-        StringPreparationLibrary.EnquoteSource(ref strBlock, functionName);
         int objIndex = -1;
         while ((objIndex = StringSearchLibrary.FindWholeWordInCode(strBlock, functionName + "(", objIndex + 1, false, true)) > -1)
         {
@@ -1059,7 +1054,6 @@ internal static class StringParseLibrary
     /// </summary>
     internal static void GlobalReplaceConstructor(ref string objStrBlock, string memberName, string functionName, string objString, int parameterCount)
     {
-        StringPreparationLibrary.EnquoteSource(ref objStrBlock, objString);
         int objIndex = -1;
         // The search text is the literal "new ", not NewObjectWord.
         while ((objIndex = StringSearchLibrary.FindWholeWordInCode(objStrBlock, "new " + objString + "(", objIndex + 1, false, false)) > -1)
@@ -1109,7 +1103,6 @@ internal static class StringParseLibrary
     /// </summary>
     internal static void GlobalReplaceConstructorMember(ref string source, string sourceType, string strAdd, string strCast, string memberReplacement, int parameterCount)
     {
-        StringPreparationLibrary.EnquoteSource(ref source, sourceType);
         int index = -1;
         while ((index = StringSearchLibrary.FindWholeWordInCode(source, "new " + sourceType + "(", index + 1, false, false)) > -1)
         {

@@ -7,4 +7,5 @@ internal static class TextConverter
     internal static bool IsIdentifierStart(char ch) { return StringUtility.IsIdentifierStartCharacter(ch); }
     internal static string GetFirstWord(string text) { return StringFunctions.GetFirstWord(text); }
     internal static bool IsIdentifierChar(char ch) { return StringUtility.IsIdentifierPartCharacter(ch); }
+    internal static string GetLastWordOrChar(string text) { return CSharpToVBConverter.TypeParsing.ParseBackwardForQualifiedIdentifier(text); }
 }

@@ -15,4 +15,6 @@ internal static class TextFunctions
     internal static string[] Split(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
     internal static string GetTextEnclosedInDoubleQuotes(string text) { return StringFunctions.GetLeadingStringLiteral(text); }
     internal static int IndexOfWord(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+    internal static string TrimLeadingComment(string text) { return StringFunctions.GetFirstWord(text); }
+    internal static string NormalizeLine(string line) { return StringHelper.ConvertIndentToTabs(line); }
 }

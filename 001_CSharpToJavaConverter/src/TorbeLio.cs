@@ -467,9 +467,9 @@ internal static class TorbeLio
     /// </summary>
     internal static void AddHistoryItem(string groupKey, string itemKey, int firstCount, int secondCount, int thirdCount)
     {
-        // Worked example: counts 3, 0, 12 give "3 | 0 | 12 | " followed by today's short date in
-        // the current culture.
-        string stats = firstCount.ToString() + " | " + secondCount.ToString() + " | " + thirdCount.ToString() + " | " + System.DateTime.Now.ToShortDateString();
+        // Worked example: counts 3, 0, 12 give "3@0@12@" followed by today's short date in the
+        // current culture, the '@'-separated form the history lists read back.
+        string stats = firstCount.ToString() + "@" + secondCount.ToString() + "@" + thirdCount.ToString() + "@" + System.DateTime.Now.ToShortDateString();
         if (!TorbeLio.storage.HistoryItems.ContainsKey(groupKey))
         {
             TorbeLio.storage.HistoryItems.Add(groupKey, new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>());
@@ -677,17 +677,10 @@ internal static class TorbeLio
     /// </summary>
     internal static System.Collections.Generic.Dictionary<string, string> NorvoVioProjectHistoryTargetsAndStats => TorbeLio.storage.ProjectHistoryTargetsAndStats;
     internal static System.Collections.Generic.Dictionary<string, string> NorvoVioFolderHistoryTargetsAndStats => TorbeLio.storage.FolderHistoryTargetsAndStats;
-    internal static void DeleteHistoryProjectItem(string groupKey)
-    {
-        if (TorbeLio.storage.HistoryProjectItems.ContainsKey(groupKey))
-        {
-            TorbeLio.storage.HistoryProjectItems.Remove(groupKey);
-        }
-    }
-    internal static void ClearAllHistoryProjectItems()
-    {
-        TorbeLio.storage.HistoryProjectItems.Clear();
-    }
+    // Projects and folders are saved to the one history (SaveHistoryItem), so the project list's
+    // names remove from it too.
+    internal static void DeleteHistoryProjectItem(string groupKey) => TorbeLio.RemoveHistoryItems(groupKey);
+    internal static void ClearAllHistoryProjectItems() => TorbeLio.ClearHistoryItems();
     /// <summary>
     /// Tries roaming AppData, then local AppData, then common AppData. Each later one is used only
     /// when the one before it throws or gives an empty string.

@@ -113,7 +113,7 @@ internal static partial class UserSettings
 	{
 		// Paired with Remove in the finally block so the call stays balanced even if loading
 		// throws.
-		Copyright_LorriVik_g780.Add();
+		BusyCursor.Add();
 		try
 		{
 			listView.BeginUpdate();
@@ -169,14 +169,14 @@ internal static partial class UserSettings
 		finally
 		{
 			listView.EndUpdate();
-			Copyright_LorriVik_g780.Remove();
+			BusyCursor.Remove();
 		}
 
 		// Sorting is skipped for zero or one item, since the order cannot change.
 		if (listView.Items.Count > 1)
 		{
 			sorter.SortByColumn(PreferredHistorySortColumn, PreferHistorySortDescending, false);
-			_g1514._g1537(listView);
+			ConversionUtilities.AlternateRowColors(listView);
 		}
 	}
 }

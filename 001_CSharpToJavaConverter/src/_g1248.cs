@@ -16,4 +16,7 @@ internal static class _g1248
     internal static string _g1283(string text, int index, OperatorPrecedence level) { return CSharpToJavaConverter.ParsingHelper.GetOperandBefore(text, index, level); }
     internal static string _g1284(string text, int index, OperatorPrecedence level) { return CSharpToJavaConverter.ParsingHelper.GetOperandAfter(text, index, level); }
     internal static bool Copyright_LorriVik_g1290(string text) { return CSharpToJavaConverter.ParsingHelper.MightBeExpression(text); }
+    internal static ControlBlockType _g1296(string line, ConversionState state) { return CSharpToJavaConverter.ParsingHelper.GetParentBlockType(line, state); }
+    internal static void _g1297(ref string line, ControlBlockType blockType, System.Text.StringBuilder output, string declaration, List<string> lines, int lineIndex, ref bool inserted, string assignment) { CSharpToJavaConverter.ParsingHelper.InsertBeforeStatement(ref line, blockType, output, declaration, lines, lineIndex, ref inserted, assignment); }
+    internal static void _g1298(ref string line, ControlBlockType blockType, List<string> lines, int lineIndex, string statement, string assignmentType, ref bool appended) { CSharpToJavaConverter.ParsingHelper.InsertAfterStatement(ref line, blockType, lines, lineIndex, statement, assignmentType, ref appended); }
 }

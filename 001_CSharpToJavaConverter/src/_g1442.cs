@@ -1,5 +1,6 @@
 /// <summary>
-/// The name some callers use for ExpressionTypes; each member calls the existing one.
+/// The name some callers use for ExpressionTypes; each member calls the existing one. _g1492 is
+/// the type-name match of QualifiedNameMatcher (as _g1543._g1596 in another build).
 /// </summary>
 internal static class _g1442
 {
@@ -9,4 +10,5 @@ internal static class _g1442
     internal static PrimitiveType _g1486(string expression) { return ExpressionTypes.GetExpressionType(expression); }
     internal static bool _g97(string expression, bool allowMembers, out string typeName, out string genericArguments, out string arraySuffix) { return ExpressionTypes.TryGetExpressionType(expression, allowMembers, out typeName, out genericArguments, out arraySuffix); }
     internal static string _g1198(string expression, bool allowMembers) { return ExpressionTypes.GetExpressionTypeName(expression, allowMembers); }
+    internal static bool _g1492(string name, string qualifiedName) { return QualifiedNameMatcher.MatchesTypeName(name, qualifiedName); }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 
-internal static class TypeHelper {
+internal static partial class TypeHelper {
 
 /// <summary>
 /// Returns the element type produced by one indexing step at pos, or null. On success it appends

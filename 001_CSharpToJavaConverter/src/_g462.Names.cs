@@ -1,14 +1,17 @@
 using System.Collections.Generic;
 
 // The private members the other pieces of _g462 use under other names: the tables Program.2.cs
-// declares, the comparisons of _g797.2.cs, and the few members no piece holds.
+// declares (which _g706, _g524 and _g797, other versions of this class, read too), the
+// comparisons of _g797.2.cs, and the few members no piece holds.
 internal static partial class _g462
 {
-    private static Dictionary<string, string> _m3 { get { return TypeReplacements; } }
-    private static List<_g503> _m24 { get { return ConvertMethods; } }
-    private static string[] Copyright_LorriVik_m25 { get { return ParseMethods; } }
-    private static Dictionary<string, string> _m28 { get { return ObjectMethodNames; } }
-    private static Dictionary<string, string> _m29 { get { return StringMethodNames; } }
+    internal static List<char> _m1 { get { return OperatorChars; } }
+    internal static List<char> _m2 { get { return OperatorCharsWithoutAngleBrackets; } }
+    internal static Dictionary<string, string> _m3 { get { return TypeReplacements; } }
+    internal static List<_g503> _m24 { get { return ConvertMethods; } }
+    internal static string[] Copyright_LorriVik_m25 { get { return ParseMethods; } }
+    internal static Dictionary<string, string> _m28 { get { return ObjectMethodNames; } }
+    internal static Dictionary<string, string> _m29 { get { return StringMethodNames; } }
 
     private static bool Copyright_LorriVik_g510(ref string csharpSource, string variableName, PrimitiveType variableType, ref int variableIndex, ref int csharpIndex) { return _g797.ConvertEqualityComparison(ref csharpSource, variableName, variableType, false, ref variableIndex, ref csharpIndex); }
     private static void _g511(ref string csharpSource, string variableName, PrimitiveType variableType, int variableIndex, int csharpIndex) { _g797.ConvertRelationalComparison(ref csharpSource, variableName, variableType, variableIndex, csharpIndex); }

@@ -413,6 +413,7 @@ using System.Text;
             internal string _g743;
             internal string _g744;
             internal string ElvaLin_g745;
+            internal string Copyright_LorriVik_g745 { get { return ElvaLin_g745; } }
 
             internal _g746(string first, string second, string third)
             {

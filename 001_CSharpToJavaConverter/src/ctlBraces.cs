@@ -107,7 +107,7 @@ internal partial class ctlBraces : System.Windows.Forms.UserControl
 		}
 		else
 		{
-			this.txtBracesScheme.Text = "if (Test)" + modEditorManager.g_sNEW_LINE + "\t...";
+			this.txtBracesScheme.Text = "if (Test)" + StringFunctions.NewLine + "\t...";
 		}
 	}
 

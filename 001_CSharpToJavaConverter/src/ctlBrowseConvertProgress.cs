@@ -41,7 +41,7 @@ internal partial class ctlBrowseConvertProgress : System.Windows.Forms.UserContr
 	{
 		initialized = true;
 		// Outside demo mode the trailing dots are dropped, so "&Browse..." becomes "&Browse".
-		if (gSettings.AppMode != gSettings.Mode.DISTRIBUTE_DEMO)
+		if (LicenseState.Edition != Edition.Demo)
 		{
 		    this.cmdSourceBrowse.Text = this.cmdSourceBrowse.Text.TrimEnd('.');
 		    this.cmdTargetBrowse.Text = this.cmdTargetBrowse.Text.TrimEnd('.');
@@ -107,7 +107,7 @@ internal partial class ctlBrowseConvertProgress : System.Windows.Forms.UserContr
 
 			// If the source language is neither of these, the dialog keeps its default filter and
 			// title.
-			if (CSCONV.modOnDemandFuncs.g_eSourceLanguage == CSCONV.gSettings.LanguageType.VisualBasic)
+			if (CSCONV.modOnDemandFuncs.g_eSourceLanguage == LanguageType.VisualBasic)
 			{
 				oDialog.DefaultExt = ".vbproj";
 				// The "*.vb*proj" pattern also matches other extensions that start with ".vb" and
@@ -115,7 +115,7 @@ internal partial class ctlBrowseConvertProgress : System.Windows.Forms.UserContr
 				oDialog.Filter = "VB Project Files (*.vbproj)|*.vb*proj";
 				oDialog.Title = "Select the VB Project File";
 			}
-			else if (CSCONV.modOnDemandFuncs.g_eSourceLanguage == CSCONV.gSettings.LanguageType.CSharpCode)
+			else if (CSCONV.modOnDemandFuncs.g_eSourceLanguage == LanguageType.CSharpCode)
 			{
 				oDialog.DefaultExt = ".csproj";
 				oDialog.Filter = "C# Project Files (*.csproj)|*.cs*proj";
@@ -374,7 +374,7 @@ internal partial class ctlBrowseConvertProgress : System.Windows.Forms.UserContr
 		}
 
 		// Outside demo mode the length is cut to 70%, so 92 becomes 64 and 40 becomes 28.
-		if (gSettings.AppMode != gSettings.Mode.DISTRIBUTE_DEMO)
+		if (LicenseState.Edition != Edition.Demo)
 		{
 			iLen = (int)(iLen * 0.7);
 		}
@@ -410,7 +410,7 @@ internal partial class ctlBrowseConvertProgress : System.Windows.Forms.UserContr
 			string sInitialSelection = this.txtSource.Text.Trim();
 			// For a project or solution file, the target is the file's folder plus a suffix. For
 			// example, C:\a\p.vbproj becomes "C:\a - " followed by the target language name.
-			if (modStringFuncs.EndsWithIgnoreCase(sInitialSelection, ".vbproj") || modStringFuncs.EndsWithIgnoreCase(sInitialSelection, ".csproj") || modEditorManager.StringEndsWith(sInitialSelection, ".sln", false, false))
+			if (modStringFuncs.EndsWithIgnoreCase(sInitialSelection, ".vbproj") || modStringFuncs.EndsWithIgnoreCase(sInitialSelection, ".csproj") || StringFunctions.EndsWithWord(sInitialSelection, ".sln", false, false))
 			{
 				string sFile = sInitialSelection;
 				// A file path that does not exist leaves the target empty.

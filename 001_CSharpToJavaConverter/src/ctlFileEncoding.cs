@@ -47,7 +47,7 @@ internal partial class ctlFileEncoding : UserControl
 			return true;
 		} else if (mskCodepage.Text.Length > 0) {
 			int desiredEncoding = 0;
-			desiredEncoding = StringUtil.ParseInt32(mskCodepage.Text);
+			desiredEncoding = ConversionUtilities.ToInt(mskCodepage.Text);
 		
 			// The accepted range is 1 to 65534, and the mask limits input to five digits. A code
 			// page also has to be known to Encoding.GetEncoding, which throws on an unknown one;

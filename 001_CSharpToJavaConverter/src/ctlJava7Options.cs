@@ -21,9 +21,9 @@ internal class ctlJava7Options : UserControl
 
 	public void LoadOptions()
 	{
-		chkSwitchOnStrings.Checked = JavaOptions.SwitchOnStrings;
-		chkGenericTypeInference.Checked = JavaOptions.GenericTypeInference;
-		chkAutomaticResourceManagement.Checked = JavaOptions.AutomaticResourceManagement;
+		chkSwitchOnStrings.Checked = JavaTargetOptions.SwitchOnStrings;
+		chkGenericTypeInference.Checked = JavaTargetOptions.GenericTypeInference;
+		chkAutomaticResourceManagement.Checked = JavaTargetOptions.AutoResourceManagement;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -93,9 +93,9 @@ internal class ctlJava7Options : UserControl
 	}
     public void SaveOptions()
     {
-        JavaOptions.SwitchOnStrings = chkSwitchOnStrings.Checked;
-		JavaOptions.GenericTypeInference = chkGenericTypeInference.Checked;
-		JavaOptions.AutomaticResourceManagement = chkAutomaticResourceManagement.Checked;
+        JavaTargetOptions.SwitchOnStrings = chkSwitchOnStrings.Checked;
+		JavaTargetOptions.GenericTypeInference = chkGenericTypeInference.Checked;
+		JavaTargetOptions.AutoResourceManagement = chkAutomaticResourceManagement.Checked;
 
     }
 

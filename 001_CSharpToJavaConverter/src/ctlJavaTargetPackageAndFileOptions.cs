@@ -16,11 +16,11 @@ internal class ctlJavaTargetPackageAndFileOptions : UserControl
 	public ctlJavaTargetPackageAndFileOptions()
 	{
 		InitializeComponent();
-		chkPackageLowerCase.Checked = JavaOptions.LowercasePackageNames;
-		txtPackagePrefix.Text = JavaOptions.PackagePrefix;
-		txtPackageNameIfNoNamespaces.Text = JavaOptions.PackageNameIfNoNamespaces;
-		chkFilePerType.Checked = JavaOptions.FilePerType;
-		chkBaseOutputFolderStructureOnPackageStructure.Checked = JavaOptions.FolderStructureFromPackages;
+		chkPackageLowerCase.Checked = JavaTargetOptions.PackagesLowercase;
+		txtPackagePrefix.Text = JavaTargetOptions.PackagesPrefix;
+		txtPackageNameIfNoNamespaces.Text = JavaTargetOptions.PackageNameIfNoNamespace;
+		chkFilePerType.Checked = JavaTargetOptions.FilePerType;
+		chkBaseOutputFolderStructureOnPackageStructure.Checked = JavaTargetOptions.BaseOutputFolderStructureOnPackageStructureKey;
 
 		UpdateFolderStructureOption();
 	}
@@ -131,13 +131,13 @@ internal class ctlJavaTargetPackageAndFileOptions : UserControl
 	}
 	public void SaveOptions()
 	{
-		JavaOptions.LowercasePackageNames = chkPackageLowerCase.Checked;
+		JavaTargetOptions.PackagesLowercase = chkPackageLowerCase.Checked;
 		// Surrounding blanks and trailing dots are dropped, so "com.acme. " is stored as
 		// "com.acme".
-		JavaOptions.PackagePrefix = txtPackagePrefix.Text.Trim().TrimEnd(new char[1] { '.' });
-		JavaOptions.PackageNameIfNoNamespaces = txtPackageNameIfNoNamespaces.Text.Trim();
-		JavaOptions.FilePerType = chkFilePerType.Checked;
-		JavaOptions.FolderStructureFromPackages = chkBaseOutputFolderStructureOnPackageStructure.Checked;
+		JavaTargetOptions.PackagesPrefix = txtPackagePrefix.Text.Trim().TrimEnd(new char[1] { '.' });
+		JavaTargetOptions.PackageNameIfNoNamespace = txtPackageNameIfNoNamespaces.Text.Trim();
+		JavaTargetOptions.FilePerType = chkFilePerType.Checked;
+		JavaTargetOptions.BaseOutputFolderStructureOnPackageStructureKey = chkBaseOutputFolderStructureOnPackageStructure.Checked;
 	}
 
 	private void UpdateFolderStructureOption()

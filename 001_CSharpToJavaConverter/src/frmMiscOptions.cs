@@ -112,7 +112,7 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 		chkSwitchOnStrings.Checked = JavaTargetOptions.AllowSwitchOnStrings;
 		chkGenericTypeInference.Checked = JavaTargetOptions.AllowGenericTypeInference;
 		chkAutomaticResourceManagement.Checked = JavaTargetOptions.AllowAutomaticResourceManagement;
-		chkConvertToLocalDateTime.Checked = Common.ConvertToLocalDateTime;
+		chkConvertToLocalDateTime.Checked = ConversionSettings.ConvertDateTimeToLocalDateTime;
 		chkFunctionalInterfaceAnnotation.Checked = JavaTargetOptions.AllowFunctionalInterfaceAnnotation;
 
 		chkJavaLambdas.Checked = Settings.JavaLambdas;
@@ -120,13 +120,13 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 
 		chkOmitFinalKeywordsOnMethods.Checked = JavaTargetOptions.OmitFinalKeywordsOnMethods;
 
-		chkBypassAttributeConversion.Checked = Common.BypassAttributeConversion;
-		chkUseHelperStringsEqualMethod.Checked = Common.UseHelperStringsEqualMethod;
-		chkAdjustSyntaxOfDotNetSystemPropertyCalls.Checked = Common.AdjustSyntaxOfDotNetSystemPropertyCalls;
+		chkBypassAttributeConversion.Checked = ConversionSettings.BypassAttributeConversion;
+		chkUseHelperStringsEqualMethod.Checked = ConversionSettings.UseStringEqualsHelper;
+		chkAdjustSyntaxOfDotNetSystemPropertyCalls.Checked = ConversionSettings.AdjustFrameworkPropertyCalls;
 
 		chkAutomaticPropertiesToFields.Checked = Settings.ConvertAutomaticPropertiesToFields;
 
-		chkBypassAssemblyResolutionDialogs.Checked = AssemblyResolver.BypassAssemblyResolutionDialogs;
+		chkBypassAssemblyResolutionDialogs.Checked = AssemblyInfoHelper.BypassResolutionDialogs;
 
 		chkIdiomaticJavaNamingForTypeMembersAndLocals.Checked = JavaTargetOptions.IdiomaticJavaNamingForTypeMembersAndLocals;
 
@@ -146,7 +146,7 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 
 		// Any stored value other than exactly "comment", including null or an empty value, is
 		// shown as Remove.
-		if (Common.RegionReplacement == "comment") optRegionComment.Checked = true;
+		if (ConversionSettings.RegionHandling == "comment") optRegionComment.Checked = true;
 		else optRegionRemove.Checked = true;
 	}
 
@@ -162,13 +162,13 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 		{
 			Settings.SyntaxOnlyConvertObject = this.chkConvertObject.Checked;
 			Settings.SyntaxOnlyConvertString = this.chkConvertString.Checked;
-			Common.ConvertToLocalDateTime = false;
+			ConversionSettings.ConvertDateTimeToLocalDateTime = false;
 		}
 		else
 		{
 			Settings.SyntaxOnlyConvertObject = false;
 			Settings.SyntaxOnlyConvertString = false;
-			Common.ConvertToLocalDateTime = chkConvertToLocalDateTime.Checked;
+			ConversionSettings.ConvertDateTimeToLocalDateTime = chkConvertToLocalDateTime.Checked;
 		}
 
 		JavaTargetOptions.AllowSwitchOnStrings = chkSwitchOnStrings.Checked;
@@ -188,10 +188,10 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 
 		Settings.ConvertAutomaticPropertiesToFields = this.chkAutomaticPropertiesToFields.Checked;
 
-		Common.UseHelperStringsEqualMethod = chkUseHelperStringsEqualMethod.Checked;
-		Common.BypassAttributeConversion = chkBypassAttributeConversion.Checked;
-		AssemblyResolver.BypassAssemblyResolutionDialogs = chkBypassAssemblyResolutionDialogs.Checked;
-		Common.AdjustSyntaxOfDotNetSystemPropertyCalls = chkAdjustSyntaxOfDotNetSystemPropertyCalls.Checked;
+		ConversionSettings.UseStringEqualsHelper = chkUseHelperStringsEqualMethod.Checked;
+		ConversionSettings.BypassAttributeConversion = chkBypassAttributeConversion.Checked;
+		AssemblyInfoHelper.BypassResolutionDialogs = chkBypassAssemblyResolutionDialogs.Checked;
+		ConversionSettings.AdjustFrameworkPropertyCalls = chkAdjustSyntaxOfDotNetSystemPropertyCalls.Checked;
 
 		JavaTargetOptions.ConvertGenericListMethodsUsingPredicates = this.chkConvertGenericListMethodsUsingPredicates.Checked;
 
@@ -203,8 +203,8 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 		JavaTargetOptions.UnsignedTypeToLargerSignedType = optUnsignedTypeToLargerSignedType.Checked;
 
 		// Only the two literal values "comment" and "remove" are ever written.
-		if (optRegionComment.Checked) Common.RegionReplacement = "comment";
-		else Common.RegionReplacement = "remove";
+		if (optRegionComment.Checked) ConversionSettings.RegionHandling = "comment";
+		else ConversionSettings.RegionHandling = "remove";
 
 		// cmdOK has no DialogResult in the designer, so it is set here before closing. Without
 		// this line the caller would not see OK.
@@ -221,7 +221,7 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 
 	private void frmMiscOptions_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 	{
-		HelpUtilities.LaunchHelp(HelpUtilities.HelpFile + "#misc-options");
+		ConversionUtilities.ShowHelpTopic("html\\hs70.htm");
 		// Cancelling the event stops the form from entering context-help cursor mode after the
 		// help page opens.
 		e.Cancel = true;

@@ -61,31 +61,31 @@ internal class frmOptions : Form
     {
         InitializeComponent();
 
-        RtfToolTipHelper.SetRTFToolTips(this);
+        ConverterSettings.SetOptionsSize(this);
 
-        chkIdiomaticJavaNaming.Checked = CodeStyleSettings.IdiomaticJavaNaming;
+        chkIdiomaticJavaNaming.Checked = JavaTargetOptions.ConvertToIdiomaticJavaNaming;
 
         // This control alone receives the form as an argument when loading.
         ctlTypeAndMemberReplacements1.LoadSettings(this);
-        ctlCustomStringReplacements1.LoadSettings();
+        ctlCustomStringReplacements1.LoadControl();
         ctlMessageActivation1.LoadSettings();
-        ctlJava7Options1.LoadSettings();
+        ctlJava7Options1.LoadOptions();
         ctlJava8Options1.LoadSettings();
-        ctlFileEncoding1.LoadSettings();
+        ctlFileEncoding1.LoadControl();
 
         chkMethodOverloadsForOptionalParameters.Checked = GlobalSettings.MethodOverloadsForOptionalParameters;
-        chkOmitFinalKeywordsOnMethods.Checked = CodeStyleSettings.OmitFinalKeywordsOnMethods;
+        chkOmitFinalKeywordsOnMethods.Checked = JavaTargetOptions.OmitFinalKeywordsOnMethods;
         chkLegacyForEachConversion.Checked = ConversionOptions.LegacyForEachConversion;
         chkBypassAttributeConversion.Checked = ConversionOptions.BypassAttributeConversion;
         chkUseHelperStringsEqualMethod.Checked = ConversionOptions.UseHelperStringsEqualMethod;
         chkAdjustSyntaxOfDotNetSystemTypeMemberReferences.Checked = GlobalSettings.AdjustSyntaxOfDotNetSystemCalls;
         chkAutomaticPropertiesToFields.Checked = GlobalSettings.AutomaticPropertiesToFields;
 
-        chkBypassAssemblyResolutionDialogs.Checked = AssemblyResolution.BypassDialogs;
+        chkBypassAssemblyResolutionDialogs.Checked = AssemblyInfoHelper.BypassResolutionDialogs;
 
-        txtOmitFromConversionTokens.Text = TokenSettings.OmitFromConversionTokens;
-        txtCopyUnconvertedTokens.Text = TokenSettings.CopyUnconvertedTokens;
-        txtCodeInCommentsTag.Text = TokenSettings.CodeInCommentsTag;
+        txtOmitFromConversionTokens.Text = ConverterSettings.OmitTag;
+        txtCopyUnconvertedTokens.Text = ConverterSettings.CopyUnconvertedTag;
+        txtCodeInCommentsTag.Text = ConverterSettings.CodeInCommentsTag;
 
         // Blocks until the dialog closes; optionsSaved is set by OK before Close, so it must be
         // read after this call.
@@ -503,14 +503,14 @@ internal class frmOptions : Form
     }
 
     /// <summary>
-    /// Cancel stores nothing, but still ends any pending edit in the string replacement grid before
-    /// closing.
+    /// Cancel stores no option, but still keeps the dialog's size and the string replacement grid's
+    /// column widths.
     /// </summary>
     private void cmdCancel_Click(object sender, EventArgs e)
     {
-        RtfToolTipHelper.ResetRtfToolTips(this);
+        ConverterSettings.SaveOptionsSize(this);
 
-        ctlCustomStringReplacements1.EndEdit();
+        ctlCustomStringReplacements1.LoadStringReplacementsFromFile();
 
         Close();
     }
@@ -527,61 +527,61 @@ internal class frmOptions : Form
             return;
         }
 
-        RtfToolTipHelper.ResetRtfToolTips(this);
+        ConverterSettings.SaveOptionsSize(this);
 
         // Replacements are validated before anything is stored, so an invalid entry leaves all
         // settings unchanged.
-        if (!ctlCustomStringReplacements1.ValidateReplacements())
+        if (!ctlCustomStringReplacements1.SaveStringReplacementsToFile())
         {
             return;
         }
-        ctlCustomStringReplacements1.EndEdit();
+        ctlCustomStringReplacements1.LoadStringReplacementsFromFile();
 
-        // Runs after the string replacement edit has ended, so a failure here keeps that ended
-        // edit while storing nothing.
-        if (!ctlRenamingToken1.IsRenamingTokenValid())
+        // Runs after the string replacements are stored, so a failure here keeps them while storing
+        // nothing more.
+        if (!ctlRenamingToken1.ValidateSettings())
         {
             return;
         }
-        ctlRenamingToken1.StoreRenamingToken();
+        ctlRenamingToken1.SaveSettings();
 
         // Storing and validating are combined here; any values stored by earlier steps stay stored
         // if this returns false.
-        if (!ctlFileEncoding1.StoreFileEncoding())
+        if (!ctlFileEncoding1.SaveFileEncoding())
         {
             return;
         }
 
-        ctlIndentation1.StoreIndentation();
+        ctlIndentation1.SaveOptions();
 
-        ctlBraces1.StoreBraces();
-        ctlSpacingOptions1.StoreSpacingOptions();
+        ctlBraces1.StoreData();
+        ctlSpacingOptions1.SaveOptions();
 
-        CodeStyleSettings.IdiomaticJavaNaming = chkIdiomaticJavaNaming.Checked;
-        ctlConversionOfRegionToJava1.StoreRegionConversion();
+        JavaTargetOptions.ConvertToIdiomaticJavaNaming = chkIdiomaticJavaNaming.Checked;
+        ctlConversionOfRegionToJava1.StoreData();
 
-        ctlJava7Options1.StoreJava7Options();
+        ctlJava7Options1.SaveOptions();
         ctlJava8Options1.StoreJava8Options();
 
-        ctlJavaTargetPackageAndFileOptions1.StorePackageAndFileOptions();
+        ctlJavaTargetPackageAndFileOptions1.SaveOptions();
 
-        ctlMessageActivation1.StoreMessageActivation();
+        ctlMessageActivation1.SaveSettings();
 
         GlobalSettings.MethodOverloadsForOptionalParameters = chkMethodOverloadsForOptionalParameters.Checked;
 
-        CodeStyleSettings.OmitFinalKeywordsOnMethods = chkOmitFinalKeywordsOnMethods.Checked;
+        JavaTargetOptions.OmitFinalKeywordsOnMethods = chkOmitFinalKeywordsOnMethods.Checked;
         ConversionOptions.LegacyForEachConversion = chkLegacyForEachConversion.Checked;
         ConversionOptions.BypassAttributeConversion = chkBypassAttributeConversion.Checked;
         ConversionOptions.UseHelperStringsEqualMethod = chkUseHelperStringsEqualMethod.Checked;
         GlobalSettings.AdjustSyntaxOfDotNetSystemCalls = chkAdjustSyntaxOfDotNetSystemTypeMemberReferences.Checked;
         GlobalSettings.AutomaticPropertiesToFields = chkAutomaticPropertiesToFields.Checked;
 
-        AssemblyResolution.BypassDialogs = chkBypassAssemblyResolutionDialogs.Checked;
+        AssemblyInfoHelper.BypassResolutionDialogs = chkBypassAssemblyResolutionDialogs.Checked;
 
         // Token lists and the comment tag are saved with surrounding whitespace removed.
-        TokenSettings.OmitFromConversionTokens = txtOmitFromConversionTokens.Text.Trim();
-        TokenSettings.CopyUnconvertedTokens = txtCopyUnconvertedTokens.Text.Trim();
-        TokenSettings.CodeInCommentsTag = txtCodeInCommentsTag.Text.Trim();
+        ConverterSettings.OmitTag = txtOmitFromConversionTokens.Text.Trim();
+        ConverterSettings.CopyUnconvertedTag = txtCopyUnconvertedTokens.Text.Trim();
+        ConverterSettings.CodeInCommentsTag = txtCodeInCommentsTag.Text.Trim();
 
         ctlTypeAndMemberReplacements1.StoreCustomMemberReplacements();
 

@@ -67,7 +67,7 @@ internal class frmPackageAndFileOptions : System.Windows.Forms.Form {
         // Cached package names were built with the old prefix, so the cache is cleared only when
         // the trimmed prefix actually changed.
         if (previousPackagesPrefix != JavaTargetCommonOptions.PackagesPrefix)
-            PackageNameCache.Reset();
+            Java_Target.TargetSnippets.Reset();
 
         // OK sets the result in code because, unlike Cancel, the OK button has no DialogResult of
         // its own.

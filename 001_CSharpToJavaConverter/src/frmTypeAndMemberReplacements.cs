@@ -29,7 +29,7 @@ class frmTypeAndMemberReplacements : Form
 	/// Both maps are replaced in the constructor by the settings objects; edits go straight into
 	/// those objects until OK saves them.
 	/// </summary>
-	private Dictionary<string, List<MemberReplacement>> memberReplacements = new Dictionary<string, List<MemberReplacement>>();
+	private Dictionary<string, List<ReplacementItem>> memberReplacements = new Dictionary<string, List<ReplacementItem>>();
 	private Dictionary<string, string> typeReplacements = new Dictionary<string, string>();
 
 	public frmTypeAndMemberReplacements()

@@ -749,7 +749,7 @@ static class TargetLanguage
 /// Holds enum and struct names, both global and per file. Per-file lists are keyed by the current
 /// file key, so lookups depend on which file is current.
 /// </summary>
-static class TypeRegistry
+static partial class TypeRegistry
 {
     internal static Dictionary<string, int> NameCounts = new Dictionary<string, int>();
 

@@ -588,6 +588,9 @@ namespace CSharpToJavaConverter
 		// Other names the callers use for the members of this type.
 		internal ref string TypeName => ref CSharpTypeName;
 		internal ref string GenericArguments => ref TypeArguments;
+		internal ref string Parameters => ref CSharpTypeName;
+		internal ref string ReturnType => ref TypeArguments;
+		internal ref string TypeParameters => ref ArraySuffix;
 		internal ref bool _g1809 => ref IsDelegate;
 		internal ref string z_a1207 => ref JavaTypeName;
 		internal ref string z_a1208 => ref CSharpTypeName;

@@ -3240,4 +3240,127 @@ internal static class ParsingHelper
 			}
 		}
 	}
+
+	/// <summary>
+	/// The kind of control statement a line heads, which decides where a statement that must run
+	/// before or after it can go. A "while" that closes a do block (on the state's block stack, or
+	/// written as "} while") is a do-while end.
+	/// </summary>
+	internal static ControlBlockType GetParentBlockType(string line, ConversionState state)
+	{
+		string statement = line.Trim();
+		string comment;
+		SplitTrailingComment(ref statement, out comment);
+		bool closesBlock = statement.StartsWith("}", StringComparison.Ordinal);
+		statement = statement.TrimStart('}').TrimStart();
+		string keyword = StringFunctions.GetFirstWord(statement);
+		int parenthesis = keyword.IndexOf('(');
+		if (parenthesis > -1)
+			keyword = keyword.Substring(0, parenthesis);
+		switch (keyword)
+		{
+			case "if":
+				return ControlBlockType.IfBlock;
+			case "else":
+				return StringFunctions.StartsWithWord(statement.Substring(4).TrimStart(), "if", false, true) ? ControlBlockType.ElseIfBlock : ControlBlockType.OtherBlock;
+			case "for":
+			case "foreach":
+				return ControlBlockType.ForBlock;
+			case "while":
+				if (closesBlock || (state != null && state.BlockStack.Count > 0 && state.BlockStack.Peek().BlockType == BlockType.DoWhileBlock))
+					return ControlBlockType.DoWhileBlock;
+				return ControlBlockType.WhileBlock;
+			case "switch":
+				return ControlBlockType.SwitchBlock;
+			case "do":
+			case "case":
+			case "default":
+			case "try":
+			case "catch":
+			case "finally":
+			case "lock":
+			case "synchronized":
+			case "using":
+			case "fixed":
+			case "checked":
+			case "unchecked":
+			case "unsafe":
+				return ControlBlockType.OtherBlock;
+		}
+		return ControlBlockType.NoBlock;
+	}
+
+	/// <summary>
+	/// Puts a statement (a temporary's declaration) ahead of the line. It is written to the output
+	/// before the line; an "else if" gets a block of its own, with the statement first and the if
+	/// inside, closed after the if-else chain. For a while loop the assignment, if any, is also
+	/// repeated at the end of the loop body, so the value is taken again on each pass.
+	/// </summary>
+	internal static void InsertBeforeStatement(ref string line, ControlBlockType blockType, System.Text.StringBuilder output, string declaration, List<string> lines, int lineIndex, ref bool inserted, string assignment)
+	{
+		string indent = StringFunctions.GetLeadingWhitespace(line);
+		if (blockType == ControlBlockType.ElseIfBlock)
+		{
+			int chainEnd = LocalExtensions.LastLineOfIfElseSequence(lines, lineIndex);
+			string statement = line.TrimStart();
+			int ifIndex = statement.IndexOf("if", statement.IndexOf("else", StringComparison.Ordinal) + 4, StringComparison.Ordinal);
+			line = indent + statement.Substring(0, ifIndex).TrimEnd() + StringFunctions.NewLine + indent + "{" + StringFunctions.NewLine + indent + StringHelper.IndentOf(1) + declaration + StringFunctions.NewLine + indent + StringHelper.IndentOf(1) + statement.Substring(ifIndex);
+			lines.Insert(chainEnd + 1, indent + "}");
+			inserted = true;
+			return;
+		}
+		output.Append(StringFunctions.NewLine + indent + declaration);
+		inserted = true;
+		if (blockType == ControlBlockType.WhileBlock && assignment.Length > 0)
+		{
+			int bodyEnd = LocalExtensions.FindBlockEnd(lines, lineIndex + 1);
+			if (bodyEnd > -1)
+				lines.Insert(bodyEnd, indent + StringHelper.IndentOf(1) + (assignment.EndsWith(";", StringComparison.Ordinal) ? assignment : assignment + ";"));
+		}
+	}
+
+	/// <summary>
+	/// Puts a statement (a write-back) after the line. After a plain statement it follows on the
+	/// next line; a return statement first keeps its value in a temporary of the given type, so the
+	/// statement runs before the method returns. For a block header it becomes the first statement
+	/// of the block's body. Nothing can follow a do-while end or another statement kind.
+	/// </summary>
+	internal static void InsertAfterStatement(ref string line, ControlBlockType blockType, List<string> lines, int lineIndex, string statement, string assignmentType, ref bool appended, bool keepReturnValue = true)
+	{
+		string indent = StringFunctions.GetLeadingWhitespace(line);
+		switch (blockType)
+		{
+			case ControlBlockType.NoBlock:
+				string trimmed = line.Trim();
+				if (keepReturnValue && assignmentType.Length > 0 && StringFunctions.StartsWithWord(trimmed, "return", false, true))
+				{
+					string tempName = ConversionUtilities.NextTempVariableName;
+					string value = trimmed.Substring("return".Length).Trim().TrimEnd(';');
+					line = indent + assignmentType + " " + tempName + " = " + value + ";" + StringFunctions.NewLine + indent + statement + StringFunctions.NewLine + indent + "return " + tempName + ";";
+				}
+				else
+				{
+					line = line + StringFunctions.NewLine + indent + statement;
+				}
+				appended = true;
+				break;
+			case ControlBlockType.IfBlock:
+			case ControlBlockType.ElseIfBlock:
+			case ControlBlockType.ForBlock:
+			case ControlBlockType.WhileBlock:
+			case ControlBlockType.SwitchBlock:
+				int openIndex = GetNextCodeLine(lines, lineIndex + 1);
+				if (line.TrimEnd().EndsWith("{", StringComparison.Ordinal))
+				{
+					lines.Insert(lineIndex + 1, indent + StringHelper.IndentOf(1) + statement);
+					appended = true;
+				}
+				else if (openIndex > -1 && lines[openIndex].Trim() == "{")
+				{
+					lines.Insert(openIndex + 1, indent + StringHelper.IndentOf(1) + statement);
+					appended = true;
+				}
+				break;
+		}
+	}
 }

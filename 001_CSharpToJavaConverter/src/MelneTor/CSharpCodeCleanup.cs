@@ -1387,7 +1387,7 @@ namespace MelneTor
 		/// Converts verbatim strings to regular strings, joining verbatim strings that span
 		/// several lines with ControlChars.CrLf segments.
 		/// </summary>
-		private static void ConvertVerbatimStringsWithCrLf(ref string line, List<string> lines, int lineIndex)
+		internal static void ConvertVerbatimStringsWithCrLf(ref string line, List<string> lines, int lineIndex)
 		{
 			int nextLineIndex = lineIndex + 1;
 

@@ -597,7 +597,7 @@ namespace CSharpToJavaConverter.Utility
         {
             // The three blocks are tested independently and not as else-if branches. When source
             // and original are different languages, a word can qualify through either one.
-            if (Conversion.SourceProgram == HelperClasses.ConversionLanguage.CPlusCode || Conversion.OriginalProgram == HelperClasses.ConversionLanguage.CPlusCode)
+            if (Conversion.SourceProgram == CodeLanguage.CPlusCode || Conversion.OriginalProgram == CodeLanguage.CPlusCode)
             {
                 switch (value)
                 {
@@ -606,7 +606,7 @@ namespace CSharpToJavaConverter.Utility
                 }
             }
 
-            if (Conversion.SourceProgram == HelperClasses.ConversionLanguage.CSharpCode || Conversion.OriginalProgram == HelperClasses.ConversionLanguage.CSharpCode)
+            if (Conversion.SourceProgram == CodeLanguage.CSharpCode || Conversion.OriginalProgram == CodeLanguage.CSharpCode)
             {
                 switch (value)
                 {
@@ -618,7 +618,7 @@ namespace CSharpToJavaConverter.Utility
                 }
             }
 
-            if (Conversion.SourceProgram == HelperClasses.ConversionLanguage.VisualBasic || Conversion.OriginalProgram == HelperClasses.ConversionLanguage.VisualBasic)
+            if (Conversion.SourceProgram == CodeLanguage.VisualBasic || Conversion.OriginalProgram == CodeLanguage.VisualBasic)
             {
                 switch (value)
                 {
@@ -655,9 +655,9 @@ namespace CSharpToJavaConverter.Utility
         /// Visual Basic gets the case-insensitive path. The other languages look up the exact text
         /// in their own table.
         /// </summary>
-        private static Boolean IsReservedIdentifier(string value, HelperClasses.ConversionLanguage language)
+        private static Boolean IsReservedIdentifier(string value, CodeLanguage language)
         {
-            if (language == HelperClasses.ConversionLanguage.VisualBasic)
+            if (language == CodeLanguage.VisualBasic)
             {
                 return ODefinedVBIdentifiers.ContainsKey(value.ToLower());
             }
@@ -674,21 +674,21 @@ namespace CSharpToJavaConverter.Utility
         /// returned, not a copy, so callers share it with every other lookup here. For any language
         /// not listed, the result is null.
         /// </summary>
-        private static Dictionary<string, string> GetReservedIdentifierList(HelperClasses.ConversionLanguage language)
+        private static Dictionary<string, string> GetReservedIdentifierList(CodeLanguage language)
         {
-            if (language == HelperClasses.ConversionLanguage.CPlusCode)
+            if (language == CodeLanguage.CPlusCode)
             {
                 return OAdditionalCPlusReservedWords;
             }
-            else if (language == HelperClasses.ConversionLanguage.CSharpCode)
+            else if (language == CodeLanguage.CSharpCode)
             {
                 return OAdditionalCSharpReservedWords;
             }
-            else if (language == HelperClasses.ConversionLanguage.JavaCode)
+            else if (language == CodeLanguage.JavaCode)
             {
                 return OAdditionalJavaReservedWords;
             }
-            else if (language == HelperClasses.ConversionLanguage.VisualBasic)
+            else if (language == CodeLanguage.VisualBasic)
             {
                 return ODefinedVBIdentifiers;
             }
@@ -700,21 +700,21 @@ namespace CSharpToJavaConverter.Utility
         /// Maps a language to its directive list. Java has no list and yields null, as does any
         /// language not listed. Callers must therefore handle null before iterating.
         /// </summary>
-        private static List<string> GetDirectivesList(HelperClasses.ConversionLanguage language)
+        private static List<string> GetDirectivesList(CodeLanguage language)
         {
-            if (language == HelperClasses.ConversionLanguage.CPlusCode)
+            if (language == CodeLanguage.CPlusCode)
             {
                 return OCPDirectives;
             }
-            else if (language == HelperClasses.ConversionLanguage.CSharpCode)
+            else if (language == CodeLanguage.CSharpCode)
             {
                 return OCSDirectives;
             }
-            else if (language == HelperClasses.ConversionLanguage.VisualBasic)
+            else if (language == CodeLanguage.VisualBasic)
             {
                 return OVBDirectives;
             }
-            else if (language == HelperClasses.ConversionLanguage.JavaCode)
+            else if (language == CodeLanguage.JavaCode)
             {
                 return null;
             }
@@ -729,7 +729,7 @@ namespace CSharpToJavaConverter.Utility
         /// </summary>
         internal static Boolean IsVBIdentifier(string value)
         {
-            if (Conversion.OriginalProgram == HelperClasses.ConversionLanguage.VisualBasic)
+            if (Conversion.OriginalProgram == CodeLanguage.VisualBasic)
             {
                 return ODefinedVBIdentifiers.ContainsKey(value.ToLower());
             }
@@ -743,7 +743,7 @@ namespace CSharpToJavaConverter.Utility
         /// </summary>
         internal static Boolean IsCSIdentifier(string value)
         {
-            if (Conversion.SourceProgram == HelperClasses.ConversionLanguage.VisualBasic)
+            if (Conversion.SourceProgram == CodeLanguage.VisualBasic)
             {
                 return ODefinedVBIdentifiers.ContainsKey(value.ToLower());
             }
@@ -787,8 +787,8 @@ namespace CSharpToJavaConverter.Utility
 
         /// <summary>
         /// Rewrites every '@' that is directly followed by an identifier, working in place on the
-        /// source text. An escaped keyword is replaced, '@' included, by the text from
-        /// Identity.ClarifyIdentifier. Any other '@' before an identifier is simply dropped. An '@'
+        /// source text. An escaped keyword is replaced, '@' included, by the keyword with a
+        /// leading '_'. Any other '@' before an identifier is simply dropped. An '@'
         /// that is not followed by an identifier start character, or that ends the string, is left
         /// alone.
         /// </summary>
@@ -803,11 +803,11 @@ namespace CSharpToJavaConverter.Utility
             {
                 // The length check comes first, so an '@' at the very end of the text never causes
                 // an index past the end.
-                if (atSignLoc + 1 < OriginalSource.Length && Name.IsIdentifierStartChar(OriginalSource[atSignLoc + 1]))
+                if (atSignLoc + 1 < OriginalSource.Length && StringUtility.IsIdentifierStartCharacter(OriginalSource[atSignLoc + 1]))
                 {
                     // Only the text after the '@' is examined, so the extracted identifier never
                     // includes the '@' itself.
-                    string identifier = Name.ExtractIdentifier(OriginalSource.Substring(atSignLoc + 1));
+                    string identifier = StringFunctions.GetLeadingIdentifier(OriginalSource.Substring(atSignLoc + 1));
 
                     // Reserved words are judged by the original program's language, and for Visual
                     // Basic the test ignores case. So "@Class" counts as escaped there, but only
@@ -817,7 +817,7 @@ namespace CSharpToJavaConverter.Utility
                         // The replaced span is 1 + identifier.Length characters, covering the '@'
                         // and the whole name. For example, "@class" at index 10 replaces indices
                         // 10 to 15.
-                        StringFunctions.ReplaceRange(ref OriginalSource, atSignLoc, 1 + identifier.Length, Identity.ClarifyIdentifier(identifier));
+                        StringFunctions.ReplaceRange(ref OriginalSource, atSignLoc, 1 + identifier.Length, "_" + identifier);
                     }
                     else
                     {

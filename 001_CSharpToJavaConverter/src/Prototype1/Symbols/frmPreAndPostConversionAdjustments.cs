@@ -28,9 +28,9 @@ namespace Prototype1.Symbols
             InitializeComponent();
 
             txtAddToTopOfFiles.Text = ConversionOptions.AddToTopOfFiles;
-            txtOmitFromConversionTokens.Text = PreprocessorOptions.OmitFromConversionTokens;
-            txtCopyUnconvertedTokens.Text = PreprocessorOptions.CopyUnconvertedTokens;
-            txtCodeInCommentsTag.Text = PreprocessorOptions.CodeInCommentsTag;
+            txtOmitFromConversionTokens.Text = ConverterSettings.OmitTag;
+            txtCopyUnconvertedTokens.Text = ConverterSettings.CopyUnconvertedTag;
+            txtCodeInCommentsTag.Text = ConverterSettings.CodeInCommentsTag;
         }
 
         protected override void Dispose(bool disposing)
@@ -46,7 +46,7 @@ namespace Prototype1.Symbols
         {
             // Setting Cancel stops the default help cursor mode, so clicking the help button only
             // opens the help page.
-            HelpLauncher.ShowHelp(HelpLauncher.HelpUrl + "#pre-and-post-conversion-options");
+            ConversionUtilities.ShowHelpTopic("html\\hs25.htm");
             e.Cancel = true;
         }
 
@@ -55,9 +55,9 @@ namespace Prototype1.Symbols
             ConversionOptions.AddToTopOfFiles = txtAddToTopOfFiles.Text;
             // Token lists and the tag are trimmed before saving, while the top-of-file text keeps
             // its spacing and line breaks.
-            PreprocessorOptions.OmitFromConversionTokens = txtOmitFromConversionTokens.Text.Trim();
-            PreprocessorOptions.CopyUnconvertedTokens = txtCopyUnconvertedTokens.Text.Trim();
-            PreprocessorOptions.CodeInCommentsTag = txtCodeInCommentsTag.Text.Trim();
+            ConverterSettings.OmitTag = txtOmitFromConversionTokens.Text.Trim();
+            ConverterSettings.CopyUnconvertedTag = txtCopyUnconvertedTokens.Text.Trim();
+            ConverterSettings.CodeInCommentsTag = txtCodeInCommentsTag.Text.Trim();
 
             DialogResult = DialogResult.OK;
             this.Close();

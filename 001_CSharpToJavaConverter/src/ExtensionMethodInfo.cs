@@ -1,6 +1,0 @@
-/// <summary>
-/// An extension method known by name.
-/// </summary>
-internal class ExtensionMethodInfo
-{
-}

@@ -1,0 +1,5 @@
+// Aliases of the "Expressions, member and library calls, type names (issue 11)" section of
+// GlobalAliases.cs whose existing type is not in the build yet. Each line moves to that section
+// when the file of its type joins the build.
+global using _g775 = Copyright_LorriVik_g775;
+global using ElvaLin_g775 = Copyright_LorriVik_g775;
