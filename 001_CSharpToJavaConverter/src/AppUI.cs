@@ -11,6 +11,7 @@ internal static class AppUI
 	internal static bool _g1598 { get => LicenseState.IsCommandLine; set => LicenseState.IsCommandLine = value; }
 	internal static bool _g1494 { get => LicenseState.IsCommandLine; set => LicenseState.IsCommandLine = value; }
 	internal static void DoEvents() => Application.DoEvents();
+	internal static void _g1599() => Application.Exit();
 	internal static void DisplayToMessageBoxOrConsole(string message) => LicenseState.ShowMessage(message);
 	internal static void DisplayMessageBox(Form owner, string message) => MessageBox.Show(owner, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 	internal static void ShowHelp(string topic) => ConversionUtilities.ShowHelpTopic(topic);

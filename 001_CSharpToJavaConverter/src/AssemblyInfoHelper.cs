@@ -275,7 +275,7 @@ internal static class AssemblyInfoHelper
 		/// Excludes tool and host assemblies, this application's own assembly, and any name
 		/// containing "CSharp" from the framework list.
 		/// </summary>
-		private static bool IsExcludedAssembly(string fullName)
+		internal static bool IsExcludedAssembly(string fullName)
 		{
 			return _g1368._g1372(fullName, "Microsoft.VisualStudio") || _g1368._g1372(fullName, "vshost") || _g1368._g1372(fullName, "Microsoft.Build") || _g1368._g1372(fullName, System.Windows.Forms.Application.ProductName) || fullName.Contains("CSharp");
 		}

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Details about a running conversion.
 /// </summary>
-internal class ConversionContext
+internal partial class ConversionContext
 {
     internal string SourceText;             // orig string to convert
 

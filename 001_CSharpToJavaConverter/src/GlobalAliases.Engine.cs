@@ -13,6 +13,9 @@ global using _g1852 = ConversionState;
 global using _g1648 = ControlBlockType;
 // Main pass helpers (ctx2).
 global using _g1949 = FieldData;
+global using MethodDeclInfo = MemberDeclaration;
+global using VariableDeclInfo = VariableDeclaration;
+global using TypeUse = CSharpToJavaConverter.JavaType;
 global using GenericMethodData = ExplicitImplementation;
 global using _g786 = ImportCollection;
 global using MessagePrefixes = CommentMarkers;

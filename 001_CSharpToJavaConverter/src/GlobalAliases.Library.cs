@@ -3,3 +3,6 @@
 // when the file of its type joins the build.
 global using _g775 = Copyright_LorriVik_g775;
 global using ElvaLin_g775 = Copyright_LorriVik_g775;
+// (lib2) The progress pane under the name SystemReferencer uses.
+global using CSThreadedClass = ctlBrowseConvertProgress;
+global using CodeConverter = ConvertCSharpToJava;

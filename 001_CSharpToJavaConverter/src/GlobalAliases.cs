@@ -341,7 +341,13 @@ global using z_a151 = Edition;
 global using _g2014 = Syntax.StmntAndLine;
 global using SourceLanguageType = CodeLanguage;
 
+// Type scans and SharedProjectHelper's records (issues 9 and 10, ctx2)
+global using TypeDeclInHierarchInfo = z_a1302;
+
 // Expressions, member and library calls, type names (issue 11)
+// (lib2: assembly references and type knowledge)
+global using _g1318 = SystemReferenceItem;
+global using ReferenceInfo = SystemReferenceItem;
 global using ElvaLin_g2050 = Copyright_LorriVik_g2050;
 global using _g32 = CodeLanguage;
 global using _g35 = CodeLanguage;
@@ -354,3 +360,4 @@ global using ConversionMessage = MessageDefinition;
 
 // Project and folder conversion, history and command line (issue 16)
 global using ProjectType = SourceKind;
+global using _a939 = SystemReferenceItem;

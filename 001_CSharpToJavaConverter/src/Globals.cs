@@ -17,5 +17,7 @@ internal static class Globals
 	internal static bool CanConvert(List<string> files, LicenseState.ConversionScope scope) => LicenseState.CheckFilesLineLimit(files, scope);
 	internal static CodeLanguage sourceLanguage => TargetLanguage.SourceCodeType;
 	internal static CodeLanguage targetLanguage => TargetLanguage.TargetCodeType;
-	internal static string targetExtension => TargetLanguage.TargetFileExtension;
+	// SystemReferencer's names: the extension of the files to convert and the one they get.
+	internal static string targetExtension => TargetLanguage.SourceFileExtension;
+	internal static string targetExtension1 => TargetLanguage.TargetFileExtension;
 }

@@ -335,5 +335,7 @@ internal static class JavaTargetOptions
 	internal static bool UseSingleFileKey { get => FilePerType; set => FilePerType = value; }
 	internal static bool _g889 => FilePerType;
 	internal static bool WarnSeparatePackages => !FilePerType;
+	internal static bool IsRenamedIdentifier(string name) => ShouldConvertToIdiomaticName(name);
+	internal static string GetRenamedIdentifier(string name) => LowerFirstCharacter(name);
 	internal static bool ApplyToOtherAssembliesKey { get => ApplyNamespaceRenamingToCustomAssemblies; set => ApplyNamespaceRenamingToCustomAssemblies = value; }
 }

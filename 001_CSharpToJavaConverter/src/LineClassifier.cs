@@ -1548,36 +1548,17 @@ static class LineClassifier
 	internal static string GetEnumName(string line) => GetNameBeforeColon(line);
 	internal static string GetDelegateName(string line) => GetNameBeforeLastParentheses(line);
 
-	// The main pass's members that CSharpTests, the C# tests of the other build, and _g611 hold; the
-	// line kinds of both enums have the same values.
+	// The main pass's members that CSharpTests, the C# tests of the other build (directly or through
+	// _g171), _g611 and StatementConversionHelper hold; the line kinds of both enums have the same
+	// values.
 	internal static LineType Classify(string line, bool hasBody, string className) => (LineType)GetLineType(line, hasBody, className);
 	internal static string GetDelegateTypeParameters(string line) => CSharpTests.GetMethodTypeParameters(line);
 	internal static bool IsEventSubscription(string line, bool allowLambda) => CSharpTests.IsEventSubscription(line, allowLambda);
 	internal static void GetParameterRange(string line, int parenIndex, out int parameterCount, out int requiredParameterCount) => CSharpTests.CountParameters(parenIndex > -1 ? line.Substring(parenIndex) : "", false, out parameterCount, out requiredParameterCount);
 	internal static void TrackStatement(string line) => _g611._g616(line);
+	internal static void ConvertStatementKeywords(ref string line) => StatementConversionHelper.RemoveAsyncModifier(ref line);
 
-	/// <summary>
-	/// The name of the member the header declares; for an explicit interface implementation, as
-	/// in "void IComparer.Compare(", the interface name is given as well.
-	/// </summary>
-	internal static string GetMemberName(string line, out bool isExplicitImplementation, out string interfaceName)
-	{
-		string name = GetMemberName(line, out isExplicitImplementation, LocalExtensions.RemoveGenericArguments);
-		interfaceName = "";
-		if (isExplicitImplementation)
-		{
-			string header = line;
-			LocalExtensions.RemoveGenericArguments(ref header);
-			int parenIndex = header.IndexOf('(');
-			string qualifiedName = _a987._a1076(parenIndex > -1 ? header.Substring(0, parenIndex) : header);
-			int dotIndex = qualifiedName.LastIndexOf('.');
-			if (dotIndex > -1)
-			{
-				interfaceName = qualifiedName.Substring(0, dotIndex);
-			}
-		}
-		return name;
-	}
+	internal static string GetMemberName(string line, out bool isExplicitImplementation, out string interfaceName) => _g171._g212(line, out isExplicitImplementation, out interfaceName);
 
 	/// <summary>
 	/// True for a line holding C# 'unsafe' code, which is not converted; the note is added for each

@@ -18,4 +18,24 @@ internal static partial class LocalVariableTracker
     internal static List<string> GetEnumCaseValues(string enumName, string constantName) { return Method_AST.GetEnumConstantAliases(enumName, constantName); }
     internal static bool IsLocalVariable(string name) { return Method_AST.IsLocalVariable(name); }
     internal static bool IsSimpleVariable(string name) { return Method_AST.IsVariableName(name); }
+    internal static bool IsParameter(string name) { return Method_AST.IsNonPublicClassField(name); }
+
+    /// <summary>
+    /// True for a method or variable whose type has an indexer, so that indexing its value is a
+    /// call of the indexer's get method.
+    /// </summary>
+    internal static bool IsIndexedVariable(string name)
+    {
+        string typeName = Method_AST.GetMethodReturnType(name);
+        if (string.IsNullOrEmpty(typeName))
+        {
+            typeName = Method_AST.GetVariableTypeName(name);
+        }
+        if (string.IsNullOrEmpty(typeName))
+        {
+            return false;
+        }
+        List<IndexerInfo> indexers = TargetLanguage.GetIndexers(typeName);
+        return indexers != null && indexers.Count > 0;
+    }
 }

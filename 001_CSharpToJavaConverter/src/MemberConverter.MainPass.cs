@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
-/// The member step of the main pass under the name the converter uses; it calls the existing one
-/// (JavaHelperFunctions).
+/// The member steps of the main pass under the names the converter uses: the native method
+/// calls the existing one (JavaHelperFunctions); the throw expression note is written here.
 /// </summary>
 internal static partial class MemberConverter
 {
@@ -16,6 +16,23 @@ internal static partial class MemberConverter
         if (nativeLibraries.Add(libraryName))
         {
             JavaHelperFunctions.InsertLoadLibrary(line, libraryName, new List<string>(), output);
+        }
+    }
+
+    /// <summary>
+    /// A throw expression, as in "x ?? throw new ArgumentNullException()", "c ? a : throw ..." or
+    /// "=> throw ...", has no Java form; the line keeps it and gets the note. A throw statement is
+    /// left alone.
+    /// </summary>
+    internal static void ConvertThrow(ref string line)
+    {
+        int throwIndex = StringFunctions.IndexOfUnqualifiedWord(line, Java.Tool.JavaConstants.ThrowKeyword, 0, false, true);
+        if (throwIndex < 1)
+            return;
+        string before = line.Substring(0, throwIndex).TrimEnd();
+        if (before.EndsWith("?") || before.EndsWith("=>") || before.EndsWith(":") && before.IndexOf('?') > -1)
+        {
+            Warnings.Add(Warning.ThrowExpression);
         }
     }
 }

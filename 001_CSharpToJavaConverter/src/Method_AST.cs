@@ -151,7 +151,7 @@ internal static class Method_AST
     }
 
     // methods and constructors of the current class
-    internal static void ConvertClassMemberCalls(ref string code, StringBuilder declarations, string className, bool isInSetter, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, Dictionary<string, int> positions, out bool breakSignal, CodeOrigin origin)
+    internal static void ConvertClassMemberCalls(ref string code, StringBuilder declarations, string className, bool isInSetter, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, Dictionary<string, int> positions, out bool breakSignal, ConversionState origin)
     {
         // With nothing registered, returns at once with breakSignal false.
         breakSignal = false;
@@ -194,7 +194,7 @@ internal static class Method_AST
     }
 
     // methods of the enclosing class used from a nested class
-    internal static void ConvertOuterClassMemberCalls(ref string code, StringBuilder declarations, string className, bool isInSetter, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, Dictionary<string, int> positions, out bool breakSignal, CodeOrigin origin)
+    internal static void ConvertOuterClassMemberCalls(ref string code, StringBuilder declarations, string className, bool isInSetter, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, Dictionary<string, int> positions, out bool breakSignal, ConversionState origin)
     {
         breakSignal = false;
 
@@ -258,7 +258,7 @@ internal static class Method_AST
     }
 
     // base(...) calls, "new Type(...)" expressions and qualified method calls
-    internal static void ConvertConstructorAndQualifiedCalls(ref string code, StringBuilder declarations, string baseClassName, string baseDeclaringType, string className, bool isInSetter, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, Dictionary<string, int> positions, out bool breakSignal, CodeOrigin origin)
+    internal static void ConvertConstructorAndQualifiedCalls(ref string code, StringBuilder declarations, string baseClassName, string baseDeclaringType, string className, bool isInSetter, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, Dictionary<string, int> positions, out bool breakSignal, ConversionState origin)
     {
         breakSignal = false;
 
@@ -369,7 +369,7 @@ internal static class Method_AST
         ExternalLibraries.ConvertExtensionMethodCalls(ref code, className, isStatic, extensionMethodsByName);
     }
 
-    private static bool ConvertMethodReference(ref string code, MethodData method, string name, MemberScope scope, string className, bool isInSetter, bool inStaticContext, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, Dictionary<string, int> positions, out bool breakSignal, bool convertInvocations, CodeOrigin origin, int startPosition = -1)
+    private static bool ConvertMethodReference(ref string code, MethodData method, string name, MemberScope scope, string className, bool isInSetter, bool inStaticContext, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, Dictionary<string, int> positions, out bool breakSignal, bool convertInvocations, ConversionState origin, int startPosition = -1)
     {
         // Walks each usage of name. For each usage it applies, in order: static qualification,
         // argument conversion, return-type conversion, property getter and setter rewriting, and
@@ -722,7 +722,7 @@ internal static class Method_AST
         return count > -1;
     }
 
-    private static string ConvertArguments(ref string code, CodeOrigin origin, string arguments, int parameterCount, int requiredParameterCount, string methodName, List<ParameterInfo> parameters, StringBuilder declarations, List<string> lines, ref int braceNum, Dictionary<string, int> positions, string qualifier, string typeArguments, out bool declarationInserted, out bool codeChanged, bool hasAmbiguousOverloads, out bool wrongOverload, bool hasParamsArray)
+    private static string ConvertArguments(ref string code, ConversionState origin, string arguments, int parameterCount, int requiredParameterCount, string methodName, List<ParameterInfo> parameters, StringBuilder declarations, List<string> lines, ref int braceNum, Dictionary<string, int> positions, string qualifier, string typeArguments, out bool declarationInserted, out bool codeChanged, bool hasAmbiguousOverloads, out bool wrongOverload, bool hasParamsArray)
     {
         // Returns the converted arguments joined by ", ", or an empty string when the count or
         // overload does not fit. Splitting happens only at top-level commas, so "a, g(b, c)" gives
@@ -1294,7 +1294,7 @@ internal static class Method_AST
         }
     }
 
-    internal static void ConvertEventUsages(ref string code, LineKind lineKind, CodeOrigin origin, List<string> lines, int lineIndex, string className, StringBuilder declarations)
+    internal static void ConvertEventUsages(ref string code, LineKind lineKind, ConversionState origin, List<string> lines, int lineIndex, string className, StringBuilder declarations)
     {
         if (!EventOptions.IsEnabled)
         {
@@ -1317,7 +1317,7 @@ internal static class Method_AST
         }
     }
 
-    private static void ConvertEventUsage(ref string code, LineKind lineKind, EventData eventData, MemberScope scope, List<string> lines, int lineIndex, CodeOrigin origin, string className, StringBuilder declarations)
+    private static void ConvertEventUsage(ref string code, LineKind lineKind, EventData eventData, MemberScope scope, List<string> lines, int lineIndex, ConversionState origin, string className, StringBuilder declarations)
     {
         int position = -1;
         int qualifierStart;
@@ -1857,7 +1857,7 @@ internal static class Method_AST
     }
 
     // fields of the current class
-    internal static void ConvertClassFieldReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, CodeOrigin origin)
+    internal static void ConvertClassFieldReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, ConversionState origin)
     {
         breakSignal = false;
 
@@ -1890,7 +1890,7 @@ internal static class Method_AST
     }
 
     // fields of the enclosing class used from a nested class
-    internal static void ConvertOuterClassFieldReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, CodeOrigin origin)
+    internal static void ConvertOuterClassFieldReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, ConversionState origin)
     {
         breakSignal = false;
 
@@ -1943,7 +1943,7 @@ internal static class Method_AST
         }
     }
 
-    internal static void ConvertLocalVariableReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, CodeOrigin origin)
+    internal static void ConvertLocalVariableReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, ConversionState origin)
     {
         breakSignal = false;
 
@@ -1962,7 +1962,7 @@ internal static class Method_AST
     }
 
     // fields accessed through a qualifier, i.e. obj.Field
-    internal static void ConvertQualifiedFieldReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, CodeOrigin origin)
+    internal static void ConvertQualifiedFieldReferences(ref string code, bool isInSetter, string className, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, ConversionState origin)
     {
         breakSignal = false;
 
@@ -2012,7 +2012,7 @@ internal static class Method_AST
         }
     }
 
-    private static bool ConvertFieldReference(ref string code, FieldData field, MemberScope scope, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, string className, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, CodeOrigin origin, int startPosition = -1)
+    private static bool ConvertFieldReference(ref string code, FieldData field, MemberScope scope, StringBuilder declarations, List<string> lines, int lineIndex, ref int braceNum, string className, bool inStaticContext, out bool breakSignal, Dictionary<string, int> positions, ConversionState origin, int startPosition = -1)
     {
         breakSignal = false;
 

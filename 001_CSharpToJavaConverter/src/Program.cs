@@ -74,8 +74,6 @@ internal static class ProjectConverter
 		projectText = projectText.Replace("\\\"", "\"");
 		bool isMSBuildProject = _g456._g466(projectText);
 		Java_Target.TargetSnippets.Reset();
-		Copyright_LorriVik_g1405._g1421(projectText, sourceFolder);
-		Copyright_LorriVik_g1405._g1417(sourceFolder);
 		string userFile = projectFile + ".user";
 		bool userFileExists = System.IO.File.Exists(userFile);
 		List<_g1402> references = new List<_g1402>();
@@ -139,7 +137,7 @@ internal static class ProjectConverter
 
 		try
 		{
-			CodeDetails.Reset();
+			_g456._g457.ProcessAssemblies();
 		}
 		catch
 		{

@@ -13,7 +13,7 @@ internal static class ProjConverter
 	static ProjConverter()
 	{
 		ignoredReferences = new List<string>();
-		aspFileType = ConversionSettings.GetAspFileType;
+		aspFileType = TargetLanguage.AspFileType;
 	}
 	
 	internal static bool IsIgnoredReference(string classPath)
@@ -765,12 +765,12 @@ internal static class ProjConverter
 	{
 		string text;
 		if (ConversionSettings.SourceLanguage == Language.VBCode) {
-			text = StringUtils.ReplaceEnding(fileName, ".vb", ".cs", true);
+			text = StringFunctions.GetReplacedWord(fileName, ".vb", ".cs", true);
 			if (text == "Application.xaml.cs") {
 				text = "App.xaml.cs";
 			}
 		} else {
-			text = StringUtils.ReplaceEnding(fileName, ".cs", ".vb", true);
+			text = StringFunctions.GetReplacedWord(fileName, ".cs", ".vb", true);
 			if (text == "App.xaml.vb") {
 				text = "Application.xaml.vb";
 			}

@@ -736,7 +736,7 @@ internal static class SharedProjectHelper
 		}
 	}
 
-	internal static string GetNameWithDefCommaSeparated(ParameterInfo pParameterInfo, string pTypeName)
+	internal static string GetNameWithDefCommaSeparated(System.Reflection.ParameterInfo pParameterInfo, string pTypeName)
 	{
 		try
 		{
@@ -1938,7 +1938,7 @@ internal static class SharedProjectHelper
 		// Merging into the same type does nothing. Otherwise the walk climbs the containing types,
 		// copying stub members at each level until a type has no container or its container is the
 		// one just handled.
-		MemberInfo[] defaultMembers = pType.GetDefaultMembers();
+		System.Reflection.MemberInfo[] defaultMembers = pType.GetDefaultMembers();
 		if (defaultMembers == null || defaultMembers.Length == 0)
 		{
 			return;
@@ -1960,7 +1960,7 @@ internal static class SharedProjectHelper
 			{
 				return;
 			}
-			ParameterInfo[] parameters = property.GetIndexParameters();
+			System.Reflection.ParameterInfo[] parameters = property.GetIndexParameters();
 			if (parameters.Length > 0)
 			{
 				if (!pIndexers.ContainsKey(pTypeKey))
@@ -2012,7 +2012,7 @@ internal static class SharedProjectHelper
 					// reference-equality type every Duplicate counts as new.
 					if (defaultMembers[i].Name == property.Name)
 					{
-						ParameterInfo[] parameters = property.GetIndexParameters();
+						System.Reflection.ParameterInfo[] parameters = property.GetIndexParameters();
 						if (parameters.Length > 0)
 						{
 							if (!pIndexers.ContainsKey(pTypeKey))

@@ -12,6 +12,9 @@ internal class SystemReferenceItem
 	internal ref string z_a605 => ref _projectName;
 	internal ref string z_a606 => ref _referenceName;
 	internal ref bool z_a607 => ref _com;
-	internal ref string AssemblyName => ref _projectName;
-	internal ref string ProjectName => ref _referenceName;
+	internal ref string AssemblyName => ref _referenceName;
+	internal ref string ProjectName => ref _projectName;
+	internal ref bool IsCom => ref _com;
+	internal ref string _g1319 => ref _referenceName;
+	internal ref string Copyright_LorriVik_g1320 => ref _projectName;
 }

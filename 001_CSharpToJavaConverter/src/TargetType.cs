@@ -20,10 +20,10 @@ internal class TargetType
 	internal TargetType(string typeName, string genericArguments, string declarator)
 	{
 		TypeName = typeName;
-		Kind = TypeHelper.GetBuiltInType(typeName);
+		Kind = ExpressionTypes.GetPrimitiveType(typeName);
 		GenericArguments = genericArguments;
 		Declarator = declarator;
-		if (Kind != BuiltInType.None && TypeHelper.IsValueType(Kind))
+		if (Kind != BuiltInType.None && ExpressionTypes.IsValueType(Kind))
 		{
 			IsBuiltIn = true;
 			HasValueConversion = NumericConversions.TryGetConversion(typeName, out ValueConversion);
@@ -31,13 +31,13 @@ internal class TargetType
 		}
 		// Nullable is only checked for generic types and only after the built-in value types have
 		// returned above, so built-in kinds never set IsNullable.
-		IsNullable = GenericArguments.Length > 0 && TypeHelper.IsNullableType(TypeName);
+		IsNullable = GenericArguments.Length > 0 && ExpressionTypes.IsNullableName(TypeName);
 		if (TypeName == "java.util.ArrayList" || TypeName == "java.util.List")
 		{
 			IsJavaList = true;
 			return;
 		}
-		int genericCount = GenericsHelper.CountArguments(GenericArguments);
+		int genericCount = JavaConverter.GenericTypeIndexing.GetTypeArgumentCount(GenericArguments);
 		ConvertedClass = ConvertedClasses.Find(TypeName, genericCount);
 		HasClassConversion = ConvertedClass != null;
 		if (!HasClassConversion)
@@ -70,7 +70,7 @@ internal class TargetType
 		{
 			// Only a plain variable is wrapped; any other expression assigned to a class-converted
 			// type is left as it is and false is returned.
-			if (ExpressionHelper.IsSimpleExpression(value) && Symbols.IsVariable(value))
+			if (ExpressionHelper.IsSimpleExpression(value) && Method_AST.IsVariableName(value))
 			{
 				// Generic arguments passed by the caller take precedence over the ones given when
 				// the target was created.
@@ -86,7 +86,7 @@ internal class TargetType
 				{
 					// A converted nested class is named through its outer class unless the code is
 					// already inside that class, e.g. "new Outer.Name<T>(x)".
-					if (ConvertedClass.OuterClass.Length > 0 && ConvertedClass.OuterClass != ConversionContext.GetCurrentClassName())
+					if (ConvertedClass.OuterClass.Length > 0 && ConvertedClass.OuterClass != CodeContext.CurrentTypeName())
 					{
 						value = "new " + ConvertedClass.OuterClass + "." + TypeName + arguments + "(" + value + ")";
 					}
@@ -140,7 +140,7 @@ internal class TargetType
 			int closeIndex = value.IndexOf(']');
 			// Only the form "new[] { a, b }", where the closing curly bracket is the last
 			// character, becomes Arrays.asList(a, b).
-			if (closeIndex + 1 < value.Length && ParseHelper.GetNextCharacter(value, closeIndex + 1) == '{')
+			if (closeIndex + 1 < value.Length && StringFunctions.NextNonWhitespaceChar(value, closeIndex + 1) == '{')
 			{
 				int openIndex = value.IndexOf('{', closeIndex + 1);
 				if (Brackets.FindClosing(value, openIndex, BracketType.Curly) == value.Length - 1 && Brackets.GetContents(value, 0, value.Length - 1).Trim().Length > 0)
@@ -195,7 +195,7 @@ internal class TargetType
 							changed = true;
 						}
 					}
-					else if (!TypeHelper.IsWideningConversion(valueKind, Kind))
+					else if (!ExpressionTypes.FitsInto(valueKind, Kind))
 					{
 						if (ExpressionHelper.NeedsParentheses(value))
 						{
@@ -244,10 +244,10 @@ internal class TargetType
 			// already starts with a parenthesis or wrapping is skipped.
 			if (!skipWrapping && !TextHelper.StartsWithChar(value, '('))
 			{
-				VariableInfo variable = Symbols.GetVariable(value);
-				if (variable != null && variable.IsResolved)
+				FieldData variable = Method_AST.FindVariable(value);
+				if (variable != null)
 				{
-					BuiltInType variableKind = TypeHelper.GetBuiltInType(variable.DeclaredType.TypeName);
+					BuiltInType variableKind = ExpressionTypes.GetPrimitiveType(variable.TypeName);
 					if (Kind == BuiltInType.Byte || Kind == BuiltInType.SByte)
 					{
 						if (variableKind == BuiltInType.Int || variableKind == BuiltInType.UnsignedInt)

@@ -17,4 +17,10 @@ internal class z_a1302
 		DeclaredClass = declaredClass;
 		Value1 = value1;
 	}
+
+	// SharedProjectHelper's names (TypeDeclInHierarchInfo there): the type's own name, its kind and
+	// its base type.
+	internal ref string ContainingTypeName => ref DeclaredClass;
+	internal ref TypeKind TypeDef => ref Value1;
+	internal ref z_a773 ContainingType => ref z_a1306;
 }

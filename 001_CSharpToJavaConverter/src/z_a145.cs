@@ -12,6 +12,7 @@ internal static class z_a145
     internal static bool z_a148(string line, List<string> lines, ref int index, int openIndex) { return LocalExtensions.MergeContinuationLines(line, lines, ref index, openIndex); }
     internal static void z_a149(ref string line, List<string> lines, int index) { LocalExtensions.CommentOutBlock(ref line, lines, index); }
     internal static bool z_a152(string line, List<string> lines, int index) { return LocalExtensions.IsFollowedByBlock(line, lines, index); }
+    internal static bool z_a152(string line, List<string> lines, int index, out int braceLine) { return LocalExtensions.IsFollowedByBlock(line, lines, index, out braceLine); }
     internal static bool z_a154(string line) { return LocalExtensions.IsClosingBrace(line); }
     internal static void z_a155(ref string line, List<string> lines, ref int index, ref bool inBlockComment, out bool commentedOut, bool keepBraceOnLine) { LocalExtensions.HandleBlockComments(ref line, lines, ref index, ref inBlockComment, out commentedOut, keepBraceOnLine); }
     internal static int z_a156(List<string> lines, int start) { return LocalExtensions.FindBlockEnd(lines, start); }

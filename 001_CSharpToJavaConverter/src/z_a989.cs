@@ -1100,7 +1100,7 @@ static partial class TypeRegistry
 }
 
 
-class MemberDeclaration
+partial class MemberDeclaration
 {
     internal string Name = "";
     internal string ClassName = "";
@@ -1220,6 +1220,17 @@ class MemberDeclaration
     internal ref int z_a1296 => ref NullableDimensions;
     internal ref PointerDimension[] z_a1297 => ref PointerDimensions;
     internal ref TypeModifiers z_a480 => ref Modifiers;
+    // SharedProjectHelper's names (MethodDeclInfo there): the namespace is the initial name, the
+    // property flag is the one it tests before the accessor prefix, and protected members are the
+    // ones it copies from the by-type lists.
+    internal ref string InitialName => ref NamespaceName;
+    internal ref string ContainingTypeName => ref ClassName;
+    internal ref string FullContainingTypeName => ref FullClassName;
+    internal ref bool IsNonStatic => ref IsStatic;
+    internal ref bool IsPartialStub => ref IsProtected;
+    internal ref bool IsMethod => ref IsValueType;
+    internal ref TypeDescriptor ReturnType => ref DeclaredType;
+    internal MemberDeclaration Duplicate => Clone;
 
     /// <summary>
     /// A shallow copy: PointerDimensions, Modifiers and DeclaredType are shared with the original,
@@ -1326,6 +1337,14 @@ class VariableDeclaration
     internal ref bool z_a1267 => ref IsReadOnly;
     internal ref TypeDescriptor z_a1269 => ref Type;
     internal ref int LineIndex => ref Line;
+    // SharedProjectHelper's names (VariableDeclInfo there), as for MemberDeclaration.
+    internal ref string InitialName => ref NamespaceName;
+    internal ref string ContainingTypeName => ref ClassName;
+    internal ref string FullContainingTypeName => ref FullClassName;
+    internal ref bool IsNonStatic => ref IsStatic;
+    internal ref bool IsPartialStub => ref IsProtected;
+    internal ref TypeDescriptor TypeUse => ref Type;
+    internal VariableDeclaration Duplicate => Clone;
 
     /// <summary>
     /// Line is not copied, so clones always have line 0, and Type is shared with the original.

@@ -318,7 +318,7 @@ namespace CSharpConverter
                 int parentCount = StringUtilities.CountOccurrences(relProjectPath[i], "..", false);
                 if (parentCount >= depth)
                 {
-                    MessageBoxHelper.ShowError("The target path must be long enough to contain the relative paths of the converted files (original file: " + convertedFilenames[i] + ").");
+                    ConversionNotes.ShowError("The target path must be long enough to contain the relative paths of the converted files (original file: " + convertedFilenames[i] + ").");
                     return false;
                 }
             }
@@ -351,7 +351,7 @@ namespace CSharpConverter
             int cur = -1;
             while ((cur = StringUtilities.IndexOf(projectText, "Include=", cur + 1, false, false)) > -1)
             {
-                string elementName = ProjectFileParser.GetLastTagName(projectText.Substring(0, cur));
+                string elementName = StringFunctions.GetLastWord(projectText.Substring(0, cur));
                 if (elementName != "Reference" && elementName != "Import" && elementName != "AppDesigner" && elementName != "ProjectReference" && elementName != "BootstrapperPackage")
                 {
                     // first points one character past "Include=", just after the expected opening
@@ -1139,7 +1139,7 @@ namespace CSharpConverter
         /// </summary>
         internal static string FullPath(string filename, string targetPath, string path, bool create)
         {
-            string file = StringUtilities.CleanRedundantChars(filename, Globals.targetExtension, Globals.targetExtension1, true, false, false);
+            string file = StringFunctions.GetReplacedWord(filename, Globals.targetExtension, Globals.targetExtension1, true, false, false);
             if (path == null || path.Length == 0)
             {
                 return targetPath + "\\" + file;

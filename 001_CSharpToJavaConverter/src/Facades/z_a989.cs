@@ -29,6 +29,7 @@ internal static class z_a989
 	internal static string z_a1025(string keyword) => TargetLanguage.GetKeywordEquivalent(keyword);
 	internal static void z_a1027(string declaration, out string name, out string returnType) => TargetLanguage.ParseDelegateDeclaration(declaration, out name, out returnType);
 	internal static bool z_a1028(string declaration, string typeName, out bool isStatic) => TargetLanguage.IsDelegate(declaration, typeName, out isStatic);
+	internal static bool z_a1028(string declaration, string typeName, out bool isStatic, out string fullName) => TargetLanguage.IsDelegate(declaration, typeName, out isStatic, out fullName);
 	internal static bool z_a1030(string typeName) => TargetLanguage.IsTypeParameter(typeName);
 	internal static bool z_a1032(string code) => TargetLanguage.IsStaticReference(code);
 	internal static AssemblyMemberReturnsType z_a1033 => TargetLanguage.MemberReturnsTypeHandler;

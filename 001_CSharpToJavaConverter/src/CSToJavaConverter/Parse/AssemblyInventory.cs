@@ -574,6 +574,17 @@ namespace CSToJavaConverter.Parse
 		internal void z_a895(ref string data, bool extended, string valueTypes, string valueTypesSplitByNamespace, StringBuilder stringBuilder, List<string> list, ref int ptr, ref bool backInTime) => ConvertProperties(ref data, extended, valueTypes, valueTypesSplitByNamespace, stringBuilder, list, ref ptr, ref backInTime);
 		internal void z_a896(ref string data, bool extended, string valueTypes, string valueTypesSplitByNamespace, StringBuilder stringBuilder, List<string> list, ref int ptr, ref bool backInTime) => ConvertFields(ref data, extended, valueTypes, valueTypesSplitByNamespace, stringBuilder, list, ref ptr, ref backInTime);
 		internal void z_a897(string namespaceName, string typeName, string data, string pattern) => RegisterMembers(namespaceName, typeName, data, pattern);
+		// The _g build's names (through _g119: AssemblyInfoHelper and LanguageSettings), by what
+		// TargetLanguage asks of these inventories at the same places.
+		internal bool _g62(string path, bool includesAssembly) => AddAssembly(path, includesAssembly);
+		internal bool _g72(string memberName, string typeName) => ReturnsType(memberName, typeName);
+		internal bool ElvaLin_g80(string code) => ContainsEnumType(code);
+		internal bool _g82(string name) => IsEnum(name);
+		internal bool _g84(string simpleName) => IsStruct(simpleName);
+		internal bool _g87(string name) { bool isStatic; return IsDelegate(name, out isStatic); }
+		internal bool _g102(string name, out bool isStatic) => FindProperty(name, out isStatic);
+		internal bool _g102(string name, out bool isStatic, out string fullName) => FindProperty(name, out isStatic, out fullName);
+		internal bool _g114(string typeName) => HasTypeEntries(typeName);
 
 		/// <summary>
 		/// Contains data about specific types within an assembly.
