@@ -233,7 +233,7 @@ internal static class CSharpToJavaContext
             settingsTypeArgs = null;
             Common.GetGenericClass(key, out settingsClassName, out settingsTypeParameters, out settingsTypeArgs);
 
-            if (NamespaceMatch.Test(fullClassName, settingsClassName))
+            if (QualifiedNameMatcher.MatchesTypeName(fullClassName, settingsClassName))
             {
                 bool mismatch = false;
                 // Generic and non-generic forms never match each other, and argument counts must
@@ -253,15 +253,15 @@ internal static class CSharpToJavaContext
 
                             // "?" in a rule accepts any type argument. Differing spellings still
                             // match when both name the same primitive type, for example a keyword
-                            // and its System alias, but two non-primitives (Void) never do.
+                            // and its System alias, but two non-primitives (None) never do.
                             if (settingsArgument != "?") // wildcard type
                             {
                                 if (settingsArgument != argument)
                                 {
-                                    CSPrimitiveType settingsPrimitiveType = CSTypeHelper.GetPrimitiveType(argument);
-                                    CSPrimitiveType primitiveType = CSTypeHelper.GetPrimitiveType(settingsArgument);
+                                    PrimitiveType settingsPrimitiveType = ExpressionTypes.GetPrimitiveType(argument);
+                                    PrimitiveType primitiveType = ExpressionTypes.GetPrimitiveType(settingsArgument);
 
-                                    if (settingsPrimitiveType == CSPrimitiveType.Void || settingsPrimitiveType != primitiveType)
+                                    if (settingsPrimitiveType == PrimitiveType.None || settingsPrimitiveType != primitiveType)
                                     {
                                         mismatch = true;
                                         break;
@@ -299,10 +299,10 @@ internal static class CSharpToJavaContext
                             {
                                 if (settingsArgument != argument)
                                 {
-                                    CSPrimitiveType settingsPrimitiveType = CSTypeHelper.GetPrimitiveType(argument);
-                                    CSPrimitiveType primitiveType = CSTypeHelper.GetPrimitiveType(settingsArgument);
+                                    PrimitiveType settingsPrimitiveType = ExpressionTypes.GetPrimitiveType(argument);
+                                    PrimitiveType primitiveType = ExpressionTypes.GetPrimitiveType(settingsArgument);
 
-                                    if (settingsPrimitiveType == CSPrimitiveType.Void || settingsPrimitiveType != primitiveType)
+                                    if (settingsPrimitiveType == PrimitiveType.None || settingsPrimitiveType != primitiveType)
                                     {
                                         mismatch = true;
                                         break;
@@ -343,7 +343,7 @@ internal static class CSharpToJavaContext
                     if (dotPos > -1)
                     {
                         noNamespaceName = fullClassName.Substring(dotPos + 1);
-                        if (NamespaceMatch.Test(noNamespaceName, fullClassName))
+                        if (QualifiedNameMatcher.MatchesTypeName(noNamespaceName, fullClassName))
                             item.Qualify(ref csCode, noNamespaceName);
                     }
                 }
@@ -366,7 +366,7 @@ internal static class CSharpToJavaContext
             if (ConverterSettings.SourceCodeType == CodeType.JavaCode)
                 origin = CodeOrigin.UserCode;
             else
-                origin = StringFunctions.StartsWith(fullClassName, "System.") ? CodeOrigin.SystemCode : CodeOrigin.OtherCode;
+                origin = StringFunctions.StartsWith(fullClassName, "System.") ? CodeOrigin.SystemAssemblyCode : CodeOrigin.CustomAssemblyCode;
 
             foreach (ReplacementItem item in MemberReplacementsList[fullClassName])
             {

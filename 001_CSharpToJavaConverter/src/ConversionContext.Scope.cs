@@ -1,5 +1,6 @@
-// The context of the type being converted under the names MemberLookup (ExtensionMethods_cs.out.cs)
-// and SharedProjectHelper read it by; each member calls TypeInfo_2. The current type's name is its
+// The context of the type being converted under the names MemberLookup (ExtensionMethods_cs.out.cs),
+// SharedProjectHelper and CSharpTests read it by; each member calls TypeInfo_2, or the type scans
+// (CodeDetails) and TargetLanguage for the source language, delegates and interfaces. The current type's name is its
 // key, qualified by namespace and enclosing types; its scope is that key without the type itself.
 internal partial class ConversionContext
 {
@@ -8,6 +9,9 @@ internal partial class ConversionContext
     internal static string CurrentInitialName => TypeInfo_2.FullNamespace;
     internal static int NamespaceDepth => TypeInfo_2.NamespaceCount;
     internal static int CurrentTypeParameterCount => TypeInfo_2.TypeParameters.Count;
+    internal static CodeLanguage Language => TargetLanguage.SourceCodeType;
+    internal static bool IsDelegateType(string typeName, int typeArgumentCount) => CodeDetails.IsDelegate(typeName, typeArgumentCount);
+    internal static bool IsInterfaceName(string typeName) => TargetLanguage.IsInterface(typeName);
 
     /// <summary>
     /// The enclosing types of the current type, outermost first, e.g. "Outer" inside Outer.Inner;

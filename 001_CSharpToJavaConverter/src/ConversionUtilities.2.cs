@@ -74,10 +74,18 @@ internal static partial class ConversionUtilities
     /// <summary>
     /// -1 is the Win32 value for "the parent process", so console output goes to the window the
     /// tool was started from. The result is ignored: with no parent console this does nothing.
+    /// Where kernel32 has no AttachConsole (Mono off Windows), the program already writes to the
+    /// console it was started from.
     /// </summary>
     internal static void AttachToParentConsole()
     {
-        AttachConsole(-1);
+        try
+        {
+            AttachConsole(-1);
+        }
+        catch (EntryPointNotFoundException)
+        {
+        }
     }
 
     internal static bool ContainsOperator(string line)

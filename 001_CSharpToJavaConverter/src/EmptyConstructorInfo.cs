@@ -85,5 +85,19 @@ internal class EmptyConstructorInfo
 	internal ref string _a387 => ref Directory;
 	internal ref Encoding _a388 => ref Encoding;
 	internal void _a390(string declaration, string typeParameters, string constraints, List<string> headerLines, string baseClass, string baseTypes, List<string> lines) => AddPart(declaration, typeParameters, constraints, headerLines, baseClass, baseTypes, lines);
+	internal ref string _g532 => ref Declaration;
+	internal ref string _g533 => ref TypeParameters;
+	internal ref string _g534 => ref Constraints;
+	internal ref List<string> Copyright_LorriVik_g535 => ref HeaderLines;
+	// The usings written inside the namespaces: this version keeps the usings among the header
+	// lines, written before the namespaces, so there are none.
+	internal List<string> _g536 => new List<string>();
+	internal ref string _g537 => ref BaseClass;
+	internal ref List<string> _g538 => ref BaseTypes;
+	internal ref List<string> _g539 => ref Lines;
+	internal ref Stack<string> Copyright_LorriVik_g540 => ref Namespaces;
+	internal ref TypeKind _g541 => ref Kind;
+	internal ref string _g542 => ref Directory;
+	internal ref Encoding _g543 => ref Encoding;
 	internal void z_a217(string declaration, string typeParameters, string constraints, List<string> headerLines, string baseClass, string baseTypes, List<string> lines) => AddPart(declaration, typeParameters, constraints, headerLines, baseClass, baseTypes, lines);
 }

@@ -335,6 +335,7 @@ internal enum HelperClass : int
     CharacterLists = 13,
     DateHelper = 14,
     StringHelper = 15,
+    DotNetToJavaStringHelper = StringHelper,
     CSharpToJavaTryParseHelper = 16,
     CSharpToJavaEventSimulation = 17,
     FloatingPointToIntegerHelper = 18,

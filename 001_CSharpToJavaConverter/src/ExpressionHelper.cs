@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// The name some callers use for the expression parsing members of ParsingHelper; each member calls the existing one.
 /// </summary>
@@ -19,4 +21,5 @@ internal static class ExpressionHelper
     internal static string GetObjectInstance(string code, int index) { return StringFunctions.GetPrecedingExpression(code, index, false); }
     internal static bool IsSimpleExpression(string text) { return CSharpToVBConverter.TypeParsing.IsQualifiedIdentifier(text); }
     internal static string RemoveOuterParentheses(string text) { ExpressionTypes.StripOuterParentheses(ref text); return text; }
+    internal static void AdjustBlockStart(List<string> lines, int bodyIndex) { BlockHelper.AddMissingBraces(lines, bodyIndex - 1); }
 }

@@ -6,3 +6,6 @@ global using ElvaLin_g775 = Copyright_LorriVik_g775;
 // (lib2) The progress pane under the name SystemReferencer uses.
 global using CSThreadedClass = ctlBrowseConvertProgress;
 global using CodeConverter = ConvertCSharpToJava;
+global using CSVariable = FieldData;
+global using ImportCollection = SourceFileIdentifier;
+global using Copyright_LorriVik_g720 = SourceFileIdentifier;

@@ -343,6 +343,7 @@ global using SourceLanguageType = CodeLanguage;
 
 // Type scans and SharedProjectHelper's records (issues 9 and 10, ctx2)
 global using TypeDeclInHierarchInfo = z_a1302;
+global using z_a386 = OperatorOverload;
 
 // Expressions, member and library calls, type names (issue 11)
 // (lib2: assembly references and type knowledge)
@@ -361,3 +362,9 @@ global using ConversionMessage = MessageDefinition;
 // Project and folder conversion, history and command line (issue 16)
 global using ProjectType = SourceKind;
 global using _a939 = SystemReferenceItem;
+
+// Member replacements: the rule record and its lookup arguments under their other names (issue 15, repl)
+global using z_a475 = ReplacementItem;
+global using MethodJavaNameAndCSharpName = ReplacementItem;
+global using LocalTypeInformation = UsingTypeAlias;
+global using AbstractMemberModel = OperatorOverload;

@@ -2,7 +2,7 @@
 /// One member replacement rule of a class: the member it replaces, which uses of it it applies to
 /// (instance, static or constructor calls) and what it puts in their place.
 /// </summary>
-internal class ReplacementItem
+internal partial class ReplacementItem
 {
 	internal string original;
 	internal bool instanceMethodReplacement;
@@ -42,4 +42,12 @@ internal class ReplacementItem
 			return (ReplacementItem)MemberwiseClone();
 		}
 	}
+
+	// Other names the callers use for the fields above (JavaType's MethodJavaNameAndCSharpName):
+	// the member, the method flag, the instance flag, the replacement and the argument count.
+	internal ref string CSharpName => ref original;
+	internal ref bool IsStatic => ref staticMethodReplacement;
+	internal ref bool IsUncertain => ref instanceMethodReplacement;
+	internal ref string JavaName => ref replaceWith;
+	internal ref int ParameterCount => ref ctorOverloadArgCount;
 }

@@ -48,4 +48,16 @@ internal class SourceFileIdentifier
         }
         return result;
     }
+
+    // Other names the callers use for this class's flags and its import lines: the main pass's
+    // (ImportCollection) and those of the _g524 (_g786) and _g462 (Copyright_LorriVik_g720) builds.
+    internal ref bool UsesSwing => ref UsesSwingTypes;
+    internal ref bool HasPendingImports => ref UsesUtilTypes;
+    internal ref bool _g787 => ref UsesSwingTypes;
+    internal ref bool _g788 => ref UsesUtilTypes;
+    internal ref bool _g789 => ref UsesNioFileTypes;
+    internal ref bool _g721 => ref UsesSwingTypes;
+    internal ref bool _g722 => ref UsesUtilTypes;
+    internal ref bool _g723 => ref UsesNioFileTypes;
+    internal string GetImportStatements(StringBuilder output) => GetImportsString(output);
 }

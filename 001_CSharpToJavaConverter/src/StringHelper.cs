@@ -1788,4 +1788,5 @@ internal static class StringHelper
 	internal static void ReplaceWithNoCase(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
 	internal static string[] SplitOutsideStrings(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
 	internal static string ToLanguageKeyword(string word) { return StringHelper.CapitalizeFirst(word); }
+	internal static string ReplaceBracketContents(string text, string keptChars) { return StringHelper.KeepOnly(text, keptChars); }
 }

@@ -38,4 +38,6 @@ internal static class Support
     internal static bool IsInsideStringLiteral(string text, int index) { return StringFunctions.IsInStringLiteral(text, index); }
     internal static bool IsWithinDelimiters(string text, int index, BracketType bracket) { return StringFunctions.IsInsideBrackets(text, index, bracket); }
     internal static string[] SplitLines(string text) { return StringFunctions.SplitLines(text); }
+    internal static string InsertedLineMarker { get { return StringFunctions.StoredText; } }
+    internal static string ReplaceBracketGroups(string text, string keptChars) { return StringFunctions.KeepOnlyChars(text, keptChars); }
 }

@@ -39,6 +39,7 @@ internal static class TextSearch
     internal static int indexOfChar(string inputString, char c, int offset) { return LorriVik.ExtensionMethods.IndexOf(inputString, c, offset); }
     internal static int lastIndexOf(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
     internal static string NewLine { get { return StringFunctions.NewLine; } }
+    internal static string TranslateKeyword(string keyword) { return TargetLanguage.ConvertTypeName(keyword); }
     internal static string RemoveWhitespace(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }
     internal static int FindExpressionStart(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }
     internal static int FindStartBefore(string inputString, string substring, int offset) { return LorriVik.ExtensionMethods.LastIndexOf(inputString, substring, offset); }

@@ -902,4 +902,31 @@ internal class TypeInfo
 				z_a1125.z_a1184 + field.z_a200);
 		}
 	}
+
+	// Other names the callers use for the members above: the z_a build's numbers of this class
+	// (the symbol collector z_a1309 reads a member's declared type by them), the names
+	// SharedProjectHelper gives the declared type of a method or variable, and the readable symbol
+	// table's TypeName. z_a1254 is the type as written in a declaration.
+	internal ref string z_a1207 => ref TranslatedType;
+	internal ref string z_a1208 => ref OriginalType;
+	internal ref string z_a206 => ref GenericArguments;
+	internal ref string z_a1212 => ref OriginalGenericArguments;
+	internal ref bool z_a1213 => ref IsArray;
+	internal ref string z_a1214 => ref ArrayText;
+	internal ref string z_a1219 => ref MatchPattern;
+	internal ref bool z_a1220 => ref HasDefaultValue;
+	internal ref string z_a1221 => ref DefaultValue;
+	internal ref List<z_a386> z_a1222 => ref OperatorOverloads;
+	internal ref bool z_a1223 => ref IsGeneric;
+	internal ref bool z_a1225 => ref IsNullable;
+	internal ref bool z_a1227 => ref IsEnum;
+	internal ref bool z_a1231 => ref IsBigDecimal;
+	internal ref bool z_a1248 => ref IsNumeric;
+	internal string z_a1254 => TranslatedType + GenericArguments + ArrayText;
+	internal void z_a1256(ref string line, string variableName, bool isDeclaration, ref int start, ref int end, bool isAssignment, StringBuilder extraLines, ref bool modified) => Translate(ref line, variableName, isDeclaration, ref start, ref end, isAssignment, extraLines, ref modified);
+	internal ref string ToNotation => ref TranslatedType;
+	internal ref string Decorations => ref GenericArguments;
+	internal ref string ArrayCreate => ref ArrayText;
+	internal ref bool IsGenericType => ref IsGeneric;
+	internal ref string TypeName => ref OriginalType;
 }

@@ -5,4 +5,7 @@ internal class UsingTypeAlias
 {
 	internal string className;
 	internal string typeArguments;
+
+	// The name JavaType reads the class name under (its LocalTypeInformation).
+	internal ref string CSharpName => ref className;
 }

@@ -176,6 +176,8 @@ internal static class _g1236
 		if (!isGroupConversion)
 			_g996._g1004();
 
+		ProjectConverter.Reset();
+
 		try
 		{
 			ProjectConverter.ConvertProject(sourceFolder, projectFile, targetFolder, out lineCount, AppUI._g1598, projectFiles, convertedFiles, isGroupConversion, groupHelperFolder);

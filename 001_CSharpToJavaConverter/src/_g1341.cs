@@ -23,4 +23,5 @@ internal static class _g1341
     internal static ControlBlockType _g1393(string line, ConversionState state) { return CSharpToJavaConverter.ParsingHelper.GetParentBlockType(line, state); }
     internal static void _g1394(ref string line, ControlBlockType blockType, System.Text.StringBuilder output, string declaration, List<string> lines, int lineIndex, ref bool inserted, string assignment) { CSharpToJavaConverter.ParsingHelper.InsertBeforeStatement(ref line, blockType, output, declaration, lines, lineIndex, ref inserted, assignment); }
     internal static void ElvaLin_g1395(ref string line, ControlBlockType blockType, List<string> lines, int lineIndex, string statement, string assignmentType, ref bool appended) { CSharpToJavaConverter.ParsingHelper.InsertAfterStatement(ref line, blockType, lines, lineIndex, statement, assignmentType, ref appended); }
+    internal static string _g1398(string text, int memberIndex) { return CSharpToJavaConverter.ParsingHelper.GetOperandBefore(text, memberIndex - 1); }
 }

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The line and type parsing helpers under a _g build name (ParsingHelper order); each member calls ParsingHelper.
+/// The line and type parsing helpers under a _g build name (ParsingHelper order); each member calls ParsingHelper,
+/// except _g1528, the count of type arguments, which GenericTypeIndexing holds.
 /// </summary>
 internal static class _g1477
 {
@@ -21,4 +22,5 @@ internal static class _g1477
     internal static string _g1519(string text, int index) { return CSharpToJavaConverter.ParsingHelper.GetOperandBefore(text, index); }
     internal static string Copyright_LorriVik_g1520(string text, int index) { return CSharpToJavaConverter.ParsingHelper.GetOperandAfter(text, index); }
     internal static string ElvaLin_g1520(string text, int index) { return CSharpToJavaConverter.ParsingHelper.GetOperandAfter(text, index); }
+    internal static int _g1528(string typeArguments) { return JavaConverter.GenericTypeIndexing.GetTypeArgumentCount(typeArguments); }
 }

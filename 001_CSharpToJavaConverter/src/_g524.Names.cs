@@ -16,6 +16,7 @@ internal static partial class _g524
     internal static List<string> ListTypes { get { return ListTypeNames; } }
     internal static List<string> DictionaryTypes { get { return DictionaryTypeNames; } }
 
+    private static bool _g578(string formatArgument) { return MemberConversion.IsNumericFormatSpecifier(formatArgument); }
     internal static string _g574(string encoding) { return MemberConversion.GetJavaCharset(encoding); }
     internal static void _m32(string line, int arrowIndex, out List<string> bodyLines) { GetLambdaBody(line, arrowIndex, out bodyLines); }
     internal static void _m33(string line, int newIndex, out string argument, out bool needsWrapper, out int openParen, out int closeParen, out bool isLambda) { ParseConstructorArgument(line, newIndex, out argument, out needsWrapper, out openParen, out closeParen, out isLambda); }

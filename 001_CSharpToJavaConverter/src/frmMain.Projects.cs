@@ -30,15 +30,18 @@ partial class frmMain
 		this.ctlFolderConvert.Dock = DockStyle.Top;
 		this.ctlFolderHistory.Dock = DockStyle.Fill;
 
+		// The progress widgets are hidden before the panes go on the tabs: Mono does not lay out
+		// hidden controls, so they keep the size they were designed with instead of the one of a
+		// tab not yet laid out.
+		this.ctlProjectConvert.SetProjectProperties(ProjectType.FileSource, TargetLanguage.SourceLanguageName + " Project:", TargetLanguage.TargetLanguageName + " Folder:");
+		this.ctlFolderConvert.SetProjectProperties(ProjectType.FolderSource, TargetLanguage.SourceLanguageName + " Folder:", TargetLanguage.TargetLanguageName + " Folder:");
+
 		// The pane docked at the top is added last, so it is laid out before the history fills the
 		// rest of the tab.
 		this.tabProject.Controls.Add(this.ctlProjectHistory);
 		this.tabProject.Controls.Add(this.ctlProjectConvert);
 		this.tabFolder.Controls.Add(this.ctlFolderHistory);
 		this.tabFolder.Controls.Add(this.ctlFolderConvert);
-
-		this.ctlProjectConvert.SetProjectProperties(ProjectType.FileSource, "Original " + TargetLanguage.SourceLanguageName + " Project:", "Converted " + TargetLanguage.TargetLanguageName + " Project:");
-		this.ctlFolderConvert.SetProjectProperties(ProjectType.FolderSource, "Original " + TargetLanguage.SourceLanguageName + " Source:", "Converted " + TargetLanguage.TargetLanguageName + " Results:");
 		this.ctlProjectHistory.Initialize(this, this.ctlProjectConvert, true);
 		this.ctlFolderHistory.Initialize(this, this.ctlFolderConvert, false);
 

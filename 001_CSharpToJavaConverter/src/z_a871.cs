@@ -8,5 +8,5 @@ internal class z_a871
 	internal bool z_a874;
 	internal string z_a875;
 	internal bool z_a877;
-	internal TypeDescriptor z_a878;
+	internal TypeInfo z_a878;
 }

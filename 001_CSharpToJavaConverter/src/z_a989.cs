@@ -1119,7 +1119,7 @@ partial class MemberDeclaration
     internal int NullableDimensions = 0;
     internal PointerDimension[] PointerDimensions = null;
     internal TypeModifiers Modifiers = null;
-    internal TypeDescriptor DeclaredType = new TypeDescriptor();
+    internal TypeInfo DeclaredType = new TypeInfo();
 
     private MemberDeclaration()
     {
@@ -1129,7 +1129,7 @@ partial class MemberDeclaration
         string className,
         string namespaceName,
         bool isParameter,
-        TypeDescriptor declaredType,
+        TypeInfo declaredType,
         bool isPublic,
         bool isProtected,
         bool isValueType,
@@ -1208,7 +1208,7 @@ partial class MemberDeclaration
     internal ref string z_a1075 => ref ClassName;
     internal ref string z_a1262 => ref FullClassName;
     internal ref bool z_a457 => ref IsParameter;
-    internal ref TypeDescriptor z_a878 => ref DeclaredType;
+    internal ref TypeInfo z_a878 => ref DeclaredType;
     internal ref bool z_a1266 => ref IsProtected;
     internal ref bool z_a458 => ref IsValueType;
     internal ref bool z_a456 => ref IsReference;
@@ -1229,7 +1229,7 @@ partial class MemberDeclaration
     internal ref bool IsNonStatic => ref IsStatic;
     internal ref bool IsPartialStub => ref IsProtected;
     internal ref bool IsMethod => ref IsValueType;
-    internal ref TypeDescriptor ReturnType => ref DeclaredType;
+    internal ref TypeInfo ReturnType => ref DeclaredType;
     internal MemberDeclaration Duplicate => Clone;
 
     /// <summary>
@@ -1279,7 +1279,7 @@ class VariableDeclaration
     internal bool IsProtected = false;
     internal bool IsReadOnly = false;
     internal int Line = 0;
-    internal TypeDescriptor Type = new TypeDescriptor();
+    internal TypeInfo Type = new TypeInfo();
 
     private VariableDeclaration()
     {
@@ -1320,7 +1320,7 @@ class VariableDeclaration
         IsConstant = isConstant;
         // The type records the current file path at construction, so declarations must be created
         // while their own file is current.
-        Type = new TypeDescriptor(
+        Type = new TypeInfo(
             typeName,
             CurrentFile.Path,
             typeArguments,
@@ -1335,7 +1335,7 @@ class VariableDeclaration
     internal ref bool z_a1265 => ref IsPublic;
     internal ref bool z_a1266 => ref IsProtected;
     internal ref bool z_a1267 => ref IsReadOnly;
-    internal ref TypeDescriptor z_a1269 => ref Type;
+    internal ref TypeInfo z_a1269 => ref Type;
     internal ref int LineIndex => ref Line;
     // SharedProjectHelper's names (VariableDeclInfo there), as for MemberDeclaration.
     internal ref string InitialName => ref NamespaceName;
@@ -1343,7 +1343,7 @@ class VariableDeclaration
     internal ref string FullContainingTypeName => ref FullClassName;
     internal ref bool IsNonStatic => ref IsStatic;
     internal ref bool IsPartialStub => ref IsProtected;
-    internal ref TypeDescriptor TypeUse => ref Type;
+    internal ref TypeInfo TypeUse => ref Type;
     internal VariableDeclaration Duplicate => Clone;
 
     /// <summary>

@@ -307,9 +307,9 @@ namespace CSharpConverter
         /// </summary>
         internal static bool IsTargetPathLongEnough(string targetPath, List<string> convertedFilenames, List<string> relProjectPath)
         {
-            // depth is the number of backslashes in the target path. For example, "C:\Out\Proj"
-            // gives 2.
-            int depth = targetPath.Split('\\').Length - 1;
+            // depth is the number of folder separators in the target path. For example,
+            // "C:\Out\Proj" gives 2, and "/home/Out/Proj" 3.
+            int depth = targetPath.Split('\\', Path.DirectorySeparatorChar).Length - 1;
             for (int i = 0; i < convertedFilenames.Count; i++)
             {
                 // Every ".." in a file's relative folder climbs one level above the target. With

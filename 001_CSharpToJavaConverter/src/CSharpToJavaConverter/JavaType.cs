@@ -602,10 +602,9 @@ namespace CSharpToJavaConverter
 		internal ref bool z_a1223 => ref IsGeneric;
 		internal ref bool z_a1225 => ref IsNullable;
 		internal ref bool z_a1227 => ref IsEnum;
-		internal ref string ToNotation => ref JavaTypeName;
-		internal ref string Decorations => ref TypeArguments;
-		internal ref string ArrayCreate => ref ArraySuffix;
-		internal ref bool IsGenericType => ref IsGeneric;
+		internal ref bool _g1832 => ref IsIterator;
+		internal ref string _g1802 => ref CSharpTypeName;
+		internal ref string _g1804 => ref TypeArguments;
 		internal void ConvertAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void ConvertMemberAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void _g2221(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);

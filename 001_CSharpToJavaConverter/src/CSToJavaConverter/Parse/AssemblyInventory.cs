@@ -589,7 +589,7 @@ namespace CSToJavaConverter.Parse
 		/// <summary>
 		/// Contains data about specific types within an assembly.
 		/// </summary>
-		private class AssemblyData
+		internal class AssemblyData
 		{
 		    private bool passedPreprocessor;
             private Assembly assembly;
@@ -660,6 +660,23 @@ namespace CSToJavaConverter.Parse
 			{
 				get { return _strAssemblyName; }
 			}
+
+			/// <summary>
+			/// An entry named before its assembly is loaded (the _g build's framework list): the
+			/// assembly is set later, when it is loaded in the domain.
+			/// </summary>
+			internal AssemblyData(string assemblyName, string fullName)
+			{
+				passedPreprocessor = true;
+				_strAssemblyName = assemblyName;
+				assemblyPhysicalName = fullName;
+			}
+
+			// The _g build's names of the members above (_g1593, as AssemblyInfoHelper uses it).
+			internal void _g1599(Assembly loadedAssembly) => assembly = loadedAssembly;
+			internal string _g1601 => AssemblyName;
+			internal bool _g1603() => addTypes();
+			internal bool _g1604() => ProcessMembers();
 
 			internal bool ReturnsType(string memberName, string typeName)
             {

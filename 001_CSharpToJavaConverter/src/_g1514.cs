@@ -1,0 +1,8 @@
+/// <summary>
+/// ConversionUtilities under the name ParsingHelper's build uses (as _g1781 in another build, 30
+/// lower): _g1544 IndentString.
+/// </summary>
+internal static class _g1514
+{
+	internal static string _g1544 { get => ConversionUtilities.IndentString; set => ConversionUtilities.IndentString = value; }
+}
