@@ -13,6 +13,7 @@ internal enum CodeLanguage : int
     VB = VBCode,
     VBNet = VBCode,
     MainForm_Organize = VBCode,
+    Commented = VBCode,
     // Another build's name of CSharpCode.
     CSharp = CSharpCode,
 }
@@ -61,6 +62,10 @@ internal enum CodeOrigin : int
     UserCode = 0,
     CustomAssemblyCode = 1,
     SystemAssemblyCode = 2,
+    // AssemblyInventory's names (InventorySource): an assembly loaded from a reference, and one of
+    // the framework (passed through the preprocessor).
+    Loaded = CustomAssemblyCode,
+    Preprocessed = SystemAssemblyCode,
 }
 
 internal enum ProjectGrouping : int

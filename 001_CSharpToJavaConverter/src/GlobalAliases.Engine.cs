@@ -20,3 +20,9 @@ global using _g1862 = FieldData;
 global using GenericMethodData = ExplicitImplementation;
 global using _g786 = SourceFileIdentifier;
 global using MessagePrefixes = CommentMarkers;
+// Engine driver and member tracker (issues 9 and 10, drv2), waiting for their types to join the build.
+global using ElvaLin_g125 = Copyright_LorriVik_g125;
+global using ElvaLin_g1650 = Copyright_LorriVik_g1650;
+global using ElvaLin_g1270 = Copyright_LorriVik_g1270;
+global using _g1881 = MethodData;
+global using JavaOptions = JavaTargetOptions;

@@ -9,3 +9,5 @@ global using CodeConverter = ConvertCSharpToJava;
 global using CSVariable = FieldData;
 global using ImportCollection = SourceFileIdentifier;
 global using Copyright_LorriVik_g720 = SourceFileIdentifier;
+global using HelperClassRegistry = HelperClassUsage;
+global using TargetOptions = ConversionOptions;

@@ -7,6 +7,7 @@ global using z_a1088 = ConversionState;
 global using MethodReturnConverter = TargetType;
 global using z_a1074 = TypeContext;
 global using _g1593 = CSToJavaConverter.Parse.AssemblyInventory.AssemblyData;
+global using MemberDeclInfo = MemberData;
 global using _g331 = BlockTracker;
 global using _a377 = EmptyConstructorInfo;
 global using z_a204 = EmptyConstructorInfo;

@@ -346,6 +346,10 @@ global using TypeDeclInHierarchInfo = z_a1302;
 global using z_a386 = OperatorOverload;
 
 // Expressions, member and library calls, type names (issue 11)
+// (lib3: the _g524 build's delegate record; the helper-class kind MemberConversions names)
+global using _g2088 = _g2263;
+global using _g1746 = _g2263;
+global using PrimitiveArrayKind = HelperClass;
 // (lib2: assembly references and type knowledge)
 global using _g1318 = SystemReferenceItem;
 global using ReferenceInfo = SystemReferenceItem;
@@ -354,6 +358,8 @@ global using _g32 = CodeLanguage;
 global using _g35 = CodeLanguage;
 global using CodeSubject = CodeLanguage;
 global using Copyright_LorriVik_g34 = CodeLanguage;
+// (lib4: the assembly inventory, its helpers and the type names of project types)
+global using InventorySource = CodeOrigin;
 
 // Final pass, helper classes, formatting pass and notes (issue 12)
 global using CommentTypeInfo = MessageDefinition;
@@ -368,3 +374,7 @@ global using z_a475 = ReplacementItem;
 global using MethodJavaNameAndCSharpName = ReplacementItem;
 global using LocalTypeInformation = UsingTypeAlias;
 global using AbstractMemberModel = OperatorOverload;
+
+// Engine driver and member tracker (issues 9 and 10, drv2)
+global using _g192 = LineType;
+global using _g1651 = CodeLanguage;

@@ -331,6 +331,8 @@ internal static class JavaTargetOptions
 	internal static bool UnsignedTypeToLargerSignedType { get => UnsignedTypesToNextLargerSignedType; set => UnsignedTypesToNextLargerSignedType = value; }
 	internal static bool ConvertUnsignedTypes => BitMaskUnsignedReferences || UnsignedTypesToNextLargerSignedType;
 	internal static bool LowerCasePackageNames => PackagesLowercase;
+	internal static string PackagePrefix => PackagesPrefix;
+	internal static bool SimplerImports => PackagesLowercase;
 	internal static bool LowCaseForFilesAndNamespacesKey { get => PackagesLowercase; set => PackagesLowercase = value; }
 	internal static bool UseSingleFileKey { get => FilePerType; set => FilePerType = value; }
 	internal static bool _g889 => FilePerType;

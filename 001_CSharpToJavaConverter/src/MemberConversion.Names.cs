@@ -24,4 +24,8 @@ internal static partial class MemberConversion
             ConvertStringMethod(ref code, code.Substring(expressionStart, 1 + closeParen - expressionStart), ref expressionStart, ref nextMemberPosition);
         }
     }
+
+    // The names _g524 (another piece of this class) uses for its string member and GetBytes steps.
+    internal static void _m26(ref string code) { ConvertStringMemberCalls(ref code); }
+    internal static void _m27(ref string code) { ConvertGetBytesCalls(ref code); }
 }

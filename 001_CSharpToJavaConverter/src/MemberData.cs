@@ -1,5 +1,6 @@
 /// <summary>
-/// A member data as AssemblyInventory uses it, with the fields its callers read and set.
+/// A property, field or method of an inventoried assembly type (AssemblyInventory), with the Java
+/// form of its type. SharedProjectHelper reads the same record as MemberDeclInfo.
 /// </summary>
 internal class MemberData
 {
@@ -12,10 +13,12 @@ internal class MemberData
 	internal string Namespace;
 	internal string PackageName;
 	internal string PackageNameConcat;
-	internal bool IsWritable;
-	internal string OwnerType;
-	internal object TypeData;
+	private TypeInfo typeData;
 
+	/// <summary>
+	/// The type parts are those AssemblyHelper.getArgumentType gives: the type's name, its generic
+	/// arguments and its array suffix.
+	/// </summary>
 	internal MemberData(string name, string xlatType2, bool isProtected, bool isStatic, string qualifiedName, bool canWrite, string namespaceName, string packageName, string packageNameConcat)
 	{
 		Name = name;
@@ -28,4 +31,25 @@ internal class MemberData
 		PackageName = packageName;
 		PackageNameConcat = packageNameConcat;
 	}
+
+	/// <summary>
+	/// The member's type, built on first use (most inventoried members are never looked at).
+	/// </summary>
+	internal TypeInfo TypeData
+	{
+		get
+		{
+			if (typeData == null)
+			{
+				typeData = new TypeInfo(XlatType2, Namespace, PackageName, PackageNameConcat, false);
+			}
+			return typeData;
+		}
+	}
+
+	// Other names the callers use for the fields above.
+	internal bool IsWritable => CanWrite;
+	internal string OwnerType => QualifiedName;
+	internal string ContainingTypeFullName => QualifiedName;
+	internal bool IsNonStatic => !IsStatic;
 }

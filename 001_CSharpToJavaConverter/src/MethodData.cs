@@ -59,4 +59,7 @@ internal class MethodData
 		IsOverloadGroup = isOverloadGroup;
 		Conflict = conflict;
 	}
+
+	// The name another build's callers (SpecialCases) use for the field above.
+	internal ref string _g524 => ref Name;
 }

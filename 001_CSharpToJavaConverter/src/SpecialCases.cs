@@ -50,7 +50,7 @@ internal static class SpecialCases
                     }
                 }
                 line = line.Substring(0, blockStart).TrimEnd() + ";";
-                lineType = _g192.FileLevelDeclaration;
+                lineType = _g192.FieldDeclaration;
             }
         }
     }
@@ -58,7 +58,7 @@ internal static class SpecialCases
     //Exception: await keyword has no equivalent
     internal static void CheckAwait(ref string line, _g192 lineType)
     {
-        if (lineType != _g192.None)
+        if (lineType != _g192.Other)
             return;
         int awaitIndex = -1;
         // Each "await" found is checked. Only the first one that g243 accepts raises the warning,

@@ -848,7 +848,7 @@ internal static class StatementConversionHelper
                                             MethodInfo method = type.GetMethod(methodName, _g456._g488);
                                             if (method != null && !method.IsPrivate && !method.IsAssembly && !method.IsSpecialName)
                                             {
-                                                ParameterInfo[] parameterInfos = method.GetParameters();
+                                                System.Reflection.ParameterInfo[] parameterInfos = method.GetParameters();
                                                 if (parameterInfos.Length != 0)
                                                 {
                                                     string argumentText = _g122._g123(line, openParen, _g121.Round);

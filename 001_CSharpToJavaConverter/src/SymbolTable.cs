@@ -24,6 +24,13 @@ internal static class SymbolTable
 	internal static bool IsIntegerVariable(string expression) => z_a1309.z_a1330(expression);
 	internal static bool IsIntegerMethod(string expression) => z_a1309.z_a1331(expression);
 	internal static bool IsProperty(string code, out bool isStatic) => z_a1309.z_a898(code, out isStatic);
+	// SharedProjectHelper's names (FrameworkTypeHelper's _a1663 at the same places): the known
+	// declared type, a variable's and a method's type parts, and their type names.
+	internal static bool IsKnownNamespace(string typeName) => z_a1309.z_a1345(typeName);
+	internal static bool GetQueryExpressionType(string expression, out string typeName, out string typeArguments, out string arraySuffix) => z_a1309.z_a258(expression, out typeName, out typeArguments, out arraySuffix);
+	internal static bool GetExpressionType(string expression, out string typeName, out string typeArguments, out string arraySuffix) => z_a1309.z_a257(expression, out typeName, out typeArguments, out arraySuffix);
+	internal static string GetLocalTypeName(string expression) => z_a1309.z_a1327(expression);
+	internal static string GetMemberTypeName(string expression) => z_a1309.z_a1355(expression);
 
 	internal static void ParseDimensions(string declaration, bool option, ref int parameterCount, ref int requiredCount, ref PointerDimension[] parameters) => z_a1309.z_a1346(declaration, option, ref parameterCount, ref requiredCount, ref parameters);
 }

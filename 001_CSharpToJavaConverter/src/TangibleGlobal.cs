@@ -4,6 +4,7 @@
 internal static class TangibleGlobal
 {
     internal static string NewLine { get { return StringFunctions.NewLine; } }
+    internal static string RemoveBracketContents(string text, string allowedChars) { return StringFunctions.KeepOnlyChars(text, allowedChars); }
     internal static bool EqualsIgnoreCase(string first, string second) { return StringFunctions.EqualsIgnoreCase(first, second); }
     internal static bool EndsWithMember(string inputString, string text) { return LorriVik.ExtensionMethods.EndsWith(inputString, text); }
     internal static int FindClosingBracket(string text, int openingIndex, BracketType bracket) { return StringFunctions.FindClosingBracket(text, openingIndex, bracket); }

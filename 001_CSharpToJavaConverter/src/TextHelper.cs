@@ -40,4 +40,5 @@ internal static class TextHelper
     internal static void ReplaceFirstKeyword(ref string text, string oldWord, string newWord, bool replaceAll, bool ignoreWordBoundary, bool caseSensitive) { StringFunctions.ReplaceUnqualifiedWord(ref text, oldWord, newWord, replaceAll, ignoreWordBoundary, caseSensitive); }
     internal static string[] Split(string text, char separator) { return StringFunctions.SplitOutsideGroups(text, separator); }
     internal static bool StartsWithText(string inputString, string text) { return LorriVik.ExtensionMethods.StartsWith(inputString, text); }
+    internal static bool IsConvertibleArgument(string expression) { return ExpressionTypes.IsStringExpression(expression); }
 }

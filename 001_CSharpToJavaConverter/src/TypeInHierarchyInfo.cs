@@ -13,7 +13,7 @@ internal class TypeInHierarchyInfo
 	internal List<string> IncludePackagesNeeded;
 	internal List<string> Members;
 	internal string NamespaceName;
-	internal List<object> Nesting;
+	internal Stack<string> Nesting;
 	internal string SourceFileName;
 	internal object TypeDef;
 }

@@ -64,7 +64,7 @@ internal static class CodeDetails
 		// A linear scan over all delegates, reached only after the direct lookups miss.
 		foreach (_g1741 key in delegates.Keys)
 		{
-			if (key._g1744 == parameterCount && _g1269._g1273(name, key._g1743))
+			if (key._g1744 == parameterCount && QualifiedNameMatcher.MatchesTypeName(name, key._g1743))
 			{
 				return true;
 			}
@@ -115,7 +115,7 @@ internal static class CodeDetails
 
 		foreach (_g1741 key in delegates.Keys)
 		{
-			if (key._g1744 == parameterCount && _g1269._g1273(name, key._g1743))
+			if (key._g1744 == parameterCount && QualifiedNameMatcher.MatchesTypeName(name, key._g1743))
 			{
 				return delegates[key];
 			}
@@ -213,7 +213,7 @@ internal static class CodeDetails
 
 		foreach (string flagsEnumName in flagsEnumNames.Keys)
 		{
-			if (_g1269._g1273(name, flagsEnumName))
+			if (QualifiedNameMatcher.MatchesTypeName(name, flagsEnumName))
 			{
 				return true;
 			}

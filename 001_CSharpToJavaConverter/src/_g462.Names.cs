@@ -72,4 +72,9 @@ internal static partial class _g462
         if (typeName == "System.Text.StringBuilder")
             ConvertStringBuilderMember(ref line, line.Substring(start, 1 + closeIndex - start), start, closeIndex + 1);
     }
+
+    /// <summary>
+    /// The file-system step under the name _g524 (another version of this class) reaches it by.
+    /// </summary>
+    internal static void ConvertFileSystemCalls(ref string code, Copyright_LorriVik_g720 conversionState) { _m22(ref code, conversionState); }
 }

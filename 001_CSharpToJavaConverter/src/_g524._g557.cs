@@ -455,10 +455,10 @@ using System;
 				TextHelper.ReplaceQualified(ref code, "System.Threading.Thread.Sleep", "Thread.sleep", true, false, true);
 				TextHelper.ReplaceQualified(ref code, "Thread.Sleep", "Thread.sleep", true, false, true);
 
-				// The CurrentThread.Sleep forms are rewritten only when no dependency option is
-				// set, and they must go before the CurrentThread rewrite below, which would
-				// otherwise turn them into Thread.currentThread().Sleep.
-				if (App.DependencyOption == App.ConversionOptionWithDependenciesIgnored.None)
+				// The CurrentThread.Sleep forms are rewritten only for VB source (as the other
+				// versions of this step do), and they must go before the CurrentThread rewrite below,
+				// which would otherwise turn them into Thread.currentThread().Sleep.
+				if (App._g36 == CodeLanguage.VBCode)
 				{
 					TextHelper.ReplaceWord(ref code, "System.Threading.Thread.CurrentThread.Sleep", "Thread.sleep", false, false, true);
 					TextHelper.ReplaceWord(ref code, "Thread.CurrentThread.Sleep", "Thread.sleep", false, false, true);

@@ -8,6 +8,9 @@ using System.Reflection;
 /// </summary>
 namespace CSToJavaConverter.Parse
 {
+    using ParameterInfo = System.Reflection.ParameterInfo;
+    using LookupScope = VariableScope;
+
     class AssemblyInventory
     {
         private bool excludeSystem;
