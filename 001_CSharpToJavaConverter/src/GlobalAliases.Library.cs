@@ -11,3 +11,5 @@ global using ImportCollection = SourceFileIdentifier;
 global using Copyright_LorriVik_g720 = SourceFileIdentifier;
 global using HelperClassRegistry = HelperClassUsage;
 global using TargetOptions = ConversionOptions;
+global using _g1657 = CSharpToJavaConverter.JavaType;
+global using _g2049 = FieldData;

@@ -350,6 +350,7 @@ global using z_a386 = OperatorOverload;
 global using _g2088 = _g2263;
 global using _g1746 = _g2263;
 global using PrimitiveArrayKind = HelperClass;
+global using _g1818 = BlockType;
 // (lib2: assembly references and type knowledge)
 global using _g1318 = SystemReferenceItem;
 global using ReferenceInfo = SystemReferenceItem;

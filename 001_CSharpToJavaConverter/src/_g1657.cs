@@ -1,6 +1,0 @@
-/// <summary>
-/// A member found in a type.
-/// </summary>
-internal class _g1657
-{
-}
