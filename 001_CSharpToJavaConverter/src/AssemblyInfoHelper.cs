@@ -1065,7 +1065,7 @@ internal static class AssemblyInfoHelper
 
 				writtenFileNames.Add(memberFileName);
 
-				_g687.Copyright_LorriVik_g690(memberFileName, sb.ToString(), typeFiles[fileName]._g543);
+				CommonUtility.WriteTextFile(memberFileName, sb.ToString(), typeFiles[fileName]._g543);
 			}
 		}
 

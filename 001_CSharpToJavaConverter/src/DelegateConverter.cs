@@ -843,7 +843,7 @@ internal static partial class DelegateConverter
             if (closeIndex > -1)
             {
                 int afterIndex = closeIndex + 1;
-                MethodCallConverter converter = new MethodCallConverter(className, "", "", false, new ConversionContext(), false, ConversionFlags.None);
+                MethodCallConverter converter = new MethodCallConverter(className, "", "", false, new GenericTypeIndexes(), false, ConversionFlags.None);
                 int unusedIndex = -1;
                 bool changed;
                 converter.convert(ref text, "", true, ref index, ref afterIndex, "", false, null, ref unusedIndex, null, out changed);

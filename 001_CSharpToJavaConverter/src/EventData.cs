@@ -10,7 +10,6 @@ internal class EventData
 	internal bool IsStatic;
 	internal bool IsPrivate;
 	internal bool IsProtected;
-	internal string Name;
 
 	internal EventData(string eventName, ListenerSignature listener, string delegateType, string declaringType, bool isStatic, bool isPrivate, bool isProtected)
 	{
@@ -22,4 +21,7 @@ internal class EventData
 		IsPrivate = isPrivate;
 		IsProtected = isProtected;
 	}
+
+	// Another name the callers use for the field above.
+	internal ref string Name => ref EventName;
 }

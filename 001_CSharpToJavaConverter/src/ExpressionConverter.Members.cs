@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 // The private members ExpressionConverter.cs calls; the other versions of this class hold them
-// under other names (_g462._g507, _g462._g521, _g462._m43).
+// under other names (_g462._g507, _g462._g521, _g706._m43).
 static partial class ExpressionConverter
 {
     /// <summary>
@@ -46,21 +46,10 @@ static partial class ExpressionConverter
 
     /// <summary>
     /// After a call on a value of typeName has been converted, converts the member chained after
-    /// the call as a member of the same type, so sb.Insert(0, a).Append(b) is converted whole.
-    /// startIndex is the start of the whole expression.
+    /// the call as a member of the same type, as _g706 does (so sb.Insert(0, a).Append(b) is
+    /// converted whole).
     /// </summary>
-    private static void AddUtilityImports(ref string item, string typeName, ref int startIndex, int memberAccessIndex)
-    {
-        int openParenIndex = item.IndexOf('(', memberAccessIndex);
-        if (openParenIndex == -1)
-            return;
-        int closeParenIndex = ParenthesisHelper.GetMatchingClosingParenthesisIndex(item, openParenIndex, GetMatchingParenthesisDirection.Round);
-        if (closeParenIndex == -1 || closeParenIndex + 1 >= item.Length || item[closeParenIndex + 1] != '.')
-            return;
-        string expression = item.Substring(startIndex, 1 + closeParenIndex - startIndex);
-        if (typeName == "System.Text.StringBuilder")
-            Convert_StringBuilder_MemberAccess(ref item, expression, startIndex, closeParenIndex + 1);
-    }
+    private static void AddUtilityImports(ref string item, string typeName, ref int startIndex, int memberAccessIndex) { _g706.ConvertCallResultMember(ref item, typeName, ref startIndex, memberAccessIndex); }
 
     private static string ConvertFormatString(string formatLiteral) { return LibraryConverter.ConvertFormatString(formatLiteral); }
 }

@@ -15,8 +15,8 @@ internal class ExternalMember
 	internal string Namespace;
 	internal int OverloadIndex;
 	internal int ParameterCount;
-	internal List<MethodParameter> Parameters;
-	internal string ReturnType;
+	internal List<ParameterInfo> Parameters;
+	internal ReturnTypeInfo ReturnType;
 	internal int TypeIndex;
-	internal object TypeReference;
+	internal MethodVariable TypeReference;
 }

@@ -50,4 +50,8 @@ internal class FieldData
 		Conflict = conflict;
 		SpecialType = specialType;
 	}
+
+	// Other names the callers use for the fields above (_g336's local-variable helpers).
+	internal ref string _g626 => ref Name;
+	internal ref int _g2238 => ref ScopeDepth;
 }

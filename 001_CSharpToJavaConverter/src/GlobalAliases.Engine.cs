@@ -26,3 +26,5 @@ global using ElvaLin_g1650 = Copyright_LorriVik_g1650;
 global using ElvaLin_g1270 = Copyright_LorriVik_g1270;
 global using _g1881 = MethodData;
 global using JavaOptions = JavaTargetOptions;
+global using _g2223 = FieldData;
+global using ParameterGenericData = ParameterInfo;

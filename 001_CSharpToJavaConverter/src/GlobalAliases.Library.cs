@@ -13,3 +13,6 @@ global using HelperClassRegistry = HelperClassUsage;
 global using TargetOptions = ConversionOptions;
 global using _g1657 = CSharpToJavaConverter.JavaType;
 global using _g2049 = FieldData;
+global using MethodCallConverter = CSharpToJavaConverter.JavaType;
+global using ConversionFlags = JavaStreamType;
+global using _g1983 = CSharpToJavaConverter.JavaType;

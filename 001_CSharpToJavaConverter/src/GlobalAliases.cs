@@ -349,6 +349,8 @@ global using z_a386 = OperatorOverload;
 // (lib3: the _g524 build's delegate record; the helper-class kind MemberConversions names)
 global using _g2088 = _g2263;
 global using _g1746 = _g2263;
+global using DelegateDefinition = _g2263;
+global using DelegateDetails = _g2263;
 global using PrimitiveArrayKind = HelperClass;
 global using _g1818 = BlockType;
 // (lib2: assembly references and type knowledge)
@@ -379,3 +381,5 @@ global using AbstractMemberModel = OperatorOverload;
 // Engine driver and member tracker (issues 9 and 10, drv2)
 global using _g192 = LineType;
 global using _g1651 = CodeLanguage;
+global using InsertionPoint = ControlBlockType;
+global using ConvertedTypeInfo = KnownType;

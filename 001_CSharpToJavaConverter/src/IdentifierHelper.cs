@@ -19,4 +19,5 @@ internal static class IdentifierHelper
     internal static string GetLeadingQualifiedName(string text) { return CSharpToVBConverter.TypeParsing.ParseForQualifiedIdentifier(text); }
     internal static string GetLeadingTypeName(string text) { return CSharpToVBConverter.TypeParsing.ParseForQualifiedIdentifier(text); }
     internal static string GetAttributeConstantName(string text) { return CSharpToVBConverter.TypeParsing.ParseForQualifiedIdentifier(text); }
+    internal static string getFirstWord(string text) { return CSharpToVBConverter.TypeParsing.ParseForQualifiedIdentifier(text); }
 }

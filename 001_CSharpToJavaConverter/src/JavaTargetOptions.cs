@@ -325,6 +325,7 @@ internal static class JavaTargetOptions
 	internal static bool FunctionalInterfaceAnnotationOption { get => FunctionalInterfaceAnnotation; set => FunctionalInterfaceAnnotation = value; }
 	internal static bool AddFunctionalInterfaceAnnotation => FunctionalInterfaceAnnotation;
 	internal static bool Copyright_LorriVik_g885 => FunctionalInterfaceAnnotation;
+	internal static bool UseLambdas => Settings.JavaLambdas;
 	internal static bool UnsignedTypeToSignedWithBitmasking { get => BitMaskUnsignedReferences; set => BitMaskUnsignedReferences = value; }
 	internal static bool BitMaskUnsignedReferencesOption { get => BitMaskUnsignedReferences; set => BitMaskUnsignedReferences = value; }
 	internal static bool UnsignedMasking => BitMaskUnsignedReferences;

@@ -159,6 +159,7 @@ internal static partial class Keywords
 	internal static string NothingKeyword => Nothing;
 	internal static string NewOperator => New;
 	internal static string NewArrayKeyword => New;
+	internal static string EventAddOperator => New;
 	internal static string SelfReference => This;
 	internal static string SwitchCase => Case;
 	internal static string Not => Operator;

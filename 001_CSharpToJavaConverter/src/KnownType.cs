@@ -12,12 +12,22 @@ internal class KnownType
 	internal TypeKind Kind;
 	internal List<string> TypeParameters;
 	internal string FullName = "";
+	/// <summary>
+	/// The operators the type overloads, as the member tracker records them from its operator
+	/// declarations.
+	/// </summary>
+	internal List<OperatorInfo> Operators;
 
 	internal KnownType(string name, TypeKind kind, List<string> typeParameters)
 	{
 		Name = name;
 		Kind = kind;
 		TypeParameters = typeParameters;
+	}
+
+	internal KnownType(string name, string fullName, TypeKind kind, List<string> typeParameters) : this(name, kind, typeParameters)
+	{
+		FullName = fullName;
 	}
 
 	// Other names the callers use for the fields above.

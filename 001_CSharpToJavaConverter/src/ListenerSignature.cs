@@ -3,12 +3,12 @@
 /// </summary>
 internal class ListenerSignature
 {
-	internal object TypeParameters;
-	internal object LambdaParameters;
+	internal string TypeParameters;
+	internal string LambdaParameters;
 	internal string InvokeSuffix;
-	internal string ReturnsValue;
+	internal bool ReturnsValue;
 
-	internal ListenerSignature(object typeParameters, object lambdaParameters, string invokeSuffix, string returnsValue)
+	internal ListenerSignature(string typeParameters, string lambdaParameters, string invokeSuffix, bool returnsValue)
 	{
 		TypeParameters = typeParameters;
 		LambdaParameters = lambdaParameters;

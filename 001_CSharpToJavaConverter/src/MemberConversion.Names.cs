@@ -7,23 +7,10 @@ internal static partial class MemberConversion
 
     /// <summary>
     /// After a call on a value of typeName has been converted, converts the member chained after
-    /// the call as a member of the same type, so s.Replace(a, b).Trim(c) is converted whole.
-    /// memberPosition is at or before the opening parenthesis of the converted call.
+    /// the call as a member of the same type, as _g706 does (so s.Replace(a, b).Trim(c) is
+    /// converted whole).
     /// </summary>
-    private static void ConvertFollowingMembers(ref string code, string typeName, ref int expressionStart, int memberPosition)
-    {
-        int openParen = code.IndexOf('(', memberPosition);
-        if (openParen == -1)
-            return;
-        int closeParen = Brackets.FindClosing(code, openParen, BracketType.Round);
-        if (closeParen == -1 || closeParen + 1 >= code.Length || code[closeParen + 1] != '.')
-            return;
-        if (typeName == "System.String")
-        {
-            int nextMemberPosition = closeParen + 1;
-            ConvertStringMethod(ref code, code.Substring(expressionStart, 1 + closeParen - expressionStart), ref expressionStart, ref nextMemberPosition);
-        }
-    }
+    private static void ConvertFollowingMembers(ref string code, string typeName, ref int expressionStart, int memberPosition) { _g706.ConvertCallResultMember(ref code, typeName, ref expressionStart, memberPosition); }
 
     // The names _g524 (another piece of this class) uses for its string member and GetBytes steps.
     internal static void _m26(ref string code) { ConvertStringMemberCalls(ref code); }

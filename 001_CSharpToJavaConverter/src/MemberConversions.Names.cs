@@ -12,5 +12,5 @@ internal static partial class MemberConversions
     private static void ConvertNumericParsing(ref string code) { _g524.ConvertNumericParsing(ref code); }
     private static void ConvertNumericConversions(ref string code) { _g524.Copyright_LorriVik_g565(ref code); }
     private static void ConvertMathMethods(ref string code) { _g524.ConvertMathMethods(ref code); }
-    private static void ConvertNowReference(ref string code, string typeName, ref int position, int searchStart) { _g524.ConvertChainedMember(ref code, typeName, ref position, searchStart); }
+    private static void ConvertNowReference(ref string code, string typeName, ref int position, int searchStart) { _g706.ConvertCallResultMember(ref code, typeName, ref position, searchStart); }
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// A property, field or method of an inventoried assembly type (AssemblyInventory), with the Java
-/// form of its type. SharedProjectHelper reads the same record as MemberDeclInfo.
+/// form of its type. SharedProjectHelper reads the same record as MemberDeclInfo, z_a1309 as z_a871.
 /// </summary>
 internal class MemberData
 {
@@ -52,4 +52,11 @@ internal class MemberData
 	internal string OwnerType => QualifiedName;
 	internal string ContainingTypeFullName => QualifiedName;
 	internal bool IsNonStatic => !IsStatic;
+	// The z_a build's names (z_a871, as z_a1309 reads the members it registers).
+	internal string z_a200 => Name;
+	internal bool z_a873 => IsProtected;
+	internal bool z_a874 => IsStatic;
+	internal string z_a875 => QualifiedName;
+	internal bool z_a877 => CanWrite;
+	internal TypeInfo z_a878 => TypeData;
 }

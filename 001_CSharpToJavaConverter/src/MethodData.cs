@@ -26,15 +26,12 @@ internal class MethodData
 	internal bool IsOverloadGroup;
 	internal NameConflict Conflict;
 	internal string DeclaringType;
-	internal object Details;
-	internal string GenericTypeArguments;
+	internal MatchOptions Details;
+	internal string GenericTypeArguments = "";
 	internal bool HasAmbiguousOverloads;
-	internal bool HasReplacementName;
 	internal bool IsGenericDeclaringType;
 	internal bool IsReservedWord;
-	internal string Name;
-	internal string OriginalDeclaringType;
-	internal string ReturnType;
+	internal string OriginalDeclaringType = "";
 
 	internal MethodData(string methodName, string className, bool isIndexer, ReturnTypeInfo returnTypeInfo, bool isPrivate, bool isProtected, bool isProperty, bool isMethod, bool isConstructor, bool isStatic, bool hasGetter, bool hasSetter, int parameterCount, int requiredParameterCount, List<ParameterInfo> parameters, bool hasParamsArray, bool isRenamed, string replacementName, bool isOverloadGroup, NameConflict conflict)
 	{
@@ -58,8 +55,14 @@ internal class MethodData
 		ReplacementName = replacementName;
 		IsOverloadGroup = isOverloadGroup;
 		Conflict = conflict;
+		DeclaringType = className;
+		// The search flags of the member finder, as the member tracker's other version sets them.
+		Details = new MatchOptions(isMethod, isConstructor, false, parameterCount > 0, parameterCount, requiredParameterCount, hasParamsArray);
 	}
 
-	// The name another build's callers (SpecialCases) use for the field above.
-	internal ref string _g524 => ref Name;
+	// Other names the callers use for the fields above.
+	internal ref string Name => ref MethodName;
+	internal ref ReturnTypeInfo ReturnType => ref ReturnTypeInfo;
+	internal ref bool HasReplacementName => ref IsRenamed;
+	internal ref string _g524 => ref MethodName;
 }

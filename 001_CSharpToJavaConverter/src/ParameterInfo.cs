@@ -1,7 +1,7 @@
 /// <summary>
 /// A class representing a parameter to a method.
 /// </summary>
-internal class ParameterInfo
+internal partial class ParameterInfo
 {
 	/// <summary>
 	/// The original C# parameter name

@@ -55,8 +55,6 @@ internal class SourceFileIdentifier
     internal ref bool HasPendingImports => ref UsesUtilTypes;
     internal ref bool _g787 => ref UsesSwingTypes;
     internal ref bool _g788 => ref UsesUtilTypes;
-    internal ref bool _g789 => ref UsesNioFileTypes;
-    internal ref bool _g721 => ref UsesSwingTypes;
     internal ref bool _g722 => ref UsesUtilTypes;
     internal ref bool _g723 => ref UsesNioFileTypes;
     internal string GetImportStatements(StringBuilder output) => GetImportsString(output);

@@ -1782,6 +1782,7 @@ internal static class StringHelper
 	internal static string LastToken(string text) { return StringFunctions.GetTrailingToken(text); }
 	internal static int NextNonSpaceIndex(string text, int startIndex) { return StringHelper.NextNonBlankIndex(text, startIndex); }
 	internal static void ParsePropertyAccess(string expression, out string memberName, out string qualifier, out bool isMemberAccess) { StringFunctions.SplitMemberAccess(expression, out memberName, out qualifier, out isMemberAccess); }
+	internal static string NormalizeTypeName(string typeName) { return StringFunctions.GetTrailingIdentifier(typeName); }
 	internal static char PrecedingNonWhitespaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
 	internal static char PreviousNonWhitespaceChar(string text, int startIndex) { return StringFunctions.PreviousNonWhitespaceChar(text, startIndex); }
 	internal static string RemoveWhiteSpace(string inputString) { return LorriVik.ExtensionMethods.StripSpaces(inputString); }

@@ -929,4 +929,17 @@ internal class TypeInfo
 	internal ref string ArrayCreate => ref ArrayText;
 	internal ref bool IsGenericType => ref IsGeneric;
 	internal ref string TypeName => ref OriginalType;
+	// The names AssemblyInventory gives the type of an assembly member (MemberData.TypeData): its
+	// Java name; the wrapper class through which a member is called on a primitive value (the
+	// primitive's wrapper, which DefaultValue holds); the decimal value conversion of a setter
+	// argument; the enum named in a forValue call; and a type whose values are read by index.
+	internal string JavaName => TranslatedType;
+	internal ref string ArraySuffix => ref ArrayText;
+	internal bool SupportsChaining => HasDefaultValue;
+	internal string ChainPrefix => TranslatedType;
+	internal string ChainSuffix => DefaultValue;
+	internal bool IsValueType => IsBigDecimal;
+	internal string EnumJavaName => IsEnum ? TranslatedType : "";
+	internal bool IsIndexed => IsArray || IsList || IsMap;
+	internal void ConvertMemberAccess(ref string line, string variableName, bool isDeclaration, ref int start, ref int end, bool isAssignment, StringBuilder extraLines, ref bool modified) => Translate(ref line, variableName, isDeclaration, ref start, ref end, isAssignment, extraLines, ref modified);
 }

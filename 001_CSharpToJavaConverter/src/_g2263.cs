@@ -42,4 +42,11 @@ internal class _g2263
 	internal ref string _g1749 => ref _g2268;
 	internal ref string Copyright_LorriVik_g1750 => ref _g2266;
 	internal ref bool _g924 => ref _g988;
+
+	// The names DelegateConverter uses for them.
+	internal ref string GenericParameters => ref ElvaLin_g2265;
+	internal ref bool HasReturnValue => ref _g988;
+	internal ref string ParameterList => ref _g2267;
+	internal ref string MethodSignature => ref _g2266;
+	internal ref string ArgumentList => ref _g2268;
 }

@@ -58,20 +58,10 @@ internal static partial class _g462
 
     /// <summary>
     /// After a call on a value of typeName has been converted, converts the member chained after
-    /// the call as a member of the same type, so sb.Insert(0, a).Append(b) is converted whole.
-    /// start is the start of the whole expression.
+    /// the call as a member of the same type, as _g706 does (so sb.Insert(0, a).Append(b) is
+    /// converted whole).
     /// </summary>
-    private static void _m43(ref string line, string typeName, ref int start, int position)
-    {
-        int openIndex = _g1353._g1361(line, '(', position);
-        if (openIndex == -1)
-            return;
-        int closeIndex = _g102._g107(line, openIndex, _g101.Round);
-        if (closeIndex == -1 || closeIndex + 1 >= line.Length || line[closeIndex + 1] != '.')
-            return;
-        if (typeName == "System.Text.StringBuilder")
-            ConvertStringBuilderMember(ref line, line.Substring(start, 1 + closeIndex - start), start, closeIndex + 1);
-    }
+    private static void _m43(ref string line, string typeName, ref int start, int position) { _g706.ConvertCallResultMember(ref line, typeName, ref start, position); }
 
     /// <summary>
     /// The file-system step under the name _g524 (another version of this class) reaches it by.

@@ -57,7 +57,6 @@ internal static partial class _g524
     internal static void ConvertStringFormatting(ref string code) { _m11(ref code); }
     internal static void ConvertNumericParsing(ref string code) { _m22(ref code); }
     internal static void ConvertMathMethods(ref string code) { _m23(ref code); }
-    internal static void ConvertChainedMember(ref string line, string typeName, ref int position, int searchStart) { ConvertCallArguments(ref line, typeName, ref position, searchStart); }
 
     private static class _g523
     {

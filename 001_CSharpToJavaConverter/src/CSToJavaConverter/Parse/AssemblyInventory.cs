@@ -33,7 +33,7 @@ namespace CSToJavaConverter.Parse
 			// are both on. Even then, mscorlib and System are kept.
 			if (excludeSystem)
 			{
-				if (!ConverterSettings.RestrictToReferences)
+				if (!ReferenceSettings.UseReferences)
 				{
 					return (true);
 				}
@@ -44,7 +44,7 @@ namespace CSToJavaConverter.Parse
 				}
 				else
 				{
-					return (ProjectReferences.IsReferenced(data.AssemblyName));
+					return (CSharpConverter.SystemReferencer.Contains(data.AssemblyName));
 				}
 			}
 			return (true);
@@ -424,7 +424,7 @@ namespace CSToJavaConverter.Parse
 				return false;
 			}
 
-            string fixedTypeName = TypeMapping.GetFixedTypeName(typeName);
+            string fixedTypeName = SharedProjectHelper.GetSymbolTypeName(typeName);
 
             foreach ( AssemblyData data in assemblyData)
             {
@@ -588,6 +588,12 @@ namespace CSToJavaConverter.Parse
 		internal bool _g102(string name, out bool isStatic) => FindProperty(name, out isStatic);
 		internal bool _g102(string name, out bool isStatic, out string fullName) => FindProperty(name, out isStatic, out fullName);
 		internal bool _g114(string typeName) => HasTypeEntries(typeName);
+		// SharedProjectHelper's names (as MyProgramCode.VSAssemblyFiles): an assembly file is known when
+		// it could be added, and the converted types of a property, field or method.
+		internal bool Contains(string path, bool includesAssembly) => AddAssembly(path, includesAssembly);
+		internal string GetPropertyTypeName(string code) => GetPropertyType(code);
+		internal string GetFieldTypeName(string code) => GetFieldType(code);
+		internal string GetMethodReturnTypeName(string code) => GetMethodReturnType(code);
 
 		/// <summary>
 		/// Contains data about specific types within an assembly.
@@ -909,7 +915,7 @@ namespace CSToJavaConverter.Parse
 							catch {
                                 String errorMessage = "Error retrieving assembly property return type information for property " +
                                     pInfo.Name + " of type " + qualifiedName + " of assembly " + assemblyPhysicalName + ".";
-                                Logger.LogError(errorMessage);
+                                LicenseState.ShowMessage(errorMessage);
 							}
 						}
 					} // End skipping 'Item' property
@@ -1278,7 +1284,7 @@ namespace CSToJavaConverter.Parse
                         }
                     }
                 }
-                Program.RegisterType(type.Namespace, lookupName, assemblyPhysicalName);
+                ProjectTypes.AddTypeToProject(type.Namespace, lookupName, assemblyPhysicalName);
 			}
 
 			internal bool IsInterface(string typeOrNamespace)
@@ -1345,7 +1351,7 @@ namespace CSToJavaConverter.Parse
 				// because the call now depends on temporaries set up before it.
 				if (needsReturnWrap && data.TrimStart().StartsWith(ConstantData.ReturnKeyword + " "))
 				{
-					OutParameterConverter.WrapReturnStatement(ref data, list, ref ptr, delegates);
+					ConversionHelper.ConvertReturnStatement(ref data, list, ref ptr, delegates);
 				}
 			}
 
@@ -1396,7 +1402,7 @@ namespace CSToJavaConverter.Parse
 
 							string converted = args[index];
 							int offset = 0;
-							OutParameterConverter.ConvertArgument(ref converted, args[index], optParams.OutOrRefParamTypes[i], ref data, ref offset, stringBuilder, list, ref ptr, nullableValueTypeIndices, enums, inInitBlock, isForValue, ref hasOutOrRefParameter, ref needsReturnWrap);
+							ConversionHelper.ConvertByRefArgument(ref converted, args[index], optParams.OutOrRefParamTypes[i], ref data, ref offset, stringBuilder, list, ref ptr, nullableValueTypeIndices, enums, inInitBlock, isForValue, ref hasOutOrRefParameter, ref needsReturnWrap);
 							if (offset != 0)
 							{
 								start = start + offset;
@@ -1475,7 +1481,7 @@ namespace CSToJavaConverter.Parse
 										// before the setter. An identical owner text appearing
 										// closer to the setter would be picked instead.
 										int callStart = data.LastIndexOf(owner, setterPos);
-										CallWrapper.WrapCall(ref data, setterName, true, ref callStart, ref callEnd);
+										JavaTargetConversion.ConvertDecimalUsage(ref data, setterName, true, ref callStart, ref callEnd);
 									}
 								}
 							}
@@ -1499,7 +1505,7 @@ namespace CSToJavaConverter.Parse
 						MemberCallInfo callInfo = new MemberCallInfo(true, false, false, false, 0, 0);
 						// getterPos is passed back in on each pass, so the search continues after
 						// the previous getter call instead of restarting.
-						while ((getterPos = MemberLocator.FindGetterCall(data, getterName, LookupScope.Global, getterPos, property.IsStatic, property.OwnerType, false, out prefix, valueTypes, ConversionContext.CurrentScope, Program.Usings, out start, out end, callInfo, false, extended, source)) > -1)
+						while ((getterPos = MemberLocator.FindGetterCall(data, getterName, LookupScope.Global, getterPos, property.IsStatic, property.OwnerType, false, out prefix, valueTypes, ConversionContext.CurrentTypeName, Program.Usings, out start, out end, callInfo, false, extended, source)) > -1)
 						{
 							string call = data.Substring(start, end - start);
 							property.TypeData.ConvertMemberAccess(ref data, call, true, ref start, ref end, property.IsStatic, stringBuilder, ref backInTime);

@@ -1,6 +1,0 @@
-/// <summary>
-/// Where declarations are inserted before a statement.
-/// </summary>
-internal class InsertionPoint
-{
-}
