@@ -27,7 +27,7 @@ internal class FieldData
 	internal bool HasReplacementName;
 	internal bool IsGenericDeclaringType;
 	internal bool IsReservedWord;
-	internal string Type;
+	internal ReturnTypeInfo Type;
 
 	internal FieldData(string name, string className, bool isPrivate, string typeName, string genericArguments, string arraySuffix, bool isStatic, bool holdsDelegate, bool isProtected, bool isConstant, int scopeDepth, bool isTypeParameter, bool isRenamed, string replacementName, bool value14, bool hasConflict, NameConflict conflict, SpecialType specialType)
 	{
@@ -49,6 +49,8 @@ internal class FieldData
 		HasConflict = hasConflict;
 		Conflict = conflict;
 		SpecialType = specialType;
+		// The type's record, as the tracker builds it for a member's return type.
+		Type = new ReturnTypeInfo(typeName, genericArguments, arraySuffix, holdsDelegate, new MethodVariable(typeName, genericArguments), isTypeParameter, specialType);
 	}
 
 	// Other names the callers use for the fields above (_g336's local-variable helpers).

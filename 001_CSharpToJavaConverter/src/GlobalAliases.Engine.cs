@@ -28,3 +28,5 @@ global using _g1881 = MethodData;
 global using JavaOptions = JavaTargetOptions;
 global using _g2223 = FieldData;
 global using ParameterGenericData = ParameterInfo;
+global using _g721 = GenericTypeIndexes;
+global using _g2062 = ParameterInfo;

@@ -383,3 +383,5 @@ global using _g192 = LineType;
 global using _g1651 = CodeLanguage;
 global using InsertionPoint = ControlBlockType;
 global using ConvertedTypeInfo = KnownType;
+global using DelegateDeclaration = _g2263;
+global using SearchScope = VariableScope;

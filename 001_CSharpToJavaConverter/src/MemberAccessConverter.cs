@@ -65,6 +65,9 @@ internal static class MemberAccessConverter
         maskedLiterals.Clear();
     }
 
+    internal static void QualifyStaticAccess(ref string code, string name, bool isStatic, string declaringType, ref string qualifier, ref int qualifierStart, ref int position, ref int memberEnd) { Java_Target.TargetSnippets.QualifyGenericMethodCall(ref code, name, isStatic, declaringType, ref qualifier, ref qualifierStart, ref position, ref memberEnd); }
+    internal static OperatorKind GetOperatorKind(string line) { return Java_Target.TargetSnippets.GetOverloadedOperator(line); }
+
     internal static class Indexers
     {
         internal static readonly _g54 Types = new _g54(true);

@@ -14,4 +14,5 @@ partial class MemberDeclaration
     internal static void ScanAccessors(List<string> lines, int lineIndex, out bool hasGetter, out bool hasSetter, out int getterLine, out int setterLine) { CSharpTests.FindAccessors(lines, lineIndex, out hasGetter, out hasSetter, out getterLine, out setterLine); }
     internal static string GetMemberName(string line) { return CSharpTests.GetMemberName(line, false); }
     internal static string GetMemberName(string line, out bool isExplicitImplementation, out string interfaceName) { return _g171._g212(line, out isExplicitImplementation, out interfaceName); }
+    internal static bool IsInterfaceName(string name, Dictionary<string, List<InterfaceData>> interfaces) { return interfaces.ContainsKey(ExpressionHelpers.RemoveTypeArguments(name)); }
 }

@@ -528,7 +528,7 @@ internal static class Method_AST
                 // Full C# type text, e.g. "List" + "<int>" + "[]".
                 string fullTypeName = method.ReturnType.TypeName + method.ReturnType.GenericArguments + method.ReturnType.ArraySuffix;
 
-                AccessorConverter.ConvertPropertyAccess(ref code, origin, name, ref qualifierStart, ref position, ref memberEnd, qualifier, method.ReturnType.JavaTypeName, lines, ref braceNum, declarations, fullTypeName);
+                AccessorConverter.ConvertPropertyAccess(ref code, origin, name, ref qualifierStart, ref position, ref memberEnd, qualifier, method.ReturnType.OperatorOverloads, lines, ref braceNum, declarations, fullTypeName);
 
                 // Properties typed by a type parameter get assignment conversion only when
                 // PropertyOptions.AlwaysConvert is set.
@@ -1203,7 +1203,7 @@ internal static class Method_AST
         SetterConverter.ParseDelegateDeclaration(line, delegateName, lines, lineIndex, out declaration);
 
         bool hasParamsArray;
-        GetMethodParameters(line, false, out declaration.ParameterCount, out declaration.RequiredParameterCount, out hasParamsArray, out declaration.Parameters);
+        GetMethodParameters(line, false, out declaration.ParameterCount, out declaration.RequiredParameterCount, out hasParamsArray, out declaration.ParameterInfos);
 
         // Private delegates are grouped by class full name. All others are grouped by delegate
         // name, so declarations differing by type parameter count share one list.

@@ -83,7 +83,9 @@ internal partial class ParameterInfo
 		return new TargetType(typeName, genericArguments, arraySuffix);
 	}
 
-	// Other names the callers use for the fields above (GenericTypeIndexing).
+	// Other names the callers use for the fields above (GenericTypeIndexing, StatementConversionHelper).
 	internal ref MethodVariable Indexes => ref TypeReference;
 	internal ref string TypeSuffix => ref ArraySuffix;
+	internal ref string _g428 => ref Name;
+	internal ref string _g2066 => ref DefaultValue;
 }

@@ -6,4 +6,7 @@ internal static class _g1514
 {
 	internal static string _g1544 { get => ConversionUtilities.IndentString; set => ConversionUtilities.IndentString = value; }
 	internal static string _g1553 => ConversionUtilities.NextTempVariableName;
+	// LanguageSettings's name of the indexed collection test (TargetLanguage asks CollectionTypes at
+	// the same place).
+	internal static bool _g1531(string typeName) => CollectionTypes.IsCollection(typeName);
 }

@@ -4,6 +4,7 @@
 /// </summary>
 internal static class _g193
 {
+	internal static string ElvaLin_g210(string statement) => CSharpTests.GetDeclaredName(statement);
 	internal static bool _g219(string statement) => CSharpTests.StartsWithControlStatement(statement);
 	internal static bool _g243(string statement, int awaitIndex) => CSharpTests.IsAwaitOperator(statement, awaitIndex);
 }

@@ -3,7 +3,7 @@
 /// type's invoke signature, its parameter and argument lists, whether it returns a value, and its
 /// type parameters, with the fields its callers read and set.
 /// </summary>
-internal class _g2263
+internal partial class _g2263
 {
 	internal string _g2264;
 	internal string _g2266;

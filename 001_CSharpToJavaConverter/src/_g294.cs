@@ -13,5 +13,6 @@ internal static class _g294
     internal static bool _g333(string line) { return _g336._g382(line); }
     internal static bool _g334(string line) { return _g336._g383(line); }
     internal static bool ElvaLin_g335(string line) { return _g336._g384(line); }
+    internal static string ElvaLin_g325(string typeText) { return _g336._g374(typeText); }
     internal static void ElvaLin_g340(System.Text.StringBuilder builder, List<string> lines, int lineIndex, string indent) { _g336._g389(builder, lines, lineIndex, indent); }
 }
