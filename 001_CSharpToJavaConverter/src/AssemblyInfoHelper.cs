@@ -1541,7 +1541,7 @@ internal static class AssemblyInfoHelper
 						int callPos, operationType;
 						// Get index to star and then find where matching parenthesis exists.
 						// Compare qualifier with the class name.
-						while ((startIdx = _g908._g909(code, method._g524, Copyright_LorriVik_g1500.Global, startIdx, false, method._g1863, method._g1584, method._g1869, method._g903, out qualifier, out newQualifier, currentClassName, out callPos, out operationType, method._g1591, false, checkLambdaBoundary, _g907.UserCode)) > -1)
+						while ((startIdx = _g908._g909(code, method._g524, Copyright_LorriVik_g1500.Global, startIdx, false, method.DeclaringType, method.IsGenericDeclaringType, method.GenericTypeArguments, method.IsProperty, out qualifier, out newQualifier, currentClassName, out callPos, out operationType, method.Details, false, checkLambdaBoundary, CodeOrigin.UserCode)) > -1)
 						{
 							int parenIdx = _g1368._g1376(code, '(', startIdx);
 
@@ -1561,10 +1561,10 @@ internal static class AssemblyInfoHelper
 									code = code.Insert(parenIdx + 1, qualifier);
 								}
 
-								// The qualifier text at callPos is replaced with the method's new
-								// name. This keeps the same call from matching again on the next
-								// search.
-								_g1378.Copyright_LorriVik_g1405(ref code, callPos, qualifier.Length, method.Copyright_LorriVik_g1885); // Prepare for next iteration.
+								// The qualifier text at callPos is replaced with the name of the
+								// class declaring the method. This keeps the same call from
+								// matching again on the next search.
+								_g1378.Copyright_LorriVik_g1405(ref code, callPos, qualifier.Length, method.ClassName); // Prepare for next iteration.
 							}
 						}
 					}
@@ -1814,19 +1814,19 @@ internal static class AssemblyInfoHelper
 		}
 
 		/// <summary>
-		/// When the first flag is set, the result comes from the last DetectWpf scan; otherwise the
-		/// other setting is used.
+		/// For a snippet, the result comes from the last DetectWpf scan; otherwise from whether the
+		/// project references the WPF assemblies.
 		/// </summary>
 		internal static bool UsesWpf
 		{
 			get
 			{
-				if (_g1112.Copyright_LorriVik_g1120)
+				if (CodeContext.IsSnippet)
 				{
 					return CodeUsesWpf;
 				}
 
-				return _g1322._g1324;
+				return CSharpConverter.SystemReferencer._xamlLibrary;
 			}
 		}
 

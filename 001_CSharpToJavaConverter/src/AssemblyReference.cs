@@ -364,7 +364,7 @@ class AssemblyReference
 
             if (isIndexer)
             {
-                ParameterInfo[] parameters = propInfo.GetIndexParameters();
+                System.Reflection.ParameterInfo[] parameters = propInfo.GetIndexParameters();
                 // Unlike the non-indexer branch below, there is no try/catch here, so a failure in
                 // an indexer propagates to the per-type handler in LoadMembers and ends processing
                 // of the rest of that type's members.
@@ -471,7 +471,7 @@ class AssemblyReference
                 methodParentTypeJavaName = "";
                 methodTypeArgument = "";
             }
-            ParameterInfo[] parameters = methodInfo.GetParameters();
+            System.Reflection.ParameterInfo[] parameters = methodInfo.GetParameters();
             Type[] methodTypeParameters = methodInfo.GetGenericArguments();
             _g732 methodReturnType;
             if (hasReturnType)
@@ -531,7 +531,7 @@ class AssemblyReference
                             if (j == i || _g551._g584(methods[j]) || methods[j].Name != methodInfo.Name)
                                 continue;
 
-                            ParameterInfo[] parameters2 = methods[j].GetParameters();
+                            System.Reflection.ParameterInfo[] parameters2 = methods[j].GetParameters();
                             if (parameters2.Length != parameters.Length)
                                 continue;
 
@@ -620,7 +620,7 @@ class AssemblyReference
         }
     }
 
-    private List<_g1874> ProcessParameters(ParameterInfo[] parameters, Type[] methodTypeParameters, Type[] typeParameters)
+    private List<_g1874> ProcessParameters(System.Reflection.ParameterInfo[] parameters, Type[] methodTypeParameters, Type[] typeParameters)
     {
         int methodParamCount;
         List<bool> paramIsRef;
@@ -634,7 +634,7 @@ class AssemblyReference
     /// Counts required parameters, records a ref flag and a type name for each parameter in order,
     /// and reports whether any parameter needs ref handling. Null input yields null for every list.
     /// </summary>
-    private List<_g1874> ProcessParameters(ParameterInfo[] parameters, Type[] methodTypeParameters, Type[] typeParameters, out int methodParamCount, out List<bool> paramIsRef, out List<string> paramTypeName, out bool paramHasRefBehaviour)
+    private List<_g1874> ProcessParameters(System.Reflection.ParameterInfo[] parameters, Type[] methodTypeParameters, Type[] typeParameters, out int methodParamCount, out List<bool> paramIsRef, out List<string> paramTypeName, out bool paramHasRefBehaviour)
     {
         methodParamCount = 0;
 
@@ -652,7 +652,7 @@ class AssemblyReference
 
         List<_g1874> methodParams = new List<_g1874>();
 
-        foreach (ParameterInfo paramInfo in parameters)
+        foreach (System.Reflection.ParameterInfo paramInfo in parameters)
         {
             // Optional parameters are not counted, so methodParamCount is the required count. For
             // example, (int a, int b = 0) gives 1.
@@ -675,7 +675,7 @@ class AssemblyReference
         return methodParams;
     }
 
-    private _g1874 ProcessParameter(ParameterInfo paramInfo, Type[] methodTypeParameters, Type[] typeParameters, out bool isRef, out string typeName)
+    private _g1874 ProcessParameter(System.Reflection.ParameterInfo paramInfo, Type[] methodTypeParameters, Type[] typeParameters, out bool isRef, out string typeName)
     {
         isRef = false;
 
@@ -854,7 +854,7 @@ class AssemblyReference
         {
             foreach (var methodSignature in methodSignatures)
             {
-                int currPos = _g908._g909(line, methodSignature.Name, Copyright_LorriVik_g1500.Global, version - 1, methodSignature.IsStatic, methodSignature.TypeName, methodSignature.IsGeneric, "", false, out string methodArguments, out _, qualifier, out _, out _, methodSignature.Options, false, blank, isMsCorLib ? _g907.MsCorLib : _g907.ReferencedAssembly);
+                int currPos = _g908._g909(line, methodSignature.Name, Copyright_LorriVik_g1500.Global, version - 1, methodSignature.IsStatic, methodSignature.TypeName, methodSignature.IsGeneric, "", false, out string methodArguments, out _, qualifier, out _, out _, methodSignature.Options, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                 // A match counts only at the exact position given by version and only with
                 // non-empty arguments; the first matching signature is applied and the search
                 // ends.
@@ -863,7 +863,7 @@ class AssemblyReference
                     MakeMethodSignatureChanges(ref line, currPos, methodSignature.Name, methodArguments, methodSignature, sLine, argsList, ref indexA, false, tempVariables, ref madeChanges);
 
                     if (madeChanges && _g1368._g1372(line.TrimStart(new char[] { }), _g1724.Copyright_LorriVik_g1780 + " "))
-                        Copyright_LorriVik_g1605._g1609(ref line, argsList, ref indexA, originalLine);
+                        ConversionHelper.ConvertReturnStatement(ref line, argsList, ref indexA, originalLine);
 
                     return true;
                 }
@@ -984,7 +984,7 @@ class AssemblyReference
         {
             foreach (Copyright_LorriVik_g1580 methodInfo in methodInfos)
             {
-                int currPos = _g908._g909(line, methodInfo._g524, Copyright_LorriVik_g1500.Global, version - 1, methodInfo._g1583, methodInfo.Copyright_LorriVik_g1170, methodInfo._g1584, "", true, out string methodArguments, out _, qualifier, out int methodArgsBeginPos, out int methodArgCount, noArgumentOptions, false, blank, isMsCorLib ? _g907.MsCorLib : _g907.ReferencedAssembly);
+                int currPos = _g908._g909(line, methodInfo._g524, Copyright_LorriVik_g1500.Global, version - 1, methodInfo._g1583, methodInfo.Copyright_LorriVik_g1170, methodInfo._g1584, "", true, out string methodArguments, out _, qualifier, out int methodArgsBeginPos, out int methodArgCount, noArgumentOptions, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                 if (currPos == version)
                 {
                     _g1049._g1059(ref line, methodInfo._g524, ref methodArgsBeginPos, ref currPos, ref methodArgCount, methodArguments, methodInfo._g1592._g1814, argsList, ref indexA, sLine, _g193._g219(line));
@@ -1060,7 +1060,7 @@ class AssemblyReference
             {
                 if (property._g1592 != null)
                 {
-                    int currPos = _g908._g909(line, property._g524, Copyright_LorriVik_g1500.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", false, out string propertyArguments, out string startTag, qualifier, out int propertyArgsPos, out int propertyArgCount, property._g1591, false, blank, isMsCorLib ? _g907.MsCorLib : _g907.ReferencedAssembly);
+                    int currPos = _g908._g909(line, property._g524, Copyright_LorriVik_g1500.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", false, out string propertyArguments, out string startTag, qualifier, out int propertyArgsPos, out int propertyArgCount, property._g1591, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                     if (currPos == version)
                     {
                         // If _g901 is set, no start tag was found, and _g1587 is positive, the
@@ -1089,7 +1089,7 @@ class AssemblyReference
             {
                 if (property._g1592 != null)
                 {
-                    if (_g908.Copyright_LorriVik_g910(line, property._g524, Copyright_LorriVik_g1500.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", out string propertyArguments, qualifier, out int propertyArgsPos, out int propertyArgCount, false, blank, isMsCorLib ? _g907.MsCorLib : _g907.ReferencedAssembly) == version)
+                    if (_g908.Copyright_LorriVik_g910(line, property._g524, Copyright_LorriVik_g1500.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", out string propertyArguments, qualifier, out int propertyArgsPos, out int propertyArgCount, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly) == version)
                     {
                         property._g1592.Copyright_LorriVik_g1860(ref line, propertyArguments, false, ref propertyArgsPos, ref propertyArgCount, "", property._g1583, argsList, ref indexA, sLine, out bool isToStringConversion);
 
@@ -1165,6 +1165,38 @@ class AssemblyReference
     internal void _g1599(Assembly customMscorlib) => SetCustomMscorlib(customMscorlib);
     internal void _g1603() => LoadTypes();
     internal void _g1604() => LoadMembers();
+    // The same members under the names the framework type map (_g54.cs) calls them by.
+    internal void _g1897(Assembly customMscorlib) => SetCustomMscorlib(customMscorlib);
+    internal bool _g1898 => IsIncludedInCustomMscorlib;
+    internal string _g1899 => CoreAssemblyName;
+    internal string Copyright_LorriVik_g1900 => AssemblyLocation;
+    internal void _g1901() => LoadTypes();
+    internal void _g1902() => LoadMembers();
+    internal bool _g68(string javatypename, string methodName) => ContainsMethod(javatypename, methodName);
+    internal bool _g72(string name, string fieldName) => ContainsField(name, fieldName);
+    internal List<_g523> _g73(string name, string fieldName) => getFieldInfo(name, fieldName);
+    internal List<_g523> _g74(string name) => getFieldInfo(name);
+    internal bool _g82(string propertyOrMethodName) => ContainsPropertyOrMethod(propertyOrMethodName);
+    internal bool _g83(string name, string methodName) => ContainsPropertyOrMethod(name, methodName);
+    internal bool _g84(string propertyName) => ContainsProperty(propertyName);
+    internal bool _g86(string name, string propertyName) => ContainsProperty(name, propertyName);
+    internal bool _g87(string fieldName) => ContainsField(fieldName);
+    internal bool _g89(string typeName) => ContainsDelegate(typeName);
+    internal bool _g94(string typeName) => IsInterface(typeName);
+    internal bool _g106(string typej, string method, ref String typeSub, string scope, out bool isStatic) => ResolveMember(typej, method, ref typeSub, scope, out isStatic);
+    internal bool _g106(string typej, string method, ref String typeSub, string scope, out bool isStatic, out string typeArgument) => ResolveMember(typej, method, ref typeSub, scope, out isStatic, out typeArgument);
+    internal bool _g108(string key, string member, ref String typeSub, string scope, bool strict) => ResolveMemberOwner(key, member, ref typeSub, scope, strict);
+    internal string _g109(string javaName, int genericCount) => GetTypeName(javaName, genericCount);
+    internal bool _g111(string typeName, int typeArgCount, out List<_g1194> typeMembers) => TryGetTypeMembers(typeName, typeArgCount, out typeMembers);
+    internal List<string> _g112 => PrimitiveEquatables;
+    internal bool _g119(ref string line, StringBuilder sLine, List<String> argsList, ref int indexA, bool blank, string qualifier, Dictionary<string, int> tempVariables, string originalLine, string methodName, int version) => ConvertWithMethodSignatures(ref line, sLine, argsList, ref indexA, blank, qualifier, tempVariables, originalLine, methodName, version);
+    internal bool _g122(ref string line, bool blank, string qualifier, StringBuilder sLine, List<String> argsList, ref int indexA, string memberName, int version) => ConvertPropertyCall(ref line, blank, qualifier, sLine, argsList, ref indexA, memberName, version);
+    internal bool _g123(ref String line, bool blank, string qualifier, StringBuilder sLine, List<String> argsList, ref int indexA, String memberName, int version) => ConvertMethodCall(ref line, blank, qualifier, sLine, argsList, ref indexA, memberName, version);
+    internal bool _g128(string orig, string namespacev, string nestedTypev, ref String typeName, bool strict) => ResolveNestedType(orig, namespacev, nestedTypev, ref typeName, strict);
+    internal bool _g129(string orig, string namespaceName, string typeName) => IsKnownNamespaceType(orig, namespaceName, typeName);
+    internal bool _g131(string key, string member, ref String typeSub, string scope, out string lookupTypename, out string typejavaArgument, out string parentTypeName, bool strict) => ResolveMemberType(key, member, ref typeSub, scope, out lookupTypename, out typejavaArgument, out parentTypeName, strict);
+    internal bool _g133(string javaName, int genericCount) => IsKnownType(javaName, genericCount);
+    internal bool _g133(string javaName, int genericCount, out string nestedTypej) => IsKnownType(javaName, genericCount, out nestedTypej);
 
     private class MethodSignature
     {

@@ -10,7 +10,7 @@ internal class BaseTypeEntry
 	internal string Key;
 	internal string Scope;
 	internal List<List<string>> Imports;
-	internal object TypeInfo;
+	internal TypeEntry TypeInfo => Found;
 
 	internal BaseTypeEntry(TypeEntry found, string fullName, string key, string scope, List<List<string>> imports)
 	{

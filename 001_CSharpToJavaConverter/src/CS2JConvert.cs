@@ -10,7 +10,7 @@ static partial class ConversionHelper
 		z_a1309.z_a118();
 		z_a114.z_a118();
 		z_a1038.z_a118();
-		z_a863.z_a866();
+		_g462.ClearRegisteredIds();
 	}
 
 	internal static void ConvertByRefArgument(ref string argument, string calledMember, string argumentType, ref string line, ref int linePosition, 
@@ -268,7 +268,7 @@ static partial class ConversionHelper
 	/// </summary>
 	internal static void ConvertTypeKeywords(ref string text)
 	{
-		z_a468.z_a474(ref text);
+		_g462.ReplaceTypeNames(ref text);
 
 		// Replace C# types with their Java equivalents.
 		z_a649.z_a692(ref text, "bool", "boolean", true, false, true);

@@ -63,7 +63,7 @@ internal static class CodeRuleMatcher
                     {
                         if (scope == SearchScope.ClassLevel || scope == SearchScope.Global)
                         {
-                            qualifier = QualifierRules.GetQualifier(source, index);
+                            qualifier = QualifiedNameMatcher.GetTrailingExpression(source, index);
                             // An empty qualifier after a period cannot be checked against the
                             // rule, so this occurrence is skipped.
                             if (qualifier.Length == 0)
@@ -80,7 +80,7 @@ internal static class CodeRuleMatcher
                                     continue;
                                 }
                             }
-                            else if (QualifierRules.IsQualifierExcluded(scope, requiredQualifier, allowDerived, qualifierNamespace, isStaticRule, qualifier, contextName, codeSource, options == null ? "" : options.RuleContext))
+                            else if (QualifiedNameMatcher.IsDistinctMember(scope, requiredQualifier, allowDerived, qualifierNamespace, isStaticRule, qualifier, contextName, codeSource, options == null ? "" : options.ArraySuffix))
                             {
                                 continue;
                             }
@@ -138,7 +138,7 @@ internal static class CodeRuleMatcher
                         case SearchScope.ClassLevel:
                         case SearchScope.Global:
                             {
-                                qualifier = QualifierRules.GetQualifier(source, index);
+                                qualifier = QualifiedNameMatcher.GetTrailingExpression(source, index);
                                 if (qualifier.Length == 0)
                                 {
                                     continue;
@@ -156,7 +156,7 @@ internal static class CodeRuleMatcher
                                     continue;
                                 }
 
-                                if (QualifierRules.IsQualifierExcluded(scope, requiredQualifier, allowDerived, qualifierNamespace, isStaticRule, qualifier, contextName, codeSource, ""))
+                                if (QualifiedNameMatcher.IsDistinctMember(scope, requiredQualifier, allowDerived, qualifierNamespace, isStaticRule, qualifier, contextName, codeSource, ""))
                                 {
                                     continue;
                                 }
@@ -384,14 +384,14 @@ internal static class CodeRuleMatcher
             if (precedingText.Length > 0)
             {
                 // Only a for statement header may precede the match.
-                if (!(TextSearch.IndexOf(precedingText, '(') > -1 && TextSearch.GetTextThroughFirstParen(precedingText) == "for("))
+                if (!(TextSearch.IndexOf(precedingText, '(') > -1 && TextSearch.RemoveWhitespace(precedingText.Substring(0, TextSearch.IndexOf(precedingText, '(') + 1)) == "for("))
                 {
                     return true;
                 }
             }
         }
 
-        if (precedingWord.Length > 0 && ReservedWords.IsReservedWord(precedingWord))
+        if (precedingWord.Length > 0 && TargetLanguage.KeywordCheck(precedingWord))
         {
             // Declaration modifiers before the name mean it is being declared rather than used.
             switch (precedingWord)
@@ -415,7 +415,7 @@ internal static class CodeRuleMatcher
 
         if (inClassCode || (options != null && options.IsTypeRule))
         {
-            if (index > 1 && StandardTypes.IsStandardTypeMember(source, searchText, index))
+            if (index > 1 && TargetLanguage.CodeEquals(source, searchText, index))
             {
                 return true;
             }
@@ -467,7 +467,7 @@ internal static class CodeRuleMatcher
 
             if (!hasQualifier && index > 1)
             {
-                if (Conversion.SourceLanguage == CodeLanguage.CSharpCode || Conversion.TargetLanguage == CodeLanguage.CSharpCode)
+                if (TargetLanguage.SourceCodeType == CodeLanguage.CSharpCode || TargetLanguage.TargetCodeType == CodeLanguage.CSharpCode)
                 {
                     // A name used as the operand of typeof, or of GetType in the next check, is
                     // rejected; the member forms ".typeof(" and ".GetType(" are not.
@@ -477,7 +477,7 @@ internal static class CodeRuleMatcher
                     }
                 }
 
-                if (Conversion.SourceLanguage == CodeLanguage.VBCode || Conversion.TargetLanguage == CodeLanguage.VBCode)
+                if (TargetLanguage.SourceCodeType == CodeLanguage.VBCode || TargetLanguage.TargetCodeType == CodeLanguage.VBCode)
                 {
                     if (CodeText.PreviousNonSpaceChar(source, index - 1) == '(' && (TextSearch.EndsWith(source.Substring(0, index).TrimEnd(), "GetType(") && !TextSearch.EndsWith(source.Substring(0, index).TrimEnd(), ".GetType(")))
                     {
@@ -485,7 +485,7 @@ internal static class CodeRuleMatcher
                     }
                 }
 
-                if (Conversion.SourceLanguage == CodeLanguage.CPlusCode || Conversion.TargetLanguage == CodeLanguage.CPlusCode)
+                if (TargetLanguage.SourceCodeType == CodeLanguage.CPlusCode || TargetLanguage.TargetCodeType == CodeLanguage.CPlusCode)
                 {
                     if (index + searchText.Length < source.Length && source[index + searchText.Length] == ':' && TextSearch.StartsWith(source.Substring(index + searchText.Length), "::typeid"))
                     {
@@ -493,7 +493,7 @@ internal static class CodeRuleMatcher
                     }
                 }
 
-                if (Conversion.SourceLanguage == CodeLanguage.JavaCode || Conversion.TargetLanguage == CodeLanguage.JavaCode)
+                if (TargetLanguage.SourceCodeType == CodeLanguage.JavaCode || TargetLanguage.TargetCodeType == CodeLanguage.JavaCode)
                 {
                     if (index + searchText.Length < source.Length && source[index + searchText.Length] == '.' && TextSearch.StartsWith(source.Substring(index + searchText.Length), ".class"))
                     {
@@ -513,7 +513,7 @@ internal static class CodeRuleMatcher
                     }
 
                     var isOperatorWord = false;
-                    if (Conversion.TargetLanguage == CodeLanguage.CSharpCode)
+                    if (TargetLanguage.TargetCodeType == CodeLanguage.CSharpCode)
                     {
                         switch (followingWord)
                         {
@@ -526,7 +526,7 @@ internal static class CodeRuleMatcher
                                 }
                         }
                     }
-                    else if (Conversion.TargetLanguage == CodeLanguage.VBCode)
+                    else if (TargetLanguage.TargetCodeType == CodeLanguage.VBCode)
                     {
                         switch (followingWord)
                         {
@@ -545,7 +545,7 @@ internal static class CodeRuleMatcher
                                 }
                         }
                     }
-                    else if (Conversion.TargetLanguage == CodeLanguage.JavaCode)
+                    else if (TargetLanguage.TargetCodeType == CodeLanguage.JavaCode)
                     {
                         switch (followingWord)
                         {
@@ -557,7 +557,7 @@ internal static class CodeRuleMatcher
                                 }
                         }
                     }
-                    else if (Conversion.TargetLanguage == CodeLanguage.CPlusCode)
+                    else if (TargetLanguage.TargetCodeType == CodeLanguage.CPlusCode)
                     {
                         switch (followingWord)
                         {
@@ -573,7 +573,7 @@ internal static class CodeRuleMatcher
                     {
                         // Is and IsNot are also accepted when the source is Visual Basic, whatever
                         // the target language.
-                        if (Conversion.SourceLanguage == CodeLanguage.VBCode)
+                        if (TargetLanguage.SourceCodeType == CodeLanguage.VBCode)
                         {
                             switch (followingWord)
                             {
@@ -993,7 +993,7 @@ internal static class CodeRuleMatcher
                 {
                     // A preceding ')' means the qualifier ends in a call result rather than a type
                     // name. ToString and GetEnumerator are never treated as static member access.
-                    if (index > 1 && source[index - 2] != ')' && searchText != "ToString" && searchText != "GetEnumerator" && Conversion.IsTypeName(qualifier))
+                    if (index > 1 && source[index - 2] != ')' && searchText != "ToString" && searchText != "GetEnumerator" && TargetLanguage.IsStaticReference(qualifier))
                     {
                         return true;
                     }

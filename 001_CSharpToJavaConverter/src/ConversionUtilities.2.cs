@@ -2268,7 +2268,7 @@ internal static partial class ConversionUtilities
                         lines[k] = IgnoreLine;
                     }
 
-                    _a1300._a1201();
+                    ConversionHelper.Initialize();
                     string outputString = converter(inputString);
 
                     // If the converter returns "", the tagged block is dropped from the result

@@ -661,7 +661,7 @@ internal static partial class _g462
 													_g1363._g1391(ref source, openParen + 1, closeParen - openParen - 1, remainingArguments);
 												}
 											}
-											string qualifier = _g1248._g1301(source, nameStart);
+											string qualifier = _g1341._g1398(source, nameStart);
 											// The member is renamed only when the receiver
 											// resolves to a plain string type. The exception is
 											// IndexOf on java.util.ArrayList, or on generic
@@ -718,7 +718,7 @@ internal static partial class _g462
 											source = source.Insert(afterName, "()");
 										}
 									}
-									string qualifier = _g1248._g1301(source, nameStart);
+									string qualifier = _g1341._g1398(source, nameStart);
 									if (_g1442._g97(qualifier, true, out string typeName, out string genericArguments, out string arraySuffix))
 									{
 										if (genericArguments.Length == 0 && arraySuffix.Length == 0)

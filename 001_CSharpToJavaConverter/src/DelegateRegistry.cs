@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The delegate types the member tracker (Method_AST) records from the delegate declarations the
-/// scans find: the private ones under the full name of the class that declares them, the others
-/// under their own name.
+/// The delegate types the member tracker (Method_AST) reads: those its delegate declarations record
+/// (the private ones under the full name of the class that declares them, the others under their
+/// own name), and, for a look-up by name, those the type scans recorded (CodeDetails).
 /// </summary>
 internal static class DelegateRegistry
 {
@@ -11,34 +11,10 @@ internal static class DelegateRegistry
 	internal static readonly Dictionary<string, List<DelegateDeclaration>> ClassDelegates = new Dictionary<string, List<DelegateDeclaration>>();
 
 	/// <summary>
-	/// The delegate type of the name and number of type parameters: one private to the current
-	/// class first, then any other; null when none is recorded.
+	/// The delegate type of the name and number of type parameters, as the type scans recorded it
+	/// (CodeDetails): one local to the current class first, then any other; null when none is.
 	/// </summary>
-	internal static DelegateDeclaration FindDelegate(string name, int typeParameterCount)
-	{
-		List<DelegateDeclaration> declarations;
-		if (LocalDelegates.TryGetValue(ConversionContext.CurrentClassFullName, out declarations))
-		{
-			foreach (DelegateDeclaration declaration in declarations)
-			{
-				if (declaration.Name == name && declaration.TypeParameterCount == typeParameterCount)
-				{
-					return declaration;
-				}
-			}
-		}
-		if (ClassDelegates.TryGetValue(name, out declarations))
-		{
-			foreach (DelegateDeclaration declaration in declarations)
-			{
-				if (declaration.TypeParameterCount == typeParameterCount)
-				{
-					return declaration;
-				}
-			}
-		}
-		return null;
-	}
+	internal static DelegateDeclaration FindDelegate(string name, int typeParameterCount) => CodeDetails.GetDelegate(name, typeParameterCount);
 
 	internal static bool IsLocalDelegateVariable(string name, List<FieldData> localVariables)
 	{

@@ -14,6 +14,7 @@ internal enum CodeLanguage : int
     VBNet = VBCode,
     MainForm_Organize = VBCode,
     Commented = VBCode,
+    Default = VBCode,
     // Another build's name of CSharpCode.
     CSharp = CSharpCode,
 }
@@ -66,6 +67,10 @@ internal enum CodeOrigin : int
     // the framework (passed through the preprocessor).
     Loaded = CustomAssemblyCode,
     Preprocessed = SystemAssemblyCode,
+    // AssemblyReference's names (_g907): a referenced assembly, and mscorlib or another framework
+    // assembly.
+    ReferencedAssembly = CustomAssemblyCode,
+    MsCorLib = SystemAssemblyCode,
 }
 
 internal enum ProjectGrouping : int

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class ExpressionTypes
+internal static partial class ExpressionTypes
 {
 	internal static readonly List<string> IntProperties;
 	internal static readonly List<MemberReturnType> IntegralMethods;
@@ -3115,9 +3115,9 @@ internal static class ExpressionTypes
 			return typeName;
 		}
 		
-		TypeInfo typeInfo = null;
+		KnownType typeInfo = null;
 
-		bool found = TypeRegistry.TryFind(typeName, position, out typeInfo);
+		bool found = TypeRegistry.TryFindType(typeName, position, out typeInfo);
 		
 		if (found)
 		{

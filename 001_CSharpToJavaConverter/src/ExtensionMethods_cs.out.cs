@@ -26,7 +26,7 @@ internal static class MemberLookup {
 	/// on VB handling when the current language is VB.
 	/// </summary>
 	private static bool IsInClassDefinition(String text) {
-		bool isVb = ConverterState.CurrentLanguage == SourceLanguage.VBCode;
+		bool isVb = TargetLanguage.TargetCodeType == SourceLanguage.VBCode;
 		return WordFunctions.IndexOfWord(text, "Namespace", 0, false, isVb) > -1 || WordFunctions.IndexOfWord(text, "Class", 0, false, isVb) > -1 || WordFunctions.IndexOfWord(text, "Structure", 0, false, isVb) > -1 || WordFunctions.IndexOfWord(text, "Enum", 0, false, isVb) > -1 || WordFunctions.IndexOfWord(text, "Interface", 0, false, isVb) > -1;
 	}
 	
@@ -41,14 +41,14 @@ internal static class MemberLookup {
 		
 		// VB declaration lines are left alone entirely; in C# only the part after the type name is
 		// rewritten.
-		if (ConverterState.InputLanguage == SourceLanguage.VBCode) {
+		if (TargetLanguage.SourceCodeType == SourceLanguage.VBCode) {
 			if (IsInClassDefinition(text)) {
 				return;
 			}
 		} else {
-			// The source language is read from InputLanguage here, while the reverse method reads
-			// CurrentLanguage; the two can differ.
-			if (ConverterState.InputLanguage == SourceLanguage.CSharpCode && WordFunctions.IndexOfWord(text, "namespace", 0, false, true) > -1) {
+			// The source language is read from SourceCodeType here, while the reverse method reads
+			// TargetCodeType; the two can differ.
+			if (TargetLanguage.SourceCodeType == SourceLanguage.CSharpCode && WordFunctions.IndexOfWord(text, "namespace", 0, false, true) > -1) {
 				return;
 			}
 			
@@ -66,7 +66,7 @@ internal static class MemberLookup {
 				if (index > -1) {
 					keyword = "interface";
 				}
-				else if (ConverterState.InputLanguage == SourceLanguage.CSharpCode) {
+				else if (TargetLanguage.SourceCodeType == SourceLanguage.CSharpCode) {
 					index = WordFunctions.IndexOfWord(text, "struct", 0, false, true);
 					if (index > -1) {
 						keyword = "struct";
@@ -124,12 +124,12 @@ internal static class MemberLookup {
 			return;
 		}
 		
-		if (ConverterState.CurrentLanguage == SourceLanguage.VBCode) {
+		if (TargetLanguage.TargetCodeType == SourceLanguage.VBCode) {
 			if (IsInClassDefinition(text)) {
 				return;
 			}
 		} else {
-			if (ConverterState.CurrentLanguage == SourceLanguage.CSharpCode && WordFunctions.IndexOfWord(text, "namespace", 0, false, true) > -1) {
+			if (TargetLanguage.TargetCodeType == SourceLanguage.CSharpCode && WordFunctions.IndexOfWord(text, "namespace", 0, false, true) > -1) {
 				return;
 			}
 			
@@ -147,7 +147,7 @@ internal static class MemberLookup {
 				if (index > -1) {
 					keyword = "interface";
 				}
-				else if (ConverterState.CurrentLanguage == SourceLanguage.CSharpCode) {
+				else if (TargetLanguage.TargetCodeType == SourceLanguage.CSharpCode) {
 					index = WordFunctions.IndexOfWord(text, "struct", 0, false, true);
 					if (index > -1) {
 						keyword = "struct";
@@ -976,7 +976,7 @@ internal static class MemberLookup {
 					}
 					
 					if (indexCount == 1) {
-						if (ConverterState.CurrentLanguage == SourceLanguage.VBCode) {
+						if (TargetLanguage.TargetCodeType == SourceLanguage.VBCode) {
 							TypeNameParser.SplitVbTypeName(elementType, out typeName, out typeArguments, out arraySuffix);
 						}
 						else {
@@ -989,7 +989,7 @@ internal static class MemberLookup {
 						arraySuffix = "";
 						String currentType = elementType;
 						for (int level = 1; level <= indexCount; level++) {
-							if (ConverterState.CurrentLanguage == SourceLanguage.VBCode) {
+							if (TargetLanguage.TargetCodeType == SourceLanguage.VBCode) {
 								TypeNameParser.SplitVbTypeName(currentType, out typeName, out typeArguments, out arraySuffix);
 							}
 							else {
@@ -1159,8 +1159,8 @@ internal static class MemberLookup {
 	/// Indexing a non-array string yields a char, e.g. s[0].
 	/// </summary>
 	private static void AdjustStringIndexerType(ref String typeName, String arraySuffix, String expression, bool hasArguments) {
-		if (hasArguments && arraySuffix.Length == 0 && TypeResolver.GetBuiltInType(typeName) == BuiltInType.String) {
-			typeName = TypeResolver.GetBuiltInTypeName(BuiltInType.Char);
+		if (hasArguments && arraySuffix.Length == 0 && ExpressionTypes.GetPrimitiveType(typeName) == BuiltInType.String) {
+			typeName = ExpressionTypes.GetTypeName(BuiltInType.Char);
 		}
 	}
 	
@@ -1235,7 +1235,7 @@ internal static class MemberLookup {
 			// type name.
 			if (closeIndex > -1 && closeIndex != leadingExpression.Length - 1) {
 				String castType = BracketFunctions.GetInnerText(leadingExpression, 0, closeIndex).Trim();
-				if (CommonStringFunctions.IsName(castType) && ConverterState.IsValueTypeName(castType)) {
+				if (CommonStringFunctions.IsName(castType) && TargetLanguage.IsStruct(castType)) {
 					return true;
 				}
 			}
@@ -1301,7 +1301,7 @@ internal static class MemberLookup {
 				return true;
 			}
 			
-			qualifierType = TypeResolver.ResolveType(qualifier, false);
+			qualifierType = ExpressionTypes.GetExpressionTypeName(qualifier, false);
 			if (qualifierType.Length == 0) {
 				return false;
 			}
@@ -1370,7 +1370,7 @@ internal static class MemberLookup {
 		String qualifier;
 		// Split may shorten the expression by ref; everything below this line sees the rewritten
 		// text, while the cache key keeps the original.
-		MemberExpressions.Split(ref expression, out memberName, out qualifier, out isQualified, out isIndexed);
+		CodeRuleMatcher.SplitMemberReference(ref expression, out memberName, out qualifier, out isQualified, out isIndexed);
 		// An empty member name returns without caching, so such text is split again on every call.
 		if (memberName.Length == 0) {
 			return null;
@@ -1430,7 +1430,7 @@ internal static class MemberLookup {
 					if (checkForm) {
 						// IsCompatible also writes hasArguments for this candidate, and the
 						// filters below read that value, so the order of these two steps matters.
-						if (!MemberExpressions.IsCompatible(expression, candidate.IsProperty ? MemberKind.Properties : MemberKind.Methods, memberName, candidate.ParameterCount, candidate.RequiredParameterCount, false, out hasArguments)) {
+						if (!CodeRuleMatcher.IsValidMemberForm(expression, candidate.IsProperty ? MemberKind.Properties : MemberKind.Methods, memberName, candidate.ParameterCount, candidate.RequiredParameterCount, false, out hasArguments)) {
 							continue;
 						}
 					}
@@ -1443,7 +1443,7 @@ internal static class MemberLookup {
 						if (!hasArguments || candidate.ReturnType == null || candidate.ReturnType.IsDelegate || candidate.ReturnType.IsArray || candidate.ReturnType.IsIndexable) {
 							bool nameMatches = candidate.Name == memberName;
 							if (!nameMatches) {
-								nameMatches = candidate.HasQualifiedName && QualifiedNames.GetLastPart(candidate.Name) == memberName;
+								nameMatches = candidate.HasQualifiedName && CSharpToJavaConverter.ParsingHelper.GetLastNameSegment(candidate.Name) == memberName;
 							}
 							
 							if (!nameMatches && candidate.HasAlias) {
@@ -1501,8 +1501,8 @@ internal static class MemberLookup {
 				candidates.AddRange(found);
 			}
 			
-			if (NameCasing.Enabled) {
-				found = methodsByName.Find(NameCasing.Convert(memberName));
+			if (JavaTargetOptions.ConvertToIdiomaticJavaNaming) {
+				found = methodsByName.Find(JavaTargetOptions.UpperFirstCharacter(memberName));
 				if (found != null) {
 					if (candidates == null) {
 						candidates = new List<MethodEntry>();
@@ -1538,7 +1538,7 @@ internal static class MemberLookup {
 			if (candidates != null) {
 				foreach (MethodEntry candidate in candidates) {
 					if (checkForm) {
-						if (!MemberExpressions.IsCompatible(expression, candidate.IsProperty ? MemberKind.Properties : MemberKind.Methods, memberName, candidate.ParameterCount, candidate.RequiredParameterCount, false, out hasArguments)) {
+						if (!CodeRuleMatcher.IsValidMemberForm(expression, candidate.IsProperty ? MemberKind.Properties : MemberKind.Methods, memberName, candidate.ParameterCount, candidate.RequiredParameterCount, false, out hasArguments)) {
 							continue;
 						}
 					}
@@ -1547,7 +1547,7 @@ internal static class MemberLookup {
 						if (!hasArguments || candidate.ReturnType == null || candidate.ReturnType.IsDelegate || candidate.ReturnType.IsArray || candidate.ReturnType.IsIndexable) {
 							bool nameMatches = candidate.Name == memberName;
 							if (!nameMatches) {
-								nameMatches = candidate.HasQualifiedName && QualifiedNames.GetLastPart(candidate.Name) == memberName;
+								nameMatches = candidate.HasQualifiedName && CSharpToJavaConverter.ParsingHelper.GetLastNameSegment(candidate.Name) == memberName;
 							}
 							
 							if (!nameMatches && candidate.HasAlias) {
@@ -1578,7 +1578,7 @@ internal static class MemberLookup {
 									// The type is resolved lazily and only once, and the
 									// visibility test may already have filled it in.
 									if (qualifierType == null) {
-										qualifierType = TypeResolver.ResolveType(qualifier, false);
+										qualifierType = ExpressionTypes.GetExpressionTypeName(qualifier, false);
 									}
 									
 									if (qualifierType.Length > 0 && NameMatching.IsMatch(qualifierType, candidate.DeclaringTypeFullName)) {
@@ -1620,7 +1620,7 @@ internal static class MemberLookup {
 		String memberName;
 		bool isQualified;
 		String qualifier;
-		MemberExpressions.Split(ref expression, out memberName, out qualifier, out isQualified, out isIndexed);
+		CodeRuleMatcher.SplitMemberReference(ref expression, out memberName, out qualifier, out isQualified, out isIndexed);
 		if (memberName.Length == 0) {
 			return null;
 		}
@@ -1635,7 +1635,7 @@ internal static class MemberLookup {
 		
 		// IsCompatible runs before both the local search and the cache read, so hasArguments is
 		// set on every path that reaches a match.
-		if (!MemberExpressions.IsCompatible(expression, MemberKind.Fields, memberName, -1, -1, true, out hasArguments)) {
+		if (!CodeRuleMatcher.IsValidMemberForm(expression, MemberKind.Fields, memberName, -1, -1, true, out hasArguments)) {
 			return null;
 		}
 		
@@ -1650,7 +1650,7 @@ internal static class MemberLookup {
 							return field;
 						}
 						
-						if (field.HasQualifiedName && QualifiedNames.GetLastPart(field.Name) == memberName) {
+						if (field.HasQualifiedName && CSharpToJavaConverter.ParsingHelper.GetLastNameSegment(field.Name) == memberName) {
 							return field;
 						}
 						
@@ -1712,7 +1712,7 @@ internal static class MemberLookup {
 						if (!hasArguments || candidate.Type.IsDelegate || candidate.Type.IsArray || candidate.Type.IsIndexable) {
 							bool nameMatches = candidate.Name == memberName;
 							if (!nameMatches) {
-								nameMatches = candidate.HasQualifiedName && QualifiedNames.GetLastPart(candidate.Name) == memberName;
+								nameMatches = candidate.HasQualifiedName && CSharpToJavaConverter.ParsingHelper.GetLastNameSegment(candidate.Name) == memberName;
 							}
 							
 							if (!nameMatches && candidate.HasAlias) {
@@ -1757,8 +1757,8 @@ internal static class MemberLookup {
 				candidates.AddRange(found);
 			}
 			
-			if (NameCasing.Enabled) {
-				found = fieldsByName.Find(NameCasing.Convert(memberName));
+			if (JavaTargetOptions.ConvertToIdiomaticJavaNaming) {
+				found = fieldsByName.Find(JavaTargetOptions.UpperFirstCharacter(memberName));
 				if (found != null) {
 					if (candidates == null) {
 						candidates = new List<FieldEntry>();
@@ -1774,7 +1774,7 @@ internal static class MemberLookup {
 						if (!hasArguments || candidate.Type.IsDelegate || candidate.Type.IsArray || candidate.Type.IsIndexable) {
 							bool nameMatches = candidate.Name == memberName;
 							if (!nameMatches) {
-								nameMatches = candidate.HasQualifiedName && QualifiedNames.GetLastPart(candidate.Name) == memberName;
+								nameMatches = candidate.HasQualifiedName && CSharpToJavaConverter.ParsingHelper.GetLastNameSegment(candidate.Name) == memberName;
 							}
 							
 							if (!nameMatches && candidate.HasAlias) {
@@ -1793,7 +1793,7 @@ internal static class MemberLookup {
 								// constant fields are matched only by qualifier name.
 								if ((!candidate.IsStatic && !candidate.IsConstant) || matchStaticByResolvedType) {
 									if (qualifierType == null) {
-										qualifierType = TypeResolver.ResolveType(qualifier, false);
+										qualifierType = ExpressionTypes.GetExpressionTypeName(qualifier, false);
 									}
 									
 									if (qualifierType.Length > 0 && NameMatching.IsMatch(qualifierType, candidate.DeclaringTypeFullName)) {
@@ -1865,7 +1865,7 @@ internal static class MemberLookup {
 		String fullName = typeName;
 		String scope = ConversionContext.CurrentScopeName;
 		int count = typeParameterCount;
-		List<List<String>> imports = ImportScopes.Current;
+		List<List<String>> imports = ProjectTypes.ProjectTypeNames;
 		bool searching = true;
 		while (searching) {
 			searching = false;
@@ -1942,7 +1942,7 @@ internal static class MemberLookup {
 		// substitution.
 		foreach (BaseTypeEntry entry in GetTypeHierarchy(baseTypeName, typeArgumentCount, types)) {
 			if (isFirst) {
-				typeParameters = entry.TypeInfo.TypeParameters;
+				typeParameters = GenericTypeFunctions.GetTypeArguments(entry.TypeInfo.TypeParameters);
 				isFirst = false;
 			}
 			else {
@@ -1996,7 +1996,7 @@ internal static class MemberLookup {
 				if (type.TypeName == typeParameters[index]) {
 					String typeName, typeArgumentList, arraySuffix;
 					TypeNameParser.SplitTypeName(typeArguments[index], out typeName, out typeArgumentList, out arraySuffix);
-					ConverterState.NoteTypeName(typeName);
+					TargetLanguage.ConvertTypeName(typeName);
 					type = new TypeDescriptor(typeName, ConversionContext.CurrentNamespace, typeArgumentList, arraySuffix, false, new GenericInfo(), false);
 					return;
 				}

@@ -1,7 +1,7 @@
 /// <summary>
 /// A field data as Method_AST uses it, with the fields its callers read and set.
 /// </summary>
-internal class FieldData
+internal partial class FieldData
 {
 	internal string Name;
 	internal string ClassName;
@@ -56,4 +56,6 @@ internal class FieldData
 	// Other names the callers use for the fields above (_g336's local-variable helpers).
 	internal ref string _g626 => ref Name;
 	internal ref int _g2238 => ref ScopeDepth;
+	internal ref ReturnTypeInfo _g2061 => ref Type;
+	internal ref ReturnTypeInfo TypeInfo => ref Type;
 }

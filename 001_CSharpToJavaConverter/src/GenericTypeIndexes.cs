@@ -2,7 +2,7 @@
 /// Where a type comes from among generic arguments: the index of the type parameter and of the
 /// type argument, of the class and of the method; -1 means none.
 /// </summary>
-internal class GenericTypeIndexes
+internal partial class GenericTypeIndexes
 {
 	internal int TypeIndex = -1;
 	internal int TypeArgIndex = -1;

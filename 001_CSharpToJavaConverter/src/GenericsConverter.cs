@@ -5,7 +5,7 @@ using Java_Target;
 /// uses; it calls the existing one (TargetSnippets): a primitive type argument becomes its
 /// wrapper class, as Java generics take no primitive types.
 /// </summary>
-internal static class GenericsConverter
+internal static partial class GenericsConverter
 {
     internal static void Convert(ref string line) { TargetSnippets.ConvertPrimitiveTypeArguments(ref line); }
 }

@@ -3,5 +3,5 @@
 /// </summary>
 internal class InvocationGenericData
 {
-	internal object Indexes;
+	internal GenericTypeIndexes Indexes;
 }

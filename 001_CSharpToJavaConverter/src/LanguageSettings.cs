@@ -107,7 +107,7 @@ internal static class LanguageSettings
 		// of them see the adjusted name.
 		_g739.ElvaLin_g750(ref typeName);
 		string qualifier = ElvaLin_g1270._g1288(typeName);
-		if (_g606._g72(typeName, qualifier)) return true;
+		if (CodeDetails.IsKnownType(typeName)) return true;
 		if (_g1514._g1531(typeName)) return true;
 		if (_g119.ElvaLin_g120._g72(typeName, qualifier)) return true;
 		if (_g119._g121._g72(typeName, qualifier)) return true;

@@ -12,7 +12,7 @@ using System.Reflection;
 /// Holds edition, licence and runtime-detection state. All values are static and set up once by the
 /// static constructor.
 /// </summary>
-static class LicenseState
+static partial class LicenseState
 {
 	private const string NotAvailable = "<not available>";
 

@@ -1151,7 +1151,7 @@ internal static class LocalExtensions
                         string declaration = line.Substring(0, openIndex).TrimEnd();
                         variable = StringHelper.LastWord(declaration);
                         if (declaration.TrimEnd('*', '^', ' ').Contains(" "))
-                            type = StringHelper.WithoutLastWord(declaration);
+                            type = declaration.Substring(0, declaration.Length - variable.Length).TrimEnd();
                         isPointer = declaration.Contains("*") || declaration.Contains("^");
                         isConstructorInitialization = true;
                         return;

@@ -21,7 +21,7 @@ internal static class MemberMappingsMap
 			else
 			{
 				foreach (string currentOldBaseClass in _mappings.Keys)
-					if (NameMatcher.Matches(oldBaseClass, currentOldBaseClass))
+					if (QualifiedNameMatcher.MatchesTypeName(oldBaseClass, currentOldBaseClass))
 					{
 						cachedMappings = _mappings[currentOldBaseClass];
 						break;
@@ -35,14 +35,14 @@ internal static class MemberMappingsMap
 	}
 
 	/// <summary>
-	/// Instance class names are scoped to the current ConverterState.ConverterName; other class
+	/// Instance class names are scoped to the current converter (App.ProductName); other class
 	/// names are global. An existing list is left unchanged.
 	/// </summary>
 	internal static void AddClass(string className, bool isInstanceClassName)
 	{
 		if (isInstanceClassName)
 		{
-			var converterName = ConverterState.ConverterName;
+			var converterName = App.ProductName;
 			if (!_instanceMappings.ContainsKey(converterName))
 				_instanceMappings.Add(converterName, new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<MemberMappings>>());
 			if (!_instanceMappings[converterName].ContainsKey(className))
@@ -55,7 +55,7 @@ internal static class MemberMappingsMap
 
 	internal static void AddMapping(string fromClassNameOrPath, string className, bool topBelongsToComName, bool topIsDefaultString, bool topIsDefaultMember, int numParamsToSendToVariableArityMethod, int numParametersWhenNotSendingToAVariableArityMethod, bool isClassName, bool isStatic)
 	{
-		var converterName = ConverterState.ConverterName;
+		var converterName = App.ProductName;
 		// Once the current converter has any instance table, mappings go only there. A class
 		// missing from that table is then dropped, even if it has a global list.
 		if (_instanceMappings.ContainsKey(converterName))
@@ -95,7 +95,7 @@ internal static class MemberMappingsMap
 
 	internal static bool TryGetMemberMappings(string memberReference, out System.Collections.Generic.List<MemberMappings> memberMappings)
 	{
-		var converterName = ConverterState.ConverterName;
+		var converterName = App.ProductName;
 		// Instance mappings for the current converter are searched first, exact key before loose
 		// match. If they have no hit, the global mappings are searched the same way.
 		if (_instanceMappings.Count > 0 && _instanceMappings.ContainsKey(converterName))
@@ -106,7 +106,7 @@ internal static class MemberMappingsMap
 			}
 			else
 				foreach (string currentMemberReference in _instanceMappings[converterName].Keys)
-					if (NameMatcher.Matches(memberReference, currentMemberReference))
+					if (QualifiedNameMatcher.MatchesTypeName(memberReference, currentMemberReference))
 					{
 						memberMappings = _instanceMappings[converterName][currentMemberReference];
 						return true;
@@ -117,7 +117,7 @@ internal static class MemberMappingsMap
 			return true;
 		}
 		foreach (string currentMemberReference in _mappings.Keys)
-			if (NameMatcher.Matches(memberReference, currentMemberReference))
+			if (QualifiedNameMatcher.MatchesTypeName(memberReference, currentMemberReference))
 			{
 				memberMappings = _mappings[currentMemberReference];
 				return true;

@@ -82,8 +82,8 @@ internal static class MemberReferenceFinder
 					{
 						continue;
 					}
-					// A true result from _a849._a852 rejects the match.
-					if (declaringTypeName.Length > 0 && _a849._a852(scope, declaringTypeName, declaringNamespace, isStaticMember, qualifier, ownerTypeName, currentTypeName, typeHierarchy, codeKind))
+					// A true result from TypeMatching.IsTypeMismatch rejects the match.
+					if (declaringTypeName.Length > 0 && TypeMatching.IsTypeMismatch(scope, declaringTypeName, isStaticMember, qualifier, ownerTypeName, currentTypeName, typeHierarchy, codeKind))
 					{
 						continue;
 					}
@@ -139,7 +139,7 @@ internal static class MemberReferenceFinder
 					{
 						continue;
 					}
-					if (declaringTypeName.Length > 0 && _a849._a852(scope, declaringTypeName, declaringNamespace, isStaticMember, qualifier, ownerTypeName, currentTypeName, typeHierarchy, codeKind))
+					if (declaringTypeName.Length > 0 && TypeMatching.IsTypeMismatch(scope, declaringTypeName, isStaticMember, qualifier, ownerTypeName, currentTypeName, typeHierarchy, codeKind))
 					{
 						continue;
 					}
@@ -242,10 +242,10 @@ internal static class MemberReferenceFinder
 					}
 					if (nextChar != '(' && nextChar != '=')
 					{
-						// Unless the name is called or assigned, a qualifier accepted by
-						// _a1352._a144 rejects the match. This does not apply when the qualifier
+						// Unless the name is called or assigned, a qualifier that names an enum
+						// rejects the match. This does not apply when the qualifier
 						// ends in ')' or when the name is ToString or GetEnumerator.
-						if (fullQualifier.Length > 0 && position > 1 && line[position - 2] != ')' && name != "ToString" && name != "GetEnumerator" && _a1352._a144(fullQualifier))
+						if (fullQualifier.Length > 0 && position > 1 && line[position - 2] != ')' && name != "ToString" && name != "GetEnumerator" && TargetLanguage.IsEnum(fullQualifier))
 						{
 							return true;
 						}
@@ -567,7 +567,7 @@ internal static class MemberReferenceFinder
 							{
 								return true;
 							}
-							if ((classVariableType != null && classVariableType(lastQualifierPart) == ownerTypeName) || (localVariableType != null && localVariableType(lastQualifierPart) == ownerTypeName))
+							if ((classVariableType != null && classVariableType(lastQualifierPart, ownerTypeName) == ownerTypeName) || (localVariableType != null && localVariableType(lastQualifierPart) == ownerTypeName))
 							{
 								return true;
 							}

@@ -531,8 +531,8 @@ internal static class Method_AST
                 AccessorConverter.ConvertPropertyAccess(ref code, origin, name, ref qualifierStart, ref position, ref memberEnd, qualifier, method.ReturnType.OperatorOverloads, lines, ref braceNum, declarations, fullTypeName);
 
                 // Properties typed by a type parameter get assignment conversion only when
-                // PropertyOptions.AlwaysConvert is set.
-                if (!method.ReturnType.IsTypeParameter || PropertyOptions.AlwaysConvert)
+                // ConversionSettings.AdjustFrameworkPropertyCalls is set.
+                if (!method.ReturnType.IsTypeParameter || ConversionSettings.AdjustFrameworkPropertyCalls)
                 {
                     PropertyAssignmentConverter.ConvertAssignment(ref code, name, position, method.HasGetter, method.HasSetter, method.ReturnType.IsNumeric, ref memberEnd);
 
@@ -593,7 +593,7 @@ internal static class Method_AST
             // Only the first setter call in the line is handled. Its qualifier is found by the
             // last occurrence before the call. The expression passed on spans from the qualifier,
             // or the setter name when there is none, through the closing parenthesis.
-            if (method.ReturnType.UsesIncrement)
+            if (method.ReturnType.IsBigDecimal)
             {
                 int setterPosition = CodeSearch.FindToken(code, setterName + "(", 0, false, true, false);
 
@@ -630,7 +630,7 @@ internal static class Method_AST
                     }
                 }
             }
-            else if (method.ReturnType.UsesDecrement)
+            else if (method.ReturnType.IsBigInteger)
             {
                 int setterPosition = CodeSearch.FindToken(code, setterName + "(", 0, false, true, false);
 
@@ -666,9 +666,9 @@ internal static class Method_AST
                     }
                 }
             }
-            else if (method.ReturnType.IsNumeric)
+            else if (method.ReturnType.IsEnum)
             {
-                MemberAccessConverter.ConvertCompoundAssignment(ref code, setterName, method.ReturnType.TypeName);
+                Java_Target.TargetSnippets.ConvertEnumConstructorZero(ref code, setterName, method.ReturnType.TypeName);
             }
         }
 
@@ -796,7 +796,7 @@ internal static class Method_AST
 
                 // A single argument at the params position that is already an array creation is
                 // passed through unchanged.
-                if (i == requiredParameterCount && i == argumentArray.Length - 1 && ExpressionTypes.TryParseArrayCreation(argumentArray[i], true, out elementType, out genericArguments, out arraySuffix, false) && arraySuffix.Length > 0)
+                if (i == requiredParameterCount && i == argumentArray.Length - 1 && ExpressionTypes.TryGetExpressionType(argumentArray[i], true, out elementType, out genericArguments, out arraySuffix) && arraySuffix.Length > 0)
                 {
                     isArrayAlready = true;
                 }
@@ -878,7 +878,7 @@ internal static class Method_AST
                     string arrayPart = parameters[i].ArraySuffix;
 
                     GenericsHelper.ResolveGenericType(false, typeArguments, parameters[i].TypeReference, qualifier, ref typeName, ref genericPart, ref arrayPart);
-                    RefArgumentConverter.Convert(ref argumentArray[i], originalArgument, typeName + genericPart + arrayPart, ref code, origin, declarations, lines, ref braceNum, positions, ref declarationInserted, ref codeChanged);
+                    com.dorbevo.JavaToCSharpConverter.HelperMethods.ResolveRefArgument(ref argumentArray[i], originalArgument, typeName + genericPart + arrayPart, ref code, origin, declarations, lines, ref braceNum, positions, ref declarationInserted, ref codeChanged);
                 }
             }
             else
@@ -1256,7 +1256,7 @@ internal static class Method_AST
         }
         else
         {
-            DelegateSignature signature = ExternalLibraries.DotNetTypes.FindDelegate(delegateName, typeArgumentCount);
+            DelegateDeclaration signature = ExternalLibraries.DotNetTypes.FindDelegate(delegateName, typeArgumentCount);
 
             if (signature != null)
             {
@@ -1509,7 +1509,7 @@ internal static class Method_AST
 
         ConvertedTypeInfo typeInfo = new ConvertedTypeInfo(interfaceName, baseTypes, TypeKind.InterfaceType, typeParameters);
         TypeRegistry.RegisterType(interfaceName, typeInfo);
-        NamespaceRegistry.AddType(ConversionContext.CurrentNamespace, interfaceName, "", false);
+        ProjectTypes.AddTypeToProject(ConversionContext.CurrentNamespace, interfaceName, "");
     }
 
     internal static void AddField(string name, string className, bool isClassMember, string accessModifier, string genericArguments, bool isStatic, string arraySuffix, bool holdsDelegate, bool isProtected, string typeName, bool isConstant, int scopeDepth, bool isTypeParameter, SpecialType specialType)
@@ -2072,7 +2072,7 @@ internal static class Method_AST
             {
                 string invokedName = field.Name;
 
-                if (field.Type.IsIndexed)
+                if (field.Type.IsArray)
                 {
                     int indexedPosition = CodeSearch.FindToken(code, field.Name + "[", 0, false, true, false);
 
@@ -2244,16 +2244,16 @@ internal static class Method_AST
 
         methodsByClass[currentClass].Add(method);
 
-        // Protected members and members of ignored namespaces are not listed by name.
-        if (!method.IsProtected && !ExternalLibraries.IsIgnoredNamespace(member.Namespace))
+        // Protected members and members declared by Form or Control are not listed by name.
+        if (!method.IsProtected && !ExternalLibraries.IsFormOrControl(member.DeclaringType))
         {
             DictionaryHelper.AddToList<MethodData>(methodsByName, method, member.Name);
         }
 
         List<ClassMemberInfo> classMembers;
-        if (member.IsStatic && !ExternalLibraries.IsIgnoredNamespace(member.Namespace) && ClassMembers.TryGetMembers(className, out classMembers))
+        if (member.IsStatic && !ExternalLibraries.IsFormOrControl(member.DeclaringType) && ClassMembers.TryGetMembers(className, out classMembers))
         {
-            classMembers.Add(new ClassMemberInfo(member.Name, false, false, member.IsMethod, (member.ParameterCount > 0), member.ParameterCount, member.OverloadIndex, false, member.IsMethod ? member.ReturnType.IsIndexed : false));
+            classMembers.Add(new ClassMemberInfo(member.Name, false, false, member.IsMethod, (member.ParameterCount > 0), member.ParameterCount, member.OverloadIndex, false, member.IsMethod ? member.ReturnType.IsArray : false));
         }
     }
 
@@ -2305,15 +2305,15 @@ internal static class Method_AST
 
         methodsByClass[currentClass].Add(property);
 
-        if (!property.IsProtected && !ExternalLibraries.IsIgnoredNamespace(member.Namespace))
+        if (!property.IsProtected && !ExternalLibraries.IsFormOrControl(member.DeclaringType))
         {
             DictionaryHelper.AddToList<MethodData>(methodsByName, property, property.Name);
         }
 
         List<ClassMemberInfo> classMembers;
-        if (member.IsStatic && !ExternalLibraries.IsIgnoredNamespace(member.Namespace) && ClassMembers.TryGetMembers(className, out classMembers))
+        if (member.IsStatic && !ExternalLibraries.IsFormOrControl(member.DeclaringType) && ClassMembers.TryGetMembers(className, out classMembers))
         {
-            classMembers.Add(new ClassMemberInfo(member.Name, false, true, false, false, 0, 0, false, member.ReturnType.IsIndexed));
+            classMembers.Add(new ClassMemberInfo(member.Name, false, true, false, false, 0, 0, false, member.ReturnType.IsArray));
         }
     }
 
@@ -2351,7 +2351,7 @@ internal static class Method_AST
         List<ClassMemberInfo> classMembers;
         if (member.IsStatic && ClassMembers.TryGetMembers(className, out classMembers))
         {
-            classMembers.Add(new ClassMemberInfo(member.Name, true, false, false, false, 0, 0, false, member.ReturnType.IsIndexed));
+            classMembers.Add(new ClassMemberInfo(member.Name, true, false, false, false, 0, 0, false, member.ReturnType.IsArray));
         }
     }
 

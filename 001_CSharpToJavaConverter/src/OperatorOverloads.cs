@@ -3,7 +3,7 @@
 /// operator declaration line overloads with the type being converted, as the member registry
 /// (Method_AST) records it for an operator line; other lines are left to the scans.
 /// </summary>
-internal static class OperatorOverloads
+internal static partial class OperatorOverloads
 {
     internal static void RegisterOperator(string line)
     {

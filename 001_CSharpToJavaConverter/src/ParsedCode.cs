@@ -12,7 +12,7 @@ internal class ParsedCode
 	internal bool Value4;
 	internal CodeContext Context;
 	internal bool ParseOption;
-	internal List<object> Blocks;
+	internal List<CodeElement> Blocks;
 
 	internal ParsedCode(string code, string declaringType, string prefix, string suffix, bool value4, CodeContext context, bool parseOption)
 	{

@@ -2,7 +2,8 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// The program's start: with no arguments it opens the main window; the window is kept here for
+/// The program's start: with no arguments it opens the main window; with arguments it converts
+/// from the command line (a project alone opens the window with it). The window is kept here for
 /// the callers that ask for Program.MainForm.
 /// </summary>
 internal static partial class Program
@@ -17,8 +18,15 @@ internal static partial class Program
 		Application.SetCompatibleTextRenderingDefault(false);
 
 		MainForm = new frmMain();
+		StartUp(args);
+		if (RunningFromCommandLine)
+			return;
+
 		Application.Run(MainForm);
 	}
+
+	// The licence and the command line (Program.StartUp.cs).
+	static partial void StartUp(string[] args);
 
 	/// <summary>
 	/// Reports why the files can't be converted: on the console from the command line, else in a

@@ -161,6 +161,23 @@ internal static class ProjectTypes
         return keys;
     }
 
+    /// <summary>
+    /// The details recorded with the types of the namespace, each once; for the framework types
+    /// AssemblyInventory records, the file names of the assemblies that hold the namespace.
+    /// </summary>
+    internal static System.Collections.Generic.IEnumerable<string> GetAssembliesForNamespace(string namespaceName)
+    {//GetAssembliesForNamespace
+        System.Collections.Generic.HashSet<string> typeDetails = new System.Collections.Generic.HashSet<string>();
+        if (projectTypesByNamespace.ContainsKey(namespaceName))
+        {
+            foreach (string typeName in projectTypesByNamespace[namespaceName].TypeNames)
+            {
+                typeDetails.Add(projectTypesByNamespace[namespaceName].GetTypeDetail(typeName));
+            }
+        }
+        return typeDetails;
+    }
+
     internal static System.Collections.Generic.List<string> ProjectTypesForNamespace(string namespaceName)
     {//ProjectTypesForNamespace
         if (projectTypesByNamespace.ContainsKey(namespaceName))
@@ -181,7 +198,7 @@ internal static class ProjectTypes
         matchedNamespace = "";
         string namespacePart = "";
         string usingPart = "";
-        UsingHelper.SplitNamespaceAndUsing(typeName, out namespacePart, out usingPart);
+        JavaConverter.GenericTypeIndexing.SplitTypeName(typeName, out namespacePart, out usingPart);
 
         bool namespAMatched = false;
         if (!projectTypesByNamespace.ContainsKey(namespacePart))
@@ -201,7 +218,7 @@ internal static class ProjectTypes
                     string shortTypeName = namespacePart.Substring(dotAt + 1);
                     if (projectTypesByNamespace[namespaceStart].ContainsType(shortTypeName))
                     {
-                        TypeMissingNamespace typeMissingNamespaceWithUsing = new TypeMissingNamespace(shortTypeName, usingPart, ConversionLookup.GetTypeConversions(namespaceStart, UsingHelper.GetUsingOffset(usingPart), shortTypeName));
+                        TypeMissingNamespace typeMissingNamespaceWithUsing = new TypeMissingNamespace(shortTypeName, usingPart, MemberMappingsMap.GetMemberMappings(namespaceStart, JavaConverter.GenericTypeIndexing.GetTypeArgumentCount(usingPart), shortTypeName));
                         // An entry with no conversions is never queued, yet the method still
                         // reports a match.
                         if (typeMissingNamespaceWithUsing.TypesToConvert != null)
@@ -215,13 +232,13 @@ internal static class ProjectTypes
 
             if (!namespAMatched)
             {
-                int sysOffset = UsingHelper.GetUsingOffset(usingPart);
+                int sysOffset = JavaConverter.GenericTypeIndexing.GetTypeArgumentCount(usingPart);
                 // Names starting with "System" never reach the known-namespace check.
                 if (!StringHelper.StartsWith(namespacePart, "System"))
                 {
                     if (KnownTypes.IsKnownNamespace(namespacePart, sysOffset))
                     {
-                        TypeMissingNamespace typeMissingNamespaceWithUsing2 = new TypeMissingNamespace(namespacePart, usingPart, ConversionLookup.GetTypeConversions("", sysOffset, namespacePart));
+                        TypeMissingNamespace typeMissingNamespaceWithUsing2 = new TypeMissingNamespace(namespacePart, usingPart, MemberMappingsMap.GetMemberMappings("", sysOffset, namespacePart));
                         if (typeMissingNamespaceWithUsing2.TypesToConvert != null)
                         {
                             typesMissingNamespace.Add(typeMissingNamespaceWithUsing2);
@@ -466,7 +483,7 @@ internal static class ProjectTypes
     /// </summary>
     internal static void ConvertTypesFromMissingNamespace(ref string code, bool convertOption)
     {//ConvertTypesFromMissingNamespace
-        System.Collections.Generic.List<TypeConversion> typesToConvert;
+        System.Collections.Generic.List<MemberMappings> typesToConvert;
         string namespaceOrParentType;
         string usingPart;
         for (int i = 0; i < typesMissingNamespace.Count; i++)
@@ -481,32 +498,32 @@ internal static class ProjectTypes
             usingPart = typesMissingNamespace[i].UsingPart;
             for (int j = 0; j < typesToConvert.Count; j++)
             {
-                TypeConversion convert = typesToConvert[j];
+                MemberMappings convert = typesToConvert[j];
                 int pos = -1;
-                while ((pos = TextReplacer.FindWord(code, convert.TypeName, pos + 1, false, true)) > -1)
+                while ((pos = TextReplacer.FindWord(code, convert.TopName, pos + 1, false, true)) > -1)
                 {
-                    ConversionRule rule = null;
-                    if (convert.NoRule)
+                    MatchOptions rule = null;
+                    if (convert.IsClassName)
                     {
                         rule = null;
                     }
                     else
                     {
-                        rule = new ConversionRule(convert.NewText, false, convert.ImportNeeded, convert.Notes, convert.Condition, convert.Category, false);
+                        rule = new MatchOptions(convert.TopBelongsToComName, false, convert.TopIsDefaultMember, convert.TopIsVariableArityMethod, convert.NumParamsToSendToVariableArityMethod, convert.NumParametersWhenNotSendingToAVariableArityMethod, false);
                     }
-                    // When a rule handles the occurrence, the scan moves on from pos + 1 without
-                    // inserting a qualifier.
-                    if (RuleApplier.TryApplyConversion(code, pos, convert.TypeName, convert.NoRule, convert.Section, convertOption, "", CodeOrigin.SystemAssemblyCode, ConversionScope.Global, rule, true))
+                    // When the matcher rejects the occurrence, the scan moves on from pos + 1
+                    // without inserting a qualifier.
+                    if (CodeRuleMatcher.IsInvalidMatch(code, pos, convert.TopName, convert.IsClassName, convert.TopIsDefaultString, convertOption, "", CodeOrigin.SystemAssemblyCode, SearchScope.Global, rule, true))
                     {
                         continue; //was replaced
                     }
 
-                    if (KnownTypes.IsBuiltInType(convert.TypeName) || KnownTypes.IsKeywordType(convert.TypeName))
+                    if (KnownTypes.IsBuiltInType(convert.TopName) || KnownTypes.IsKeywordType(convert.TopName))
                     {
                         break;
                     }
 
-                    TextReplacer.ReplaceAt(ref code, pos, convert.TypeName.Length, namespaceOrParentType + usingPart + "." + convert.TypeName);
+                    TextReplacer.ReplaceAt(ref code, pos, convert.TopName.Length, namespaceOrParentType + usingPart + "." + convert.TopName);
                     // Skips past the inserted prefix so the next search does not find the same
                     // type name again. For example, prefix "A.B" with an empty using part moves
                     // pos by 4, landing on the type name itself, and the next search then starts
@@ -526,7 +543,7 @@ internal static class ProjectTypes
     {//RemoveQualificationFromTypesFromMissingNamespace
         for (int i = 0; i < typesMissingNamespace.Count; i++)
         {
-            System.Collections.Generic.List<TypeConversion> typesToConvert = typesMissingNamespace[i].TypesToConvert;
+            System.Collections.Generic.List<MemberMappings> typesToConvert = typesMissingNamespace[i].TypesToConvert;
             if (typesToConvert == null)
             {
                 continue;
@@ -536,11 +553,11 @@ internal static class ProjectTypes
             string usingPart = typesMissingNamespace[i].UsingPart;
             for (int j = 0; j < typesToConvert.Count; j++)
             {
-                TypeConversion convert = typesToConvert[j];
+                MemberMappings convert = typesToConvert[j];
                 int pos = -1;
-                while ((pos = TextReplacer.FindWord(code, namespacePart + usingPart + "." + convert.TypeName, pos + 1, false, true)) > -1)
+                while ((pos = TextReplacer.FindWord(code, namespacePart + usingPart + "." + convert.TopName, pos + 1, false, true)) > -1)
                 {
-                    TextReplacer.ReplaceAt(ref code, pos, namespacePart.Length + usingPart.Length + 1 + convert.TypeName.Length, convert.TypeName);
+                    TextReplacer.ReplaceAt(ref code, pos, namespacePart.Length + usingPart.Length + 1 + convert.TopName.Length, convert.TopName);
                 }
             }
         }//next missing namespace

@@ -12,8 +12,8 @@ internal static class SampleLoader
 		}
 		string source, target;
 		Samples.GetSourceAndTarget(sample, out source, out target);
-		// Settings are reset before converting, so a sample always converts the same way whatever
-		// options the user changed earlier.
+		// What an earlier conversion left behind is cleared first, so a sample always converts the
+		// same way.
 		ConversionSettings.Reset();
 		string converted = CodeConverter.Convert(source, true, "");
 		if (show)

@@ -5,15 +5,15 @@ using System.Reflection;
 using System.Text;
 internal static class StatementConversionHelper
 {
-    internal static List<string> FindKnownMembers(string qualifier, int parameterCount, string memberName)
+    internal static List<MemberMappings> FindKnownMembers(string qualifier, int parameterCount, string memberName)
     {
-        List<string> members;
+        List<MemberMappings> members;
         string fullName = (qualifier.Length > 0 ? qualifier + "." : "") + memberName;
-        if (_g287._g292(fullName, out members))
+        if (MemberMappingsMap.TryGetMemberMappings(fullName, out members))
             return members;
-        if (_g456._g457._g92(fullName, parameterCount, out members))
+        if (LibraryMappings.Primary.TryGetMemberMappings(fullName, parameterCount, out members))
             return members;
-        if (_g456._g458._g92(fullName, parameterCount, out members))
+        if (LibraryMappings.Secondary.TryGetMemberMappings(fullName, parameterCount, out members))
             return members;
         return null;
     }
@@ -25,7 +25,7 @@ internal static class StatementConversionHelper
     /// </summary>
     internal static bool SplitChainedAssignment(ref string line, List<string> lines, int lineIndex, ref int insertIndex, bool skip)
     {
-        if (!skip && line.Contains("=") && !_g322.ElvaLin_g330(line, lines, lineIndex))
+        if (!skip && line.Contains("=") && !LocalExtensions.IsFollowedByBlock(line, lines, lineIndex))
         {
             int lastEquals = ElvaLin_g1460._g1501(line, '=', line.Length - 1);
             if (lastEquals > -1 && !_g122.ElvaLin_g130(line, lastEquals, _g121.Curly))
@@ -58,12 +58,12 @@ internal static class StatementConversionHelper
                                         arrayName = middleTarget.Substring(0, bracketStart).TrimEnd();
                                     else
                                         arrayName = middleTarget;
-                                    isProperty = _g2102._g89(arrayName) || _g2102._g1302(arrayName);
+                                    isProperty = Method_AST.IsMethodName(arrayName);
                                 }
                                 else
                                 {
                                     ElvaLin_g775.ElvaLin_g780(middleTarget);
-                                    if (_g1803.ElvaLin_g1815(middleTarget, out bool isPropertyResult))
+                                    if (Method_AST.IsMethodName(middleTarget, out bool isPropertyResult))
                                         isProperty = isPropertyResult;
                                     else
                                         isProperty = false;
@@ -648,7 +648,7 @@ internal static class StatementConversionHelper
                     line = ElvaLin_g1460._g1467(line) + leftSide + " new " + typeName + typeArguments + constructorArguments + ";";
                 else
                 {
-                    tempVariable = _g1668.ElvaLin_g1700;
+                    tempVariable = ConversionUtilities.NextTempVariableName;
                     line = ElvaLin_g1460._g1467(line) + typeName + typeArguments + " " + tempVariable + " = new " + typeName + typeArguments + constructorArguments + ";";
                 }
                 newIndex = ElvaLin_g1460._g1503(line, _g1906._g1948, 0, false, true);
@@ -656,9 +656,9 @@ internal static class StatementConversionHelper
                 {
                     int equalsIndex = assignment.IndexOf('=');
                     string memberName = assignment.Substring(0, equalsIndex).Trim();
-                    if (_g2102.ElvaLin_g50(memberName, typeName) ||
-                            _g456._g457.ElvaLin_g50(memberName, typeName) ||
-                            _g456._g458.ElvaLin_g50(memberName, typeName))
+                    if (Method_AST.IsPropertyOf(memberName, typeName) ||
+                            _g456._g457.HasProperty(memberName, typeName) ||
+                            _g456._g458.HasProperty(memberName, typeName))
                     {
                         string value = assignment.Substring(equalsIndex + 1).Trim();
                         lineIndex++;
@@ -820,21 +820,21 @@ internal static class StatementConversionHelper
                         couldNotResolve = true;
                         break;
                     }
-                    string targetType = _g2102.ElvaLin_g1320(targetExpression);
+                    string targetType = Method_AST.GetVariableTypeName(targetExpression);
                     if (targetType.Length == 0)
                     {
                         couldNotResolve = true;
                         break;
                     }
                     string simpleTypeName = _g1341._g1363(targetType);
-                    List<string> namespaces = _g371._g382(simpleTypeName);
+                    List<string> namespaces = ProjectTypes.GetProjectTypeKeysForType(simpleTypeName);
                     bool resolved = false;
                     for (int i = 0; i < namespaces.Count; i++)
                     {
                         string fullTypeName = namespaces[i] + "." + simpleTypeName;
                         if (_g1543._g1596(targetType, fullTypeName))
                         {
-                            IEnumerable<string> assemblyNames = _g371._g383(namespaces[i]);
+                            IEnumerable<string> assemblyNames = ProjectTypes.GetAssembliesForNamespace(namespaces[i]);
                             foreach (string assemblyName in assemblyNames)
                             {
                                 if (assemblyName.Length != 0)

@@ -107,7 +107,7 @@ internal static class StringReplacements
 							}
 							catch
 							{
-								MessageBox.Show(ConverterRegistry.MainForm, "The regex expression " + sr.From + " caused an exception.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+								MessageBox.Show(Program.MainForm, "The regex expression " + sr.From + " caused an exception.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							}
 						}
 						else if (sr.IncludeStringLiterals)
@@ -138,7 +138,7 @@ internal static class StringReplacements
 				{
 					// A text starting with the comment-line marker after leading whitespace is
 					// skipped unless the rule includes comments.
-					if (text.TrimStart(new char[0]).StartsWith(JavaTranslation.startingCharOfCommentLine) == false || sr.IncludeComments)
+					if (text.TrimStart(new char[0]).StartsWith(TargetLanguage.LineComment) == false || sr.IncludeComments)
 					{
 						if (sr.Regex)
 						{
@@ -148,7 +148,7 @@ internal static class StringReplacements
 							}
 							catch
 							{
-								MessageBox.Show(ConverterRegistry.MainForm, "The regex expression " + sr.From + " caused an exception.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+								MessageBox.Show(Program.MainForm, "The regex expression " + sr.From + " caused an exception.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							}
 						}
 						else if (sr.IncludeStringLiterals)
@@ -172,7 +172,7 @@ internal static class StringReplacements
 								}
 								catch
 								{
-									MessageBox.Show(ConverterRegistry.MainForm, "The regex expression " + sr.From + " caused an exception.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+									MessageBox.Show(Program.MainForm, "The regex expression " + sr.From + " caused an exception.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 								}
 							}
 							else
@@ -200,15 +200,15 @@ internal static class StringReplacements
 		dataGridView.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 		dataGridView.RowHeadersVisible = false;
 		dataGridView.EditMode = DataGridViewEditMode.EditOnKeystroke;
-		Utility.AddColumnCheckBox(dataGridView, "Active", 40);
-		Utility.AddColumnCheckBox(dataGridView, "Regex", 40);
-		Utility.AddColumnTextBox(dataGridView, "Find Term", 150, 100);
-		Utility.AddColumnTextBox(dataGridView, "Replacement Term", 150, 100);
-		Utility.AddColumnComboBox(dataGridView, "Timing", 110, new string[]{PostConversionString, PreConversionString});
-		Utility.AddColumnCheckBox(dataGridView, "Match Case", 70);
-		Utility.AddColumnCheckBox(dataGridView, "Match Whole Word", 106);
-		Utility.AddColumnCheckBox(dataGridView, "Include Comments", 105);
-		Utility.AddColumnCheckBox(dataGridView, "Include String Literals", 115);
+		ConversionUtilities.AddCheckBoxColumn(dataGridView, "Active", 40);
+		ConversionUtilities.AddCheckBoxColumn(dataGridView, "Regex", 40);
+		ConversionUtilities.AddTextBoxColumn(dataGridView, "Find Term", 150, 100, false);
+		ConversionUtilities.AddTextBoxColumn(dataGridView, "Replacement Term", 150, 100, false);
+		ConversionUtilities.AddComboBoxColumn(dataGridView, "Timing", 110, new string[]{PostConversionString, PreConversionString});
+		ConversionUtilities.AddCheckBoxColumn(dataGridView, "Match Case", 70);
+		ConversionUtilities.AddCheckBoxColumn(dataGridView, "Match Whole Word", 106);
+		ConversionUtilities.AddCheckBoxColumn(dataGridView, "Include Comments", 105);
+		ConversionUtilities.AddCheckBoxColumn(dataGridView, "Include String Literals", 115);
 	}
 
 	internal static void FillDataGridView(DataGridView dataGridView)

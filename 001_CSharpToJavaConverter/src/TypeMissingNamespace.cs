@@ -1,20 +1,20 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A type missing namespace as ProjectTypes uses it, with the fields its callers read and set.
+/// A type missing namespace as ProjectTypes uses it: the namespace or parent type that qualifies
+/// the members, the using part (the type arguments) written after it, and the member mappings of
+/// the type (MemberMappingsMap.GetMemberMappings) whose names are to be qualified.
 /// </summary>
 internal class TypeMissingNamespace
 {
-	internal string ShortTypeName;
 	internal string UsingPart;
-	internal object Value2;
 	internal string NamespaceOrParentType;
-	internal List<TypeConversion> TypesToConvert;
+	internal List<MemberMappings> TypesToConvert;
 
-	internal TypeMissingNamespace(string shortTypeName, string usingPart, object value2)
+	internal TypeMissingNamespace(string namespaceOrParentType, string usingPart, List<MemberMappings> typesToConvert)
 	{
-		ShortTypeName = shortTypeName;
+		NamespaceOrParentType = namespaceOrParentType;
 		UsingPart = usingPart;
-		Value2 = value2;
+		TypesToConvert = typesToConvert;
 	}
 }

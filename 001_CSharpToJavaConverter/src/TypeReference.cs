@@ -46,5 +46,5 @@ internal class TypeReference
 	internal ref string FullName => ref Name;
 	internal ref string Scope => ref GenericName;
 	internal ref string Namespace => ref Qualifier;
-	internal ref string Imports => ref Qualifier;
+	internal System.Collections.Generic.List<System.Collections.Generic.List<string>> Imports;
 }

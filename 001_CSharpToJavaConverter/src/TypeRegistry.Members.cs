@@ -391,7 +391,7 @@ static partial class TypeRegistry
     /// Records a type the member tracker found (an interface) in the type scans' store, under its full
     /// name.
     /// </summary>
-    internal static void RegisterType(string name, ConvertedTypeInfo typeInfo) => CodeDetails.AddType(typeInfo.FullName.Length > 0 ? typeInfo.FullName : name, typeInfo);
+    internal static void RegisterType(string name, ConvertedTypeInfo typeInfo) => CodeDetails.TypeInfos[typeInfo.FullName.Length > 0 ? typeInfo.FullName : name] = typeInfo;
 
     /// <summary>
     /// The type being converted, as the type scans recorded it.

@@ -30,8 +30,8 @@ static partial class UserSettings
 		codeInCommentsTag = TorbeLio.GetUserValue(CodeInCommentsTagKey, "");
 		
 		// The tab size defaults to 4 and also sets the shared indent to that many spaces.
-		tabSize = CodeHelper.ToInt(TorbeLio.GetUserValue(TabSizeKey, "4"));
-		CodeHelper.Indent = "".PadLeft(tabSize, ' ');
+		tabSize = ConversionUtilities.ToInt(TorbeLio.GetUserValue(TabSizeKey, "4"));
+		ConversionUtilities.IndentString = "".PadLeft(tabSize, ' ');
 
 		leadingTabs = Convert.ToBoolean(TorbeLio.GetUserValue(LeadingTabsKey, "true"));
 	}
@@ -44,7 +44,7 @@ static partial class UserSettings
 			tabSize = value;
 			TorbeLio.SetUserValue(TabSizeKey, tabSize.ToString());
 			// The indent is rebuilt on every change so new output uses the new width.
-			CodeHelper.Indent = "".PadLeft(tabSize, ' ');
+			ConversionUtilities.IndentString = "".PadLeft(tabSize, ' ');
 		}
 	}
 	internal static bool LeadingWhiteSpaceTabs

@@ -364,7 +364,7 @@ internal static class CodeDetails
 						// without the Attribute suffix.
 						isFlagsEnum = _g1583._g1626(trimmedStatement, "Flags", 0, false, true) > -1 || _g1583._g1626(trimmedStatement, "FlagsAttribute", 0, false, true) > -1;
 
-						_g326._g334(ref statement);
+						LocalExtensions.RemoveAttribute(ref statement);
 
 						// Once the attribute is stripped, the remainder of the line is handled as
 						// an ordinary statement, unless it is now empty.
@@ -507,7 +507,7 @@ internal static class CodeDetails
 						}
 						else
 						{
-							bool isMemberHeader = _g326._g337(statement, lines, lineIndex);
+							bool isMemberHeader = LocalExtensions.IsFollowedByBlock(statement, lines, lineIndex);
 							// An expression-bodied member has no braces, so skipping starts at
 							// depth 0 and stops at the next closing brace line.
 							isExpressionBodied = isMemberHeader && _g1567._g1572(statement, "=>");
@@ -919,14 +919,14 @@ internal static class CodeDetails
 							{
 								if (pass == Copyright_LorriVik_g1750.Members)
 								{
-									_g1916.Copyright_LorriVik_g1935(ref statement, true, _g1228.Copyright_LorriVik_g1260(), true, false, lines, lineIndex, 0, false);
+									DeclarationConverter.ConvertVariableDeclaration(ref statement, true, _g1228.Copyright_LorriVik_g1260(), true, false, lines, lineIndex, 0, false);
 								}
 
 								break;
 							}
 							case _g213.UsingStatement:
 							{
-								_g1916.Copyright_LorriVik_g1925(ref statement, out _, out string reference, out string usingAlias, out _, out _);
+								DeclarationConverter.ParseUsingDirective(ref statement, out _, out string reference, out string usingAlias, out _);
 								if (usingAlias.Length > 0)
 								{
 									// If the same alias appears twice, the first mapping is kept.

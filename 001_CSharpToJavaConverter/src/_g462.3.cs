@@ -142,7 +142,7 @@ internal static partial class _g462
     /// </summary>
     internal static void AppendCloneMethod(string className, StringBuilder builder, string indent)
     {
-        List<_g1949> fields = _g2001._g2029;
+        List<_g1949> fields = Method_AST.CurrentClassFields;
         if (fields != null)
         {
             bool hasCopyableField = false;
@@ -150,7 +150,7 @@ internal static partial class _g462
             {
                 // This filter must match the one in the copy loop below, or an empty clone() could
                 // be written or a needed one skipped.
-                if (!field._g1103 && field._g371 != "this" && field._g371 != "base" && field._g371 != "super")
+                if (!field.IsStatic && field.Name != "this" && field.Name != "base" && field.Name != "super")
                 {
                     hasCopyableField = true;
                     break;
@@ -169,8 +169,8 @@ internal static partial class _g462
 
                 foreach (_g1949 field in fields)
                 {
-                    if (!field._g1103 && field._g371 != "this" && field._g371 != "base" && field._g371 != "super")
-                        builder.Append(_g1363._g1368 + bodyIndent + "varCopy." + field._g371 + " = this." + field._g371 + (field._g1962._g1891 ? ".clone()" : "") + ";");
+                    if (!field.IsStatic && field.Name != "this" && field.Name != "base" && field.Name != "super")
+                        builder.Append(_g1363._g1368 + bodyIndent + "varCopy." + field.Name + " = this." + field.Name + (field.Type.IsLocalStruct ? ".clone()" : "") + ";");
                 }
 
                 builder.Append(_g1363._g1368);
@@ -294,7 +294,7 @@ internal static partial class _g462
     /// </summary>
     internal static void ConvertGuidConstruction(ref string line)
     {
-        if (_g321._g339("System") || _g1054._g1063)
+        if (_g321._g339("System") || ConversionContext.ImplicitSystemUsing)
             _g1363._g1393(ref line, "Guid", "System.Guid", true, false, true);
 
         int index = -1;

@@ -624,9 +624,9 @@ class _g54
             {
                 // show waitform meanwhile
                 Copyright_LorriVik_g865 waitForm = new Copyright_LorriVik_g865("Extracting .NET Framework Type Information...", "Please wait for the extraction of .NET framework type information", new _g864(Copyright_LorriVik_g60));
-                // This is modal and owned by _g21._g37, so the method returns only after the
+                // This is modal and owned by AppUI.MainForm, so the method returns only after the
                 // dialog closes.
-                waitForm.ShowDialog(_g21._g37);
+                waitForm.ShowDialog(AppUI.MainForm);
             }
         }
         else
@@ -1425,7 +1425,7 @@ class _g54
                 bool handled = false;
                 foreach (_g1886 assembly in loadedAssemblies)
                 {
-                    if (assembly.Copyright_LorriVik_g125(ref line, option, fileName, builder, usings, ref index, identifier, dotPosition + 1))
+                    if (assembly.ConvertFieldAccess(ref line, option, fileName, builder, usings, ref index, identifier, dotPosition + 1))
                     {
                         handled = true;
                         break;
@@ -1536,9 +1536,9 @@ class _g54
     }	// _g131
 
     /// <summary>
-    /// When _g1707._g1739 returns a non-empty name, that name replaces the input for both the
-    /// search and the cache entry, so the original generic form is never stored as a key and goes
-    /// through _g1739 again on each call.
+    /// When ExpressionTypes.ToSystemTypeName returns a non-empty name, that name replaces the input
+    /// for both the search and the cache entry, so the original form is never stored as a key and
+    /// goes through ToSystemTypeName again on each call.
     /// </summary>
     internal bool _g133(string name, int kind)
     {
@@ -1547,7 +1547,7 @@ class _g54
 
         // for things like List(Of ...), we don't want to use the full type name
 
-        string baseName = _g1707._g1739(name);
+        string baseName = ExpressionTypes.ToSystemTypeName(name);
         if (baseName.Length > 0)
         {
             // return result from prior check
@@ -1588,7 +1588,7 @@ class _g54
 
         // for things like List(Of ...), we don't want to use the full type name
 
-        string baseName = _g1707._g1739(name);
+        string baseName = ExpressionTypes.ToSystemTypeName(name);
         if (baseName.Length > 0)
         {
             // return result from prior check

@@ -25,7 +25,7 @@ using System;
             get { return Convert.ToBoolean(TorbeLio.GetOptionValue(_g776.DateTimeConversionOption, "true")); }
             // Stored in lowercase. Changing this option also calls _g706's _g750, which runs only
             // on this option.
-            set { TorbeLio.SetOptionValue(_g776.DateTimeConversionOption, value.ToString().ToLower()); _g706.ElvaLin_g750(); }
+            set { TorbeLio.SetOptionValue(_g776.DateTimeConversionOption, value.ToString().ToLower()); _g706.Copyright_LorriVik_g750(); }
         }
 
         internal static bool ElvaLin_g780

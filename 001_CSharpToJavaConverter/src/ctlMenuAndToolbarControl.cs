@@ -1410,7 +1410,7 @@ internal class ctlMenuAndToolbarControl : UserControl
         if (DesignMode)
             return;
 
-        frmHelp.ShowForm(null);
+        WebSiteHelper.OpenUrl(WebSiteHelper.HelpUrl);
     }
 
     private void mnuAbout_Click(object sender, EventArgs e)
@@ -1418,7 +1418,8 @@ internal class ctlMenuAndToolbarControl : UserControl
         if (DesignMode)
             return;
 
-        new SplashForm(dorbevo_Tools.frmThis, true, dorbevo_Tools.strAppDataFolder);
+        // The about box shows the registration code under the build date.
+        new SplashForm(dorbevo_Tools.frmThis, true, LicenseState.RegistrationCode);
     }
 
     private void cboOutputStructure_SelectedIndexChanged(object sender, EventArgs e)

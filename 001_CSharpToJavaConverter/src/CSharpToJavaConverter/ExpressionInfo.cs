@@ -84,7 +84,7 @@ namespace CSharpToJavaConverter
             // This is skipped for package members, unlike the same step in MethodReference.
             if (IsClassMember && _g1112._g1134 == 0 && !isPackageMember)
             {
-                Copyright_LorriVik_g1200._g1202(PackageName, true);
+                MemberMappingsMap.AddClass(PackageName, true);
             }
 
             if (TypeReference._g1809)

@@ -57,7 +57,7 @@ namespace CSharpToJavaConverter
 		internal bool IsDate = false;
 		internal bool IsNumeric = false;
 		internal bool HasAssignmentReplacement = false;
-		internal ReplacementIfAssignmentUsed AssignmentReplacement = null;
+		internal ReplacementIfAssignmentUsed AssignmentReplacement;
 		internal bool IsGuid = false;
 		internal bool IsBitSet = false;
 		internal bool IsFile = false;
@@ -156,7 +156,7 @@ namespace CSharpToJavaConverter
 			// from that list.
 			DetermineOperatorOverloads();
 
-			this.HasAssignmentReplacement = TypeConversions.TryGetAssignmentReplacement(this.CSharpTypeName, out this.AssignmentReplacement);
+			this.HasAssignmentReplacement = Java_Target.TargetSnippets.IsUnsignedType(this.CSharpTypeName, out this.AssignmentReplacement);
 
 			string baseTypeName = TypeNameParser.GetBaseTypeName(this.JavaTypeName);
 
@@ -216,7 +216,7 @@ namespace CSharpToJavaConverter
 				string typeArguments = typeArgsArg;
 				// TypeArguments holds the converted Java form. RawTypeArguments keeps the C# text,
 				// which SetElementType needs.
-				TypeArgumentHelper.ConvertTypeArguments(ref typeArguments);
+				JavaTargetConversion.ConvertTypeNames(ref typeArguments);
 				this.TypeArguments = typeArguments;
 			}
 
@@ -238,12 +238,12 @@ namespace CSharpToJavaConverter
 			{
 				this.IsNumeric = true;
 				this.IsPrimitive = true;
-				this.WrapperTypeName = TypeConversions.GetWrapperTypeName(this.JavaTypeName);
+				this.WrapperTypeName = Java_Target.TargetSnippets.GetWrapperTypeName(this.JavaTypeName);
 			}
 			else if (Helpers.IsNonNumericPrimitiveType(this.JavaTypeName))
 			{
 				this.IsPrimitive = true;
-				this.WrapperTypeName = TypeConversions.GetWrapperTypeName(this.JavaTypeName);
+				this.WrapperTypeName = Java_Target.TargetSnippets.GetWrapperTypeName(this.JavaTypeName);
 				if (baseTypeName == "char")
 					this.IsChar = true;
 				else if (baseTypeName == "float")
@@ -584,6 +584,17 @@ namespace CSharpToJavaConverter
 		internal bool IsDelegate;
 		internal bool IsTypeParameter;
 		internal JavaStreamType StreamType;
+		/// <summary>
+		/// The indexers of the type, each with its parameter count and return type; null when the
+		/// type declares none.
+		/// </summary>
+		internal List<IndexerSignature> Indexers = null;
+
+		/// <summary>
+		/// A value of the type can be indexed when it is an array, has an element or item type, or
+		/// declares an indexer.
+		/// </summary>
+		internal bool IsIndexable => this.IsArray || this.HasElementType || this.ItemType != null || (this.Indexers != null && this.Indexers.Count > 0);
 
 		// Other names the callers use for the members of this type.
 		internal ref string TypeName => ref CSharpTypeName;
@@ -605,12 +616,28 @@ namespace CSharpToJavaConverter
 		internal ref bool _g1832 => ref IsIterator;
 		internal ref string _g1802 => ref CSharpTypeName;
 		internal ref string _g1804 => ref TypeArguments;
+		internal ref string OriginalTypeName => ref CSharpTypeName;
+		internal ref string OriginalTypeArguments => ref RawTypeArguments;
+		internal ref string _g1984 => ref CSharpTypeName;
+		internal ref string _g1986 => ref TypeArguments;
+		internal ref string Copyright_LorriVik_g1890 => ref JavaTypeName;
+		internal ref CustomTypeConversion Copyright_LorriVik_g1990 => ref CustomConversion;
+		internal ref CustomTypeConversion _g1991 => ref CustomConversion;
+
+		/// <summary>
+		/// The primitive kind of the Java type name, as the narrowing casts compare it.
+		/// </summary>
+		internal PrimitiveType _g1929 => ExpressionTypes.GetPrimitiveType(this.JavaTypeName);
+
+		internal bool IsBoolean => this.JavaTypeName == "boolean" || this.CSharpTypeName == "bool" || this.CSharpTypeName == "System.Boolean";
 		internal void ConvertAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void ConvertMemberAccess(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void _g2221(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void ConvertReference(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void _g1946(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		internal void _g2192(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void _g2047(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
+		internal void convert(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => SearchForMethodNamesToCorrectAndTokensToInsert(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 
 		internal void SetElementType()
 		{
@@ -649,7 +676,7 @@ namespace CSharpToJavaConverter
 				foreach (MethodJavaNameAndCSharpName method in this.NativeMethods)
 				{
 					// the number 2 means 'binary', a 1 means 'unary'
-					if (method.IsStatic && CodeHelper.StartsWithWord(method.CSharpName, "operator", false, true))
+					if (method.IsStatic && StringFunctions.StartsWithWord(method.CSharpName, "operator", false, true))
 					{
 						// Uncertain methods are recorded as overloads that should not be forced
 						// into a replacement.
@@ -754,9 +781,9 @@ namespace CSharpToJavaConverter
 			string typeArgs = this.TypeArguments;
 			string arraySuffix = this.ArraySuffix;
 
-			// When the local type name changes for this file, a fresh descriptor is built for the
-			// changed name. This instance itself is left as it is.
-			bool localTypeChange = LocalTypeHelper.LongLocalTypeNameChanges(true, nameSpaceFileNameCorrections, "", this.ConstDefaultArgEndPos, fileName, this.ConstNumberUsedAsNamespace, ref typeName, ref typeArgs, ref arraySuffix);
+			// When the qualifier resolves the type (a generic type parameter) to another type, a
+			// fresh descriptor is built for it. This instance itself is left as it is.
+			bool localTypeChange = JavaConverter.GenericTypeIndexing.ResolveType(true, nameSpaceFileNameCorrections, this.Generics, fileName, ref typeName, ref typeArgs, ref arraySuffix);
 			JavaType aJavaType;
 			if (localTypeChange)
 				aJavaType = new JavaType(typeName, ConversionSettings.ProjectName, typeArgs, arraySuffix, false, -1, -1, false);
@@ -836,7 +863,7 @@ namespace CSharpToJavaConverter
 							int parenStartPos = StringHelper.IndexOfChar(code, '(', endPosition);
 							// ".getItem()" with no argument is not an item access, so the walk
 							// stops.
-							if (CodeHelper.CharAt(code, parenStartPos + 1) == ')')
+							if (StringHelper.CharAt(code, parenStartPos + 1) == ')')
 								break;
 							int parenEndPos = BracketHelper.FindMatchingBracket(code, parenStartPos, BracketType.Round);
 							if (parenEndPos <= -1)
@@ -852,12 +879,12 @@ namespace CSharpToJavaConverter
 						// Array indexing extends the call only when '[' follows at once. The
 						// indexing must cover every dimension: for a rank of 2, "[i][j]" is
 						// required, and a partial "[i]" stops the walk.
-						if (endPosition >= code.Length || CodeHelper.CharAt(code, endPosition) != '[')
+						if (endPosition >= code.Length || StringHelper.CharAt(code, endPosition) != '[')
 							break;
 						int bracketStart = StringHelper.IndexOfChar(code, '[', endPosition);
 						// Empty brackets "[]" carry no index, so there is no element access to
 						// follow.
-						if (CodeHelper.CharAt(code, bracketStart + 1) == ']')
+						if (StringHelper.CharAt(code, bracketStart + 1) == ']')
 							break;
 						int bracketCount;
 						int bracketEnd = BracketHelper.FindMatchingBrackets(code, bracketStart, BracketType.Square, aJavaType.ArrayRank, out bracketCount);
@@ -891,7 +918,7 @@ namespace CSharpToJavaConverter
 							if (isFirstPass || !this.HasElementType)
 							{
 								bool replaced;
-								TypeConversions.ReplacePrimitiveMethodCall(ref code, callingCode, allMethodsAreStatic,
+								Java_Target.TargetSnippets.ConvertWrapperMemberAccess(ref code, callingCode, allMethodsAreStatic,
 									ref startPosition, ref endPosition, aJavaType.JavaTypeKey, aJavaType.WrapperTypeName, aJavaType.IsNumeric, out replaced);
 								if (replaced)
 								{
@@ -902,7 +929,7 @@ namespace CSharpToJavaConverter
 
 						if (aJavaType.IsEnum && !allMethodsAreStatic)
 						{
-							TypeConversions.ReplaceEnumMethodCall(ref code, callingCode, aJavaType.JavaTypeName, startPosition, endPosition);
+							Java_Target.TargetSnippets.ConvertEnumUsage(ref code, callingCode, aJavaType.JavaTypeName, startPosition, endPosition);
 						}
 					}
 
@@ -933,11 +960,11 @@ namespace CSharpToJavaConverter
 
 					if (aJavaType.OperatorOverloads.Count > 0)
 					{
-						TypeConversions.ReplaceOperatorCalls(ref code, callingCode, aJavaType.JavaTypeName, aJavaType.OperatorOverloads, alreadyCorrectedTypes, ref srfInsertedTokenNumber, ref startPosition, ref endPosition);
+						Java_Target.TargetSnippets.ConvertOperatorUsage(ref code, callingCode, aJavaType.JavaTypeName, aJavaType.OperatorOverloads, alreadyCorrectedTypes, ref srfInsertedTokenNumber, ref startPosition, ref endPosition);
 					}
 
 					if (aJavaType.HasAssignmentReplacement)
-						TypeConversions.ReplaceAssignment(ref code, aJavaType.AssignmentReplacement, endPosition);
+						Java_Target.TargetSnippets.MaskUnsignedVariable(ref code, aJavaType.AssignmentReplacement, callingCode, ref startPosition, ref endPosition);
 
 					// Only the first matching branch of this chain runs in a pass, so its order
 					// sets priority. A wrapper name, which every primitive has, takes precedence
@@ -993,7 +1020,7 @@ namespace CSharpToJavaConverter
 					else if (aJavaType.IsConstructor)
 						ReplacementHelper.ReplaceConstructorMethodCall(ref code, endPosition);
 					else if (aJavaType.IsLocalStruct)
-						TypeConversions.ReplaceStructUsage(ref code, callIsOnClassName, startPosition, endPosition);
+						_g462.AddCloneCall(ref code, callIsOnClassName, startPosition, endPosition);
 					else if (aJavaType.IsString)
 					{
 						ReplacementHelper.ReplaceStringMethodCall(ref code, callingCode, ref startPosition, ref endPosition);
@@ -1024,9 +1051,9 @@ namespace CSharpToJavaConverter
 		{
 			foreach (ConstantConvertedToMethodCall item in convertedConstants)
 			{
-				// Each constant is replaced only at its first match after endPosition, once per
-				// constant in list order.
-				TokenReplacer.ReplaceFirstAfter(ref code, endPosition, item.MethodCall, NamePrefixes.Search + item.Name, NamePrefixes.Replace + item.Name);
+				// Each member is rewritten as its get/set call at endPosition, once per member in
+				// list order.
+				MemberConversion.ConvertIndexerToMethodCall(ref code, endPosition, item.MethodCall, Java.Tool.JavaConstants.GetKeyword + item.Name, Java.Tool.JavaConstants.SetKeyword + item.Name);
 			}
 		}
 	} // end of class

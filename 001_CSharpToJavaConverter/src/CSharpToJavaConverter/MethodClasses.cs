@@ -168,7 +168,7 @@ namespace CSharpToJavaConverter
 
             if (IsClassMember && _g1112._g1134 == 0)
             {
-                Copyright_LorriVik_g1200._g1202(PackageName, true);
+                MemberMappingsMap.AddClass(PackageName, true);
             }
 
             TypeReference = typeReference;

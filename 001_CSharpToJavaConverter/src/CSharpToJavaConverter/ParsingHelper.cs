@@ -490,13 +490,13 @@ internal static class ParsingHelper
 
 			var variable = _g1908.Copyright_LorriVik_g1250(enumeratorName);
 			// Only variables whose recorded type passes the _g1832 check are converted.
-			if (variable == null || !variable._g1873._g1832)
+			if (variable == null || !variable.Type._g1832)
 			{
 				return;
 			}
 
-			var typeName = variable._g1873._g1802;
-			var typeArguments = variable._g1873._g1804;
+			var typeName = variable.Type._g1802;
+			var typeArguments = variable.Type._g1804;
 			if (_g1368._g1373(typeName, ".Enumerator") || typeArguments.Length == 0 || _g1368.Copyright_LorriVik_g1370(typeArguments, '<') && _g1368._g1371(typeArguments, '>'))
 			{
 				var foundBody = false;
@@ -629,13 +629,13 @@ internal static class ParsingHelper
 			}
 
 			var variable = _g1908.Copyright_LorriVik_g1250(enumeratorName);
-			if (variable == null || !variable._g1873._g1832)
+			if (variable == null || !variable.Type._g1832)
 			{
 				return;
 			}
 
-			_ = variable._g1873._g1802;
-			var typeArguments = variable._g1873._g1804;
+			_ = variable.Type._g1802;
+			var typeArguments = variable.Type._g1804;
 			var skipTypeArguments = false;
 			if (typeArguments.Length == 0 || _g1368.Copyright_LorriVik_g1370(typeArguments, '<') && _g1368._g1371(typeArguments, '>'))
 			{

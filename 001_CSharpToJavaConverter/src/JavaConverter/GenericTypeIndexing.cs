@@ -107,7 +107,7 @@ namespace JavaConverter
             bool usesTypeIndexes = false;
             foreach (ParameterGenericData parameter in parameters)
             {
-                if (parameter.Indexes.UsesTypeIndexes)
+                if (parameter.Indexes.TypeIndex > -1 || parameter.Indexes.TypeArgIndex > -1)
                 {
                     usesTypeIndexes = true;
                     break;
@@ -133,7 +133,7 @@ namespace JavaConverter
                     continue;
 
                 string argumentTypeName, argumentGenericArgs, argumentSuffix;
-                if (!TypeTextParser.TrySplitType(argumentArray[i].Trim(), true, out argumentTypeName, out argumentGenericArgs, out argumentSuffix))
+                if (!ExpressionTypes.TryGetExpressionType(argumentArray[i].Trim(), true, out argumentTypeName, out argumentGenericArgs, out argumentSuffix))
                     continue;
 
                 string elementType = "";
@@ -253,9 +253,9 @@ namespace JavaConverter
                 // The suffix of the resolved text is discarded, so the caller's typeSuffix is left
                 // as it was.
                 if (CharTests.IndexOfChar(resolved, '(') > -1)
-                    TypeNameSplitter.SplitVB(resolved, out typeName, out genericArgs, out unusedSuffix);
+                    CSharpToJavaConverter.ParsingHelper.SplitVbTypeName(resolved, out typeName, out genericArgs, out unusedSuffix);
                 else
-                    TypeNameSplitter.Split(resolved, out typeName, out genericArgs, out unusedSuffix);
+                    CSharpToJavaConverter.ParsingHelper.SplitTypeName(resolved, out typeName, out genericArgs, out unusedSuffix);
                 return true;
             }
             return false;
@@ -335,7 +335,7 @@ namespace JavaConverter
         /// <summary>
         /// Gets the indexes of a parameter's type within the generic arguments of the declaring type or of the method.
         /// </summary>
-        internal static bool GetParameterIndexes(ParameterInfo parameter, string typeName, string genericArgs, string typeSuffix, Type[] typeGenericArgs, Type[] methodGenericArgs,
+        internal static bool GetParameterIndexes(System.Reflection.ParameterInfo parameter, string typeName, string genericArgs, string typeSuffix, Type[] typeGenericArgs, Type[] methodGenericArgs,
             out int typeIndex, out int typeArgIndex, out int methodTypeIndex, out int methodTypeArgIndex)
         {
             typeIndex = -1;
@@ -376,7 +376,7 @@ namespace JavaConverter
                             // IsGenericParameter, so a bare name is accepted only for ref or out
                             // parameters.
                             bool isRef, isOut;
-                            ParameterInfoUtil.GetRefOut(parameter, out isRef, out isOut);
+                            AssemblyInfoHelper.GetParameterModifiers(parameter, out isRef, out isOut);
                             matchesType = (isRef || isOut) && typeName == args[i].Name;
                         }
                     }
@@ -434,7 +434,7 @@ namespace JavaConverter
                 string argument = GetTypeArgument(typeArgs, data.Indexes.TypeIndex);
                 if (argument.Length > 0)
                 {
-                    TypeNameSplitter.Split(argument, out typeName, out genericArgs, out typeSuffix);
+                    CSharpToJavaConverter.ParsingHelper.SplitTypeName(argument, out typeName, out genericArgs, out typeSuffix);
                     return true;
                 }
             }
@@ -463,9 +463,9 @@ namespace JavaConverter
             try
             {
                 if (ConversionSettings.SourceLanguage == SourceLanguageKind.VisualBasic)
-                    TypeNameSplitter.SplitVB(argument, out typeName, out genericArgs, out typeSuffix);
+                    CSharpToJavaConverter.ParsingHelper.SplitVbTypeName(argument, out typeName, out genericArgs, out typeSuffix);
                 else
-                    TypeNameSplitter.Split(argument, out typeName, out genericArgs, out typeSuffix);
+                    CSharpToJavaConverter.ParsingHelper.SplitTypeName(argument, out typeName, out genericArgs, out typeSuffix);
             }
             catch
             {

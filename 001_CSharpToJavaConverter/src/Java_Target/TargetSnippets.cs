@@ -2645,7 +2645,7 @@ namespace Java_Target
 		/// </summary>
 		internal static List<IndexerInfo> GetIndexers(string typeName)
 		{
-			TypeNames.Normalize(ref typeName);
+			CodeHelper.StripGenericArguments(ref typeName);
 			List<IndexerInfo> indexers;
 			if (Formatting.HasDefaultIndexer(typeName))
 			{
@@ -2656,18 +2656,17 @@ namespace Java_Target
 					indexers.Add(new IndexerInfo("Item", 1, 1, "unknown", -1, false));
 				return indexers;
 			}
-			string typeNamespace = ExpressionHelper.GetTypeNamespace(typeName);
-			indexers = ProjectIndexers.GetIndexers(typeName, typeNamespace);
+			indexers = SymbolTable.GetIndexers(typeName);
 			if (indexers != null)
 			{
 				return indexers;
 			}
-			indexers = ReferencedTypes.Framework.GetIndexers(typeName, typeNamespace);
+			indexers = ReferencedTypes.Framework.GetIndexers(typeName);
 			if (indexers != null)
 			{
 				return indexers;
 			}
-			indexers = ReferencedTypes.References.GetIndexers(typeName, typeNamespace);
+			indexers = ReferencedTypes.References.GetIndexers(typeName);
 			if (indexers != null)
 			{
 				return indexers;

@@ -11,7 +11,7 @@ namespace CSToJavaConverter.Parse
     using ParameterInfo = System.Reflection.ParameterInfo;
     using LookupScope = VariableScope;
 
-    class AssemblyInventory
+    partial class AssemblyInventory
     {
         private bool excludeSystem;
         private List<AssemblyData> assemblyData = new List<AssemblyData>();
@@ -598,7 +598,7 @@ namespace CSToJavaConverter.Parse
 		/// <summary>
 		/// Contains data about specific types within an assembly.
 		/// </summary>
-		internal class AssemblyData
+		internal partial class AssemblyData
 		{
 		    private bool passedPreprocessor;
             private Assembly assembly;

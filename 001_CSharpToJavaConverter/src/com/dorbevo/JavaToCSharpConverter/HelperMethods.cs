@@ -352,7 +352,7 @@ namespace com.dorbevo.JavaToCSharpConverter
             isConstructor = false;
             returnType = "";
             returnTypeInfo = null;
-            ModifierConverter.Preprocess(ref line);
+            StatementConversionHelper.RemoveAsyncModifier(ref line);
             bool isStatic = TypeTranslator.IsStaticDeclaration(line);
             bool isOperator = CodeStringHelper.FindWholeWord(line, KeywordNames.Operator, 0, false, true, false) > -1;
             // A member is treated as a constructor only when its name equals the class name and it
@@ -900,7 +900,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                             // defaults for narrow types therefore get a cast; for example, the
                             // default 3 of a short becomes (short)3 in the generated overload
                             // calls.
-                            if (NumericLiteralHelper.IsIntegerLiteral(value))
+                            if (ConversionUtilities.IsIntegerLiteral(value))
                             {
                                 if (paramType == "byte" || paramType == "sbyte" || paramType == "short" || paramType == "ushort")
                                 {
@@ -919,10 +919,10 @@ namespace com.dorbevo.JavaToCSharpConverter
                         // translation.
                         if (javaType == paramType)
                         {
-                            specialKind = SpecialVariables.Detect(paramType, paramName, codeLines, lineIndex);
+                            specialKind = _g611._g613(paramType, paramName, codeLines, lineIndex);
                             if (specialKind != SpecialVariableKind.None)
                             {
-                                javaType = SpecialVariables.GetJavaType(specialKind);
+                                javaType = _g611._g612(specialKind);
                             }
                         }
 
@@ -971,9 +971,9 @@ namespace com.dorbevo.JavaToCSharpConverter
                         }
 
                         string javaName;
-                        if (JavaTargetOptions.IsReservedName(paramName))
+                        if (JavaTargetOptions.ShouldConvertToIdiomaticName(paramName))
                         {
-                            javaName = JavaTargetOptions.GetSafeName(paramName);
+                            javaName = JavaTargetOptions.LowerFirstCharacter(paramName);
                         }
                         else
                         {
@@ -1085,9 +1085,9 @@ namespace com.dorbevo.JavaToCSharpConverter
 
             // Method names reserved in Java are renamed in the declaration. Constructors and
             // operators are excluded.
-            if (!isConstructor && !isOperator && JavaTargetOptions.IsReservedName(methodName))
+            if (!isConstructor && !isOperator && JavaTargetOptions.ShouldConvertToIdiomaticName(methodName))
             {
-                CodeStringHelper.ReplaceWholeWord(ref line, methodName + "(", JavaTargetOptions.GetSafeName(methodName) + "(", false, false, true);
+                CodeStringHelper.ReplaceWholeWord(ref line, methodName + "(", JavaTargetOptions.LowerFirstCharacter(methodName) + "(", false, false, true);
             }
 
             if (optionalCount > 0)
@@ -1258,7 +1258,7 @@ namespace com.dorbevo.JavaToCSharpConverter
 
             bool isIgnored, isType;
             string details;
-            UsingAnalyzer.Analyze(typeAlias, typeAliasCase, out isIgnored, out isType, out details);
+            ProjectTypes.StoreTypeName(typeAlias, typeAliasCase, out isIgnored, out isType, out details);
             if (isType)
             {
                 if (typeAliasCase)
@@ -1357,7 +1357,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                                     {
                                         bool inferredFlag;
                                         string inferredType;
-                                        if (TypeTranslator.TryInferType(expression, out inferredFlag, out inferredType))
+                                        if (LanguageSettings.IsKnownMember(expression, out inferredFlag, out inferredType))
                                         {
                                             expressionType = inferredType;
                                         }
@@ -1394,7 +1394,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                 string replacement;
                 if (plainCast)
                 {
-                    if (TypeParser.IsCompoundExpression(operand))
+                    if (CSharpToJavaConverter.ParsingHelper.MightBeExpression(operand))
                     {
                         replacement = "(" + fullType + ")(" + operand + ")";
                     }
@@ -1602,7 +1602,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                         if (angleStart > -1)
                         {
                             string typeArguments = firstBase.Substring(angleStart);
-                            typeArgumentCount = TypeArgumentHelper.CountTypeArguments(typeArguments);
+                            typeArgumentCount = JavaConverter.GenericTypeIndexing.GetTypeArgumentCount(typeArguments);
                             firstBaseName = firstBase.Substring(0, angleStart).TrimEnd(new char[0]);
                         }
                         else
@@ -1950,7 +1950,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                     if (afterType < line.Length)
                     {
                         string patternVariable = IdentifierHelper.GetLeadingQualifiedName(line.Substring(afterType));
-                        if (patternVariable.Length > 0 && !ReservedWords.IsReserved(patternVariable))
+                        if (patternVariable.Length > 0 && !TargetLanguage.KeywordCheck(patternVariable))
                         {
                             JavaConversionStatistics.AddToDoItem(ToDoItemGroup.IsOperatorPatternVariable);
                         }
@@ -2056,7 +2056,7 @@ namespace com.dorbevo.JavaToCSharpConverter
             List<string> names;
             bool isVar;
             SpecialVariableKind specialKind;
-            if (TypeTranslator.ParseVariableDeclaration(codeLine, isField, codeLines, lineIndex, out typeName, out javaType, out arraySuffix, out names, out typeArguments, out isVar, out specialKind))
+            if (ConversionHelper.ParseVariableDeclaration(codeLine, isField, codeLines, lineIndex, out typeName, out javaType, out arraySuffix, out names, out typeArguments, out isVar, out specialKind))
             {
                 string readerName = "";
                 int readLineIndex;
@@ -2086,7 +2086,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                     }
                     else if (isField)
                     {
-                        if (TypeTranslator.IsEnumType(typeName))
+                        if (TargetLanguage.IsEnum(typeName))
                         {
                             codeLine = codeLine.TrimEnd(new char[] { ';' }) + " = " + javaType + ".values()[0];";
                         }
@@ -2120,7 +2120,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                         VariableRegistry.RegisterVariable(names[n], className, isField, accessModifier, typeArguments, isStatic, arraySuffix, false, accessModifier == "protected", typeName, isConst, declarationLineIndex, false, specialKind);
                         if (n == 0 && !isField && specialKind == SpecialVariableKind.FileReader && readerName.Length > 0)
                         {
-                            VariableInfo variable = VariableRegistry.GetVariable(names[n]);
+                            FieldData variable = VariableRegistry.GetVariable(names[n]);
                             if (variable != null && variable.Reader != null)
                             {
                                 variable.Reader.BufferedReaderName = readerName;
@@ -2131,13 +2131,13 @@ namespace com.dorbevo.JavaToCSharpConverter
                             if (isStatic)
                             {
                                 bool isPrivate = CodeStringHelper.FindWholeWord(codeLine, KeywordNames.Private + " ", 0, false, true, false) > -1;
-                                StaticFieldRegistry.Register(names[n], CurrentClass.Name, true, false, false, 0, 0, isPrivate, arraySuffix.Length > 0);
+                                MemberMappingsMap.AddMapping(names[n], CurrentClass.Name, true, false, false, 0, 0, isPrivate, arraySuffix.Length > 0);
                             }
                         }
                     }
                     else
                     {
-                        VariableEntry existingVariable;
+                        FieldData existingVariable;
                         if (isField && VariableRegistry.TryGetVariable(names[n], out existingVariable))
                         {
                             VariableRegistry.RefreshVariable(names[n], existingVariable);
@@ -2210,7 +2210,7 @@ namespace com.dorbevo.JavaToCSharpConverter
             List<string> names;
             bool isVar;
             SpecialVariableKind specialKind;
-            if (TypeTranslator.ParseVariableDeclaration(declaration, false, codeLines, lineIndex, out typeName, out javaType, out arraySuffix, out names, out typeArguments, out isVar, out specialKind))
+            if (ConversionHelper.ParseVariableDeclaration(declaration, false, codeLines, lineIndex, out typeName, out javaType, out arraySuffix, out names, out typeArguments, out isVar, out specialKind))
             {
                 // Dictionary iteration has .entrySet() appended to the collection, but only when
                 // the foreach's ')' ends the line.
@@ -2476,9 +2476,9 @@ namespace com.dorbevo.JavaToCSharpConverter
                     isLastLine = true;
                 }
 
-                LineConverter.HandleComments(codeLine, lastBlock, ref commentText, ref insideComment);
+                ConvertCSharpToJava.WriteAttributeWarning(codeLine, lastBlock, ref commentText, ref insideComment);
                 bool preprocessFlag;
-                ModifierConverter.PreprocessEnumLine(ref codeLine, out preprocessFlag);
+                StatementConversionHelper.RemoveCheckedExpressions(ref codeLine, out preprocessFlag);
                 string[] members = CodeStringHelper.SplitOutsideBrackets(codeLine, ',');
                 for (int m = 0; m < members.Length; m++)
                 {
@@ -2514,7 +2514,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                                 // replaced by their values.
                                 if (context.EnumValue == previousMember + " + 1" || context.EnumValue == previousMember + "+1")
                                 {
-                                    context.EnumValue = NumericLiteralHelper.Increment(context.EnumValues[previousMember]);
+                                    context.EnumValue = ConversionUtilities.AddOne(context.EnumValues[previousMember]);
                                 }
                                 else
                                 {
@@ -2530,8 +2530,8 @@ namespace com.dorbevo.JavaToCSharpConverter
                             {
                                 if (context.EnumUnderlyingType.Length > 0)
                                 {
-                                    TypeCastConverter cast = new TypeCastConverter(context.EnumUnderlyingType, "", "");
-                                    cast.ApplyCast(ref context.EnumValue, "", true, false);
+                                    TargetType cast = new TargetType(context.EnumUnderlyingType, "", "");
+                                    cast.AdjustValue(ref context.EnumValue, "", true, false);
                                 }
                                 convertedMember = member.Substring(0, equalsIndex).TrimEnd(new char[0]) + "(" + context.EnumValue + ")";
                             }
@@ -2545,7 +2545,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                         }
                         else if (context.EnumValue.Length > 0)
                         {
-                            string nextValue = NumericLiteralHelper.Increment(context.EnumValue);
+                            string nextValue = ConversionUtilities.AddOne(context.EnumValue);
                             convertedMember = member + "(" + nextValue + ")";
                             context.EnumValue = nextValue;
                         }
@@ -2637,7 +2637,7 @@ namespace com.dorbevo.JavaToCSharpConverter
 
         internal static void ReplaceTypeNames(ref string text)
         {
-            TypeNameConverter.ConvertNames(ref text);
+            _g462.ReplaceTypeNames(ref text);
             // The qualified or the short replacement table is used, depending on the setting.
             if (ConverterSettings.UseQualifiedTypeNames)
             {
@@ -2673,7 +2673,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                 string attribute = attributeList[i].Trim();
                 // With PreserveAll every attribute is kept as written. Flags, Obsolete,
                 // Serializable and NonSerialized are then not reported in the out flags.
-                if (AttributeOptions.PreserveAll)
+                if (ConversionSettings.BypassAttributeConversion)
                 {
                     if (i > 0)
                     {
@@ -2820,7 +2820,8 @@ namespace com.dorbevo.JavaToCSharpConverter
                             TypeParser.SplitType(context.CurrentAssignmentType, out assignmentBaseType, out assignmentTypeArguments, out assignmentArraySuffix);
                             string javaBaseType = TypeTranslator.TranslateType(assignmentBaseType);
                             string javaTypeArguments = TypeArgumentHelper.ConvertTypeArguments(assignmentTypeArguments);
-                            string javaArraySuffix = TypeParser.NormalizeArraySuffix(assignmentArraySuffix);
+                            string javaArraySuffix = assignmentArraySuffix;
+                            TypeNameParser.NormalizeArraySuffix(ref javaArraySuffix);
                             assignmentType = javaBaseType + javaTypeArguments + javaArraySuffix;
                         }
                         else

@@ -1,6 +1,0 @@
-/// <summary>
-/// A member of a framework type.
-/// </summary>
-internal class _g1362
-{
-}
