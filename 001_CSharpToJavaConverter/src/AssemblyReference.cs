@@ -212,7 +212,7 @@ class AssemblyReference
     }
 
     /// <summary>
-    /// Registers the type itself, but not its members, in the configuration lists and in _g359.
+    /// Registers the type itself, but not its members, in the configuration lists and in ProjectTypes.
     /// LoadTypes runs this for every exported type so the type tables are complete before
     /// LoadMembers resolves member types against them.
     /// </summary>
@@ -280,7 +280,7 @@ class AssemblyReference
             typeName = refactoredTypeName;
         }
 
-        _g359._g367(typeNamespace, typeName, assemblyLocation);
+        ProjectTypes.AddTypeToProject(typeNamespace, typeName, assemblyLocation);
     }
 
     /// <summary>
@@ -989,7 +989,7 @@ class AssemblyReference
                 {
                     _g1049._g1059(ref line, methodInfo._g524, ref methodArgsBeginPos, ref currPos, ref methodArgCount, methodArguments, methodInfo._g1592._g1814, argsList, ref indexA, sLine, _g193._g219(line));
 
-                    _g1018._g1027(ref line, methodInfo._g524, currPos, true, methodInfo._g1586, methodInfo._g1592._g1821, ref methodArgCount);
+                    MemberConversion.ConvertPropertyAccess(ref line, methodInfo._g524, currPos, true, methodInfo._g1586, methodInfo._g1592._g1821, ref methodArgCount);
 
                     // This is true when the member is flagged _g1586 and the text at the match
                     // begins with _g1782 plus the member name. That decides which of the three
@@ -1180,8 +1180,8 @@ class AssemblyReference
     internal bool _g83(string name, string methodName) => ContainsPropertyOrMethod(name, methodName);
     internal bool _g84(string propertyName) => ContainsProperty(propertyName);
     internal bool _g86(string name, string propertyName) => ContainsProperty(name, propertyName);
-    internal bool _g87(string fieldName) => ContainsField(fieldName);
-    internal bool _g89(string typeName) => ContainsDelegate(typeName);
+    internal bool _g87(string typeName) => ContainsDelegate(typeName);
+    internal bool _g89(string fieldName) => ContainsField(fieldName);
     internal bool _g94(string typeName) => IsInterface(typeName);
     internal bool _g106(string typej, string method, ref String typeSub, string scope, out bool isStatic) => ResolveMember(typej, method, ref typeSub, scope, out isStatic);
     internal bool _g106(string typej, string method, ref String typeSub, string scope, out bool isStatic, out string typeArgument) => ResolveMember(typej, method, ref typeSub, scope, out isStatic, out typeArgument);

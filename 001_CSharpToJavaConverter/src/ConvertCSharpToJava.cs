@@ -1960,8 +1960,10 @@ internal static class ConvertCSharpToJava
 		if (code.Length > 0)
 		{
 			bool isStatementSnippet = LineClassifier.IsStatementSnippet(code, "#define");
+			ConversionContext.CurrentFileName = request.FileName;
 			foreach (ScanKind scanKind in ScanOrder)
 			{
+				ConversionContext.PassNumber = (int)scanKind;
 				// Each scan gets a fresh copy of the lines, so changes made by one scan do not
 				// affect the next.
 				List<string> lines = new List<string>();

@@ -242,10 +242,10 @@ internal static class MemberReferenceFinder
 					}
 					if (nextChar != '(' && nextChar != '=')
 					{
-						// Unless the name is called or assigned, a qualifier that names an enum
+						// Unless the name is called or assigned, a static reference as qualifier
 						// rejects the match. This does not apply when the qualifier
 						// ends in ')' or when the name is ToString or GetEnumerator.
-						if (fullQualifier.Length > 0 && position > 1 && line[position - 2] != ')' && name != "ToString" && name != "GetEnumerator" && TargetLanguage.IsEnum(fullQualifier))
+						if (fullQualifier.Length > 0 && position > 1 && line[position - 2] != ')' && name != "ToString" && name != "GetEnumerator" && TargetLanguage.IsStaticReference(fullQualifier))
 						{
 							return true;
 						}
@@ -349,7 +349,7 @@ internal static class MemberReferenceFinder
 				}
 				if (followingWord.Length > 0 && _a1107._a1164(followingWord))
 				{
-					if (_a1663._a915(followingWord) || _a1663._a917(followingWord))
+					if (KnownMembers.IsKnownType(followingWord))
 					{
 						return true;
 					}

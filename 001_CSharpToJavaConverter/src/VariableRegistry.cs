@@ -11,4 +11,7 @@ internal static class VariableRegistry
 	internal static void AnalyzeArgumentUsage(string line, string argument, out bool inRef, out bool inArray, out bool isGetterCall, out bool inParams, out bool inOut, out bool isFileReader) => Method_AST.GetMethodNameType(line, argument, out inRef, out inArray, out isGetterCall, out inParams, out inOut, out isFileReader);
 	internal static FieldData GetVariable(string name) => Method_AST.FindVariable(name);
 	internal static bool TryGetVariable(string name, out FieldData variable) => (variable = Method_AST.FindVariable(name)) != null;
+	// A field the scans registered is met again in the main pass: its type record is built again, as
+	// FieldData's constructor builds it, now that the scans know the project's types.
+	internal static void RefreshVariable(string name, FieldData variable) => variable.Type = new ReturnTypeInfo(variable.TypeName, variable.GenericArguments, variable.ArraySuffix, variable.HoldsDelegate, new MethodVariable(variable.TypeName, variable.GenericArguments), variable.IsTypeParameter, variable.SpecialType);
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.IO;
 
-static class TargetLanguage
+static partial class TargetLanguage
 {
     // ==========================================================
     // Program Notes

@@ -584,6 +584,7 @@ namespace CSharpToJavaConverter
 		internal bool IsDelegate;
 		internal bool IsTypeParameter;
 		internal JavaStreamType StreamType;
+		internal ref JavaStreamType _g2043 => ref StreamType;
 		/// <summary>
 		/// The indexers of the type, each with its parameter count and return type; null when the
 		/// type declares none.

@@ -3116,7 +3116,7 @@ namespace Java_Target
 		{
 			if (ProjectSettings.RootNamespace.Length > 0)
 			{
-				List<string> childNamespaces = Namespaces.GetChildNamespaces(ProjectSettings.RootNamespace);
+				List<string> childNamespaces = ProjectTypes.GetProjectNamespaceParts(ProjectSettings.RootNamespace);
 				if (childNamespaces != null)
 				{
 					foreach (string childNamespace in childNamespaces)
@@ -3128,7 +3128,7 @@ namespace Java_Target
 							string typeName = Identifiers.GetFirstWord(code.Substring(dotIndex + 1));
 							if (typeName.Length > 0)
 							{
-								if (TypeIndex.ContainsType(ProjectSettings.RootNamespace + "." + childNamespace + "." + typeName))
+								if (ProjectTypes.IsProjectType(typeName, ProjectSettings.RootNamespace + "." + childNamespace, out _))
 								{
 									StringHelper.ReplaceRange(ref code, index, childNamespace.Length, ProjectSettings.RootNamespace + "." + childNamespace);
 								}

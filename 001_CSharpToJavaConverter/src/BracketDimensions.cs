@@ -1,6 +1,0 @@
-/// <summary>
-/// The dimensions of one array suffix of a type.
-/// </summary>
-internal class BracketDimensions
-{
-}
