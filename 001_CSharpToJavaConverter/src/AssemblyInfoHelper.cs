@@ -1436,25 +1436,25 @@ internal static class AssemblyInfoHelper
 			// because the wrapper class is nested within the parent class and, for example, the 
 			// wrapper class contains a member with the same name.
 
-			List<_g523> containerNames = _g799._g73(code);
+			List<IndexerInfo> containerNames = _g799._g73(code);
 
 			if (containerNames != null)
 			{
 				foreach (var item in containerNames)
 				{
-					string fullClassName = item._g529;
+					string fullClassName = item.TypeName;
 
-					if (item.Copyright_LorriVik_g530 > -1 && innerClassNames.Length > 0)
+					if (item.GenericParameterPosition > -1 && innerClassNames.Length > 0)
 					{
 						var innerClassArray = _g739._g759(innerClassNames);
 
-						if (innerClassArray.Count > item.Copyright_LorriVik_g530)
+						if (innerClassArray.Count > item.GenericParameterPosition)
 						{
-							fullClassName = innerClassArray[item.Copyright_LorriVik_g530];
+							fullClassName = innerClassArray[item.GenericParameterPosition];
 						}
 					}
 
-					_g606._g607(item.Copyright_LorriVik_g525, item._g526, item._g524, fullClassName, item._g527);
+					Copyright_LorriVik_g700._g702(item.RequiredParameterCount, item.ParameterCount, item.Name, fullClassName, item.IsParamArray);
 				}
 			}
 		}

@@ -346,10 +346,10 @@ class AssemblyReference
                 continue;
 
             string propertyName;
-            // Names matched by _g892 or _g893 get an "@" prefix, the C# verbatim-identifier form,
+            // Names matched by _g892 or that are Java reserved words get an "@" prefix, the C# verbatim-identifier form,
             // so they line up with how they appear in translated source; fields and methods use
             // the same rule.
-            if (Copyright_LorriVik_g880._g892(propInfo.Name) || Copyright_LorriVik_g880._g893(propInfo.Name))
+            if (Copyright_LorriVik_g880._g892(propInfo.Name) || CSharpToJavaConverter.Utility.Identifier.IsJavaReservedWord(propInfo.Name))
                 propertyName = "@" + propInfo.Name;
             else
                 propertyName = propInfo.Name;
@@ -447,13 +447,13 @@ class AssemblyReference
                 continue;
 
             string methodName;
-            if (Copyright_LorriVik_g880._g892(methodInfo.Name) || Copyright_LorriVik_g880._g893(methodInfo.Name))
+            if (Copyright_LorriVik_g880._g892(methodInfo.Name) || CSharpToJavaConverter.Utility.Identifier.IsJavaReservedWord(methodInfo.Name))
                 methodName = "@" + methodInfo.Name;
             else
                 methodName = methodInfo.Name;
 
-            // For the first System.Math, method names listed in _g1461 are not recorded.
-            if (addMathFirst && _g1453._g1461.Contains(methodName))
+            // For the first System.Math, method names listed in MathMethods are not recorded.
+            if (addMathFirst && ExpressionTypes.MathMethods.Contains(methodName))
                 continue;
 
             bool isProtected = methodInfo.IsFamily;
@@ -577,7 +577,7 @@ class AssemblyReference
                     continue;
 
                 string fieldName;
-                if (Copyright_LorriVik_g880._g892(fieldInfo.Name) || Copyright_LorriVik_g880._g893(fieldInfo.Name))
+                if (Copyright_LorriVik_g880._g892(fieldInfo.Name) || CSharpToJavaConverter.Utility.Identifier.IsJavaReservedWord(fieldInfo.Name))
                     fieldName = "@" + fieldInfo.Name;
                 else
                     fieldName = fieldInfo.Name;
@@ -843,7 +843,7 @@ class AssemblyReference
 
     internal bool IsInterface(string typeName)
     {
-        return _g193.Copyright_LorriVik_g240(typeName, interfaces);
+        return TypeHierarchy.IsInterface(typeName, interfaces);
     }
 
     internal bool ConvertWithMethodSignatures(ref string line, StringBuilder sLine, List<String> argsList, ref int indexA, bool blank, string qualifier, Dictionary<string, int> tempVariables, string originalLine, string methodName, int version)
@@ -1013,7 +1013,7 @@ class AssemblyReference
                                     {
                                         int methodArgsPos = parenClosingIndex + 1;
                                         int parenStart = _g1368.Copyright_LorriVik_g1375(line, operatorsBefore, input1Pos);
-                                        _g608._g629(ref line, preceding, true, ref parenStart, ref methodArgsPos);
+                                        _g462.ConvertDecimalVariable(ref line, preceding, true, ref parenStart, ref methodArgsPos);
                                     }
                                 }
                             }
@@ -1029,13 +1029,13 @@ class AssemblyReference
                                     {
                                         int methodArgsPos = parenClosingIndex + 1;
                                         int parenStart = _g1368.Copyright_LorriVik_g1375(line, operatorsBefore, input1Pos);
-                                        _g608.Copyright_LorriVik_g630(ref line, preceding, true, ref parenStart, ref methodArgsPos);
+                                        _g462.ConvertBigIntegerVariable(ref line, preceding, true, ref parenStart, ref methodArgsPos);
                                     }
                                 }
                             }
                             else if (methodInfo._g1592._g1821)
                             {
-                                _g799._g857(ref line, preceding, methodInfo._g1592._g1803);
+                                Java_Target.TargetSnippets.ConvertEnumConstructorZero(ref line, preceding, methodInfo._g1592._g1803);
                             }
                         }
                         else
@@ -1197,6 +1197,14 @@ class AssemblyReference
     internal bool _g131(string key, string member, ref String typeSub, string scope, out string lookupTypename, out string typejavaArgument, out string parentTypeName, bool strict) => ResolveMemberType(key, member, ref typeSub, scope, out lookupTypename, out typejavaArgument, out parentTypeName, strict);
     internal bool _g133(string javaName, int genericCount) => IsKnownType(javaName, genericCount);
     internal bool _g133(string javaName, int genericCount, out string nestedTypej) => IsKnownType(javaName, genericCount, out nestedTypej);
+    // The type of the member an expression names, whole (name, type arguments and array suffix); empty when not found.
+    internal string Copyright_LorriVik_g130(string key, string member, ref String typeSub, string scope, bool strict)
+    {
+        string lookupTypename, typejavaArgument, parentTypeName;
+        if (ResolveMemberType(key, member, ref typeSub, scope, out lookupTypename, out typejavaArgument, out parentTypeName, strict))
+            return lookupTypename + typejavaArgument + parentTypeName;
+        return "";
+    }
 
     private class MethodSignature
     {

@@ -2,7 +2,7 @@
 /// Holds four unnamed flags, a start and end index and an enabled switch; the constructor sets all
 /// of these, while text starts empty and is filled in separately.
 /// </summary>
-class CommentMessageWithNodeInfo
+partial class CommentMessageWithNodeInfo
 {
 	internal bool firstFlag;
 	internal bool secondFlag;

@@ -3105,7 +3105,7 @@ internal static partial class ExpressionTypes
 	
 	/// <summary>
 	/// Qualifies a type name in order: names already starting with "System." are kept, then the
-	/// type registry, then member types, then namespaces. If nothing matches, the input is returned
+	/// type registry, then the referenced assemblies' types, then the framework's. If nothing matches, the input is returned
 	/// unchanged.
 	/// </summary>
 	internal static string ResolveQualifiedName(string typeName, int position)
@@ -3124,14 +3124,14 @@ internal static partial class ExpressionTypes
 			return typeInfo.FullName;
 		}
 
-		string resolved = Members.Types.Resolve(typeName, position);
+		string resolved = TargetLanguage.ReferencedTypes.GetQualifiedName(typeName, position);
 		
 		if (resolved.Length > 0)
 		{
 			return resolved;
 		}
 
-		resolved = Members.Namespaces.Resolve(typeName, position);
+		resolved = TargetLanguage.FrameworkTypes.GetQualifiedName(typeName, position);
 		
 		if (resolved.Length > 0)
 		{

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 /// </summary>
 internal class _g1578
 {
-	internal List<object> Copyright_LorriVik_g1190;
+	internal List<_g1194> Copyright_LorriVik_g1190;
 }

@@ -18,7 +18,7 @@ internal class _g1874
 	internal bool _g1877;
 	internal string _g1878;
 	internal string _g546;
-	internal object Copyright_LorriVik_g1590;
+	internal GenericTypeIndexes Copyright_LorriVik_g1590;
 	internal bool Copyright_LorriVik_g1875;
 
 	internal _g1874(string name, bool isParamOut, bool isParamRef, string defValue, string javaParamTypeName, string typeJavaArgument, string csTypeName, GenericTypeIndexes paramReturnType, Copyright_LorriVik_g1895 value8)

@@ -585,6 +585,12 @@ namespace CSharpToJavaConverter
 		internal bool IsTypeParameter;
 		internal JavaStreamType StreamType;
 		internal ref JavaStreamType _g2043 => ref StreamType;
+		internal string _g1803 => JavaTypeName;
+		internal List<OperatorOverload> _g1814 => OperatorOverloads;
+		internal bool _g1821 => IsEnum;
+		internal bool Copyright_LorriVik_g1825 => IsBigDecimal;
+		internal bool _g1826 => IsBigInteger;
+		internal void Copyright_LorriVik_g1860(ref string code, string qualifier, bool isMethod, ref int startPosition, ref int endPosition, string typeArguments, bool isStatic, List<string> lines, ref int insertedLines, StringBuilder output, out bool abort) => ConvertAccess(ref code, qualifier, isMethod, ref startPosition, ref endPosition, typeArguments, isStatic, lines, ref insertedLines, output, out abort);
 		/// <summary>
 		/// The indexers of the type, each with its parameter count and return type; null when the
 		/// type declares none.
