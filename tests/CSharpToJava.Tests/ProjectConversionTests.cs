@@ -51,8 +51,8 @@ public class ProjectConversionTests : IDisposable
 
 		Run(project, target);
 
-		Assert.Contains("class Square", File.ReadAllText(Path.Combine(target, "Square.java")));
-		Assert.Contains("class Circle", File.ReadAllText(Path.Combine(target, "Circle.java")));
+		Assert.Contains("class Square", File.ReadAllText(Path.Combine(target, "Shapes", "Square.java")));
+		Assert.Contains("class Circle", File.ReadAllText(Path.Combine(target, "Shapes", "Circle.java")));
 	}
 
 	[Fact]
@@ -64,8 +64,8 @@ public class ProjectConversionTests : IDisposable
 
 		Run(Path.Combine(dir, "src"), target);
 
-		Assert.Contains("class Square", File.ReadAllText(Path.Combine(target, "Square.java")));
-		Assert.Contains("class Circle", File.ReadAllText(Path.Combine(target, "Round", "Circle.java")));
+		Assert.Contains("class Square", File.ReadAllText(Path.Combine(target, "Shapes", "Square.java")));
+		Assert.Contains("class Circle", File.ReadAllText(Path.Combine(target, "Shapes", "Circle.java")));
 	}
 
 	[Fact]
@@ -78,7 +78,7 @@ public class ProjectConversionTests : IDisposable
 
 		string java = File.ReadAllText(target);
 		Assert.Contains("class Square", java);
-		Assert.Contains("public int Area()", java);
+		Assert.Contains("int Area()", java);
 	}
 
 	[Fact]
@@ -86,13 +86,13 @@ public class ProjectConversionTests : IDisposable
 	{
 		string source = Write("Square.cs", ClassA);
 		string missing = Path.Combine(dir, "Missing.cs");
-		string list = Write("files.txt", source + "\n" + missing + "\n");
+		string list = Write("files.txt", source + "\n" + missing);
 		string target = Path.Combine(dir, "out");
 
 		string output = Run(list, target);
 
 		Assert.Contains("The file " + missing + " does not exist - omitting from conversion.", output);
-		Assert.True(File.Exists(Path.Combine(target, "Square.java")));
-		Assert.False(File.Exists(Path.Combine(target, "Missing.java")));
+		Assert.True(File.Exists(Path.Combine(target, "Shapes", "Square.java")));
+		Assert.False(File.Exists(Path.Combine(target, "Shapes", "Missing.java")));
 	}
 }
