@@ -22,6 +22,7 @@ internal static partial class Program
 		if (RunningFromCommandLine)
 			return;
 
+		Application.ThreadException += new UnhandledExceptionHandler().OnThreadException;
 		Application.Run(MainForm);
 	}
 

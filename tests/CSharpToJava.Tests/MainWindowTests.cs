@@ -16,4 +16,17 @@ public class MainWindowTests
 			Assert.Equal(new[] { "Snippet", "Project", "Folder" }, window.tabControl.TabPages.Cast<TabPage>().Select(tab => tab.Text));
 		}
 	}
+
+	[Fact]
+	public void TheSnippetTabConvertsItsSourceIntoJava()
+	{
+		using (var window = new frmMain())
+		{
+			Program.MainForm = window;
+			window._g704 = "public class Counter\n{\n    private List<string> names = new List<string>();\n    public int Count() { return names.Count; }\n}";
+			window.ConvertSnippet();
+			Assert.Contains("private ArrayList<String> names = new ArrayList<String>();", window.Copyright_LorriVik_g705);
+			Assert.Contains("return names.size();", window.Copyright_LorriVik_g705);
+		}
+	}
 }
