@@ -9,8 +9,8 @@ internal class NamespaceTypeEmbedded
 
 	internal NamespaceTypeEmbedded(string ns, string typeName, string method)
 	{
-		ns = ns;
-		typeName = typeName;
-		method = method;
+		this.ns = ns;
+		this.typeName = typeName;
+		this.method = method;
 	}
 }

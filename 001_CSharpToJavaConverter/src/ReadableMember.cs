@@ -37,6 +37,6 @@ internal class ReadableMember
 		ArrayFullTypeName = arrayFullTypeName;
 		Value9 = value9;
 		Value10 = value10;
-		_skipStrictExtension = _skipStrictExtension;
+		this._skipStrictExtension = _skipStrictExtension;
 	}
 }

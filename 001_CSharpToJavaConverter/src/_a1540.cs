@@ -18,12 +18,12 @@ internal class _a1540
 
 	internal _a1540(string _typeName, string selfReferenceName, string _constructorName, string extensionInfo, bool value4, int argumentCountModifier, bool _hasOverload)
 	{
-		_typeName = _typeName;
+		this._typeName = _typeName;
 		SelfReferenceName = selfReferenceName;
-		_constructorName = _constructorName;
+		this._constructorName = _constructorName;
 		ExtensionInfo = extensionInfo;
 		Value4 = value4;
 		ArgumentCountModifier = argumentCountModifier;
-		_hasOverload = _hasOverload;
+		this._hasOverload = _hasOverload;
 	}
 }

@@ -9,8 +9,8 @@ internal class _a371
 
 	internal _a371(string _a372, int _a373, string _a375)
 	{
-		_a372 = _a372;
-		_a373 = _a373;
-		_a375 = _a375;
+		this._a372 = _a372;
+		this._a373 = _a373;
+		this._a375 = _a375;
 	}
 }

@@ -20,9 +20,9 @@ internal class _g1194
 		Value2 = value2;
 		HasReturnType = hasReturnType;
 		Value4 = value4;
-		_g1587 = _g1587;
-		_g15876 = _g15876;
+		this._g1587 = _g1587;
+		this._g15876 = _g15876;
 		Value7 = value7;
-		_g1199 = _g1199;
+		this._g1199 = _g1199;
 	}
 }

@@ -11,8 +11,8 @@ internal class _g1991
 	internal _g1991(object copyright_LorriVik_g1635, object _g1636, object _g1637, object _g849)
 	{
 		Copyright_LorriVik_g1635 = copyright_LorriVik_g1635;
-		_g1636 = _g1636;
-		_g1637 = _g1637;
-		_g849 = _g849;
+		this._g1636 = _g1636;
+		this._g1637 = _g1637;
+		this._g849 = _g849;
 	}
 }
