@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The type checks JavaType makes under this name: the Java name of a C# type from the type map
-/// (JavaTargetConversion), and the enum and delegate checks of the type scans (CodeDetails); a
+/// The type checks JavaType makes under this name: the Java name of a C# type or keyword
+/// (TargetLanguage.ConvertTypeName), and the enum and delegate checks of the type scans (CodeDetails); a
 /// delegate type's calls get a custom conversion.
 /// </summary>
 internal static partial class TypeHelper
@@ -16,7 +16,7 @@ internal static partial class TypeHelper
     /// </summary>
     internal static string GetJavaTypeNameFromCSharpName(string typeName)
     {
-        string javaTypeName = JavaTargetConversion.GetJavaTypeName(typeName);
+        string javaTypeName = TargetLanguage.ConvertTypeName(typeName);
         return javaTypeName.Length > 0 ? javaTypeName : typeName;
     }
 }

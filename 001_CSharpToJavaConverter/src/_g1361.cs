@@ -106,6 +106,12 @@ internal static class _g1361
 	internal static bool _g304(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string fullName, out Copyright_LorriVik_g1360 kind)
 	{
 		fullName = findFullName(name, typeInfos, fullTypeNames);
+		if (fullName.Length == 0 && _g304(name, fullTypeNames))
+		{
+			// As in the overload above, a simple name stands for any type of that name: the first.
+			fullName = fullTypeNames[Copyright_LorriVik_g1450.Copyright_LorriVik_g1475(withoutTypeArguments(name))][0];
+		}
+
 		if (fullName.Length == 0)
 		{
 			kind = Copyright_LorriVik_g1360.None;

@@ -50,7 +50,7 @@ partial class frmMain
 		this.ClientSize = new System.Drawing.Size(900, 600);
 		this.Controls.Add(this.tabControl);
 		this.Name = "frmMain";
-		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+		this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 		this.Text = "C# to Java Converter";
 		this.tabControl.ResumeLayout(false);
 		this.ResumeLayout(false);
