@@ -132,5 +132,9 @@ static partial class CodeSearch
 				MessageBox.Show(Program.MainForm, "The term \"" + searchTerm + "\" was not found.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
+		// Mono's RichTextBox.Find only returns the position; the match is selected here, so it shows
+		// and the next search starts after it.
+		if (position > -1)
+			searchWindow.Select(position, searchTerm.Length);
 	}
 }

@@ -357,7 +357,7 @@ static class CommonUtility
                 SaveDialog.DefaultExt = FileExtension;
                 // The dot comes before the placeholder, so the extension is taken without its
                 // leading dot.
-                SaveDialog.Filter = TargetLanguage.TargetLanguageName + " Code Files (*" + FileExtension + ")|*." + FileExtension + "|All Files (*.*)|*.*";
+                SaveDialog.Filter = TargetLanguage.TargetLanguageName + " Code Files (*." + FileExtension + ")|*." + FileExtension + "|All Files (*.*)|*.*";
                 SaveDialog.AddExtension = true;
             }
             SaveDialog.RestoreDirectory = true;

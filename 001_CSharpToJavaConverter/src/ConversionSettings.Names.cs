@@ -45,6 +45,6 @@ internal static partial class ConversionSettings
     internal static string NotePrefix { get => TorbeLio.GetOptionValue(NotePrefixKey, ConversionNotes.NoteHeader); set => TorbeLio.SetOptionValue(NotePrefixKey, value); }
     internal static string WarningPrefix { get => TorbeLio.GetOptionValue(WarningPrefixKey, ConversionNotes.WarningHeader); set => TorbeLio.SetOptionValue(WarningPrefixKey, value); }
     internal static string ToDoPrefix { get => TorbeLio.GetOptionValue(ToDoPrefixKey, ConversionNotes.ToDoHeader); set => TorbeLio.SetOptionValue(ToDoPrefixKey, value); }
-    internal static string RenamingToken { get => TorbeLio.GetOptionValue(RenamingTokenKey, ""); set => TorbeLio.SetOptionValue(RenamingTokenKey, value); }
+    internal static string RenamingToken { get => TorbeLio.GetOptionValue(RenamingTokenKey, "_Renamed"); set => TorbeLio.SetOptionValue(RenamingTokenKey, value); }
     internal static bool RenamingTokenIsSuffix { get => System.Convert.ToBoolean(TorbeLio.GetOptionValue(RenamingTokenIsSuffixKey, "true")); set => TorbeLio.SetOptionValue(RenamingTokenIsSuffixKey, value.ToString().ToLower()); }
 }

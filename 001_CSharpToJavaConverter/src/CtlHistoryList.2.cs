@@ -286,8 +286,9 @@ internal class CtlHistoryList : UserControl
 
 		if (this.lsvHistory.SelectedItems.Count > 0)
 		{
-			// Entries are removed from settings by their source text, and the list is reloaded
-			// once after the loop instead of removing items from SelectedItems while iterating it.
+			// Entries are removed from settings by their source text, and the lists are reloaded
+			// once after the loop instead of removing items from SelectedItems while iterating it;
+			// both lists show the one history, so both are reloaded.
 			foreach (ListViewItem item in this.lsvHistory.SelectedItems)
 			{
 				if (this.projectMode)
@@ -299,7 +300,7 @@ internal class CtlHistoryList : UserControl
                     TorbeLio.DeleteHistoryItem(item.SubItems[0].Text);
 				}
 			}
-			this.LoadHistory();
+			this.parentForm.LoadHistoryLists();
 		}
 	}
 
@@ -318,7 +319,7 @@ internal class CtlHistoryList : UserControl
 		{
             TorbeLio.ClearAllHistoryItems();
 		}
-		this.LoadHistory();
+		this.parentForm.LoadHistoryLists();
 	}
 
 	private void lsvHistory_ColumnClick(object sender, ColumnClickEventArgs e)

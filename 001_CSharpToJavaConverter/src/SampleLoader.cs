@@ -30,12 +30,13 @@ internal static class SampleLoader
 		// The doubled ampersand shows one "&" in a Windows Forms menu label; a single one would
 		// mark the next letter as the access key.
 		AppUI.MainForm.AddSampleMenuItem("Events && Delegates", Sample.EventsAndDelegates);
-		AppUI.MainForm.AddSampleMenuItem("Generics", Sample.GenericsMisc);
+		AppUI.MainForm.AddSampleMenuItem("Generic Classes", Sample.GenericClasses);
+		AppUI.MainForm.AddSampleMenuItem("Generic Methods", Sample.GenericMethods);
 		AppUI.MainForm.AddSampleMenuItem("Inheritance", Sample.Inheritance);
 		AppUI.MainForm.AddSampleMenuItem("Operator Overloading", Sample.OperatorOverloading);
 		AppUI.MainForm.AddSampleMenuItem("Properties", Sample.Properties);
+		AppUI.MainForm.AddSampleMenuItem("Switch Expressions", Sample.SwitchExpressions);
 		AppUI.MainForm.AddSampleMenuItem("Type Comparison && Casting", Sample.TypeComparisonAndCasting);
 		AppUI.MainForm.AddSampleMenuItem("Unmanaged DLL Access", Sample.UnmanagedDLLAccess);
-		AppUI.MainForm.AddSampleMenuItem("Variable Declarations", Sample.VariableDeclarations);
 	}
 }

@@ -687,7 +687,7 @@ internal static class TorbeLio
     /// </summary>
     internal static string GetStorageDirectory()
     {
-        string subPath = ".TangibleSync\\" + aq.vy();
+        string subPath = "\\TangibleSync\\" + aq.vy();
         string directory = string.Empty;
         bool useLocal = false;
         try

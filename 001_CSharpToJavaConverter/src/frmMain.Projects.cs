@@ -72,9 +72,9 @@ partial class frmMain
 	}
 
 	/// <summary>
-	/// Both lists show the one history, so a conversion reloads both.
+	/// Both lists show the one history, so a conversion, or a removal from either list, reloads both.
 	/// </summary>
-	private void LoadHistoryLists()
+	internal void LoadHistoryLists()
 	{
 		this.ctlProjectHistory.LoadHistory();
 		this.ctlFolderHistory.LoadHistory();

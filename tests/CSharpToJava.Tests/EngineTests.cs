@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
@@ -5,6 +6,10 @@ using Xunit;
 /// </summary>
 public class EngineTests
 {
+	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
+	// program's own window thread), so each test gets a Windows Forms context of its own.
+	public EngineTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
 	private static string Convert(string code) => ConvertCSharpToJava.Convert(code, false, "");
 
 	[Fact]

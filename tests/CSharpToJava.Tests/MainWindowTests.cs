@@ -8,6 +8,10 @@ using Xunit;
 /// <summary>The program's main window, as Main creates it.</summary>
 public class MainWindowTests
 {
+	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
+	// program's own window thread), so each test gets a Windows Forms context of its own.
+	public MainWindowTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
 	[Fact]
 	public void TheMainWindowHasTheSnippetProjectAndFolderTabs()
 	{

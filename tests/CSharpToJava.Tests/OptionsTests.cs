@@ -5,11 +5,14 @@ using Xunit;
 
 /// <summary>
 /// Options set through the options dialog's own controls and store members change the next
-/// conversion (issue 15). Rename this file to OptionsTests.cs once ConvertCSharpToJava.Convert and
-/// frmOptions.cs with its option controls are in the build.
+/// conversion (issue 15).
 /// </summary>
 public class OptionsTests
 {
+	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
+	// program's own window thread), so each test gets a Windows Forms context of its own.
+	public OptionsTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
 	private const string Source = "class Program\n{\n    void Test(int x)\n    {\n        if (x > 0)\n        {\n            x = 0;\n        }\n    }\n}\n";
 
 	private static T Field<T>(object control, string name)
