@@ -755,6 +755,7 @@ internal static class ConvertCSharpToJava
 					case LineType.NamespaceStatement:
 						string declaredNamespace = LineClassifier.GetNamespaceName(line);
 						CodeContext.EnterNamespace(declaredNamespace);
+						Java_Target.TargetSnippets.AddPackageName(declaredNamespace);
 						// A second namespace after a type has already been declared opens a new
 						// package in the same output. Its package line and imports are written
 						// here. A block that holds only nested namespaces gets no package line of
@@ -1164,6 +1165,7 @@ internal static class ConvertCSharpToJava
 					}
 					Warnings.Add(Warning.NoGoto);
 				}
+				CSharpToJavaContext.ReplaceStaticMembers(ref line, null, 0);
 				LocalVariableTracker.ConvertVariableUsage(ref line, lineType, state, lines, lineIndex, state.Options, output);
 				if (line == "ignore")
 				{
@@ -1691,6 +1693,7 @@ internal static class ConvertCSharpToJava
 							}
 						}
 						MemberConverter.ConvertLiterals(ref line);
+						Java_Target.TargetSnippets.ApplyPackageNameSettings(ref line);
 						// Package and @Deprecated lines are skipped so their text is not
 						// rewritten.
 						if (!StringUtil.StartsWithOrdinal(line.TrimStart(), "@Deprecated") && !StringUtil.StartsWithOrdinal(line.TrimStart(), "package "))

@@ -3,7 +3,7 @@
 /// </summary>
 internal static class Identifiers
 {
-    internal static string GetFirstWord(string text) { return StringFunctions.GetFirstWord(text); }
+    internal static string GetFirstWord(string text) { return StringFunctions.GetLeadingQualifiedIdentifier(text); }
     internal static string LastIdentifier(string text) { return StringFunctions.GetTrailingIdentifier(text); }
     internal static string LastQualifiedName(string text) { return StringFunctions.GetTrailingQualifiedIdentifier(text); }
     internal static string GetLastWord(string text) { return StringFunctions.GetLastWord(text); }

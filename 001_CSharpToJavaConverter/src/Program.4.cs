@@ -23,12 +23,12 @@ internal static partial class ConversionNotes
     internal static readonly string
         WarningHeader = Application.ProductName.ToUpper() + " WARNING: ";
 
-    internal static string WarningMarker = CommentMarkers.Warning;
+    internal static string WarningMarker => CommentMarkers.Warning;
 
     internal static readonly string
         ToDoHeader = Application.ProductName.ToUpper() + " TODO TASK: ";
 
-    internal static string NoteMarker = CommentMarkers.Note, ToDoMarker = CommentMarkers.ToDo;
+    internal static string NoteMarker => CommentMarkers.Note; internal static string ToDoMarker => CommentMarkers.ToDo;
 
     /// <summary>
     /// Fills the comment-type table before any member runs, so IsEnabled and the commentTypes[type]
