@@ -220,6 +220,7 @@ internal static class ConvertCSharpToJava
 			}
 			if (lineType == LineType.Other || lineType == LineType.FieldDeclaration)
 			{
+				JavaTargetConversion.ConvertEnumToIntCasts(ref line);
 				ExpressionConverter.ConvertArrayDeclarations(ref line);
 				int braceIndex = -1;
 				// Handles array initializers whose brace follows a closing bracket, as in new

@@ -52,6 +52,7 @@ internal static class ProjectConverter
 	internal static void Reset()
 	{
 		statusMessage = "";
+		ProjectSettings.RootNamespace = "";
 		_g456._g464();
 		Copyright_LorriVik_g1405._g1413();
 	}
@@ -147,6 +148,11 @@ internal static class ProjectConverter
 			Copyright_LorriVik_g150._g154 = targetFolder;
 			Copyright_LorriVik_g150._g153 = sourceFolder;
 			Copyright_LorriVik_g1405._g1418(projectText, isMSBuildProject);
+			// The project reader reads the root namespace only in the old format's attribute form
+			// (RootNamespace = "Name"); it is cleared again after the conversion.
+			int rootNamespaceIndex = isMSBuildProject ? -1 : projectText.IndexOf("RootNamespace");
+			if (rootNamespaceIndex > -1)
+				ProjectSettings.RootNamespace = CSharpConverter.SystemReferencer.getSystemReference(projectText, "RootNamespace", rootNamespaceIndex);
 			List<string> codeFiles = new List<string>();
 			List<string> relativeFolders = new List<string>();
 
@@ -193,6 +199,7 @@ internal static class ProjectConverter
 		}
 		finally
 		{
+			ProjectSettings.RootNamespace = "";
 			if (!AppUI._g1598)
 				_g1626.Remove();
 		}
