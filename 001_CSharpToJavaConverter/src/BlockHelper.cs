@@ -61,7 +61,16 @@ internal static class BlockHelper
             return;
         }
         string indent = ConvertCSharpAndJavaCommon.LeadingWhitespace(lines[lineIndex]);
-        lines.Insert(endIndex + 1, indent + "}");
+        // The brace added for a do body closes on its while line: "} while (...);".
+        int whileIndex = _g1477._g1509(lines, endIndex + 1);
+        if (lines[lineIndex].Trim() == "do" && whileIndex > -1 && _g336._g384(lines[whileIndex]))
+        {
+            lines[whileIndex] = indent + "} " + lines[whileIndex].Trim();
+        }
+        else
+        {
+            lines.Insert(endIndex + 1, indent + "}");
+        }
         lines.Insert(bodyIndex, indent + "{");
     }
 }

@@ -820,7 +820,8 @@ internal static class CSharpTests
                 parameterCount = 1;
                 requiredParameterCount = 1;
             }
-            else if (TextSearch.ContainsCode(parameters, ","))
+            // A single parameter is split into one part and counted like the others.
+            else
             {
                 string[] parts = TextSearch.SplitOutsideBrackets(parameters, ',');
                 parameterCount = parts.Length;

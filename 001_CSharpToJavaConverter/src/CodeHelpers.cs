@@ -5,5 +5,5 @@
 internal static class CodeHelpers
 {
 	internal static bool IsKeyword(string text) => JavaKeywords.IsKeyword(text);
-	internal static string IndentUnit => TextHelper.Indent;
+	internal static string IndentUnit => ConversionHelper.Indent;
 }

@@ -5,7 +5,9 @@
 static partial class CodeSearch
 {
 	internal static int FindToken(string text, char find, int start, bool ignoreBoundary) { return Utilities.IndexOfOutside(text, find, start, ignoreBoundary); }
-	internal static int FindToken(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfUnqualifiedWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
+	// Method_AST finds member names with it, qualified ones too ("other.Side"), as MemberTracker's
+	// IndexOfOutsideStrings does.
+	internal static int FindToken(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive, bool option) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
 	internal static int IndexOf(string text, char character, int startIndex) { return StringHelper.IndexOfCode(text, character, startIndex); }
 	internal static int IndexOf(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
 	internal static string GetIndentation(string text) { return StringFunctions.GetLeadingWhitespace(text); }

@@ -10,7 +10,8 @@ static partial class ConversionHelper
     /// <summary>
     /// Registers the variable a plain assignment ("name = value;") sets, when the variable is not
     /// known yet and the value's type can be told, e.g. "count = 0;" registers count as int.
-    /// Compound assignments and comparisons are not assignments here.
+    /// Compound assignments and comparisons are not assignments here. A name the scans know as a
+    /// member (a property such as "Name = name;" in a constructor) is no new variable.
     /// </summary>
     internal static void TrackAssignments(string line)
     {
@@ -21,7 +22,7 @@ static partial class ConversionHelper
 
         string name = statement.Substring(0, equalsIndex).Trim();
         string typeName, typeArguments, arraySuffix;
-        if (Identifiers.IsIdentifier(name) && VariableRegistry.GetVariable(name) == null && ExpressionTypes.TryGetExpressionType(statement.Substring(equalsIndex + 1).TrimEnd(';', ' '), true, out typeName, out typeArguments, out arraySuffix))
+        if (Identifiers.IsIdentifier(name) && !Method_AST.IsKnownName(name) && ExpressionTypes.TryGetExpressionType(statement.Substring(equalsIndex + 1).TrimEnd(';', ' '), true, out typeName, out typeArguments, out arraySuffix))
             VariableRegistry.RegisterVariable(name, "", false, "", typeArguments, false, arraySuffix, false, false, typeName, false, 0, false, SpecialType.None);
     }
 

@@ -163,11 +163,15 @@ internal static class ConvertCSharpToJava
 			// would be rewritten.
 			if (!StringUtil.StartsWithOrdinal(line.TrimStart(), "import "))
 			{
+				DelegateConverter.convertSystemDelegates(ref line);
 				ExpressionConverter.ConvertTypeNames(ref line);
 				if (!state.InEnum)
 				{
 					ExpressionConverter.ConvertQualifiedNames(ref line);
 				}
+				// Collection initializers, while the collection types are still "java.util."
+				// qualified (the map's put lines go after this line, as other inserted lines do).
+				JavaTargetConversion.ConvertCollectionInitializers(ref line, lines, ref insertIndex);
 			}
 			if (!ConversionOptions.UseJavaTime && line.Contains(JavaTargetHelperClasses.DateHelperClassNamePackageQualified))
 			{
@@ -221,6 +225,7 @@ internal static class ConvertCSharpToJava
 			if (lineType == LineType.Other || lineType == LineType.FieldDeclaration)
 			{
 				JavaTargetConversion.ConvertEnumToIntCasts(ref line);
+				JavaTargetConversion.ConvertEnumCasts(ref line);
 				ExpressionConverter.ConvertArrayDeclarations(ref line);
 				int braceIndex = -1;
 				// Handles array initializers whose brace follows a closing bracket, as in new
@@ -286,6 +291,9 @@ internal static class ConvertCSharpToJava
 			LineHelper.ExtractComment(ref line, out trailingComment);
 			StringLiteralConverter.ConvertMultiline(ref line, lines, lineIndex);
 			StringLiteralConverter.ConvertVerbatim(ref line);
+			// An interpolated string becomes a C# string.Format call here, so that the statement
+			// conversions (string.Format to String.format, the members in its holes) see it.
+			LineHelper.ConvertInterpolation(ref line);
 			GenericsConverter.Convert(ref line);
 			TypeRegistry.ApplyAliases(ref line, usingAliases);
 			TypeRegistry.ApplyAliases(ref line, staticAliases);
@@ -839,6 +847,7 @@ internal static class ConvertCSharpToJava
 				else if (BlockHelper.IsElseIf(line))
 				{
 					state.InMethodBody = true;
+					BlockHelper.AddMissingBraces(lines, lineIndex);
 					state.Blocks.Push(new BlockInfo(BlockType.ElseIfBlock, ConvertCSharpAndJavaCommon.LeadingWhitespace(line)));
 				}
 				else if (BlockHelper.IsFor(line))
@@ -1725,7 +1734,6 @@ internal static class ConvertCSharpToJava
 							{
 								ConvertCSharpAndJavaCommon.ReplaceWord(ref line, JavaKeyword.Internal, JavaKeyword.Public, false, false, true);
 							}
-							LineHelper.ConvertInterpolation(ref line);
 							MemberConverter.FinalizeTypes(ref line);
 							MemberConverter.FinalizeModifiers(ref line);
 							MemberConverter.FinalizeCalls(ref line);
@@ -1757,6 +1765,9 @@ internal static class ConvertCSharpToJava
 							MemberConverter.FinalizeCasts(ref line);
 							MemberConverter.FinalizeNames(ref line);
 							StringLiteralConverter.FinalizeStrings(ref line);
+							// Text written straight to the output, such as a delegate's "@@FunctionalInterface",
+							// loses here the '@' that the main pass takes from verbatim identifiers.
+							StringLiteralConverter.ConvertVerbatim(ref line);
 							Warnings.Flush(output);
 						}
 					}
@@ -1843,9 +1854,9 @@ internal static class ConvertCSharpToJava
 								{
 									continue;
 								}
-								line = line.Replace("//Dorbevo_doc_comment_start", "/**");
-								line = line.Replace("//Dorbevo_doc_comment_body", "");
-								line = line.Replace("//Dorbevo_doc_comment_end", "*/");
+								line = line.Replace("//Tangible_doc_comment_start", "/**");
+								line = line.Replace("//Tangible_doc_comment_body", "");
+								line = line.Replace("//Tangible_doc_comment_end", "*/");
 								isDocComment = true;
 							}
 							else
@@ -2003,6 +2014,10 @@ internal static class ConvertCSharpToJava
 		App.IsConverting = true;
 		// A snippet comes without a file name; files of a project or folder carry theirs.
 		CodeContext.IsSnippet = fileName.Length == 0;
+		// The registries the scans fill (types, members, indexers) start empty for each conversion.
+		CodeDetails.Reset();
+		Method_AST.Reset();
+		Copyright_LorriVik_g700.Clear();
 		MemberAccessConverter.Scan(sourceCode);
 		MemberAccessConverter.Properties.Scan(sourceCode);
 		try
@@ -2192,9 +2207,11 @@ internal static class ConvertCSharpToJava
 			HelperClasses.Require(HelperClass.RefObject);
 		}
 		state.Blocks.Push(new BlockInfo(blockType, ConvertCSharpAndJavaCommon.LeadingWhitespace(line)));
-		if (isExtensionMethod && state.ClassStack.Count > 0 && state.GenerateExtensionHelpers && !state.ClassStack.Peek().ExtensionHelperWritten)
+		// isExtensionMethod is the header's isConstructor: before a struct's first constructor the
+		// parameterless one that C# gives every struct is written, which its clone() calls.
+		if (isExtensionMethod && state.ClassStack.Count > 0 && state.ClassStack.Peek().IsStruct && !state.ClassStack.Peek().ExtensionHelperWritten)
 		{
-			MemberConverter.WriteExtensionHelper(output, line, state.Options);
+			MemberConverter.WriteExtensionHelper(output, line, state.ClassStack.Peek().Name);
 			state.ClassStack.Peek().ExtensionHelperWritten = true;
 		}
 		// A static constructor becomes a bare Java "static" initializer block.
@@ -2484,6 +2501,13 @@ internal static class ConvertCSharpToJava
 		{
 			if (state.Blocks.Count > 0)
 			{
+				// The closing brace of a do body leaves the block open; the "while (...);" line
+				// after it closes the block (see BlockHelper.IsWhile), as in the other version of
+				// the main pass.
+				if (state.Blocks.Peek().Type == BlockType.DoWhileBlock)
+				{
+					return;
+				}
 				Queue<BlockClosing> closings = new Queue<BlockClosing>();
 				bool closedClass, closedStruct, closedMethod, closedEnum, closedInterface, closedNamespace;
 				BlockInfo.CloseBlock(state.Blocks, lines, lineIndex, true, closings, out closedClass, out closedStruct, out closedMethod, out closedEnum, out closedInterface, out closedNamespace, ref state.InEnum, ref state.InInterface);
@@ -2526,7 +2550,8 @@ internal static class ConvertCSharpToJava
 				if (closedClass || closedStruct)
 				{
 					ConversionScope.ResetType();
-					if (state.GenerateExtensionHelpers && _CodeObject != null)
+					// A struct copied by value (.clone() in JavaType) gets its clone() method.
+					if (_CodeObject != null && _CodeObject.IsStruct)
 					{
 						ExpressionConverter.WriteClassEnd(_CodeObject.Name, output, ConvertCSharpAndJavaCommon.LeadingWhitespace(line));
 					}
@@ -2603,6 +2628,7 @@ internal static class ConvertCSharpToJava
 		}
 		if (isElse)
 		{
+			BlockHelper.AddMissingBraces(lines, lineIndex);
 			state.Blocks.Push(new BlockInfo(BlockType.ElseBlock, ConvertCSharpAndJavaCommon.LeadingWhitespace(line)));
 			return;
 		}
@@ -2717,6 +2743,7 @@ internal static class ConvertCSharpToJava
 		string eventClass = JavaTargetHelperClasses.HelperClassPackageName + "." + JavaTargetHelperClasses.CSharpToJavaEventSimulationClassName;
 		line = ConvertCSharpAndJavaCommon.LeadingWhitespace(line) + access + " " + (isStatic ? JavaKeyword.Static + " " : "") + eventClass + "<" + eventType + "> " + eventName + " = new " + eventClass + "<" + eventType + ">();";
 		HelperClasses.Require(HelperClass.CSharpToJavaEventSimulation);
+		DelegateConverter.convertSystemDelegates(ref line);
 		MemberConverter.FinalizeDeclaration(ref line);
 	}
 

@@ -2,7 +2,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The classes whose values TargetType wraps in a new instance when they are assigned, found by name
-/// and type-argument count; an entry is added for each such class the conversion meets.
+/// and type-argument count. Nothing in this build adds one: the other version of TargetType
+/// (ValueTypeInitializer, left out) fills it from a struct registry no version has, and this build
+/// copies a struct with clone() (_g462.AppendCloneMethod), so the table stays empty.
 /// </summary>
 internal static class ConvertedClasses
 {

@@ -19,4 +19,21 @@ internal static class Copyright_LorriVik_g700
 
 		indexersByType[declaringType].Add(new IndexerInfo(name, parameterCount, requiredParameterCount, typeName, -1, isParamArray));
 	}
+
+	/// <summary>
+	/// Empties the registry, so that a conversion does not see the indexers of an earlier one.
+	/// </summary>
+	internal static void Clear()
+	{
+		indexersByType.Clear();
+	}
+
+	/// <summary>
+	/// The indexers a type declares, by its full name; null when it declares none.
+	/// </summary>
+	internal static List<IndexerInfo> GetIndexers(string fullTypeName)
+	{
+		List<IndexerInfo> indexers;
+		return indexersByType.TryGetValue(fullTypeName, out indexers) ? indexers : null;
+	}
 }

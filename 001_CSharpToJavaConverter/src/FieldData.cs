@@ -23,7 +23,7 @@ internal partial class FieldData
 	internal SpecialType SpecialType;
 	internal string DeclaringType;
 	internal MethodData DelegateMethod;
-	internal string GenericTypeArguments;
+	internal string GenericTypeArguments = "";
 	internal bool HasReplacementName;
 	internal bool IsGenericDeclaringType;
 	internal bool IsReservedWord;
@@ -49,6 +49,8 @@ internal partial class FieldData
 		HasConflict = hasConflict;
 		Conflict = conflict;
 		SpecialType = specialType;
+		// The member finder reads the field's class as its declaring type, as it does a method's.
+		DeclaringType = className;
 		// The type's record, as the tracker builds it for a member's return type.
 		Type = new ReturnTypeInfo(typeName, genericArguments, arraySuffix, holdsDelegate, new MethodVariable(typeName, genericArguments), isTypeParameter, specialType);
 	}

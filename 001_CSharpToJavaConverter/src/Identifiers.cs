@@ -20,5 +20,6 @@ internal static class Identifiers
     internal static bool IsLetter(char ch) { return StringUtility.IsLetterOrCSharpPunctuation(ch); }
     internal static bool IsValidIdentifier(string text) { return StringUtility.IsIdentifier(text); }
     internal static string LeadingIdentifier(string text) { return StringFunctions.GetLeadingIdentifier(text); }
-    internal static string LeadingTypeName(string text) { return StringFunctions.GetLeadingTokenWithBrackets(text); }
+    // The type after "new" may be qualified, so it is read whole, as TangibleGlobal.GetLeadingTypeName reads it.
+    internal static string LeadingTypeName(string text) { return StringFunctions.GetLeadingQualifiedIdentifier(text); }
 }

@@ -314,6 +314,9 @@ internal static partial class MemberConversion
         if (ObjectMemberConversion.ConvertStaticMember(ref code, expression, DataKind.String, expressionStart, memberPosition))
             return;
 
+        // Character indexing, as in the other versions of this conversion: s[i] becomes s.charAt(i).
+        Java_Target.TargetSnippets.ConvertStringIndexer(ref code, memberPosition);
+
         ObjectMemberConversion.ConvertRemainingMember(ref code, memberPosition);
     }
 

@@ -56,8 +56,9 @@ internal class MethodData
 		IsOverloadGroup = isOverloadGroup;
 		Conflict = conflict;
 		DeclaringType = className;
-		// The search flags of the member finder, as the member tracker's other version sets them.
-		Details = new MatchOptions(isMethod, isConstructor, false, parameterCount > 0, parameterCount, requiredParameterCount, hasParamsArray);
+		// The search flags of the member finder; a property takes the third (no argument list), as
+		// the library tables set it for their properties.
+		Details = new MatchOptions(isMethod, isConstructor, isProperty, parameterCount > 0, parameterCount, requiredParameterCount, hasParamsArray);
 	}
 
 	// Other names the callers use for the fields above.

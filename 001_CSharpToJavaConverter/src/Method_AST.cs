@@ -1352,6 +1352,11 @@ internal static class Method_AST
                     {
                         listenerType = eventData.DelegateType;
                     }
+                    // The loop is written past the line's own conversion, so its .NET delegate and
+                    // types are converted here as the event's declaration is.
+                    DelegateConverter.convertSystemDelegates(ref listenerType);
+                    DeclarationConverter.ConvertDeclaredTypes(ref listenerType);
+                    DelegateConverter.convertSystemDelegates(ref arguments);
 
                     declarations.Append(CodeSearch.NewLine + indentation + "for (" + listenerType + " listener : " + eventData.Name + ".listeners())");
                     declarations.Append(CodeSearch.NewLine + indentation + "{");
@@ -1537,6 +1542,19 @@ internal static class Method_AST
         bool hasConflict = false;
         NameConflict conflict = NameConflict.None;
         FieldData field = new FieldData(name, className, isPrivate, typeName, genericArguments, arraySuffix, isStatic, holdsDelegate, isProtected, isConstant, scopeDepth, isTypeParameter, isRenamed, replacementName, false, hasConflict, conflict, specialType);
+        // A variable of a delegate type (looked up as AddEvent looks up an event's) is called
+        // through its invoke method: ConvertFieldReference converts its calls as those of a method
+        // with the delegate's parameters.
+        int typeArgumentCount = genericArguments.Length > 0 ? GenericsHelper.CountTypeArguments(genericArguments) : 0;
+        DelegateDeclaration delegateType = DelegateRegistry.FindDelegate(typeName, typeArgumentCount) ?? ExternalLibraries.DotNetTypes.FindDelegate(typeName, typeArgumentCount) ?? ExternalLibraries.ProjectTypes.FindDelegate(typeName, typeArgumentCount);
+        if (delegateType != null)
+        {
+            int parameterCount, requiredParameterCount;
+            bool hasParamsArray;
+            List<ParameterInfo> parameters;
+            GetMethodParameters(delegateType.ParameterList, false, out parameterCount, out requiredParameterCount, out hasParamsArray, out parameters);
+            field.DelegateMethod = new MethodData(name, className, false, null, isPrivate, isProtected, false, true, false, isStatic, false, false, parameterCount, requiredParameterCount, parameters, hasParamsArray, false, "", false, NameConflict.None);
+        }
 
         // Class fields are listed by class, and non-private, non-protected ones also by name. A
         // local replaces any earlier local of the same name.
@@ -1829,7 +1847,9 @@ internal static class Method_AST
             extensionParameters.AddRange(parameters);
             extensionParameters.RemoveAt(0);
 
-            MethodData extensionMethod = new MethodData(methodName, parameters[0].TypeName, isIndexer, returnTypeInfo, isPrivate, isProtected, isProperty, isMethod, false, false, hasGetter, hasSetter, parameterCount - 1, requiredParameterCount - 1, extensionParameters, false, isRenamed, replacementName, isOverloadGroup, conflict);
+            // Its class stays the declaring class (kept in OriginalDeclaringType too): a call
+            // "s.M()" is rewritten to "DeclaringClass.M(s)".
+            MethodData extensionMethod = new MethodData(methodName, className, isIndexer, returnTypeInfo, isPrivate, isProtected, isProperty, isMethod, false, false, hasGetter, hasSetter, parameterCount - 1, requiredParameterCount - 1, extensionParameters, false, isRenamed, replacementName, isOverloadGroup, conflict);
             extensionMethod.OriginalDeclaringType = extensionMethod.DeclaringType;
             extensionMethod.DeclaringType = parameters[0].TypeName;
             extensionMethod.Details.ArraySuffix = parameters[0].ArraySuffix;

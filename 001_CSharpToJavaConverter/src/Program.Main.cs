@@ -18,16 +18,13 @@ internal static partial class Program
 		Application.SetCompatibleTextRenderingDefault(false);
 
 		MainForm = new frmMain();
-		StartUp(args);
+		StartUp(args); // the licence and the command line (Program.StartUp.cs)
 		if (RunningFromCommandLine)
 			return;
 
 		Application.ThreadException += new UnhandledExceptionHandler().OnThreadException;
 		Application.Run(MainForm);
 	}
-
-	// The licence and the command line (Program.StartUp.cs).
-	static partial void StartUp(string[] args);
 
 	/// <summary>
 	/// Reports why the files can't be converted: on the console from the command line, else in a

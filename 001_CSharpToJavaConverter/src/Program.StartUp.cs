@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 internal static partial class Program
 {
-	static partial void StartUp(string[] args)
+	private static void StartUp(string[] args)
 	{
 		// Without a valid registration the edition stays the free one, with its limits.
 		if (LicenseState.LoadRegistration())

@@ -10,8 +10,8 @@ internal static partial class StringLiteralConverter
     internal static void ConvertMultiline(ref string line, List<string> lines, int lineIndex) { MelneTor.CSharpCodeCleanup.ConvertVerbatimStringsWithCrLf(ref line, lines, lineIndex); }
 
     /// <summary>
-    /// Drops the '@' of a verbatim identifier, as in "@class", outside string and character
-    /// literals.
+    /// Drops the '@' of a verbatim identifier outside string and character literals; a Java
+    /// reserved word keeps a '_' in its place, so "@class" gives "_class" (JavaNames).
     /// </summary>
     internal static void ConvertVerbatim(ref string line)
     {
@@ -20,7 +20,8 @@ internal static partial class StringLiteralConverter
         {
             if (atIndex + 1 < line.Length && (char.IsLetter(line[atIndex + 1]) || line[atIndex + 1] == '_') && !StringFunctions.IsInLiteral(line, atIndex))
             {
-                line = line.Remove(atIndex, 1);
+                bool isReserved = JavaKeywords.IsKeyword(StringFunctions.GetLeadingIdentifier(line.Substring(atIndex + 1)));
+                line = line.Remove(atIndex, 1).Insert(atIndex, isReserved ? "_" : "");
             }
         }
     }

@@ -18,7 +18,8 @@ internal static class TangibleGlobal
     internal static int CountOccurrences(string text, string value, bool includeLiterals) { return StringFunctions.CountOccurrences(text, value, includeLiterals); }
     internal static int FindText(string text, string word, int startIndex, bool ignoreWordBoundary, bool caseSensitive) { return StringFunctions.IndexOfWord(text, word, startIndex, ignoreWordBoundary, caseSensitive); }
     internal static string GetIndentation(string text) { return StringFunctions.GetLeadingWhitespace(text); }
-    internal static string GetLeadingTypeName(string text) { return StringFunctions.GetLeadingTokenWithBrackets(text); }
+    // The type after "new" may be qualified (as the other version in FrameworkTypeHelper reads it), so "System.IO.StringWriter" is read whole.
+    internal static string GetLeadingTypeName(string text) { return StringFunctions.GetLeadingQualifiedIdentifier(text); }
     internal static bool IsBooleanLiteral(string word) { return StringFunctions.IsSpecialLiteralKeyword(word); }
     internal static bool IsCharLiteral(string text) { return StringFunctions.IsCharLiteral(text); }
     internal static bool IsStringLiteral(string text) { return StringFunctions.IsSimpleStringLiteral(text); }

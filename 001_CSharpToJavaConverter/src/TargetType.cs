@@ -38,6 +38,9 @@ internal class TargetType
 			return;
 		}
 		int genericCount = JavaConverter.GenericTypeIndexing.GetTypeArgumentCount(GenericArguments);
+		// A delegate type of the converted code, whose declaration is its custom conversion (as JavaType's).
+		Delegate = JavaLocalType.GetCustomConversion(TypeName, genericCount);
+		IsDelegate = Delegate != null;
 		ConvertedClass = ConvertedClasses.Find(TypeName, genericCount);
 		HasClassConversion = ConvertedClass != null;
 		if (!HasClassConversion)

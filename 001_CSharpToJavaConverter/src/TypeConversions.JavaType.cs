@@ -3,17 +3,27 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The type facts JavaType reads under this name: the members of a type of the converted code that
-/// are rewritten as get/set method calls (a ConstantConvertedToMethodCall each, filled by the
-/// member scan under the type's name), and whether a Java name names a library type.
+/// are rewritten as get/set method calls (a ConstantConvertedToMethodCall each: the indexers that
+/// pass 0 of the type scans records under the type's full name, Copyright_LorriVik_g700), and
+/// whether a Java name names a library type.
 /// </summary>
 internal static partial class TypeConversions
 {
-    internal static Dictionary<string, List<ConstantConvertedToMethodCall>> ConvertedConstants = new Dictionary<string, List<ConstantConvertedToMethodCall>>();
-
     internal static List<ConstantConvertedToMethodCall> GetConvertedConstants(string typeName)
     {
-        List<ConstantConvertedToMethodCall> constants;
-        return ConvertedConstants.TryGetValue(typeName, out constants) ? constants : null;
+        string fullName = CodeDetails.GetFullTypeName(typeName);
+        List<IndexerInfo> indexers = fullName.Length > 0 ? Copyright_LorriVik_g700.GetIndexers(fullName) : null;
+        // Other types take TargetSnippets' indexers (the other JavaType, _g1983, reads _g797's):
+        // the built-in Item of the list and dictionary types, Chars of StringBuilder, then the
+        // symbol table's and the type stores'.
+        if (indexers == null)
+            indexers = Java_Target.TargetSnippets.GetIndexers(typeName);
+        if (indexers == null)
+            return null;
+        List<ConstantConvertedToMethodCall> constants = new List<ConstantConvertedToMethodCall>();
+        foreach (IndexerInfo indexer in indexers)
+            constants.Add(new ConstantConvertedToMethodCall(indexer.Name, indexer.ParameterCount, "", indexer.TypeName, -1, ""));
+        return constants;
     }
 
     /// <summary>

@@ -6,7 +6,7 @@
 internal static partial class TypeNames
 {
     internal static bool IsEnum(string typeName) { return CodeDetails.IsEnum(typeName); }
-    internal static bool IsDelegateType(string name, int typeArgumentCount) { return CodeDetails.IsDelegate(name, typeArgumentCount); }
+    internal static bool IsDelegateType(string name, int typeArgumentCount) { return CodeDetails.IsDelegate(name, typeArgumentCount) || ExternalLibraries.DotNetTypes.FindDelegate(name, typeArgumentCount) != null || ExternalLibraries.ProjectTypes.FindDelegate(name, typeArgumentCount) != null; }
 
     internal static string ConvertAccessModifier(string accessModifier)
     {

@@ -231,6 +231,18 @@ static partial class TypeRegistry
             typeName = field.TypeName;
             genericArguments = field.GenericArguments;
             arraySuffix = field.ArraySuffix;
+            // An indexed variable ("names[0]") has the element type, as GetIndexedType gives it in
+            // the other version of these lookups: an array drops its suffix, a generic collection
+            // gives its element type argument, once for each chained index ("groups[key][0]").
+            int indexCount = name.TrimEnd().EndsWith("]") ? name.Split(new string[] { "][" }, System.StringSplitOptions.None).Length : 0;
+            for (int level = 0; level < indexCount; level++)
+            {
+                string elementType = TypeNameParser.GetElementTypeArgument(genericArguments);
+                if (arraySuffix.Length > 0)
+                    arraySuffix = "";
+                else if (elementType.Length > 0)
+                    TypeNameParser.SplitTypeName(elementType, out typeName, out genericArguments, out arraySuffix);
+            }
             return true;
         }
         typeName = "";

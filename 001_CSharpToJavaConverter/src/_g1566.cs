@@ -3,7 +3,7 @@
 /// </summary>
 internal static class _g1566
 {
-    internal static string _g1589 { get { return TextHelper.Indent; } }
+    internal static string _g1589 { get { return ConversionUtilities.IndentString; } }
 
     /// <summary>
     /// True for the generic collection types, whose names are converted only where their type

@@ -7,7 +7,8 @@ internal static class _g214
 {
     internal static CSharpStatementCategory _g217(string statement, bool isTypeLevel, string className) { return CSharpTests.CategorizeStatement(statement, isTypeLevel, className); }
     internal static bool _g223(string statement) { return CSharpTests.IsEventDeclaration(statement); }
-    internal static bool Copyright_LorriVik_g225(string statement) { return CSharpTests.IsAbstractMethodHeader(statement); }
+    // The scans' indexer record tests a header for an indexer here, as the other version of the scans (CodeDetails.cs) does.
+    internal static bool Copyright_LorriVik_g225(string statement) { return CSharpTests.IsIndexerDeclaration(statement); }
     internal static string _g228(string statement) { return CSharpTests.GetAccessModifier(statement); }
     internal static bool _g229(string statement) { return CSharpTests.IsPrivateOrDefault(statement); }
     internal static string _g231(string statement) { return CSharpTests.GetDeclaredName(statement); }

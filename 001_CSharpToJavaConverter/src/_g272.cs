@@ -282,6 +282,10 @@ internal static class CodeDetails
 	/// </summary>
 	internal static void AcquireCodeDetails(List<string> lines, Copyright_LorriVik_g1750 pass, bool startInsideBody, string sourceName)
 	{
+		// The .NET types, whose delegates the scans and the conversion look up (events, delegate
+		// variables), are inventoried once, before the first scan of any conversion.
+		if (!AssemblyHelper.InventoryComplete)
+			ExternalLibraries.DotNetTypes.BuildInventory();
 		_g1228._g1241();
 		_g1228.Copyright_LorriVik_g1240 = true;
 		Stack<TypeBlock> typeBlocks = new Stack<TypeBlock>();
@@ -911,6 +915,14 @@ internal static class CodeDetails
 								{
 									skippingBody = true;
 									bodyDepth = 0;
+								}
+								// Field-like events outside interfaces go to Method_AST, whose event
+								// conversion (raising, subscribing) reads them.
+								if (pass == Copyright_LorriVik_g1750.Members && !foundInterfaceHeader && kind == _g213.EventDeclaration)
+								{
+									LineClassifier.ParseEventDeclaration(statement, out string eventName, out string eventType);
+									if (eventName.Length > 0)
+										Method_AST.AddEvent(statement, eventName, eventType, _g1228._g1267, ConvertCSharpAndJavaCommon.IndexOfWord(statement, Keywords.Static, 0, false, true, false) > -1, _g214._g229(statement), _g214._g228(statement) == Keywords.Protected);
 								}
 
 								break;

@@ -29,7 +29,7 @@ internal static partial class _g524
     private static void _m27(ref string code) { MemberConversion._m27(ref code); }
     private static void _m18(ref string code, _g786 fileInfo) { _g462.ConvertFileSystemCalls(ref code, fileInfo); }
     internal static void Copyright_LorriVik_g565(ref string code) { _g706._g747(ref code); }
-    private static string _m34(string delegateName, string typeArguments, string indent, string typeParameters, bool returnsValue, string parameterList, string methodSignature, string callArguments, string methodName, bool isDirectCall, bool isMethodReference, List<string> bodyLines, string lambdaParameters) { return BuildDelegateInstance(delegateName, typeArguments, indent, typeParameters, returnsValue, parameterList, methodSignature, callArguments, methodName, isDirectCall, isMethodReference, bodyLines, lambdaParameters); }
+    internal static string _m34(string delegateName, string typeArguments, string indent, string typeParameters, bool returnsValue, string parameterList, string methodSignature, string callArguments, string methodName, bool isDirectCall, bool isMethodReference, List<string> bodyLines, string lambdaParameters) { return BuildDelegateInstance(delegateName, typeArguments, indent, typeParameters, returnsValue, parameterList, methodSignature, callArguments, methodName, isDirectCall, isMethodReference, bodyLines, lambdaParameters); }
 
     /// <summary>
     /// Adds the date types to TypeMap, with the Java names the java.time option chooses (as _g706's

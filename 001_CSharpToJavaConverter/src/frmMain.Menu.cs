@@ -12,7 +12,7 @@ partial class frmMain
 	/// <summary>
 	/// Puts the menu and toolbar on top; called once after the tabs' panes are on.
 	/// </summary>
-	partial void InitializeMenuAndToolbar()
+	private void InitializeMenuAndToolbar()
 	{
 		this.ctlMenuAndToolbar = new ctlMenuAndToolbarControl();
 		this.ctlMenuAndToolbar.Dock = DockStyle.Top;

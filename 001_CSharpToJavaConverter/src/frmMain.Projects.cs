@@ -18,7 +18,7 @@ partial class frmMain
 	/// <summary>
 	/// Puts the panes on the Project and Folder tabs; called once after InitializeComponent.
 	/// </summary>
-	partial void InitializeProjectAndFolderTabs()
+	private void InitializeProjectAndFolderTabs()
 	{
 		this.ctlProjectConvert = new ctlBrowseConvertProgress();
 		this.ctlProjectHistory = new CtlHistoryList();

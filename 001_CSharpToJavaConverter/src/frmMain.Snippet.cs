@@ -24,7 +24,7 @@ partial class frmMain
 	/// Puts the pane on the Snippet tab; called once after InitializeComponent, since the pane's
 	/// Initialize subscribes to the window's events each time it runs.
 	/// </summary>
-	partial void InitializeSnippetTab()
+	private void InitializeSnippetTab()
 	{
 		this.ctlSnippet = new ctlSnippetConverter();
 		this.ctlSnippet.Dock = DockStyle.Fill;

@@ -13,10 +13,4 @@ internal partial class frmMain : Form
 		// The menu and toolbar come last: their commands go to the panes put on the tabs above.
 		this.InitializeMenuAndToolbar();
 	}
-
-	// Each is written in the partial file of its part of the window (frmMain.Projects.cs,
-	// frmMain.Snippet.cs, frmMain.Menu.cs).
-	partial void InitializeProjectAndFolderTabs();
-	partial void InitializeSnippetTab();
-	partial void InitializeMenuAndToolbar();
 }

@@ -11,7 +11,8 @@ internal static class z_a114
     internal static void z_a118() { TypeRegistry.Clear(); }
     internal static void z_a119(string name) { TypeRegistry.AddEnum(name); }
     internal static void z_a120(string name) { TypeRegistry.AddFileEnum(name); }
-    internal static bool z_a121(string name) { return TypeRegistry.IsEnum(name); }
+    // The source's own enums are the ones the scan registers in CodeDetails.
+    internal static bool z_a121(string name) { return TypeNames.IsEnum(name); }
     internal static void z_a123(string name) { TypeRegistry.AddStruct(name); }
     internal static void z_a124(string name) { TypeRegistry.AddFileStruct(name); }
     internal static bool z_a125(string name) { return TypeRegistry.IsStruct(name); }

@@ -122,8 +122,9 @@ internal static class z_a1309 {
         return "";
     }
     internal static bool z_a1326(string name) {
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
-        return variable != null && variable.z_a1269.z_a1248;
+        // The live driver registers locals, parameters and fields in Method_AST.
+        FieldData variable = Method_AST.FindVariable(name);
+        return variable != null && variable.Type.IsNumeric;
     }
     internal static string z_a1327(string name) {
         return z_a218.z_a260(name, localVariables, classVariables, globalVariables);
@@ -217,9 +218,10 @@ internal static class z_a1309 {
         return z_a114.z_a131(name, out flag, classVariables);
     }
     internal static bool z_a1337(string name) {
-        // Passes null for the globals, so only locals and class fields are searched.
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, null);
-        return variable != null && variable.z_a1269.z_a1227;
+        // Only locals and class fields are searched, in Method_AST, where the live driver
+        // registers them.
+        FieldData variable = Method_AST.IsLocalVariable(name) || Method_AST.IsClassField(name) ? Method_AST.FindVariable(name) : null;
+        return variable != null && variable.Type.IsEnum;
     }
     internal static bool z_a1338(string name) {
         if (z_a779.z_a827(name)) {

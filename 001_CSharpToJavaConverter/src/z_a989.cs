@@ -145,7 +145,8 @@ static partial class TargetLanguage
 		{
 			return true;
 		}
-		if (TypeRegistry.IsStruct(typeName))
+		// The source's own structs are the ones the scan registers in CodeDetails.
+		if (CodeDetails.IsStruct(typeName))
 		{
 			return true;
 		}
@@ -163,7 +164,8 @@ static partial class TargetLanguage
 
 	internal static bool IsEnum(string typeName)
 	{
-		if (TypeRegistry.IsEnum(typeName))
+		// The source's own enums are the ones the scan registers in CodeDetails.
+		if (TypeNames.IsEnum(typeName))
 		{
 			return true;
 		}

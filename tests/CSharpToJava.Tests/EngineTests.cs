@@ -15,7 +15,7 @@ public class EngineTests
 	[Fact]
 	public void AClassWithAPropertyAConstructorAForeachAndAStringComparisonBecomesJava()
 	{
-		string java = Convert("namespace Store\n{\n    public class Shop\n    {\n        public string Name { get; set; }\n        private List<string> items = new List<string>();\n        public Shop(string name)\n        {\n            Name = name;\n        }\n        public bool Has(string wanted)\n        {\n            foreach (string item in items)\n            {\n                if (item == wanted)\n                    return true;\n            }\n            return false;\n        }\n    }\n}");
+		string java = Convert("using System;\nnamespace Store\n{\n    public class Shop\n    {\n        public event EventHandler Changed;\n        public string Name { get; set; }\n        private List<string> items = new List<string>();\n        public Shop(string name)\n        {\n            Name = name;\n            if (Changed != null)\n                Changed(this, EventArgs.Empty);\n        }\n        public bool Has(string wanted)\n        {\n            foreach (string item in items)\n            {\n                if (item == wanted)\n                    return true;\n            }\n            return false;\n        }\n    }\n}");
 
 		Assert.Contains("package Store;", java);
 		Assert.Contains("public final String getName()", java);
@@ -23,6 +23,99 @@ public class EngineTests
 		Assert.Contains("public Shop(String name)", java);
 		Assert.Contains("for (String item : items)", java);
 		Assert.Contains("wanted.equals(item)", java);
+		Assert.Contains("public tangible.Event<tangible.EventHandler<tangible.EventArgs>> Changed = new tangible.Event<tangible.EventHandler<tangible.EventArgs>>();", java);
+		Assert.Contains("setName(name);", java);
+		Assert.Contains("for (tangible.EventHandler<tangible.EventArgs> listener : Changed.listeners())", java);
+		Assert.Contains("listener.invoke(this, tangible.EventArgs.Empty);", java);
+	}
+
+	[Fact]
+	public void DelegatesBecomeFunctionalInterfacesAndTheirCallsInvoke()
+	{
+		string java = Convert("using System;\nnamespace App\n{\n    public delegate void Handler(int x);\n    public class Worker\n    {\n        public event Handler Done;\n        public void Run(Handler h) { }\n        public void OnValue(int x) { }\n        public void Start(Worker other)\n        {\n            Run(OnValue);\n            other.Done += OnValue;\n            other.Done -= OnValue;\n            Func<int, int> twice = x => x * 2;\n            int y = twice(3);\n        }\n    }\n}");
+
+		Assert.Contains("@FunctionalInterface\npublic interface Handler", java.Replace("\r", ""));
+		Assert.Contains("void invoke(int x);", java);
+		Assert.Contains("Run((int x) -> OnValue(x));", java);
+		Assert.Contains("other.Done.addListener(\"OnValue\", (int x) -> OnValue(x));", java);
+		Assert.Contains("other.Done.removeListener(\"OnValue\");", java);
+		Assert.Contains("tangible.Func1Param<Integer, Integer> twice = x -> x * 2;", java);
+		Assert.Contains("int y = twice.invoke(3);", java);
+	}
+
+	[Fact]
+	public void EnumCastsUseTheEnumsValueMethods()
+	{
+		string java = Convert("namespace App\n{\n    public enum Color { Red, Green }\n    public class A\n    {\n        public int M(Color c, int n)\n        {\n            Color d = (Color)n;\n            return (int)c + (int)Color.Green;\n        }\n    }\n}");
+
+		Assert.Contains("Color d = Color.forValue(n);", java);
+		Assert.Contains("return c.getValue() + Color.Green.getValue();", java);
+	}
+
+	[Fact]
+	public void IndexersAndPropertiesOfOtherObjectsBecomeMethodCalls()
+	{
+		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
+
+		Assert.Contains("other.setSide(3);", java);
+		Assert.Contains("row.setItem(1, row.getItem(2));", java);
+		Assert.Contains("map.put(\"a\", map.get(\"b\"));", java);
+		Assert.Contains("for (String part : parts)", java);
+		Assert.Contains("other.setSide(other.getSide() + part.length());", java);
+		Assert.Contains("return parts.get(0);", java);
+	}
+
+	[Fact]
+	public void GenericTypeArgumentsStayWholeInParameterAndBaseLists()
+	{
+		string java = Convert("using System;\nusing System.Collections.Generic;\nnamespace App\n{\n    public class Base<A, B> { }\n    public class Table : Base<string, int>, IDisposable\n    {\n        public void Dispose() { }\n        public int Get(Dictionary<string, int> d, int n) { return Get(new Dictionary<string, int>(), n); }\n    }\n}");
+
+		Assert.Contains("public class Table extends Base<String, Integer> implements java.io.Closeable", java);
+		Assert.Contains("public final int Get(HashMap<String, Integer> d, int n)", java);
+		Assert.Contains("return Get(new HashMap<String, Integer>(), n);", java);
+	}
+
+	[Fact]
+	public void AStructBecomesAClassThatIsCopiedByClone()
+	{
+		string java = Convert("namespace App\n{\n    public struct Seg\n    {\n        public int A;\n    }\n    public class User\n    {\n        public void Run(Seg s)\n        {\n            Seg t = s;\n            Run(t);\n        }\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("public final class Seg", java);
+		Assert.Contains("\tpublic Seg clone()\n\t{\n\t\tSeg varCopy = new Seg();\n\n\t\tvarCopy.A = this.A;\n\n\t\treturn varCopy;\n\t}", java);
+		Assert.Contains("Seg t = s.clone();", java);
+		Assert.Contains("Run(t.clone());", java);
+	}
+
+	[Fact]
+	public void AConversionSeesNoTypesOfTheOneBefore()
+	{
+		Convert("public class Box { public int this[int i] { get { return i; } set { } } }");
+		string java = Convert("public class Box { public int Item(int i) { return i; } }\npublic class User { public void Run(Box b) { int v = b[1]; } }");
+
+		Assert.Contains("int v = b[1];", java);
+	}
+
+	[Fact]
+	public void SingleStatementBranchesAndLoopsGetBracesAndTheNamespaceBraceGoes()
+	{
+		string java = Convert("namespace App\n{\n    public class A\n    {\n        public int M(int x)\n        {\n            if (x == 1)\n                x = 2;\n            else\n                x = 3;\n            do\n                x++;\n            while (x < 10);\n            using (var w = new System.IO.StringWriter())\n            {\n            }\n            return x;\n        }\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("\t\tif (x == 1)\n\t\t{\n\t\t\tx = 2;\n\t\t}\n\t\telse\n\t\t{\n\t\t\tx = 3;\n\t\t}\n", java);
+		Assert.Contains("\t\tdo\n\t\t{\n\t\t\tx++;\n\t\t} while (x < 10);\n", java);
+		Assert.Contains("try (System.IO.StringWriter w = new System.IO.StringWriter())", java);
+		Assert.EndsWith("\treturn x;\n\t}\n}", java.TrimEnd());
+	}
+
+	[Fact]
+	public void DocCommentsBecomeJavadocAndKeywordNamesAreEscaped()
+	{
+		string java = Convert("namespace App\n{\n    public class A\n    {\n        /// <summary>Adds.</summary>\n        /// <param name=\"x\">the x</param>\n        public int Add(int x) { return x + @class; }\n        public int @class;\n        public string s = \"a@b\";\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("\t/** Adds.\n\t @param x the x\n\t*/\n\tpublic final int Add(int x)", java);
+		Assert.DoesNotContain("Tangible_doc_comment", java);
+		Assert.Contains("return x + _class;", java);
+		Assert.Contains("public int _class = 0;", java);
+		Assert.Contains("\"a@b\"", java);
 	}
 
 	[Fact]

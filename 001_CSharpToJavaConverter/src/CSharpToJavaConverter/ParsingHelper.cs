@@ -3357,7 +3357,9 @@ internal static class ParsingHelper
 				}
 				else if (openIndex > -1 && lines[openIndex].Trim() == "{")
 				{
-					lines.Insert(openIndex + 1, indent + StringHelper.IndentOf(1) + statement);
+					// The body is still to be converted, namespace indent and all, so the statement
+					// is indented from its brace rather than from the converted header line.
+					lines.Insert(openIndex + 1, StringFunctions.GetLeadingWhitespace(lines[openIndex]) + StringHelper.IndentOf(1) + statement);
 					appended = true;
 				}
 				break;

@@ -740,6 +740,9 @@ namespace MelneTor
 					questionIndex++;
 					continue;
 				}
+				// "?." is the null-conditional access, not a nullable type.
+				if (questionIndex + 1 < line.Length && line[questionIndex + 1] == '.')
+					continue;
 
 				// A '?' followed by a ':' may be a conditional expression rather than a nullable type.
 				int colonIndex = z_a649.z_a701(line, ":", questionIndex, true, true);

@@ -160,7 +160,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                                         string methodArguments = StringHelperClass.StringBetween(line, openParenthesis, closeParentesis).Trim();
                                         if (methodArguments.Length > 0)
                                         {
-                                            string[] arguments = CodeStringHelper.SplitOutsideBrackets(methodArguments, ',');
+                                            string[] arguments = StringFunctions.SplitOutsideGroupsAndAngles(methodArguments, ',');
 
                                             string newArguments = "";
 
@@ -864,7 +864,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                     {
                         parameterList = parameterList.Substring(KeywordNames.This.Length + 1);
                     }
-                    parameters = CodeStringHelper.SplitOutsideBrackets(parameterList, ',');
+                    parameters = StringFunctions.SplitOutsideGroupsAndAngles(parameterList, ',');
                     int parameterCount = parameters.Length;
                     parameterNames = new string[parameterCount];
                     defaultValues = new string[parameterCount];
@@ -1368,6 +1368,9 @@ namespace com.dorbevo.JavaToCSharpConverter
                                     usedTempVariable = true;
                                     operand = CodeGeneration.NextTempVariableName;
                                     string convertedExpression = LineConverter.ConvertLine(expression + ";", true, false, null, true, "").Trim();
+                                    // The declaration is written to the output ahead of the line's own type
+                                    // conversion, so the tracked (C#) type is converted here as the line's is.
+                                    ReplaceTypeNames(ref expressionType);
                                     string declaration = expressionType + " " + operand + " = " + convertedExpression;
                                     string assignment = operand + " = " + convertedExpression;
                                     bool lastBlockChanged = false;
@@ -1592,7 +1595,7 @@ namespace com.dorbevo.JavaToCSharpConverter
             {
                 if (isClass)
                 {
-                    string[] baseTypeList = CodeStringHelper.SplitOutsideBrackets(baseTypes, ',');
+                    string[] baseTypeList = StringFunctions.SplitOutsideGroupsAndAngles(baseTypes, ',');
                     string firstBase = baseTypeList[0].Trim();
                     string firstBaseName;
                     int typeArgumentCount = 0;
