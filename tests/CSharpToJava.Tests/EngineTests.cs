@@ -76,6 +76,28 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void ExtensionCallsNameTheirClassAndCollectionInitializersBecomeJava()
+	{
+		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public static class Ext\n    {\n        public static string Twice(this string s, int n) { return s + n; }\n    }\n    public class A\n    {\n        private static Dictionary<int, string> map = new Dictionary<int, string> { { 1, \"a\" } };\n        public string M(string label)\n        {\n            List<int> evens = new List<int> { 2, 4 };\n            return label.Twice(2);\n        }\n    }\n}");
+
+		Assert.Contains("return Ext.Twice(label, 2);", java);
+		Assert.Contains("ArrayList<Integer> evens = new ArrayList<Integer>(Arrays.asList(new Integer[] {2, 4}));", java);
+		Assert.Contains("private static HashMap<Integer, String> map = new HashMap<Integer, String>();", java);
+		Assert.Contains("map.put(1, \"a\");", java);
+	}
+
+	[Fact]
+	public void InterpolationAsCharIndexAndOutArgumentsBecomeJava()
+	{
+		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("String s = String.format(\"%1$s has %2$s\", name, text.length());", java);
+		Assert.Contains("\t\tObject tempVar = o;\n\t\tDog d = (Dog)((tempVar instanceof Dog) ? tempVar : null);", java);
+		Assert.Contains("\t\tif (tangible.TryParseHelper.tryParseInt(text, tempRef_parsed))\n\t\t{\n\t\t\tparsed = tempRef_parsed.argValue;\n", java);
+		Assert.Contains("return text.charAt(0);", java);
+	}
+
+	[Fact]
 	public void AStructBecomesAClassThatIsCopiedByClone()
 	{
 		string java = Convert("namespace App\n{\n    public struct Seg\n    {\n        public int A;\n    }\n    public class User\n    {\n        public void Run(Seg s)\n        {\n            Seg t = s;\n            Run(t);\n        }\n    }\n}").Replace("\r", "");
