@@ -754,6 +754,10 @@ internal static class CSharpTests
 
     internal static int FindParameterListStart(string text)
     {
+        // The initializer of an auto-property is cut off, so that its parentheses are not taken
+        // for a parameter list.
+        if (IsShortHandProperty(text) && StringFunctions.IndexOfChar(text, '=') > -1)
+            text = text.Substring(0, StringFunctions.IndexOfChar(text, '=')).TrimEnd();
         int parenIndex = -1;
         while ((parenIndex = TextSearch.IndexOfCode(text, '(', parenIndex + 1)) > -1)
         {

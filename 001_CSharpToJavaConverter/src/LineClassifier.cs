@@ -381,7 +381,8 @@ static class LineClassifier
 			string compactLine = line.Trim().Replace(" ", "");
 			// Spaces are removed first, so spacing inside the braces does not matter. Lines
 			// containing _a1459._a1461 are never short-hand properties.
-			return compactLine.EndsWith(_a1459._a1488 + ";}", StringComparison.Ordinal) || compactLine.EndsWith(_a1459._a1518 + ";}", StringComparison.Ordinal);
+			// An auto-property with an initial value, as in "{get;set;}=0", counts as well.
+			return compactLine.EndsWith(_a1459._a1488 + ";}", StringComparison.Ordinal) || compactLine.EndsWith(_a1459._a1518 + ";}", StringComparison.Ordinal) || compactLine.IndexOf(_a1459._a1488 + ";}=", StringComparison.Ordinal) > -1 || compactLine.IndexOf(_a1459._a1518 + ";}=", StringComparison.Ordinal) > -1;
 		}
 		return false;
 	}
@@ -1543,7 +1544,8 @@ static class LineClassifier
 	// Other names the engine's main pass uses for the members above.
 	internal static bool IsStatementSnippet(string code, string directivePrefix) => ContainsOnlyStatements(code, directivePrefix);
 	internal static string GetMemberName(string line) => GetMemberName(line, LocalExtensions.RemoveGenericArguments);
-	internal static bool IsMethodDeclaration(string line, string typeName) => IsMethodHeader(line, typeName);
+	// A line ending in "=>" opens a lambda whose block follows (as ContainsOnlyStatements reads it), never a method.
+	internal static bool IsMethodDeclaration(string line, string typeName) => !line.TrimEnd().EndsWith("=>", StringComparison.Ordinal) && IsMethodHeader(line, typeName);
 	internal static int GetParameterStart(string line) => GetFirstMethodParenIndex(line);
 	internal static string GetEnumName(string line) => GetNameBeforeColon(line);
 	internal static string GetDelegateName(string line) => GetNameBeforeLastParentheses(line);

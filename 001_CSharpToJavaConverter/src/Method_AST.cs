@@ -1764,12 +1764,13 @@ internal static class Method_AST
         bool hasGetter = false;
         bool hasSetter = false;
 
-        // For a bodiless member, accessors are read from the final brace block, e.g. "int X { get;
-        // }" gives a getter only. For other properties, the following lines are scanned, and any
-        // accessor that is not custom counts as present.
+        // For a bodiless member, accessors are read from the first brace block, e.g. "int X { get;
+        // }" gives a getter only (an auto-property's initializer may follow that block). For other
+        // properties, the following lines are scanned, and any accessor that is not custom counts
+        // as present.
         if (hasNoBody)
         {
-            int blockStart = BracketHelper.FindOpeningBracket(declaration, declaration.Length - 1, BracketType.Curly);
+            int blockStart = TextSearch.IndexOfCode(declaration, '{', 0);
 
             if (blockStart > -1)
             {
@@ -2518,6 +2519,20 @@ internal static class Method_AST
     internal static FieldData FindVariable(string name)
     {
         return TypeRegistry.FindVariable(name, localVariables, fieldsByClass, fieldsByName);
+    }
+
+    internal static MethodData FindMethod(string name)
+    {
+        MethodData method = TypeRegistry.FindMethod(name, methodsByClass, methodsByName);
+        // As the z_a build's look-up (SharedProjectHelper.ResolveSymbol) does, a property already
+        // in getter form ("getTone", "this.getTone") is found under its own name.
+        int nameStart = name.Split('(')[0].LastIndexOf('.') + 1;
+        if (method == null && StringHelper.StartsWith(name.Substring(nameStart), StaticKeywords.GetterPrefix))
+        {
+            method = TypeRegistry.FindMethod(name.Remove(nameStart, StaticKeywords.GetterPrefix.Length), methodsByClass, methodsByName);
+            return method != null && method.IsProperty ? method : null;
+        }
+        return method;
     }
 
     internal static string GetMemberType(string name, int genericIndex)

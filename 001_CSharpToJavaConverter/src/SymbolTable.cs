@@ -21,9 +21,10 @@ internal static class SymbolTable
 	internal static bool IsDelegate(string name, out bool isStatic, out string fullName) => z_a1309.z_a77(name, out isStatic, out fullName);
 	internal static bool IsTypeParameter(string typeName) => z_a1309.z_a1363(typeName);
 	internal static bool IsStaticReference(string code) => z_a1309.z_a132(code);
-	// z_a1326 reads a variable's numeric flag; z_a1330 reads its nullable flag (TypeInfo's z_a1225).
+	// z_a1326 reads a variable's numeric flag and z_a1340 a method's; z_a1330 and z_a1331 read their
+	// nullable flag (TypeInfo's z_a1225).
 	internal static bool IsIntegerVariable(string expression) => z_a1309.z_a1326(expression);
-	internal static bool IsIntegerMethod(string expression) => z_a1309.z_a1331(expression);
+	internal static bool IsIntegerMethod(string expression) => z_a1309.z_a1340(expression, out _);
 	internal static bool IsProperty(string code, out bool isStatic) => z_a1309.z_a898(code, out isStatic);
 	// SharedProjectHelper's names (FrameworkTypeHelper's _a1663 at the same places): the known
 	// declared type, a variable's and a method's type parts, and their type names.

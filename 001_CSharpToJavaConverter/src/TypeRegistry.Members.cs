@@ -41,7 +41,7 @@ static partial class TypeRegistry
         return name;
     }
 
-    private static MethodData FindMethod(string expression, Dictionary<string, List<MethodData>> methodsByClass, Dictionary<string, List<MethodData>> methodsByName)
+    internal static MethodData FindMethod(string expression, Dictionary<string, List<MethodData>> methodsByClass, Dictionary<string, List<MethodData>> methodsByName)
     {
         bool isQualified, isOwnMember;
         string name = GetMemberName(expression, out isQualified, out isOwnMember);

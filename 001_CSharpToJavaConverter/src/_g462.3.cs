@@ -347,7 +347,9 @@ internal static partial class _g462
 
                     if (runBody.Length > 0)
                     {
-                        string indentation = _g1363.Copyright_LorriVik_g1370(line);
+                        // The source line's own indent: the inserted lines lose a namespace's indent when
+                        // the main pass reaches them, as line already has.
+                        string indentation = _g1363.Copyright_LorriVik_g1370(lines[lineIndex]);
 
                         line = line.Remove(openParen) + "()";
                         lines.Insert(lineIndex + 1, indentation + "{");
@@ -407,7 +409,7 @@ internal static partial class _g462
                         for (bodyLine = braceLine + 1; bodyLine < closingBraceLine; bodyLine++)
                             lines[bodyLine] = _g1566._g1589 + lines[bodyLine];
 
-                        string lineIndent = _g1363.Copyright_LorriVik_g1370(line);
+                        string lineIndent = _g1363.Copyright_LorriVik_g1370(lines[lineIndex]);
                         // The closing brace is inserted before the opening lines because inserting
                         // near braceLine first would shift closingBraceLine.
                         lines.Insert(closingBraceLine, lineIndent + _g1566._g1589 + "}");

@@ -245,18 +245,19 @@ internal static class z_a1309 {
         return false;
     }
     internal static bool z_a898(string name, out bool isProperty) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
-        if (method != null && method.z_a878.z_a1227) {
-            isProperty = method.z_a458;
+        // The live driver registers methods and properties in Method_AST.
+        MethodData method = Method_AST.FindMethod(name);
+        if (method != null && method.ReturnType != null && method.ReturnType.IsEnum) {
+            isProperty = method.IsProperty;
             return true;
         }
         isProperty = false;
         return false;
     }
     internal static bool z_a1340(string name, out bool isProperty) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
-        if (method != null && method.z_a878.z_a1248) {
-            isProperty = method.z_a458;
+        MethodData method = Method_AST.FindMethod(name);
+        if (method != null && method.ReturnType != null && method.ReturnType.IsNumeric) {
+            isProperty = method.IsProperty;
             return true;
         }
         isProperty = false;

@@ -46,16 +46,17 @@ public class EngineTests
 	[Fact]
 	public void EnumCastsUseTheEnumsValueMethods()
 	{
-		string java = Convert("namespace App\n{\n    public enum Color { Red, Green }\n    public class A\n    {\n        public int M(Color c, int n)\n        {\n            Color d = (Color)n;\n            return (int)c + (int)Color.Green;\n        }\n    }\n}");
+		string java = Convert("namespace App\n{\n    public enum Color { Red, Green }\n    public class A\n    {\n        public Color Tone { get; set; }\n        public int M(Color c, int n)\n        {\n            Color d = (Color)n;\n            n = (int)Tone;\n            return (int)c + (int)Color.Green;\n        }\n    }\n}");
 
 		Assert.Contains("Color d = Color.forValue(n);", java);
+		Assert.Contains("n = getTone().getValue();", java);
 		Assert.Contains("return c.getValue() + Color.Green.getValue();", java);
 	}
 
 	[Fact]
 	public void IndexersAndPropertiesOfOtherObjectsBecomeMethodCalls()
 	{
-		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
+		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public List<string> Marks { get; } = new List<string>();\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
 
 		Assert.Contains("other.setSide(3);", java);
 		Assert.Contains("row.setItem(1, row.getItem(2));", java);
@@ -63,6 +64,8 @@ public class EngineTests
 		Assert.Contains("for (String part : parts)", java);
 		Assert.Contains("other.setSide(other.getSide() + part.length());", java);
 		Assert.Contains("return parts.get(0);", java);
+		Assert.Contains("\tprivate ArrayList<String> Marks = new ArrayList<String>();\n\tpublic final ArrayList<String> getMarks()\n", java.Replace("\r", ""));
+		Assert.DoesNotContain("\t= new", java);
 	}
 
 	[Fact]
@@ -89,12 +92,24 @@ public class EngineTests
 	[Fact]
 	public void InterpolationAsCharIndexAndOutArgumentsBecomeJava()
 	{
-		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
+		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            else if (int.TryParse(s, out parsed))\n                s = s + parsed;\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
 
 		Assert.Contains("String s = String.format(\"%1$s has %2$s\", name, text.length());", java);
 		Assert.Contains("\t\tObject tempVar = o;\n\t\tDog d = (Dog)((tempVar instanceof Dog) ? tempVar : null);", java);
 		Assert.Contains("\t\tif (tangible.TryParseHelper.tryParseInt(text, tempRef_parsed))\n\t\t{\n\t\t\tparsed = tempRef_parsed.argValue;\n", java);
+		Assert.Contains("\t\telse\n\t\t{\n\t\t\ttangible.RefObject<Integer> tempRef_parsed2 = new tangible.RefObject<Integer>(parsed);\n\t\t\tif (tangible.TryParseHelper.tryParseInt(s, tempRef_parsed2))\n", java);
 		Assert.Contains("return text.charAt(0);", java);
+	}
+
+	[Fact]
+	public void BlockLambdasRectangularArraysAndLocalConstantsBecomeJava()
+	{
+		string java = Convert("using System;\nnamespace App\n{\n    public class A\n    {\n        public void Go(int n)\n        {\n            const int limit = 5;\n            Action<int> print = x =>\n            {\n                Console.WriteLine(x);\n            };\n            int[,] grid = new int[n, 3];\n            grid[1, 2] = limit;\n        }\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("\t\tfinal int limit = 5;", java);
+		Assert.Contains("\t\ttangible.Action1Param<Integer> print = x ->\n\t\t{\n\t\t\tSystem.out.println(x);\n\t\t};", java);
+		Assert.Contains("int[][] grid = new int[n][3];", java);
+		Assert.Contains("grid[1][2] = limit;", java);
 	}
 
 	[Fact]

@@ -3304,8 +3304,13 @@ internal static class ParsingHelper
 			int chainEnd = LocalExtensions.LastLineOfIfElseSequence(lines, lineIndex);
 			string statement = line.TrimStart();
 			int ifIndex = statement.IndexOf("if", statement.IndexOf("else", StringComparison.Ordinal) + 4, StringComparison.Ordinal);
-			line = indent + statement.Substring(0, ifIndex).TrimEnd() + StringFunctions.NewLine + indent + "{" + StringFunctions.NewLine + indent + StringHelper.IndentOf(1) + declaration + StringFunctions.NewLine + indent + StringHelper.IndentOf(1) + statement.Substring(ifIndex);
-			lines.Insert(chainEnd + 1, indent + "}");
+			output.Append(StringFunctions.NewLine + indent + statement.Substring(0, ifIndex).TrimEnd() + StringFunctions.NewLine + indent + "{" + StringFunctions.NewLine + indent + StringHelper.IndentOf(1) + declaration);
+			line = indent + StringHelper.IndentOf(1) + statement.Substring(ifIndex);
+			// The chain moves one level in, and its closing brace is the placeholder the final pass
+			// turns into one (as LocalExtensions.AppendElseBlock writes it), so it closes no block here.
+			for (int i = lineIndex + 1; i <= chainEnd; i++)
+				lines[i] = StringHelper.IndentOf(1) + lines[i];
+			lines.Insert(chainEnd + 1, StringFunctions.GetLeadingWhitespace(lines[lineIndex]) + LanguageSettings.CommentMarker + LocalExtensions.TemporaryClosingBrace);
 			inserted = true;
 			return;
 		}

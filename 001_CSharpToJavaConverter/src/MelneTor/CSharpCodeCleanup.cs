@@ -396,8 +396,9 @@ namespace MelneTor
 												string remainder = line.Substring(splitIndex + 1).TrimStart(new char[0]);
 
 												// A lone ";" after a closing z_a1125.z_a1198
-												// statement is kept on the same line.
-												if (!(remainder.TrimEnd(new char[0]) == ";" && z_a649.z_a659(line.TrimStart(new char[0]), z_a1125.z_a1198, false, true)))
+												// statement is kept on the same line, and so is an
+												// auto-property initializer after its "}", as in "} = 5;".
+												if (!(remainder.TrimEnd(new char[0]) == ";" && z_a649.z_a659(line.TrimStart(new char[0]), z_a1125.z_a1198, false, true)) && !(remainder.StartsWith("=") && line.Substring(0, splitIndex + 1).Trim() == "}"))
 												{
 													line = line.Substring(0, splitIndex + 1).TrimEnd(new char[0]);
 													bool startsWithClosingCurly = false;

@@ -421,10 +421,11 @@ namespace com.dorbevo.JavaToCSharpConverter
             int parameterListStart = SignatureHelper.GetParameterListStart(line);
             int genericsEnd;
             // Method type parameters are located by the last '>' before the parameter list.
-            // Without a parameter list, the last '>' on the line is used.
+            // Without a parameter list, the last '>' before a property's accessor block (so not
+            // one in an auto-property's initializer), or else on the line, is used.
             if (parameterListStart == -1)
             {
-                genericsEnd = CodeStringHelper.LastIndexOfCode(line, '>', line.Length - 1);
+                genericsEnd = CodeStringHelper.LastIndexOfCode(line, '>', line.IndexOf('{') > -1 ? line.IndexOf('{') : line.Length - 1);
             }
             else
             {
