@@ -875,7 +875,7 @@ internal static class ConvertCSharpToJava
 						// statement becomes its own indented body line.
 						if (StringUtil.EndsWithChar(line, ';'))
 						{
-							lines.Insert(lineIndex + 1, ConvertCSharpAndJavaCommon.LeadingWhitespace(line) + ConversionHelper.Indent + ";");
+							lines.Insert(lineIndex + 1, ConvertCSharpAndJavaCommon.LeadingWhitespace(lines[lineIndex]) + ConversionHelper.Indent + ";");
 							line = line.TrimEnd(';');
 						}
 						BlockHelper.AddMissingBraces(lines, lineIndex);
@@ -1023,7 +1023,7 @@ internal static class ConvertCSharpToJava
 					if (!JavaTargetOptions.KeepStringSwitch && (isStringSwitch || LineHelper.FindLineStartingWith(lines, JavaKeyword.Case + " \"", lineIndex + 1, 2, false, true, out _)))
 					{
 						switchBlock.IsSwitchAsIf = true;
-						string switchIndent = ConvertCSharpAndJavaCommon.LeadingWhitespace(line);
+						string switchIndent = ConvertCSharpAndJavaCommon.LeadingWhitespace(lines[lineIndex]);
 						// An expression that is not a simple variable is evaluated once into a
 						// temporary variable, so every branch compares the same value.
 						if (needsTempVariable)
@@ -2507,6 +2507,13 @@ internal static class ConvertCSharpToJava
 				if (state.Blocks.Peek().Type == BlockType.DoWhileBlock)
 				{
 					return;
+				}
+				// A brace that closes a lambda or anonymous method argument takes back the ")..."
+				// that the cleanup split onto the next line, as JoinLambdaClosing in the other
+				// version of the main pass; here such a body's brace opened an UnknownBlock.
+				if (state.Blocks.Peek().Type == BlockType.UnknownBlock)
+				{
+					_g336._g406(ref line, lines, lineIndex, out _);
 				}
 				Queue<BlockClosing> closings = new Queue<BlockClosing>();
 				bool closedClass, closedStruct, closedMethod, closedEnum, closedInterface, closedNamespace;

@@ -17,7 +17,7 @@ internal static class z_a65
 	internal static bool z_a74(string line) => LineClassifier.IsEnumHeader(line);
 	internal static bool z_a75(string line) => LineClassifier.IsEventDeclaration(line);
 	internal static bool z_a76(string line) => LineClassifier.IsDelegateDeclaration(line);
-	internal static bool z_a78(string line) => LineClassifier.HasNoVoidKeyword(line);
+	internal static bool z_a78(string line) => LineClassifier.IsIndexerDeclaration(line);
 	internal static bool z_a80(string line) => LineClassifier.IsOperatorDeclaration(line);
 	internal static string z_a81(string line) => LineClassifier.GetAccessModifier(line);
 	internal static string z_a84(string heading) => LineClassifier.GetClassName(heading);

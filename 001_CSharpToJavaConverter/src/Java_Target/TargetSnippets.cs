@@ -1491,7 +1491,8 @@ namespace Java_Target
 
 		/// <summary>
 		/// Removes sizes from an array creation that has an initializer, because Java does not
-		/// allow new int[3] {1, 2, 3}; this gives new int[] {1, 2, 3}.
+		/// allow new int[3] {1, 2, 3}; this gives new int[] {1, 2, 3}. A rank's commas are kept
+		/// ("[2, 2]" gives "[,]"), which the final pass turns into "[][]".
 		/// </summary>
 		internal static void RemoveArrayInitializerSizes(ref string code)
 		{
@@ -1503,7 +1504,7 @@ namespace Java_Target
 				if (open > -1)
 				{
 					string sizes = code.Substring(open, 1 + close - open);
-					string emptied = StringHelper.ReplaceBracketContents(sizes, "[]");
+					string emptied = StringHelper.ReplaceBracketContents(sizes, "[],");
 					StringHelper.ReplaceRange(ref code, open, 1 + close - open, emptied);
 				}
 			}
@@ -2640,8 +2641,8 @@ namespace Java_Target
 
 		/// <summary>
 		/// Looks for indexers in this order: built-in default indexers, then project types, then
-		/// framework types, then referenced assemblies. It returns null when none of them knows the
-		/// type.
+		/// framework types, then referenced assemblies. The symbol table and the stores answer an
+		/// unknown type with an empty list, so the search goes on past an empty list.
 		/// </summary>
 		internal static List<IndexerInfo> GetIndexers(string typeName)
 		{
@@ -2657,12 +2658,12 @@ namespace Java_Target
 				return indexers;
 			}
 			indexers = SymbolTable.GetIndexers(typeName);
-			if (indexers != null)
+			if (indexers.Count > 0)
 			{
 				return indexers;
 			}
 			indexers = ReferencedTypes.Framework.GetIndexers(typeName);
-			if (indexers != null)
+			if (indexers.Count > 0)
 			{
 				return indexers;
 			}

@@ -1211,8 +1211,8 @@ namespace MelneTor
 				}
 			}
 
-			// When the next line opens a brace, the current line continues into it only for an
-			// attribute that the helper rejects, for an assignment ending in '=', or for a "new"
+			// When the next line opens a brace, the current line continues into it only for a line
+			// ending in ']' that is not an indexer header, for an assignment ending in '=', or for a "new"
 			// expression that has not ended yet.
 			if (nextLine.StartsWith("{"))
 			{

@@ -1154,7 +1154,7 @@ namespace com.dorbevo.JavaToCSharpConverter
                             }
 
                             string overloadSignature = overloadSignatureStart + "(" + overloadParameters + ")";
-                            AddFinalModifier(ref overloadSignature, isStatic, isConstructor, isFinal);
+                            AddFinalModifier(ref overloadSignature, isStatic, isConstructor, isFinal || isAbstract);
                             ReplaceTypeNames(ref overloadSignature);
                             // Interface and abstract overloads are emitted as declarations only,
                             // without a forwarding body.
