@@ -25,7 +25,8 @@ internal static class ProjectTypeTable
             return null;
         List<OperatorOverload> overloads = new List<OperatorOverload>();
         foreach (OperatorInfo declared in type.Operators)
-            overloads.Add(new OperatorOverload(declared.Operator));
+            // Called as the static method the declaration becomes (ConvertOperatorMethodName), not as equals.
+            overloads.Add(new OperatorOverload(declared.Operator, declared.Operator.ToString(), true));
         return overloads;
     }
 }

@@ -18,10 +18,17 @@ internal static partial class _g462
     private static string CopyrightDorbevoSoftware_Solutions_m15(string format) { return LibraryConverter.ConvertFormatString(format); }
 
     /// <summary>
+    /// The shared collection member rewrite (Count == 0, Count, Add, Clear, Contains, Remove, ...)
+    /// that the collection, set and dictionary conversions try first, as _a508 in the _a462 build;
+    /// _g524._g581 holds it.
+    /// </summary>
+    private static bool _g521(ref string csharpSource, string variableName, string typeName, ref int variableIndex, ref int csharpIndex) { return _g524._g581(ref csharpSource, variableName, typeName, ref variableIndex, ref csharpIndex); }
+
+    /// <summary>
     /// Renames the member at csharpIndex by the object and string method tables, as far as the
     /// syntax-only options allow. True when the member was renamed.
     /// </summary>
-    private static bool _g521(ref string csharpSource, string variableName, string typeName, ref int variableIndex, ref int csharpIndex)
+    private static bool RenameByMethodTables(ref string csharpSource, int csharpIndex)
     {
         if (!_g1686.Copyright_LorriVik_g1690 || _g1686._g1691)
         {
@@ -47,8 +54,7 @@ internal static partial class _g462
     /// </summary>
     internal static void ConvertRemainingMember(ref string csharpSource, int csharpIndex)
     {
-        int variableIndex = csharpIndex;
-        _g521(ref csharpSource, "", "", ref variableIndex, ref csharpIndex);
+        RenameByMethodTables(ref csharpSource, csharpIndex);
     }
 
     private static void _m34(ref string csharpSource, string typeName, string variableName, int variableIndex, int csharpIndex)

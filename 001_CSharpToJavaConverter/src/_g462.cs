@@ -225,7 +225,7 @@ internal static partial class _g462
 		{
 			return;
 		}
-		if (_g959._g963(ref csharpSource, csharpIndex, "getKeys()", "keyset()"))
+		if (_g959._g963(ref csharpSource, csharpIndex, "getKeys()", "keySet()"))
 		{
 			return;
 		}

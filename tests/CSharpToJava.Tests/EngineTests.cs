@@ -70,13 +70,15 @@ public class EngineTests
 	}
 
 	[Fact]
-	public void GenericTypeArgumentsStayWholeInParameterAndBaseLists()
+	public void HeadersKeepGenericArgumentsWholeAndAbstractOverloadsStayAbstract()
 	{
-		string java = Convert("using System;\nusing System.Collections.Generic;\nnamespace App\n{\n    public class Base<A, B> { }\n    public class Table : Base<string, int>, IDisposable\n    {\n        public void Dispose() { }\n        public int Get(Dictionary<string, int> d, int n) { return Get(new Dictionary<string, int>(), n); }\n    }\n}");
+		string java = Convert("using System;\nusing System.Collections.Generic;\nnamespace App\n{\n    public abstract class Base<A, B> { public abstract int F(string s = \"x\"); }\n    public class Table : Base<string, int>, IDisposable\n    {\n        public void Dispose() { }\n        public override int F(string s) { return 0; }\n        public int Get(Dictionary<string, int> d, int n) { return Get(new Dictionary<string, int>(), n); }\n    }\n}");
 
 		Assert.Contains("public class Table extends Base<String, Integer> implements java.io.Closeable", java);
 		Assert.Contains("public final int Get(HashMap<String, Integer> d, int n)", java);
 		Assert.Contains("return Get(new HashMap<String, Integer>(), n);", java);
+		Assert.Contains("\tpublic abstract int F();", java);
+		Assert.Contains("\tpublic abstract int F(String s);", java);
 	}
 
 	[Fact]
@@ -114,6 +116,15 @@ public class EngineTests
 		Assert.Contains("String[] names = new String[] {\"a\", \"b\"};", java);
 		Assert.Contains("int[][] pairs = new int[][]", java);
 		Assert.Contains("\t\t{\n\t\t\tprint.invoke(1);\n\t\t});", java);
+	}
+
+	[Fact]
+	public void UsesOfADeclaredOperatorCallItsMethod()
+	{
+		string java = Convert("public class V\n{\n    public static V operator +(V a, V b) { return null; }\n    public static bool operator ==(V a, V b) { return true; }\n    public void M(V x, V y)\n    {\n        x = x + y;\n        bool b = x == y;\n    }\n}");
+
+		Assert.Contains("x = V.OpAddition(x, y);", java);
+		Assert.Contains("boolean b = V.OpEquality(x, y);", java);
 	}
 
 	[Fact]
