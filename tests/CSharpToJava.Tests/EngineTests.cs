@@ -56,11 +56,13 @@ public class EngineTests
 	[Fact]
 	public void IndexersAndPropertiesOfOtherObjectsBecomeMethodCalls()
 	{
-		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public List<string> Marks { get; } = new List<string>();\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            System.Collections.Specialized.NameValueCollection nv = new System.Collections.Specialized.NameValueCollection();\n            string a = nv[\"a\"];\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
+		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public List<string> Marks { get; } = new List<string>();\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            System.Collections.Specialized.NameValueCollection nv = new System.Collections.Specialized.NameValueCollection();\n            string a = nv[\"a\"];\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            if (map.Count == 0)\n                map.Remove(\"a\");\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
 
 		Assert.Contains("other.setSide(3);", java);
 		Assert.Contains("row.setItem(1, row.getItem(2));", java);
 		Assert.Contains("map.put(\"a\", map.get(\"b\"));", java);
+		Assert.Contains("if (map.isEmpty())", java);
+		Assert.Contains("map.remove(\"a\");", java);
 		Assert.Contains("for (String part : parts)", java);
 		Assert.Contains("other.setSide(other.getSide() + part.length());", java);
 		Assert.Contains("return parts.get(0);", java);
