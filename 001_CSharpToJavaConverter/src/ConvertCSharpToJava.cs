@@ -220,7 +220,6 @@ internal static class ConvertCSharpToJava
 					LocalVariableTracker.ResetLine();
 				}
 				MemberConverter.ConvertStatementCalls(ref line);
-				StatementConverter.ConvertStatementExpression(ref line, output, lines, lineIndex, state);
 			}
 			if (lineType == LineType.Other || lineType == LineType.FieldDeclaration)
 			{
@@ -1366,6 +1365,12 @@ internal static class ConvertCSharpToJava
 					}
 				}
 				PropertyConverter.ConvertPropertyAssignments(ref line, state, output, lines, lineIndex);
+			}
+			// "out T v" arguments are split into a declaration and "out v" while the "out" is
+			// still there (FinishLine drops it), before the out and ref arguments are converted.
+			if (lineType == LineType.Other)
+			{
+				StatementConverter.ConvertStatementExpression(ref line, output, lines, lineIndex, state);
 			}
 			DeclarationConverter.ConvertMemberReferences(ref line, state, output, lines, ref insertIndex, tempVariableCounters);
 			FinishLine();

@@ -87,6 +87,8 @@ internal static class JavaTargetConversion
 		typeMappings.Add("System.Collections.Generic.Stack", "java.util.Stack");
 		typeMappings.Add("System.Collections.Stack", "java.util.Stack");
 		typeMappings.Add("Stack", "java.util.Stack");
+		typeMappings.Add("System.Collections.Generic.SortedSet", "java.util.TreeSet");
+		typeMappings.Add("SortedSet", "java.util.TreeSet");
 		typeMappings.Add("System.Collections.Generic.ICollection", "java.util.Collection");
 		typeMappings.Add("System.Collections.ICollection", "java.util.Collection");
 		typeMappings.Add("ICollection", "java.util.Collection");

@@ -56,13 +56,14 @@ public class EngineTests
 	[Fact]
 	public void IndexersAndPropertiesOfOtherObjectsBecomeMethodCalls()
 	{
-		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public List<string> Marks { get; } = new List<string>();\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            System.Collections.Specialized.NameValueCollection nv = new System.Collections.Specialized.NameValueCollection();\n            string a = nv[\"a\"];\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            if (map.Count == 0)\n                map.Remove(\"a\");\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
+		string java = Convert("using System.Collections.Generic;\nnamespace App\n{\n    public class Row\n    {\n        public int this[int i] { get { return i; } set { } }\n    }\n    public class Square\n    {\n        public double Side { get; private set; }\n        public List<string> Marks { get; } = new List<string>();\n        public string Run(Square other, Row row, List<string> parts, Dictionary<string, int> map)\n        {\n            System.Collections.Specialized.NameValueCollection nv = new System.Collections.Specialized.NameValueCollection();\n            string a = nv[\"a\"];\n            other.Side = 3;\n            row[1] = row[2];\n            map[\"a\"] = map[\"b\"];\n            if (map.Count == 0)\n                map.Remove(\"a\");\n            SortedSet<int> ss = new SortedSet<int>();\n            ss.Add(2);\n            foreach (var part in parts)\n                other.Side += part.Length;\n            return parts[0];\n        }\n    }\n}");
 
 		Assert.Contains("other.setSide(3);", java);
 		Assert.Contains("row.setItem(1, row.getItem(2));", java);
 		Assert.Contains("map.put(\"a\", map.get(\"b\"));", java);
 		Assert.Contains("if (map.isEmpty())", java);
 		Assert.Contains("map.remove(\"a\");", java);
+		Assert.Contains("ss.add(2);", java);
 		Assert.Contains("for (String part : parts)", java);
 		Assert.Contains("other.setSide(other.getSide() + part.length());", java);
 		Assert.Contains("return parts.get(0);", java);
@@ -109,7 +110,7 @@ public class EngineTests
 	[Fact]
 	public void BlockLambdasRectangularArraysAndLocalConstantsBecomeJava()
 	{
-		string java = Convert("using System;\nnamespace App\n{\n    public class A\n    {\n        public void Go(int n)\n        {\n            const int limit = 5;\n            Action<int> print = x =>\n            {\n                Console.WriteLine(x);\n            };\n            int[,] grid = new int[n, 3];\n            grid[1, 2] = limit;\n            string[] names = new string[2]\n            { \"a\", \"b\" };\n            int[,] pairs = new int[2, 1] { { 1 }, { 2 } };\n            Array.ForEach(names, s =>\n            {\n                print(1);\n            });\n        }\n    }\n}").Replace("\r", "");
+		string java = Convert("using System;\nnamespace App\n{\n    public class A\n    {\n        public void Go(int n)\n        {\n            const int limit = 5;\n            Action<int> print = x =>\n            {\n                Console.WriteLine(x);\n            };\n            int[,] grid = new int[n, 3];\n            grid[1, 2] = limit;\n            string[] names = new string[2]\n            { \"a\", \"b\" };\n            int[,] pairs = new int[2, 1] { { 1 }, { 2 } };\n            int[][] jagged = new int[2][] { new int[1] { 1 }, new int[] { 2 } };\n            Array.ForEach(names, s =>\n            {\n                print(1);\n            });\n        }\n    }\n}").Replace("\r", "");
 
 		Assert.Contains("\t\tfinal int limit = 5;", java);
 		Assert.Contains("\t\ttangible.Action1Param<Integer> print = x ->\n\t\t{\n\t\t\tSystem.out.println(x);\n\t\t};", java);
@@ -117,6 +118,8 @@ public class EngineTests
 		Assert.Contains("grid[1][2] = limit;", java);
 		Assert.Contains("String[] names = new String[] {\"a\", \"b\"};", java);
 		Assert.Contains("int[][] pairs = new int[][]", java);
+		Assert.Contains("int[][] jagged = new int[][]", java);
+		Assert.Contains("new int[] {1},", java);
 		Assert.Contains("\t\t{\n\t\t\tprint.invoke(1);\n\t\t});", java);
 	}
 

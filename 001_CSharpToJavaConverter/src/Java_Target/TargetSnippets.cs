@@ -1501,11 +1501,14 @@ namespace Java_Target
 			{
 				int close = StringSearch.LastIndexOfChar(code, ']', braceIndex);
 				int open = BracketMatcher.FindOpeningOutsideStrings(code, close, BracketType.Square);
-				if (open > -1)
+				// A jagged creation ("[2][]") has earlier bracket pairs; each is walked back over.
+				while (open > -1)
 				{
 					string sizes = code.Substring(open, 1 + close - open);
 					string emptied = StringHelper.ReplaceBracketContents(sizes, "[],");
 					StringHelper.ReplaceRange(ref code, open, 1 + close - open, emptied);
+					close = StringHelper.PreviousNonSpaceChar(code, open - 1) == ']' ? StringSearch.LastIndexOfChar(code, ']', open) : -1;
+					open = close > -1 ? BracketMatcher.FindOpeningOutsideStrings(code, close, BracketType.Square) : -1;
 				}
 			}
 		}
