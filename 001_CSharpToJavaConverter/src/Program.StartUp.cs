@@ -7,8 +7,10 @@ using System.Collections.Generic;
 /// </summary>
 internal static partial class Program
 {
-	private static void StartUp(string[] args)
+	internal static void StartUp(string[] args)
 	{
+		// The build's date is the date its build wrote the program's file.
+		LicenseState.CurrentVersion = System.IO.File.GetLastWriteTime(typeof(Program).Assembly.Location).ToShortDateString();
 		// Without a valid registration the edition stays the free one, with its limits.
 		if (LicenseState.LoadRegistration())
 			LicenseState.Edition = Edition.StandardEdition;
