@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Threading;
 using System.IO;
 using System.Reflection;
+using System.Configuration;
 
 
 /// <summary>
@@ -179,10 +180,12 @@ static partial class LicenseState
 			{
 				// With Proxy set to null, requests go out directly and bypass any system proxy.
 				client.Proxy = null;
+				// The page's address is the setting SupportPage of the program's .config.
+				string supportPage = ConfigurationManager.AppSettings["SupportPage"];
 
 				try
 				{
-					downloadedStr = client.DownloadString("http://www.converter-vendor.example/Support.html");
+					downloadedStr = client.DownloadString(supportPage);
 				}
 				catch
 				{
@@ -192,7 +195,7 @@ static partial class LicenseState
 
 					try
 					{
-						downloadedStr = client.DownloadString("http://www.converter-vendor.example/Support.html");
+						downloadedStr = client.DownloadString(supportPage);
 					}
 					catch
 					{
