@@ -1343,7 +1343,7 @@ internal static class MemberLookup {
 	/// types' members; a qualified expression falls back to the by-name index and matches on the
 	/// declaring type. Each outcome, null included, is cached under the unsplit expression text.
 	/// </summary>
-	private static MethodEntry GetMethod(String expression, Dictionary<String, List<MethodEntry>> methodsByType, NameIndex<MethodEntry> methodsByName, bool checkForm, out bool isIndexed, out bool hasArguments) {
+	internal static MethodEntry GetMethod(String expression, Dictionary<String, List<MethodEntry>> methodsByType, NameIndex<MethodEntry> methodsByName, bool checkForm, out bool isIndexed, out bool hasArguments) {
 		isIndexed = false;
 		hasArguments = false;
 		if (expression.Length == 0) {

@@ -58,4 +58,8 @@ internal class FieldEntry
 			return (FieldEntry)MemberwiseClone();
 		}
 	}
+
+	// The _a build's names (_a1599).
+	internal ref string _a372 => ref Name;
+	internal ref TypeDescriptor _a1612 => ref Type;
 }

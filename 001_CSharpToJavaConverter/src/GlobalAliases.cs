@@ -310,6 +310,9 @@ global using TangibleObjectTree = CommentMessageWithNodeInfo;
 global using TokenizerOptions = CommentMessageWithNodeInfo;
 global using TypeModifiers = CommentMessageWithNodeInfo;
 global using ValidContinuations = CommentMessageWithNodeInfo;
+// The _a build's records of the member look-up (_a900, MemberLookup): a method and a field
+global using _a1625 = MethodEntry;
+global using _a1599 = FieldEntry;
 
 // Classes with more than one version or piece
 

@@ -96,4 +96,10 @@ internal class MethodEntry
 	internal ref TypeDescriptor Type => ref ReturnType;
 	internal ref bool IsMethod => ref IsFunction;
 	internal ref CommentMessageWithNodeInfo SearchFlags => ref GenericInfo;
+	// The _a build's names (_a1625): TypeBlacklist takes a constructor (named as its class) of the
+	// current or the base type for this or super.
+	internal ref TypeDescriptor _a1220 => ref ReturnType;
+	internal ref string _a372 => ref Name;
+	internal ref string _a1422 => ref ClassName;
+	internal ref bool _a684 => ref IsConstructor;
 }

@@ -625,6 +625,9 @@ namespace CSharpToJavaConverter
 		internal ref string _g1804 => ref TypeArguments;
 		internal ref string OriginalTypeName => ref CSharpTypeName;
 		internal ref string OriginalTypeArguments => ref RawTypeArguments;
+		internal ref string _a1542 => ref CSharpTypeName;
+		internal ref string _a1546 => ref RawTypeArguments;
+		internal ref string _a1548 => ref ArraySuffix;
 		internal ref string _g1984 => ref CSharpTypeName;
 		internal ref string _g1986 => ref TypeArguments;
 		internal ref string Copyright_LorriVik_g1890 => ref JavaTypeName;
