@@ -13,7 +13,7 @@ internal class MemberType
 			CSharpTypes.Add(typeName);
 		}
 
-		string typeWithoutNamespace = ClassType.CurrentClassType;
+		string typeWithoutNamespace = TypeInfo_2.QualifiedTypeName;
 		
 		if(typeWithoutNamespace.Length > 0)
 		{
