@@ -2,11 +2,11 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The name the main pass uses for the block helpers of _g336; each member calls the existing one.
-/// AddMissingBraces and IsWhile have no counterpart there and are written here.
+/// ConvertExpressionBodiedMember, AddMissingBraces and IsWhile have no counterpart there and are
+/// written here.
 /// </summary>
 internal static class BlockHelper
 {
-    internal static void ConvertExpressionBodiedMember(ref string line, out bool removedSemicolon) { _g336._g388(ref line, out removedSemicolon); }
     internal static bool HasBody(string line, List<string> lines, int lineIndex) { return _g336._g347(line, lines, lineIndex); }
     internal static void CommentOutBlock(ref string line, List<string> lines, int lineIndex) { _g336._g342(ref line, lines, lineIndex); }
     internal static bool IsIf(string line) { return _g336._g382(line); }
@@ -16,6 +16,41 @@ internal static class BlockHelper
     internal static bool FindLine(List<string> lines, string target, int startLine, bool exact, bool startsWith, out int foundLine, string excluded, bool ignoreBlockEnd) { return _g336._g353(lines, target, startLine, exact, startsWith, out foundLine, excluded, ignoreBlockEnd); }
     internal static void FormatLine(ref string line, out string trailing, out bool preserved, out bool continues) { _g336.Copyright_LorriVik_g395(ref line, out trailing, out preserved, out continues); }
     internal static bool IsDuplicateComment(List<string> lines, string comment, int lineIndex) { return _g336._g387(lines, comment, lineIndex); }
+
+    /// <summary>
+    /// An expression-bodied member ("int Count => values.Count;", "int Twice(int x) => x * 2;") gets
+    /// the block of its long form on the lines after it, so that its header converts as that form
+    /// does: a property or indexer gets a get accessor returning the expression, a method a body
+    /// returning it, or running it for a void method, a constructor or a throw. A field whose
+    /// initializer is a lambda ('=' before "=>") is left as it is.
+    /// </summary>
+    internal static void ConvertExpressionBodiedMember(ref string line, List<string> lines, int lineIndex)
+    {
+        int arrowIndex = ConvertCSharpAndJavaCommon.IndexOfCode(line, "=>", 0, false, true, false);
+        string header = arrowIndex > 0 ? line.Substring(0, arrowIndex).TrimEnd() : "";
+        int parenIndex = header.IndexOf('(');
+        int equalsIndex = header.IndexOf('=');
+        if (header.Trim().Length == 0 || !line.TrimEnd().EndsWith(";") || (equalsIndex > -1 && (parenIndex == -1 || equalsIndex < parenIndex)))
+        {
+            return;
+        }
+        string expression = line.Substring(arrowIndex + 2).Trim().TrimEnd(';').TrimEnd();
+        // The line in the list keeps the indentation that the main pass takes off a snippet's lines.
+        string indent = ConvertCSharpAndJavaCommon.LeadingWhitespace(lines[lineIndex]);
+        string innerIndent = indent + ConversionHelper.Indent;
+        bool isMethod = header.EndsWith(")");
+        bool runsOnly = ConvertCSharpAndJavaCommon.StartsWithWord(expression, JavaKeyword.Throw, false, true) || (isMethod && (ConvertCSharpAndJavaCommon.IndexOfWord(header.Substring(0, parenIndex), JavaKeyword.Void, 0, false, true, false) > -1 || LineClassifier.GetMemberName(header) == CodeContext.CurrentTypeName()));
+        string statement = (runsOnly ? "" : JavaKeyword.Return + " ") + expression + ";";
+        if (isMethod)
+        {
+            lines.InsertRange(lineIndex + 1, new[] { indent + "{", innerIndent + statement, indent + "}" });
+        }
+        else
+        {
+            lines.InsertRange(lineIndex + 1, new[] { indent + "{", innerIndent + JavaKeyword.Get, innerIndent + "{", innerIndent + ConversionHelper.Indent + statement, innerIndent + "}", indent + "}" });
+        }
+        lines[lineIndex] = line = header;
+    }
 
     /// <summary>
     /// A while header is a loop unless it ends a do-while: "} while (...);", or "while (...);"

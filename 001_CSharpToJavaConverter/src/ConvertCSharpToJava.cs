@@ -297,9 +297,11 @@ internal static class ConvertCSharpToJava
 			TypeRegistry.ApplyAliases(ref line, usingAliases);
 			TypeRegistry.ApplyAliases(ref line, staticAliases);
 			StatementConverter.ConvertMultiLineStatement(ref line, lines, lineIndex, ref trailingComment);
-			if (!state.InMethodBody)
+			// Interface members keep their headers only (below), so an interface's expression-bodied
+			// member is left as it is.
+			if (!state.InMethodBody && !state.InInterface)
 			{
-				BlockHelper.ConvertExpressionBodiedMember(ref line, out _);
+				BlockHelper.ConvertExpressionBodiedMember(ref line, lines, lineIndex);
 			}
 			DeclarationConverter.ConvertKeywords(ref line, output, lines, lineIndex, state);
 

@@ -511,6 +511,8 @@ internal static class CodeDetails
 						}
 						else
 						{
+							// An expression-bodied member is read in the long form the main pass gives it.
+							BlockHelper.ConvertExpressionBodiedMember(ref statement, lines, lineIndex);
 							bool isMemberHeader = LocalExtensions.IsFollowedByBlock(statement, lines, lineIndex);
 							// An expression-bodied member has no braces, so skipping starts at
 							// depth 0 and stops at the next closing brace line.

@@ -124,6 +124,28 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void ExpressionBodiedPropertiesAndMethodsBecomeGettersAndBlocks()
+	{
+		string java = Convert("using System.Collections.Generic;\npublic class Bag\n{\n    private List<int> values = new List<int>();\n    public int Count => values.Count;\n    public int Twice(int x) => x * 2;\n    public int Use(Bag other) => other.Count;\n}").Replace("\r", "");
+
+		Assert.Contains("\tpublic final int getCount()\n\t{\n\t\treturn values.size();\n\t}", java);
+		Assert.Contains("\tpublic final int Twice(int x)\n\t{\n\t\treturn x * 2;\n\t}", java);
+		Assert.Contains("return other.getCount();", java);
+	}
+
+	[Fact]
+	public void ExpressionBodiesOfConstructorsVoidMethodsAndThrowsAreStatementsAndLambdaFieldsStayFields()
+	{
+		string java = Convert("using System;\nnamespace App\n{\n    public class A\n    {\n        private int n;\n        private Func<int, int> twice = x => x * 2;\n        public A(int m) => n = m;\n        public void Set(int m) => n = m;\n        public int Fail() => throw new Exception();\n        public int this[int i] => i + n;\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("\tprivate tangible.Func1Param<Integer, Integer> twice = x -> x * 2;", java);
+		Assert.Contains("\tpublic A(int m)\n\t{\n\t\tn = m;\n\t}", java);
+		Assert.Contains("\tpublic final void Set(int m)\n\t{\n\t\tn = m;\n\t}", java);
+		Assert.Contains("\tpublic final int Fail()\n\t{\n\t\tthrow new RuntimeException();\n\t}", java);
+		Assert.Contains("\tpublic final int getItem(int i)\n\t{\n\t\treturn i + n;\n\t}", java);
+	}
+
+	[Fact]
 	public void UsesOfADeclaredOperatorCallItsMethod()
 	{
 		string java = Convert("public class V\n{\n    public static V operator +(V a, V b) { return null; }\n    public static bool operator ==(V a, V b) { return true; }\n    public void M(V x, V y)\n    {\n        x = x + y;\n        bool b = x == y;\n    }\n}");
