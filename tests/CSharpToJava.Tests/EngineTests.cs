@@ -166,6 +166,17 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void OnlyStructsAndOutArgumentsAreGivenAValueWhereTheDeclarationHasNone()
+	{
+		string java = Convert("public struct Seg { public int A; }\npublic class User\n{\n    private int count;\n    private Seg s;\n    public void Run()\n    {\n        int i;\n        int n;\n        int.TryParse(\"1\", out n);\n    }\n}");
+
+		Assert.Contains("private int count;", java);
+		Assert.Contains("private Seg s = new Seg();", java);
+		Assert.Contains("int i;", java);
+		Assert.Contains("int n = 0;", java);
+	}
+
+	[Fact]
 	public void AConversionSeesNoTypesOfTheOneBefore()
 	{
 		Convert("public class Box { public int this[int i] { get { return i; } set { } } }");
@@ -193,7 +204,7 @@ public class EngineTests
 		Assert.Contains("\t/** Adds.\n\t @param x the x\n\t*/\n\tpublic final int Add(int x)", java);
 		Assert.DoesNotContain("Tangible_doc_comment", java);
 		Assert.Contains("return x + _class;", java);
-		Assert.Contains("public int _class = 0;", java);
+		Assert.Contains("public int _class;", java);
 		Assert.Contains("\"a@b\"", java);
 	}
 
