@@ -124,6 +124,28 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void ExpressionBodiedPropertiesAndMethodsBecomeGettersAndBlocks()
+	{
+		string java = Convert("using System.Collections.Generic;\npublic class Bag\n{\n    private List<int> values = new List<int>();\n    public int Count => values.Count;\n    public int Twice(int x) => x * 2;\n    public int Use(Bag other) => other.Count;\n}").Replace("\r", "");
+
+		Assert.Contains("\tpublic final int getCount()\n\t{\n\t\treturn values.size();\n\t}", java);
+		Assert.Contains("\tpublic final int Twice(int x)\n\t{\n\t\treturn x * 2;\n\t}", java);
+		Assert.Contains("return other.getCount();", java);
+	}
+
+	[Fact]
+	public void ExpressionBodiesOfConstructorsVoidMethodsAndThrowsAreStatementsAndLambdaFieldsStayFields()
+	{
+		string java = Convert("using System;\nnamespace App\n{\n    public class A\n    {\n        private int n;\n        private Func<int, int> twice = x => x * 2;\n        public A(int m) => n = m;\n        public void Set(int m) => n = m;\n        public int Fail() => throw new Exception();\n        public int this[int i] => i + n;\n    }\n}").Replace("\r", "");
+
+		Assert.Contains("\tprivate tangible.Func1Param<Integer, Integer> twice = x -> x * 2;", java);
+		Assert.Contains("\tpublic A(int m)\n\t{\n\t\tn = m;\n\t}", java);
+		Assert.Contains("\tpublic final void Set(int m)\n\t{\n\t\tn = m;\n\t}", java);
+		Assert.Contains("\tpublic final int Fail()\n\t{\n\t\tthrow new RuntimeException();\n\t}", java);
+		Assert.Contains("\tpublic final int getItem(int i)\n\t{\n\t\treturn i + n;\n\t}", java);
+	}
+
+	[Fact]
 	public void UsesOfADeclaredOperatorCallItsMethod()
 	{
 		string java = Convert("public class V\n{\n    public static V operator +(V a, V b) { return null; }\n    public static bool operator ==(V a, V b) { return true; }\n    public void M(V x, V y)\n    {\n        x = x + y;\n        bool b = x == y;\n    }\n}");
@@ -141,6 +163,17 @@ public class EngineTests
 		Assert.Contains("\tpublic Seg clone()\n\t{\n\t\tSeg varCopy = new Seg();\n\n\t\tvarCopy.A = this.A;\n\n\t\treturn varCopy;\n\t}", java);
 		Assert.Contains("Seg t = s.clone();", java);
 		Assert.Contains("Run(t.clone());", java);
+	}
+
+	[Fact]
+	public void OnlyStructsAndOutArgumentsAreGivenAValueWhereTheDeclarationHasNone()
+	{
+		string java = Convert("public struct Seg { public int A; }\npublic class User\n{\n    private int count;\n    private Seg s;\n    public void Run()\n    {\n        int i;\n        int n;\n        int.TryParse(\"1\", out n);\n    }\n}");
+
+		Assert.Contains("private int count;", java);
+		Assert.Contains("private Seg s = new Seg();", java);
+		Assert.Contains("int i;", java);
+		Assert.Contains("int n = 0;", java);
 	}
 
 	[Fact]
@@ -171,7 +204,7 @@ public class EngineTests
 		Assert.Contains("\t/** Adds.\n\t @param x the x\n\t*/\n\tpublic final int Add(int x)", java);
 		Assert.DoesNotContain("Tangible_doc_comment", java);
 		Assert.Contains("return x + _class;", java);
-		Assert.Contains("public int _class = 0;", java);
+		Assert.Contains("public int _class;", java);
 		Assert.Contains("\"a@b\"", java);
 	}
 
