@@ -1,15 +1,28 @@
+using System;
+using System.IO;
 using Xunit;
 
-/// <summary>The settings store (TorbeLio) and the licence's line limit.</summary>
+/// <summary>The settings store (TorbeLio), through the main window's File menu.</summary>
 public class SettingsAndLicenceTests
 {
 	[Fact]
-	public void ASettingWrittenThroughTorbeLioIsReadBack()
+	public void FileImportRestoresASettingChangedSinceFileExport()
 	{
-		TorbeLio.SetUserValue("Settings test", "written");
-		Assert.Equal("written", TorbeLio.GetUserValue("Settings test", "missing"));
+		string backup = Path.Combine(Path.GetTempPath(), "c2j-backup-" + Guid.NewGuid().ToString("N") + ".tangible");
+		string original = JavaTargetOptions.PackageNameIfNoNamespace;
+		using (frmMain window = MainWindowTests.Show())
+		{
+			JavaTargetOptions.PackageNameIfNoNamespace = "exported";
+			using (MainWindowTests.Answer(dialog => MainWindowTests.Enter(dialog, backup)))
+				MainWindowTests.Click(window, "mnuExportSettingsToBackupFile");
 
-		TorbeLio.RemoveUserSetting("Settings test");
-		Assert.Equal("missing", TorbeLio.GetUserValue("Settings test", "missing"));
+			JavaTargetOptions.PackageNameIfNoNamespace = "changed";
+			using (MainWindowTests.Answer(dialog => MainWindowTests.Enter(dialog, backup)))
+				MainWindowTests.Click(window, "mnuImportSettingsFromBackupFile");
+			string imported = JavaTargetOptions.PackageNameIfNoNamespace;
+			JavaTargetOptions.PackageNameIfNoNamespace = original;
+			File.Delete(backup);
+			Assert.Equal("exported", imported);
+		}
 	}
 }
