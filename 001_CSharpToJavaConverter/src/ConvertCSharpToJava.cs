@@ -115,6 +115,7 @@ internal static class ConvertCSharpToJava
 		{
 			_CodeObject = null;
 			CodeContext.Reset();
+			z_a1038.z_a1045();
 			ConversionScope.ResetAll();
 			ConversionScope.ResetType();
 			ConversionScope.ResetMethod();
@@ -290,6 +291,7 @@ internal static class ConvertCSharpToJava
 			LineHelper.ExtractComment(ref line, out trailingComment);
 			StringLiteralConverter.ConvertMultiline(ref line, lines, lineIndex);
 			StringLiteralConverter.ConvertVerbatim(ref line);
+			TypeReplacements.ApplyReplacements(ref line);
 			// An interpolated string becomes a C# string.Format call here, so that the statement
 			// conversions (string.Format to String.format, the members in its holes) see it.
 			LineHelper.ConvertInterpolation(ref line);
@@ -739,6 +741,11 @@ internal static class ConvertCSharpToJava
 							{
 								usingAliases.Add(alias, usingNamespace);
 							}
+						}
+						else
+						{
+							// Stored for the namespace look-ups, as the type replacements' short names.
+							z_a1038.z_a1050(usingNamespace);
 						}
 						if (!ConversionSettings.KeepUsingStatements)
 						{

@@ -1,11 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
 /// Options set through the options dialog's own controls and store members change the next
-/// conversion (issue 15).
+/// conversion (issues 15 and 21).
 /// </summary>
 public class OptionsTests
 {
@@ -70,6 +73,28 @@ public class OptionsTests
 
 			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
 			Assert.Contains("Bar f = null;", converted);
+		}
+	}
+	[Fact]
+	public void AQualifiedTypeReplacementAlsoReplacesTheShortNameTheCodeUses()
+	{
+		using (var form = new Form())
+		using (var typesAndMembers = new ctlTypeAndMemberReplacements())
+		{
+			typesAndMembers.LoadSettings(form);
+			Dictionary<string, string> types = Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements");
+			types["System.Text.StringBuilder"] = "StringBuffer";
+			typesAndMembers.StoreCustomMemberReplacements();
+			try
+			{
+				string converted = ConvertCSharpToJava.Convert("using System.Text;\nclass Program\n{\n    private StringBuilder sb = new StringBuilder();\n}\n", true, "");
+				Assert.Contains("private StringBuffer sb = new StringBuffer();", converted);
+			}
+			finally
+			{
+				types.Remove("System.Text.StringBuilder");
+				typesAndMembers.StoreCustomMemberReplacements();
+			}
 		}
 	}
 }
