@@ -97,4 +97,24 @@ public class OptionsTests
 			}
 		}
 	}
+
+	[Fact]
+	public void CodeOfAnOmittedTokenIsLeftOutAndCodeOfACopiedTokenIsCopiedUnconverted()
+	{
+		// As the Misc tab's OK stores the two token lists.
+		ConverterSettings.OmitTag = "DEBUG";
+		ConverterSettings.CopyUnconvertedTag = "TRACE";
+		try
+		{
+			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n#if DEBUG\n        Log(1);\n#endif\n#if TRACE\n        string  s = null;\n#endif\n    }\n}\n", true, "");
+			Assert.DoesNotContain("Log(1)", converted);
+			Assert.DoesNotContain("#if", converted);
+			Assert.Contains("string  s = null;", converted);
+		}
+		finally
+		{
+			ConverterSettings.OmitTag = "";
+			ConverterSettings.CopyUnconvertedTag = "";
+		}
+	}
 }

@@ -571,6 +571,20 @@ namespace MelneTor
 										if (line.Trim().StartsWith("#"))
 										{
 											z_a779.z_a828(ref line, out comment);
+											// A directive resolved by the omitted or the
+											// copied-unconverted symbols is not emitted.
+											bool directiveHandled;
+											_g336._g396(line, lines, lineIndex, out directiveHandled);
+											if (!directiveHandled)
+											{
+												_g336._g397(line, lines, lineIndex, out directiveHandled);
+											}
+
+											if (directiveHandled)
+											{
+												continue;
+											}
+
 											if (line.TrimStart(new char[0]).StartsWith("#if"))
 											{
 												z_a145.z_a177(lines, lineIndex, new z_a145.StabilizeLineMethod(StabilizeLine));
