@@ -117,4 +117,29 @@ public class OptionsTests
 			ConverterSettings.CopyUnconvertedTag = "";
 		}
 	}
+
+	[Fact]
+	public void IndentationWithSpacesOfTheChosenWidthReplacesTheSourcesIndentation()
+	{
+		bool useTabs = IndentationOptions.UseTabs;
+		int width = IndentationOptions.IndentLength;
+		using (var indentation = new ctlIndentation())
+		{
+			Field<RadioButton>(indentation, "optSpaces").Checked = true;
+			Field<NumericUpDown>(indentation, "numTabSize").Value = 2;
+			indentation.SaveOptions();
+			try
+			{
+				string converted = ConvertCSharpToJava.Convert("namespace Shapes\n{\n    public class Foo\n    {\n        private int x;\n    }\n}\n", true, "");
+				string[] lines = converted.Replace("\r", "").Split('\n');
+				Assert.Contains("public class Foo", lines);
+				Assert.Contains("  private int x = 0;", lines);
+			}
+			finally
+			{
+				IndentationOptions.UseTabs = useTabs;
+				IndentationOptions.IndentLength = width;
+			}
+		}
+	}
 }

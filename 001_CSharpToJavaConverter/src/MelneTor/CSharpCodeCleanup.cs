@@ -65,6 +65,34 @@ namespace MelneTor
 
 			z_a145.z_a147(lines);
 
+			// Leading spaces are rewritten in the indent chosen in the options, as tabs are below,
+			// so that the later steps count the source's levels in that indent. The source's own
+			// indent is taken from the first block it opens.
+			int sourceIndent = 0;
+			string previousLine = "";
+			foreach (string sourceLine in lines)
+			{
+				if (sourceLine.Trim().Length == 0)
+				{
+					continue;
+				}
+
+				int outerIndent = previousLine.Length - previousLine.TrimStart(' ').Length;
+				int innerIndent = sourceLine.Length - sourceLine.TrimStart(' ').Length;
+				if (sourceIndent == 0 && previousLine.TrimEnd().EndsWith("{") && innerIndent > outerIndent)
+				{
+					sourceIndent = innerIndent - outerIndent;
+				}
+
+				previousLine = sourceLine;
+			}
+
+			for (int i = 0; sourceIndent > 0 && i < lines.Count; i++)
+			{
+				int indent = lines[i].Length - lines[i].TrimStart(' ').Length;
+				lines[i] = ConversionUtilities.GetIndentation(indent / sourceIndent) + lines[i].Substring(indent - indent % sourceIndent);
+			}
+
 			StringBuilder output = new StringBuilder();
 			string line = "";
 			string comment = "";
