@@ -390,7 +390,7 @@ static class CommonUtility
         FilePaths.FileDirectory = Path.GetDirectoryName(SavePath);
 
         //Write the converted code to the file selected.
-        WriteTextFile(SavePath, ConvertedText.Trim().Replace('\n'.ToString(), StringFunctions.NewLine), new System.Text.UTF8Encoding(Const.EncodeWithoutBOMHeader));
+        WriteTextFile(SavePath, ConvertedText.Trim().Replace('\n'.ToString(), StringFunctions.NewLine), System.Text.Encoding.GetEncoding(Const.DefaultCodePage));
 
         if (Program.RunningFromCommandLine)
         {

@@ -4,14 +4,14 @@
 static class Const
 {
     /// <summary>
-    /// Files without a byte-order mark are read in the Western European (Windows) code page, the
-    /// converter's other encoding beside UTF-8.
+    /// Files without a byte-order mark are read in the default file encoding of the options
+    /// (Packages &amp; Files), and the converted files are written in it.
     /// </summary>
-    internal const int DefaultCodePage = 1252;
+    internal static int DefaultCodePage => UserSettings.DefaultOutputEncoding;
 
     /// <summary>
-    /// Passed as UTF8Encoding's "emit identifier" argument, so UTF-8 files are written without a
-    /// byte-order mark.
+    /// Passed as UTF8Encoding's "emit identifier" argument, so UTF-8 files are written with a
+    /// byte-order mark only when the options ask for one.
     /// </summary>
-    internal const bool EncodeWithoutBOMHeader = false;
+    internal static bool EncodeWithoutBOMHeader => UserSettings.IncludeBOMForUTF8Output;
 }

@@ -142,4 +142,37 @@ public class OptionsTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ACodeFileIsReadAndItsConversionWrittenInTheDefaultFileEncodingChosenInTheDialog()
+	{
+		Encoding centralEuropean = Encoding.GetEncoding(1250);
+		string source = Path.Combine(Path.GetTempPath(), "c2j-encoding-" + Guid.NewGuid().ToString("N") + ".cs");
+		string target = Path.ChangeExtension(source, ".java");
+		File.WriteAllBytes(source, centralEuropean.GetBytes("class Foo\n{\n    private string s = \"\u0159\u00e9\";\n}\n"));
+		int savedEncoding = UserSettings.DefaultOutputEncoding;
+		using (var encoding = new ctlFileEncoding())
+		using (var window = new frmMain())
+		{
+			Field<RadioButton>(encoding, "optOther").Checked = true;
+			Field<MaskedTextBox>(encoding, "mskCodepage").Text = "1250";
+			Assert.True(encoding.SaveFileEncoding());
+			Program.MainForm = window;
+			AppUI.IsCommandLine = true;
+			try
+			{
+				// As "CSharpToJavaConverter.exe SOURCE TARGET": the file goes through the snippet
+				// pane's conversion.
+				ProjectConverter.RunCommandLine(new[] { source, target }, new List<string>(), new List<string>(), false);
+				Assert.Contains("private String s = \"\u0159\u00e9\";", centralEuropean.GetString(File.ReadAllBytes(target)));
+			}
+			finally
+			{
+				AppUI.IsCommandLine = false;
+				UserSettings.DefaultOutputEncoding = savedEncoding;
+				File.Delete(source);
+				File.Delete(target);
+			}
+		}
+	}
 }
