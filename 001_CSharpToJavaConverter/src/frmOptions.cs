@@ -244,7 +244,7 @@ internal class frmOptions : Form
         tabTypeAndMemberReplacements.Name = "tabTypeAndMemberReplacements";
         tabTypeAndMemberReplacements.Size = new System.Drawing.Size(702, 372);
         tabTypeAndMemberReplacements.TabIndex = 6;
-        tabTypeAndMemberReplacements.Text = "Type & Member Replacements";
+        tabTypeAndMemberReplacements.Text = "Type && Member Replacements";
         tabTypeAndMemberReplacements.UseVisualStyleBackColor = true;
 
         ctlTypeAndMemberReplacements1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom;
