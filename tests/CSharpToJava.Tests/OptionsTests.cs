@@ -1,11 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
 /// Options set through the options dialog's own controls and store members change the next
-/// conversion (issue 15).
+/// conversion (issues 15 and 21).
 /// </summary>
 public class OptionsTests
 {
@@ -70,6 +73,106 @@ public class OptionsTests
 
 			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
 			Assert.Contains("Bar f = null;", converted);
+		}
+	}
+	[Fact]
+	public void AQualifiedTypeReplacementAlsoReplacesTheShortNameTheCodeUses()
+	{
+		using (var form = new Form())
+		using (var typesAndMembers = new ctlTypeAndMemberReplacements())
+		{
+			typesAndMembers.LoadSettings(form);
+			Dictionary<string, string> types = Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements");
+			types["System.Text.StringBuilder"] = "StringBuffer";
+			typesAndMembers.StoreCustomMemberReplacements();
+			try
+			{
+				string converted = ConvertCSharpToJava.Convert("using System.Text;\nclass Program\n{\n    private StringBuilder sb = new StringBuilder();\n}\n", true, "");
+				Assert.Contains("private StringBuffer sb = new StringBuffer();", converted);
+			}
+			finally
+			{
+				types.Remove("System.Text.StringBuilder");
+				typesAndMembers.StoreCustomMemberReplacements();
+			}
+		}
+	}
+
+	[Fact]
+	public void CodeOfAnOmittedTokenIsLeftOutAndCodeOfACopiedTokenIsCopiedUnconverted()
+	{
+		// As the Misc tab's OK stores the two token lists.
+		ConverterSettings.OmitTag = "DEBUG";
+		ConverterSettings.CopyUnconvertedTag = "TRACE";
+		try
+		{
+			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n#if DEBUG\n        Log(1);\n#endif\n#if TRACE\n        string  s = null;\n#endif\n    }\n}\n", true, "");
+			Assert.DoesNotContain("Log(1)", converted);
+			Assert.DoesNotContain("#if", converted);
+			Assert.Contains("string  s = null;", converted);
+		}
+		finally
+		{
+			ConverterSettings.OmitTag = "";
+			ConverterSettings.CopyUnconvertedTag = "";
+		}
+	}
+
+	[Fact]
+	public void IndentationWithSpacesOfTheChosenWidthReplacesTheSourcesIndentation()
+	{
+		bool useTabs = IndentationOptions.UseTabs;
+		int width = IndentationOptions.IndentLength;
+		using (var indentation = new ctlIndentation())
+		{
+			Field<RadioButton>(indentation, "optSpaces").Checked = true;
+			Field<NumericUpDown>(indentation, "numTabSize").Value = 2;
+			indentation.SaveOptions();
+			try
+			{
+				string converted = ConvertCSharpToJava.Convert("namespace Shapes\n{\n    public class Foo\n    {\n        private int x;\n    }\n}\n", true, "");
+				string[] lines = converted.Replace("\r", "").Split('\n');
+				Assert.Contains("public class Foo", lines);
+				Assert.Contains("  private int x = 0;", lines);
+			}
+			finally
+			{
+				IndentationOptions.UseTabs = useTabs;
+				IndentationOptions.IndentLength = width;
+			}
+		}
+	}
+
+	[Fact]
+	public void ACodeFileIsReadAndItsConversionWrittenInTheDefaultFileEncodingChosenInTheDialog()
+	{
+		Encoding centralEuropean = Encoding.GetEncoding(1250);
+		string source = Path.Combine(Path.GetTempPath(), "c2j-encoding-" + Guid.NewGuid().ToString("N") + ".cs");
+		string target = Path.ChangeExtension(source, ".java");
+		File.WriteAllBytes(source, centralEuropean.GetBytes("class Foo\n{\n    private string s = \"\u0159\u00e9\";\n}\n"));
+		int savedEncoding = UserSettings.DefaultOutputEncoding;
+		using (var encoding = new ctlFileEncoding())
+		using (var window = new frmMain())
+		{
+			Field<RadioButton>(encoding, "optOther").Checked = true;
+			Field<MaskedTextBox>(encoding, "mskCodepage").Text = "1250";
+			Assert.True(encoding.SaveFileEncoding());
+			Program.MainForm = window;
+			AppUI.IsCommandLine = true;
+			try
+			{
+				// As "CSharpToJavaConverter.exe SOURCE TARGET": the file goes through the snippet
+				// pane's conversion.
+				ProjectConverter.RunCommandLine(new[] { source, target }, new List<string>(), new List<string>(), false);
+				Assert.Contains("private String s = \"\u0159\u00e9\";", centralEuropean.GetString(File.ReadAllBytes(target)));
+			}
+			finally
+			{
+				AppUI.IsCommandLine = false;
+				UserSettings.DefaultOutputEncoding = savedEncoding;
+				File.Delete(source);
+				File.Delete(target);
+			}
 		}
 	}
 }

@@ -65,6 +65,34 @@ namespace MelneTor
 
 			z_a145.z_a147(lines);
 
+			// Leading spaces are rewritten in the indent chosen in the options, as tabs are below,
+			// so that the later steps count the source's levels in that indent. The source's own
+			// indent is taken from the first block it opens.
+			int sourceIndent = 0;
+			string previousLine = "";
+			foreach (string sourceLine in lines)
+			{
+				if (sourceLine.Trim().Length == 0)
+				{
+					continue;
+				}
+
+				int outerIndent = previousLine.Length - previousLine.TrimStart(' ').Length;
+				int innerIndent = sourceLine.Length - sourceLine.TrimStart(' ').Length;
+				if (sourceIndent == 0 && previousLine.TrimEnd().EndsWith("{") && innerIndent > outerIndent)
+				{
+					sourceIndent = innerIndent - outerIndent;
+				}
+
+				previousLine = sourceLine;
+			}
+
+			for (int i = 0; sourceIndent > 0 && i < lines.Count; i++)
+			{
+				int indent = lines[i].Length - lines[i].TrimStart(' ').Length;
+				lines[i] = ConversionUtilities.GetIndentation(indent / sourceIndent) + lines[i].Substring(indent - indent % sourceIndent);
+			}
+
 			StringBuilder output = new StringBuilder();
 			string line = "";
 			string comment = "";
@@ -571,6 +599,20 @@ namespace MelneTor
 										if (line.Trim().StartsWith("#"))
 										{
 											z_a779.z_a828(ref line, out comment);
+											// A directive resolved by the omitted or the
+											// copied-unconverted symbols is not emitted.
+											bool directiveHandled;
+											_g336._g396(line, lines, lineIndex, out directiveHandled);
+											if (!directiveHandled)
+											{
+												_g336._g397(line, lines, lineIndex, out directiveHandled);
+											}
+
+											if (directiveHandled)
+											{
+												continue;
+											}
+
 											if (line.TrimStart(new char[0]).StartsWith("#if"))
 											{
 												z_a145.z_a177(lines, lineIndex, new z_a145.StabilizeLineMethod(StabilizeLine));
