@@ -551,7 +551,8 @@ static class CommonUtility
         }
 
         //Check that the output folder does not start with the source folder path.
-        if (StringFunctions.IndexOfWord(OutputFolderName, SourceFolderName + @"\", 0, true, false) == 0)
+        // A file list has no source folder, and every rooted path here starts with the separator.
+        if (SourceFolderName.Length > 0 && StringFunctions.IndexOfWord(OutputFolderName, SourceFolderName + Path.DirectorySeparatorChar, 0, true, false) == 0)
         {
             Program.ClearResults("The target folder cannot be within the " + TargetLanguage.SourceLanguageName + " folder.");
             return false;

@@ -95,4 +95,16 @@ public class ProjectConversionTests : IDisposable
 		Assert.True(File.Exists(Path.Combine(target, "Shapes", "Square.java")));
 		Assert.False(File.Exists(Path.Combine(target, "Shapes", "Missing.java")));
 	}
+
+	[Fact]
+	public void ATargetFolderInsideTheSourceFolderIsRefused()
+	{
+		Write(@"src/Square.cs", ClassA);
+		string source = Path.Combine(dir, "src");
+
+		string output = Run(source, Path.Combine(source, "javaout"));
+
+		Assert.Contains("The target folder cannot be within the C# folder.", output);
+		Assert.False(Directory.Exists(Path.Combine(source, "javaout")));
+	}
 }
