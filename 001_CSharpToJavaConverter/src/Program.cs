@@ -180,8 +180,13 @@ internal static class ProjectConverter
 
 			if (codeFiles.Count > 0)
 			{
+				// A refusal stops the conversion as a declined reference dialog does, so that no
+				// success is reported.
 				if (App._g13 && !App._g26(codeFiles, _g1234.Projects))
+				{
+					App._g18 = true;
 					return;
+				}
 
 				ConvertFiles(codeFiles, sourceFolder, targetFolder, out issueCount, relativeFolders, convertedFiles, false, isGroupConversion, groupHelperFolder, false);
 

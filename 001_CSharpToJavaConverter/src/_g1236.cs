@@ -68,9 +68,6 @@ internal static class _g1236
 			Copyright_LorriVik_g150._g154 = targetFolder;
 			Copyright_LorriVik_g150._g153 = sourceFolder;
 
-			// The subfolders are made in the target first, and each file is then written to the
-			// target path of its source path (no relative folder is given).
-			CommonUtility.RecreateDirectoryTree(sourceFolder, targetFolder, sourceFolder, targetFolder);
 			List<string> codeFiles = new List<string>();
 			CommonUtility.GetFilesFromDirectory(sourceFolder, "*" + TargetLanguage.SourceFileExtension, codeFiles);
 			List<string> relativeFolders = new List<string>(new string[codeFiles.Count]);
@@ -82,9 +79,13 @@ internal static class _g1236
 				return;
 			}
 
-			// The licence's line limit is checked before any file is written.
+			// The licence's line limit is checked before any folder or file is made.
 			if (App._g13 && !App._g26(codeFiles, _g1234.Folders))
 				return;
+
+			// The subfolders are made in the target, and each file is then written to the target
+			// path of its source path (no relative folder is given).
+			CommonUtility.RecreateDirectoryTree(sourceFolder, targetFolder, sourceFolder, targetFolder);
 
 			ProjectConverter.ConvertFiles(codeFiles, sourceFolder, targetFolder, out lineCount, relativeFolders, convertedFiles, true, false, "");
 

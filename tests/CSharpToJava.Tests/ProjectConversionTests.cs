@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
@@ -36,6 +39,28 @@ public class ProjectConversionTests : IDisposable
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		File.WriteAllText(path, text);
 		return path;
+	}
+
+	// Runs a job of the window as its thread runs it, while a timer closes each dialog the job shows
+	// (they are modal), and gives the names of their classes.
+	private static List<string> DialogsShownBy(Form window, Action job)
+	{
+		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+		var shown = new List<string>();
+		using (var timer = new Timer { Interval = 300 })
+		{
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form != window).ToList())
+				{
+					shown.Add(dialog.GetType().Name);
+					dialog.Close();
+				}
+			};
+			timer.Start();
+			job();
+		}
+		return shown;
 	}
 
 	private const string ClassA = "namespace Shapes\n{\n    public class Square\n    {\n        public int Side;\n        public int Area() { return Side * Side; }\n    }\n}\n";
@@ -106,5 +131,25 @@ public class ProjectConversionTests : IDisposable
 
 		Assert.Contains("The target folder cannot be within the C# folder.", output);
 		Assert.False(Directory.Exists(Path.Combine(source, "javaout")));
+	}
+
+	[Fact]
+	public void AProjectOrFolderOverTheDemoLimitIsRefusedWithNoSuccessReportedAndNoFolderMade()
+	{
+		Write(@"src/deep/Many.cs", "namespace Big\n{\n" + string.Concat(Enumerable.Repeat("    class C { }\n", LicenseState.DemoFolderLineLimit)) + "}\n");
+		string project = Write(@"src/Big.csproj", "<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\n  <ItemGroup>\n    <Compile Include=\"deep\\Many.cs\" />\n  </ItemGroup>\n</Project>\n");
+		string target = Path.Combine(dir, "out");
+
+		using (var window = new frmMain())
+		{
+			Program.MainForm = window;
+			window._g696 = project;
+			window._g697 = Path.Combine(dir, "src");
+			window._g698 = target;
+
+			Assert.Equal(new[] { "frmDemoNag" }, DialogsShownBy(window, window.ConvertProject));
+			Assert.Equal(new[] { "frmDemoNag" }, DialogsShownBy(window, window.ConvertFolder));
+		}
+		Assert.False(Directory.Exists(Path.Combine(target, "deep")));
 	}
 }
