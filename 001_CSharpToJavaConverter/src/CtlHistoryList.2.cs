@@ -394,7 +394,7 @@ internal class CtlHistoryList : UserControl
 
 		if (this.lsvHistory.SelectedItems.Count == 1)
 		{
-			string projectFile = this.lsvHistory.SelectedItems[0].SubItems[1].Text;
+			string projectFile = this.lsvHistory.SelectedItems[0].SubItems[0].Text;
 			// A missing project file gives a message instead of starting a process.
 			if (File.Exists(projectFile))
 			{

@@ -152,4 +152,32 @@ public class ProjectConversionTests : IDisposable
 		}
 		Assert.False(Directory.Exists(Path.Combine(target, "deep")));
 	}
+
+	[Fact]
+	public void LaunchProjectInTheHistoryLaunchesTheConvertedProjectFile()
+	{
+		string project = Write(@"src/Shapes.csproj", "<Project />");
+		TorbeLio.SaveHistoryItem(project, Path.Combine(dir, "out"), 1, 0, 0);
+		try
+		{
+			using (var window = new frmMain())
+			{
+				var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				object history = typeof(frmMain).GetField("ctlProjectHistory", flags).GetValue(window);
+				var list = (ListView)typeof(CtlHistoryList).GetField("lsvHistory", flags).GetValue(history);
+				// Mono selects only the items of a list whose handle is made.
+				IntPtr handle = list.Handle;
+				list.Items.Cast<ListViewItem>().First(item => item.Text == project).Selected = true;
+				var launch = (ToolStripMenuItem)typeof(CtlHistoryList).GetField("mnuLaunchProject", flags).GetValue(history);
+
+				// A path that is not found shows a message. Where no program opens the file,
+				// starting it throws (a limit of the machine).
+				Assert.Empty(DialogsShownBy(window, () => { try { launch.PerformClick(); } catch (System.ComponentModel.Win32Exception) { } }));
+			}
+		}
+		finally
+		{
+			TorbeLio.DeleteHistoryItem(project);
+		}
+	}
 }
