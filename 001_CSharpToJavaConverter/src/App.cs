@@ -33,7 +33,8 @@ internal static class App
 	internal static bool IsWithinTrialLimit(string sourceCode) => LicenseState.CheckSnippetLineLimit(StringFunctions.SplitLines(sourceCode).Length);
 	internal static bool _g26(List<string> files, LicenseState.ConversionScope scope) => LicenseState.CheckFilesLineLimit(files, scope);
 	internal static bool ElvaLin_g25(List<string> files, LicenseState.ConversionScope scope) => LicenseState.CheckFilesLineLimit(files, scope);
-	internal static string TrialNotice => ConversionNotes.DemoEditionMessage;
+	// The Demo notice heads each converted file as a comment in the form of the conversion's notes.
+	internal static string TrialNotice => "//" + ConversionNotes.NoteMarker + ConversionNotes.DemoEditionMessage;
 	internal static bool isFreeEdition => LicenseState.Edition == Edition.Demo;
 	internal static bool IsFreeEdition => LicenseState.Edition == Edition.Demo;
 	internal static string RegistrationCode => LicenseState.RegistrationCode;

@@ -180,4 +180,17 @@ public class ProjectConversionTests : IDisposable
 			TorbeLio.DeleteHistoryItem(project);
 		}
 	}
+
+	[Fact]
+	public void TheDemoEditionsNoticeHeadsEachConvertedFileAsAComment()
+	{
+		string source = Write("Square.cs", ClassA);
+		string target = Path.Combine(dir, "Square.java");
+
+		Run(source, target);
+
+		string firstLine = File.ReadAllLines(target)[0];
+		Assert.StartsWith("//", firstLine);
+		Assert.Contains("Demo Edition", firstLine);
+	}
 }
