@@ -684,7 +684,8 @@ internal static class ProjectConverter
 					{
 						string listedFile = listedFiles[index].TrimEnd('\r');
 
-						if (!filesToConvert.Contains(listedFile))
+						// The empty piece after a final newline is no file.
+						if (listedFile.Length > 0 && !filesToConvert.Contains(listedFile))
 						{
 							listedFile = Path.GetFullPath(listedFile);
 

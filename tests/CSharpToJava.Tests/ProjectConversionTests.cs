@@ -193,4 +193,15 @@ public class ProjectConversionTests : IDisposable
 		Assert.StartsWith("//", firstLine);
 		Assert.Contains("Demo Edition", firstLine);
 	}
+
+	[Fact]
+	public void AListFileEndingWithANewlineConvertsItsFiles()
+	{
+		string list = Write("files.txt", Write("Square.cs", ClassA) + "\n");
+		string target = Path.Combine(dir, "out");
+
+		Run(list, target);
+
+		Assert.True(File.Exists(Path.Combine(target, "Shapes", "Square.java")));
+	}
 }
