@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
@@ -36,6 +39,28 @@ public class ProjectConversionTests : IDisposable
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		File.WriteAllText(path, text);
 		return path;
+	}
+
+	// Runs a job of the window as its thread runs it, while a timer closes each dialog the job shows
+	// (they are modal), and gives the names of their classes.
+	private static List<string> DialogsShownBy(Form window, Action job)
+	{
+		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+		var shown = new List<string>();
+		using (var timer = new Timer { Interval = 300 })
+		{
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form != window).ToList())
+				{
+					shown.Add(dialog.GetType().Name);
+					dialog.Close();
+				}
+			};
+			timer.Start();
+			job();
+		}
+		return shown;
 	}
 
 	private const string ClassA = "namespace Shapes\n{\n    public class Square\n    {\n        public int Side;\n        public int Area() { return Side * Side; }\n    }\n}\n";
@@ -94,5 +119,89 @@ public class ProjectConversionTests : IDisposable
 		Assert.Contains("The file " + missing + " does not exist - omitting from conversion.", output);
 		Assert.True(File.Exists(Path.Combine(target, "Shapes", "Square.java")));
 		Assert.False(File.Exists(Path.Combine(target, "Shapes", "Missing.java")));
+	}
+
+	[Fact]
+	public void ATargetFolderInsideTheSourceFolderIsRefused()
+	{
+		Write(@"src/Square.cs", ClassA);
+		string source = Path.Combine(dir, "src");
+
+		string output = Run(source, Path.Combine(source, "javaout"));
+
+		Assert.Contains("The target folder cannot be within the C# folder.", output);
+		Assert.False(Directory.Exists(Path.Combine(source, "javaout")));
+	}
+
+	[Fact]
+	public void AProjectOrFolderOverTheDemoLimitIsRefusedWithNoSuccessReportedAndNoFolderMade()
+	{
+		Write(@"src/deep/Many.cs", "namespace Big\n{\n" + string.Concat(Enumerable.Repeat("    class C { }\n", LicenseState.DemoFolderLineLimit)) + "}\n");
+		string project = Write(@"src/Big.csproj", "<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\n  <ItemGroup>\n    <Compile Include=\"deep\\Many.cs\" />\n  </ItemGroup>\n</Project>\n");
+		string target = Path.Combine(dir, "out");
+
+		using (var window = new frmMain())
+		{
+			Program.MainForm = window;
+			window._g696 = project;
+			window._g697 = Path.Combine(dir, "src");
+			window._g698 = target;
+
+			Assert.Equal(new[] { "frmDemoNag" }, DialogsShownBy(window, window.ConvertProject));
+			Assert.Equal(new[] { "frmDemoNag" }, DialogsShownBy(window, window.ConvertFolder));
+		}
+		Assert.False(Directory.Exists(Path.Combine(target, "deep")));
+	}
+
+	[Fact]
+	public void LaunchProjectInTheHistoryLaunchesTheConvertedProjectFile()
+	{
+		string project = Write(@"src/Shapes.csproj", "<Project />");
+		TorbeLio.SaveHistoryItem(project, Path.Combine(dir, "out"), 1, 0, 0);
+		try
+		{
+			using (var window = new frmMain())
+			{
+				var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				object history = typeof(frmMain).GetField("ctlProjectHistory", flags).GetValue(window);
+				var list = (ListView)typeof(CtlHistoryList).GetField("lsvHistory", flags).GetValue(history);
+				// Mono selects only the items of a list whose handle is made.
+				IntPtr handle = list.Handle;
+				list.Items.Cast<ListViewItem>().First(item => item.Text == project).Selected = true;
+				var launch = (ToolStripMenuItem)typeof(CtlHistoryList).GetField("mnuLaunchProject", flags).GetValue(history);
+
+				// A path that is not found shows a message. Where no program opens the file,
+				// starting it throws (a limit of the machine).
+				Assert.Empty(DialogsShownBy(window, () => { try { launch.PerformClick(); } catch (System.ComponentModel.Win32Exception) { } }));
+			}
+		}
+		finally
+		{
+			TorbeLio.DeleteHistoryItem(project);
+		}
+	}
+
+	[Fact]
+	public void TheDemoEditionsNoticeHeadsEachConvertedFileAsAComment()
+	{
+		string source = Write("Square.cs", ClassA);
+		string target = Path.Combine(dir, "Square.java");
+
+		Run(source, target);
+
+		string firstLine = File.ReadAllLines(target)[0];
+		Assert.StartsWith("//", firstLine);
+		Assert.Contains("Demo Edition", firstLine);
+	}
+
+	[Fact]
+	public void AListFileEndingWithANewlineConvertsItsFiles()
+	{
+		string list = Write("files.txt", Write("Square.cs", ClassA) + "\n");
+		string target = Path.Combine(dir, "out");
+
+		Run(list, target);
+
+		Assert.True(File.Exists(Path.Combine(target, "Shapes", "Square.java")));
 	}
 }
