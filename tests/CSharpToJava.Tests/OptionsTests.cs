@@ -133,7 +133,7 @@ public class OptionsTests
 				string converted = ConvertCSharpToJava.Convert("namespace Shapes\n{\n    public class Foo\n    {\n        private int x;\n    }\n}\n", true, "");
 				string[] lines = converted.Replace("\r", "").Split('\n');
 				Assert.Contains("public class Foo", lines);
-				Assert.Contains("  private int x = 0;", lines);
+				Assert.Contains("  private int x;", lines);
 			}
 			finally
 			{

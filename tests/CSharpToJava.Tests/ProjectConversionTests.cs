@@ -162,13 +162,12 @@ public class ProjectConversionTests : IDisposable
 		{
 			using (var window = new frmMain())
 			{
-				var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-				object history = typeof(frmMain).GetField("ctlProjectHistory", flags).GetValue(window);
-				var list = (ListView)typeof(CtlHistoryList).GetField("lsvHistory", flags).GetValue(history);
+				var history = MainWindowTests.Field<CtlHistoryList>(window, "ctlProjectHistory");
+				var list = MainWindowTests.Field<ListView>(history, "lsvHistory");
 				// Mono selects only the items of a list whose handle is made.
 				IntPtr handle = list.Handle;
 				list.Items.Cast<ListViewItem>().First(item => item.Text == project).Selected = true;
-				var launch = (ToolStripMenuItem)typeof(CtlHistoryList).GetField("mnuLaunchProject", flags).GetValue(history);
+				var launch = MainWindowTests.Field<ToolStripMenuItem>(history, "mnuLaunchProject");
 
 				// A path that is not found shows a message. Where no program opens the file,
 				// starting it throws (a limit of the machine).
