@@ -28,6 +28,7 @@ public class MainWindowTests : IDisposable
 	internal static frmMain Show()
 	{
 		Program.MainForm = new frmMain();
+		Program.StartUp(new string[0]);
 		Program.MainForm.Show();
 		return Program.MainForm;
 	}
@@ -214,10 +215,7 @@ public class MainWindowTests : IDisposable
 
 		// The next start reads the settings file that Exit saved.
 		TorbeLio.LoadFromPath((string)typeof(TorbeLio).GetField("storagePath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-		using (Program.MainForm = new frmMain())
-		{
-			typeof(Program).GetMethod("StartUp", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
-			Assert.Equal(place, Program.MainForm.Bounds);
-		}
+		using (frmMain window = Show())
+			Assert.Equal(place, window.Bounds);
 	}
 }

@@ -33,7 +33,6 @@ public class SettingsAndLicenceTests
 	{
 		using (frmMain window = MainWindowTests.Show())
 		{
-			Program.StartUp(new string[0]);
 			string shown = "";
 			using (MainWindowTests.Answer(about => { shown = Texts(about); about.Close(); }))
 				MainWindowTests.Click(window, "mnuAbout");
