@@ -54,10 +54,17 @@ public class OptionsTests
 			grid[2, row].Value = "counter";
 			grid[3, row].Value = "total";
 			Assert.True(replacements.SaveStringReplacementsToFile());
-
-			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    int counter = 1;\n}\n", true, "");
-			Assert.Contains("total", converted);
-			Assert.DoesNotContain("counter", converted);
+			try
+			{
+				string converted = ConvertCSharpToJava.Convert("class Program\n{\n    int counter = 1;\n}\n", true, "");
+				Assert.Contains("total", converted);
+				Assert.DoesNotContain("counter", converted);
+			}
+			finally
+			{
+				grid.Rows.RemoveAt(row);
+				replacements.SaveStringReplacementsToFile();
+			}
 		}
 	}
 
@@ -68,11 +75,19 @@ public class OptionsTests
 		using (var typesAndMembers = new ctlTypeAndMemberReplacements())
 		{
 			typesAndMembers.LoadSettings(form);
-			Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements")["Foo"] = "Bar";
+			Dictionary<string, string> types = Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements");
+			types["Foo"] = "Bar";
 			typesAndMembers.StoreCustomMemberReplacements();
-
-			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
-			Assert.Contains("Bar f = null;", converted);
+			try
+			{
+				string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
+				Assert.Contains("Bar f = null;", converted);
+			}
+			finally
+			{
+				types.Remove("Foo");
+				typesAndMembers.StoreCustomMemberReplacements();
+			}
 		}
 	}
 	[Fact]
