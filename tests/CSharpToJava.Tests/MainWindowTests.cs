@@ -66,12 +66,10 @@ public class MainWindowTests : IDisposable
 
 	/// <summary>
 	/// Types into the dialog's focused box and presses its default button (a file dialog, Find); a
-	/// dialog that stays open is closed. Mono's file dialog refuses any name while the folder it
-	/// looks in is missing, and it looks in the Desktop folder when it last did, which a fresh home lacks.
+	/// dialog that stays open is closed.
 	/// </summary>
 	internal static void Enter(Form dialog, string text)
 	{
-		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 		dialog.ActiveControl.Text = text;
 		((Button)dialog.AcceptButton).PerformClick();
 		if (dialog.Visible)

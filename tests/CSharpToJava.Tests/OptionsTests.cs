@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using static MainWindowTests;
 
 /// <summary>
 /// Options set through the options dialog's own controls and store members change the next
@@ -17,11 +17,6 @@ public class OptionsTests
 	public OptionsTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
 	private const string Source = "class Program\n{\n    void Test(int x)\n    {\n        if (x > 0)\n        {\n            x = 0;\n        }\n    }\n}\n";
-
-	private static T Field<T>(object control, string name)
-	{
-		return (T)control.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
-	}
 
 	[Fact]
 	public void TheBracePlacementChosenInTheDialogChangesTheConvertedCode()
