@@ -2,8 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The name the main pass uses for the block helpers of _g336; each member calls the existing one.
-/// ConvertExpressionBodiedMember, AddMissingBraces and IsWhile have no counterpart there and are
-/// written here.
+/// ConvertExpressionBodiedMember, ConvertExpressionBodiedAccessor, AddMissingBraces and IsWhile have
+/// no counterpart there and are written here.
 /// </summary>
 internal static class BlockHelper
 {
@@ -50,6 +50,28 @@ internal static class BlockHelper
             lines.InsertRange(lineIndex + 1, new[] { indent + "{", innerIndent + JavaKeyword.Get, innerIndent + "{", innerIndent + ConversionHelper.Indent + statement, innerIndent + "}", indent + "}" });
         }
         lines[lineIndex] = line = header;
+    }
+
+    /// <summary>
+    /// An accessor with an expression body ("get => name;", "private set => name = value;") gets
+    /// the block of its long form on the lines after it, so that it converts as that form does:
+    /// the getter returns the expression, the setter (or a throw) runs it.
+    /// </summary>
+    internal static bool ConvertExpressionBodiedAccessor(ref string line, List<string> lines, int lineIndex)
+    {
+        int arrowIndex = ConvertCSharpAndJavaCommon.IndexOfCode(line, "=>", 0, false, true, false);
+        string header = arrowIndex > 0 ? line.Substring(0, arrowIndex).TrimEnd() : "";
+        string accessor = header.Substring(header.LastIndexOf(' ') + 1).Trim();
+        if (accessor != JavaKeyword.Get && accessor != JavaKeyword.Set)
+        {
+            return false;
+        }
+        string expression = line.Substring(arrowIndex + 2).Trim().TrimEnd(';').TrimEnd();
+        bool runsOnly = accessor == JavaKeyword.Set || ConvertCSharpAndJavaCommon.StartsWithWord(expression, JavaKeyword.Throw, false, true);
+        string indent = ConvertCSharpAndJavaCommon.LeadingWhitespace(line);
+        lines.InsertRange(lineIndex + 1, new[] { indent + "{", indent + ConversionHelper.Indent + (runsOnly ? "" : JavaKeyword.Return + " ") + expression + ";", indent + "}" });
+        lines[lineIndex] = line = header;
+        return true;
     }
 
     /// <summary>

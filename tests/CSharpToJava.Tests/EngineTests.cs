@@ -146,6 +146,16 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void ExpressionBodiedAccessorsGetTheBodiesOfTheirLongForm()
+	{
+		string java = Convert("public class P\n{\n    private string name;\n    public string Name\n    {\n        get => name;\n        private set => name = value;\n    }\n    public string Title { get => name; set => name = value; }\n    public void Use(P other) { other.Title = Name; }\n}").Replace("\r", "");
+
+		Assert.Contains("\tpublic final String getName()\n\t{\n\t\treturn name;\n\t}\n\tprivate void setName(String value)\n\t{\n\t\tname = value;\n\t}", java);
+		Assert.Contains("\tpublic final String getTitle()\n\t{\n\t\treturn name;\n\t}\n\tpublic final void setTitle(String value)\n\t{\n\t\tname = value;\n\t}", java);
+		Assert.Contains("other.setTitle(getName());", java);
+	}
+
+	[Fact]
 	public void UsesOfADeclaredOperatorCallItsMethod()
 	{
 		string java = Convert("public class V\n{\n    public static V operator +(V a, V b) { return null; }\n    public static bool operator ==(V a, V b) { return true; }\n    public void M(V x, V y)\n    {\n        x = x + y;\n        bool b = x == y;\n    }\n}");

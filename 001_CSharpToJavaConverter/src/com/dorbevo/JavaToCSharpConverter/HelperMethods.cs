@@ -1705,6 +1705,11 @@ namespace com.dorbevo.JavaToCSharpConverter
                 }
                 else
                 {
+                    // An accessor's expression body gets the block of its long form first.
+                    if (BlockHelper.ConvertExpressionBodiedAccessor(ref accessorLine, codeLines, i))
+                    {
+                        blockEnd += 3;
+                    }
                     bool isGetter = false;
                     if (!getterFound && accessorLine.Trim() == KeywordNames.Get)
                     {
