@@ -64,7 +64,7 @@ public class OptionsTests
 	}
 
 	[Fact]
-	public void ATypeReplacementStoredByTheReplacementsTabIsAppliedToTheConversion()
+	public void TypeReplacementsStoredByTheReplacementsTabAreAppliedToTheConversionAndAQualifiedOneAlsoReplacesTheShortName()
 	{
 		using (var form = new Form())
 		using (var typesAndMembers = new ctlTypeAndMemberReplacements())
@@ -72,36 +72,17 @@ public class OptionsTests
 			typesAndMembers.LoadSettings(form);
 			Dictionary<string, string> types = Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements");
 			types["Foo"] = "Bar";
-			typesAndMembers.StoreCustomMemberReplacements();
-			try
-			{
-				string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
-				Assert.Contains("Bar f = null;", converted);
-			}
-			finally
-			{
-				types.Remove("Foo");
-				typesAndMembers.StoreCustomMemberReplacements();
-			}
-		}
-	}
-	[Fact]
-	public void AQualifiedTypeReplacementAlsoReplacesTheShortNameTheCodeUses()
-	{
-		using (var form = new Form())
-		using (var typesAndMembers = new ctlTypeAndMemberReplacements())
-		{
-			typesAndMembers.LoadSettings(form);
-			Dictionary<string, string> types = Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements");
 			types["System.Text.StringBuilder"] = "StringBuffer";
 			typesAndMembers.StoreCustomMemberReplacements();
 			try
 			{
-				string converted = ConvertCSharpToJava.Convert("using System.Text;\nclass Program\n{\n    private StringBuilder sb = new StringBuilder();\n}\n", true, "");
+				string converted = ConvertCSharpToJava.Convert("using System.Text;\nclass Program\n{\n    private StringBuilder sb = new StringBuilder();\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
+				Assert.Contains("Bar f = null;", converted);
 				Assert.Contains("private StringBuffer sb = new StringBuffer();", converted);
 			}
 			finally
 			{
+				types.Remove("Foo");
 				types.Remove("System.Text.StringBuilder");
 				typesAndMembers.StoreCustomMemberReplacements();
 			}
