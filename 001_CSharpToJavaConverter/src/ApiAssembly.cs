@@ -999,8 +999,11 @@ internal class ApiAssembly
 				continue;
 			}
 
-			PropertyProcessor.ConvertPropertyReference(ref SourceCodeString, Property.Name, ref MemberStartLocation, ref MemberLocation, ref MemberEndLocation, NameSpace, Property.Conversion.MemberMapping, Separators, ref Index, sb, TypeHierarchy.GetStatementContext(SourceCodeString));
-			AccessorProcessor.ConvertAccessor(ref SourceCodeString, Property.Name, MemberLocation, true, Property.IsWritable, Property.Conversion.HasSetterReplacement, ref MemberEndLocation);
+			if (Property.Conversion != null)
+			{
+				PropertyProcessor.ConvertPropertyReference(ref SourceCodeString, Property.Name, ref MemberStartLocation, ref MemberLocation, ref MemberEndLocation, NameSpace, Property.Conversion.MemberMapping, Separators, ref Index, sb, TypeHierarchy.GetStatementContext(SourceCodeString));
+			}
+			AccessorProcessor.ConvertAccessor(ref SourceCodeString, Property.Name, MemberLocation, true, Property.IsWritable, Property.Conversion != null && Property.Conversion.HasSetterReplacement, ref MemberEndLocation);
 
 			// The setter form is checked on the source after ConvertAccessor has rewritten it, so
 			// this call must come after ConvertAccessor.
