@@ -1725,9 +1725,9 @@ internal static class AssemblyInfoHelper
 
 				int curly1, curly2;
 				int parenTypeIdx = startIdx;
-				// This scan is not limited to the closing quote, so braces that come after the
-				// literal are also treated as holes.
-				while ((parenTypeIdx = _g1368._g1376(code, '{', parenTypeIdx + 1)) > -1)
+				// This scan stops at the closing quote, which is found again on each pass because
+				// the hole rewrites shift the text.
+				while ((parenTypeIdx = _g1368._g1376(code, '{', parenTypeIdx + 1)) > -1 && parenTypeIdx < _g1378._g1423(code, idx))
 				{
 					// "{{" is an escaped brace. Stepping one extra position skips both characters
 					// so the second '{' is not read as a hole.
