@@ -14,6 +14,7 @@ static class BatchProcessor
 	private static string logText;
 	private static BackgroundWorker worker;
 	private static ProgressForm progressForm;
+	private static Exception workerError;
 	/// <summary>
 	/// Bundle handed to the worker; LineCount is filled in by the worker and read back once it has
 	/// finished.
@@ -45,6 +46,12 @@ static class BatchProcessor
 		worker.WorkerSupportsCancellation = true;
 		worker.DoWork += Worker_DoWork;
 		worker.ProgressChanged += Worker_ProgressChanged;
+		worker.RunWorkerCompleted += Worker_RunWorkerCompleted;
+	}
+
+	private static void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+	{
+		workerError = e.Error;
 	}
 
 	/// <summary>
@@ -852,12 +859,18 @@ static class BatchProcessor
 			}
 			else
 			{
+				workerError = null;
 				worker.RunWorkerAsync(args);
 				// Pumps UI messages while it waits, so progress updates and cancel clicks are
 				// still handled; this method doesn't return until the worker is done.
 				while (worker.IsBusy)
 				{
 					Application.DoEvents();
+				}
+
+				if (workerError != null)
+				{
+					throw workerError;
 				}
 			}
 
