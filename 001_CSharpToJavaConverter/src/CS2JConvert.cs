@@ -394,9 +394,8 @@ static partial class ConversionHelper
 						break;
 
 					default:
-						// The separator depends on the position n and not on whether anything was
-						// kept, so the result can begin with ", " after a dropped first attribute.
-						if (n > 0)
+						// The separator is added only when an earlier attribute was kept.
+						if (attributes.Length > 0)
 						{
 							attributes = attributes + ", ";
 						}
