@@ -90,6 +90,7 @@ namespace CSConverter
                 copy.ConvertEvents = this.ConvertEvents;
                 copy.StatusMessage = this.StatusMessage;
                 copy.IncludeSubfolders = this.IncludeSubfolders;
+                copy.IndentSize = this.IndentSize;
                 copy.ProjectSettings = this.ProjectSettings;
                 copy.Source = this.Source;
 
