@@ -227,7 +227,7 @@ namespace CsToJavaConverter
         {
             abort = false;
             converted = false;
-            if (_scopedMethods.Count > 0 && Scope.FullName.IndexOf('.') > -1)
+            if (_scopedMethods.Count > 0 && Scope.FullName.IndexOf('.') > -1 && Scope.RelativeName.IndexOf('.') > -1)
             {
                 string clLevel = Scope.RelativeName;
                 int lDot = clLevel.LastIndexOf('.');
@@ -1901,7 +1901,7 @@ namespace CsToJavaConverter
         {
             abort = false;
             converted = false;
-            if (_scopedFields.Count > 0 && Scope.FullName.Contains("."))
+            if (_scopedFields.Count > 0 && Scope.FullName.Contains(".") && Scope.RelativeName.Contains("."))
             {
                 string relFl = Scope.RelativeName;
                 int lDot = relFl.LastIndexOf('.');
