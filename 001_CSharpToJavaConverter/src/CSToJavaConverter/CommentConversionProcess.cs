@@ -406,7 +406,7 @@ namespace CSToJavaConverter
                                                         if (otherMethodParameters.Length == methodInfoParameters.Length)
                                                         {
                                                             Type[] otherMethodGenericArguments = methodInfos[otherMethodIndex].GetGenericArguments();
-                                                            List<DotNetParameter> otherParameters = StoreDotNetMethodParameters(otherMethodParameters, typeGenericArguments, otherMethodGenericArguments, out int otherRequiredParameterCount, out List<bool> otherParameterTypes, out List<string> otherDotNetMethodTypeConstraint, out bool otherHasParameterTypes, out bool otherHasVarargs);
+                                                            List<DotNetParameter> otherParameters = StoreDotNetMethodParameters(otherMethodParameters, otherMethodGenericArguments, typeGenericArguments, out int otherRequiredParameterCount, out List<bool> otherParameterTypes, out List<string> otherDotNetMethodTypeConstraint, out bool otherHasParameterTypes, out bool otherHasVarargs);
                                                             for (int j = 0; j < methodInfoParameters.Length; j++)
                                                             {
                                                                 if (parameterTypes[j])
@@ -823,12 +823,11 @@ namespace CSToJavaConverter
                         newArgumentsText += ", ";
                 }
 
-                // After a declaration was inserted, the call is located by searching from the
-                // start of the text, so the first occurrence of the name is the one whose argument
-                // list gets replaced.
+                // After a declaration was inserted, the call is located by searching from its
+                // last known position, since inserted text before it only moves it later.
                 if (declarationInserted || refDeclarationInserted)
                 {
-                    methodPosition = SourceText.FindIdentifierFromPosition(convertedSourceCode, methodName, 0, false, true, false);
+                    methodPosition = SourceText.FindIdentifierFromPosition(convertedSourceCode, methodName, methodPosition, false, true, false);
                     if (methodPosition == -1)
                         return false;
                     string movedCallContext;
