@@ -377,7 +377,8 @@ namespace CSToJavaConverter
                   if ((inputParameters[j].IsOut && !inputParameters[j].IsIn) || inputParameters[j].ParameterType.IsByRef)
                   {
                     hasOutAttributes = true;
-                    hasOutAttributes_ByRef = true;
+                    hasOutAttributes_Out = inputParameters[j].IsOut && !inputParameters[j].IsIn;
+                    hasOutAttributes_ByRef = !hasOutAttributes_Out;
                     if (holder_MasterAttributes == null)
                     {
                       holder_MasterAttributes = new MethodArgumentAttributes();
@@ -746,6 +747,7 @@ namespace CSToJavaConverter
               if (arrayLengthCorrection != 0)
               {
                 startPos = startPos + arrayLengthCorrection;
+                parenthesisOnMethod = parenthesisOnMethod + arrayLengthCorrection;
               }
               argumentizedMethodInvoke[argumentSourcePosition] = argumentizedMethodInvoke_Indexed;
               alteredArguments = true;
@@ -789,8 +791,11 @@ namespace CSToJavaConverter
           int location = Languages.FindIdentifierLocation(inputWhole, rp._name, SearchOptions.Global, identifierPosition - 1, rp._method_isStatic, rp._method_fullTypeName, "", true, out storedWhole, typename_beingExtracted_afterResolution, MatchCaseIndex.Strict, LibraryMapping._instance, out startPos, out endPos, _propertyContinuations, false, checkSemicolons, _skipStrictExtension ? LanguageIndex.Java : LanguageIndex.CPlus);
           if (location == identifierPosition)
           {
-            bool abort;
-            PropertyTranslation.ConvertAccess(ref inputWhole, rp._name, ref location, rp._externalDelegate._accessPattern, true, SemicolonTokens, ref ap_startPos, commaSeparatedArgs, Scopes.FindScope(inputWhole), out abort);
+            bool abort = false;
+            if (rp._externalDelegate != null)
+            {
+              PropertyTranslation.ConvertAccess(ref inputWhole, rp._name, ref location, rp._externalDelegate._accessPattern, true, SemicolonTokens, ref ap_startPos, commaSeparatedArgs, Scopes.FindScope(inputWhole), out abort);
+            }
             if (abort)
             {
               break;
@@ -972,7 +977,7 @@ namespace CSToJavaConverter
       {
         canWrite = readableProperty._canWrite;
         // delegateTypename is "" whenever no property is found.
-        delegateTypename = readableProperty._externalDelegate._typename;
+        delegateTypename = readableProperty._externalDelegate != null ? readableProperty._externalDelegate._typename : "";
         return true;
       }
       canWrite = false;
