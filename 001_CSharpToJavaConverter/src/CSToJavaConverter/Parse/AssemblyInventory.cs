@@ -1118,23 +1118,21 @@ namespace CSToJavaConverter.Parse
                                                             isRefParam2 = pInfo2[j].ParameterType.IsByRef;
                                                         }
                                                         else
-                                                            isRefParam2 = false;
+                                                            isRefParam2 = true;
 
 														// isParamArray is never set to true in this loop, so
 														// this test only fires when the other overload has a
-														// plain out parameter at this position.
+														// plain out parameter where this one has neither out nor ref.
 														if ( (isParamArray && (!isOutParam2)) ||
-														   ((isOutParam2) && (!isParamArray)) )
+														   ((isOutParam2) && (!isOutParam)) )
 														{
 															anyDifferencesOutParam = true;
                                                             break;
 														}
 														
-														// The by-ref flag is read only when the other
-														// overload's parameter is not a pure out parameter.
-														// An out-versus-out pair therefore fails this test
-														// whenever isOutParam is true, and such a method is
-														// treated as differing.
+														// A pure out parameter of the other overload counts
+														// as by-ref, so an out-versus-out pair passes this
+														// test.
 														if ( (isOutParam && (!isRefParam2)) ||
 														    ((isRefParam2) && (!isOutParam)) )
 														{
@@ -1406,6 +1404,7 @@ namespace CSToJavaConverter.Parse
 							if (offset != 0)
 							{
 								start = start + offset;
+								openParen = openParen + offset;
 							}
 							args[index] = converted;
 							argsChanged = true;
