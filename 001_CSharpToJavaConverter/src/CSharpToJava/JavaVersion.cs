@@ -54,9 +54,9 @@ namespace CSharpToJava
                     bool isFirstCharDigit = false;
                     int ndxLastDigit = -1;
                     // This scans the argument index at the front of the placeholder. Digits are
-                    // skipped until either a comma (the alignment follows) or the end of the
-                    // contents is reached. Any other character, such as ':' after "{0:", leaves
-                    // nIndex at -1.
+                    // skipped until a comma (the alignment follows), a colon (the format
+                    // specifier follows) or the end of the contents is reached. Any other
+                    // character leaves nIndex at -1.
                     for (int i = 0; i < strCurlyContents.Length; i++)
                     {
                         if (!Char.IsWhiteSpace(strCurlyContents[i]))
@@ -71,7 +71,7 @@ namespace CSharpToJava
                                 isFirstCharDigit = true;
                                 ndxLastDigit = i;
                             }
-                            else if (strCurlyContents[i] == ',')
+                            else if (strCurlyContents[i] == ',' || (strCurlyContents[i] == ':' && i > 0))
                             {
                                 isFirstCharDigit = true;
                                 // For "0,5" the comma sits at i = 1. The index text is therefore
@@ -85,8 +85,9 @@ namespace CSharpToJava
                             {
                                 nIndex = NumberHelper.ToInteger(strCurlyContents.Substring(0, ndxLastDigit + 1));
                                 // This removes the index and the comma, so "0,-8:F2" leaves
-                                // "-8:F2" for the specifier parser.
-                                strCurlyContents = strCurlyContents.Remove(0, i + 1);
+                                // "-8:F2" for the specifier parser. A colon is kept, so "0:F2"
+                                // leaves ":F2".
+                                strCurlyContents = strCurlyContents.Remove(0, strCurlyContents[i] == ':' ? i : i + 1);
                                 break;
                             }
                         }
