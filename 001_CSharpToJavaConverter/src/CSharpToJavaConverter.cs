@@ -3130,7 +3130,7 @@ internal static class CSharpToJavaConverter
 
             if (catchCounter > 1)
             {
-                currentLine = currentLine + catchCounter.ToString();
+                currentLine = currentLine.Insert(currentLine.Length - 1, catchCounter.ToString());
             }
 
             qsBlocks.Blocks.Push(new QsBlock(BlockTypesEnum.CatchBlock, ConversionUtil.GetIndentation(currentLine)));
@@ -3224,6 +3224,12 @@ internal static class CSharpToJavaConverter
             while ((actionIndex = ConversionUtil.IndexOfWord(currentLine, actionPrefix, actionIndex + 1, false, true)) > -1)
             {
                 int openAngleIndex = TextUtil.IndexOfChar(currentLine, '<', actionIndex);
+
+                if (openAngleIndex > -1 && currentLine.Substring(actionIndex + actionPrefix.Length,
+                    openAngleIndex - actionIndex - actionPrefix.Length).Trim().Length > 0)
+                {
+                    openAngleIndex = -1;
+                }
 
                 if (openAngleIndex > -1)
                 {
