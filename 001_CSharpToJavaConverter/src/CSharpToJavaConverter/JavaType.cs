@@ -67,11 +67,11 @@ namespace CSharpToJavaConverter
 		internal bool HasElementType = false;
 		internal JavaType ElementType = null;
 		/// <summary>
-		/// Shared by every instance, not per object. While it is true, a type that has converted
-		/// constants does not build its own ItemType, which stops a type whose constants return the
-		/// type itself from building item types without end.
+		/// Shared by every instance, not per object. The types whose ItemType is being built; a type
+		/// among them does not build its own ItemType again, which stops types whose constants
+		/// return one another from building item types without end.
 		/// </summary>
-		private static bool creatingItemType;
+		private static List<string> creatingItemTypes = new List<string>();
 		internal string JavaTypeName = "";
 		internal string CSharpTypeName = "";
 		internal string TypeArguments = "";
@@ -523,21 +523,21 @@ namespace CSharpToJavaConverter
 					return;
 				}
 			}
-			else if (this.HasConvertedConstants && !JavaType.creatingItemType)
+			else if (this.HasConvertedConstants && !JavaType.creatingItemTypes.Exists(name => name == baseTypeName || StringHelper.EndsWithOrdinal(baseTypeName, "." + name)))
 			{
 				string itemTypeName;
 				string itemTypeArgs;
 				string itemArraySuffix;
 				// The item type comes from the type name of the first converted constant only.
 				TypeNameParser.SplitTypeName(this.ConvertedConstants[0].TypeName, out itemTypeName, out itemTypeArgs, out itemArraySuffix);
-				// The guard is raised only when the constants' type names this same base type,
-				// either exactly or as a dotted suffix such as "Ns.Color" for "Color". Only then
-				// could the nested constructor call come back here and recurse.
-				JavaType.creatingItemType = itemTypeName == baseTypeName || StringHelper.EndsWithOrdinal(itemTypeName, "." + baseTypeName);
+				// This type stays listed for the whole nested build, so a chain of constants' types
+				// that names it again, exactly or as a dotted suffix such as "Ns.Color" for
+				// "Color", stops there instead of recursing.
+				JavaType.creatingItemTypes.Add(baseTypeName);
 				this.ItemType = new JavaType(itemTypeName, this.ProjectName, itemTypeArgs, itemArraySuffix, false, -1, -1, this.IsNamespace);
-				// Reset right after the nested build so that later, unrelated types can still get
-				// an ItemType.
-				JavaType.creatingItemType = false;
+				// Removed right after the nested build so that later, unrelated types can still
+				// get an ItemType.
+				JavaType.creatingItemTypes.RemoveAt(JavaType.creatingItemTypes.Count - 1);
 			}
 		}
 
