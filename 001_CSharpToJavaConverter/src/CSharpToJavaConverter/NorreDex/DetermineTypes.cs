@@ -121,6 +121,10 @@ namespace CSharpToJavaConverter.NorreDex {
 			if (!DtScopedEnumNames.ContainsKey(scope))
 				DtScopedEnumNames.Add(scope, new System.Collections.Generic.List<string>());
 			DtScopedEnumNames[scope].Add(name);
+			string flagsKey = (scope.Length > 0 ? scope + "." + name : name);
+			if (isFlags && !DtFlagsEnumNames.ContainsKey(flagsKey)) {
+				DtFlagsEnumNames.Add(flagsKey, null);
+			}
 		}
 		internal static bool IsStructure(string name) {
 			if (Identifiers.IsSimpleWord(name)) {
@@ -250,11 +254,10 @@ namespace CSharpToJavaConverter.NorreDex {
 							continue;
 						}
 
-						// Reset per line so the flags attribute applies only to a header on the
-						// same line as the attribute.
-						isFlags = false;
+						// The flags attribute is kept until the next classified line, so it
+						// applies to a header on the same line or on a following line.
 						if (StringFunctions.StartsWith(trimmed, '[')) {
-							isFlags = (TextSearch.IndexOfWord(trimmed, "Flags", 0, false, true) > -1) || (TextSearch.IndexOfWord(trimmed, "FlagsAttribute", 0, false, true) > -1);
+							isFlags = isFlags || (TextSearch.IndexOfWord(trimmed, "Flags", 0, false, true) > -1) || (TextSearch.IndexOfWord(trimmed, "FlagsAttribute", 0, false, true) > -1);
 							// remove starting attribute info
 							LineAnalysis.RemoveAttributes(ref line);
 							trimmed = line.Trim();
@@ -349,6 +352,9 @@ namespace CSharpToJavaConverter.NorreDex {
 						// declarations at member level are of interest.
 						if (inBody) {
 							codeType = CodeTypes.Other;
+							if (bodyBraceDepth == 0 && StringFunctions.EndsWith(line.TrimEnd(), ";")) {
+								inBody = false;
+							}
 						} else if (isInterfaceMember) {
 							codeType = CodeTypes.MethodHeader;
 						} else if (isInterfaceDelegate) {
@@ -699,6 +705,7 @@ namespace CSharpToJavaConverter.NorreDex {
 							case CodeTypes.Other:
 								break;
 						}
+						isFlags = false;
 					} catch {
 					}
 				}
