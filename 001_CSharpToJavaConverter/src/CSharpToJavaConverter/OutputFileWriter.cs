@@ -302,7 +302,15 @@ namespace CSharpToJavaConverter
                                     // file written, so name clashes are caught across several
                                     // calls.
                                     writtenFiles.Add(filePath);
-                                    _g3019._g3029(lastFile, fileText.ToString(), encoding);
+                                    try
+                                    {
+                                        _g3019._g3029(lastFile, fileText.ToString(), encoding);
+                                    }
+                                    catch
+                                    {
+                                        writtenFiles.Remove(filePath);
+                                        return false;
+                                    }
 
                                     // Parsing carries on after the type's last line. The continue
                                     // skips adding the declaration line to the pending text.
