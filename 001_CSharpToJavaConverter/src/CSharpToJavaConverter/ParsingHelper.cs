@@ -751,6 +751,15 @@ internal static class ParsingHelper
 					{
 						count++;
 					}
+
+					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+					{
+						position = -1;
+						while ((position = _g1378._g1414(lines[i], enumeratorName + "->Current", position + 1, false, true)) > -1)
+						{
+							count++;
+						}
+					}
 				}
 
 				if (count > 1)
