@@ -539,6 +539,7 @@ namespace CSharpToJavaConverter
                                     // Calling ToString on a literal or on a string concatenation
                                     // is dropped, because the value is already a string.
                                     code = code.Remove(whereToPutBrackets, ".ToString()".Length);
+                                    closingQuoteIndex = closingQuoteIndex2;
                                     continue;
                                 }
 
