@@ -260,7 +260,8 @@ internal static class ClassDatabase
 		{
 			// Example: class "Foo.Bar" with root namespace "App" gives the word "Foo" paired with
 			// "App.Foo".
-			foreach (string className in classes.Keys)
+			List<string> resolvedRoots = new List<string>();
+			foreach (string className in newClasses)
 			{
 				string rootName; // tmp class name
 				int dotPosition = className.IndexOf('.');
@@ -272,6 +273,12 @@ internal static class ClassDatabase
 				{
 					rootName = className;
 				}
+
+				if (resolvedRoots.Contains(rootName))
+				{
+					continue;
+				}
+				resolvedRoots.Add(rootName);
 
 				TextUtility.ReplaceWord(ref code, rootName, ConversionOptions.RootNamespace + "." + rootName, true, false, true);
 			}
@@ -294,7 +301,7 @@ internal static class ClassDatabase
 				}
 
 				// plain direct case (case mismatch)
-				TextUtility.ReplaceWord(ref code, qualifiedName, qualifiedName.ToLower(), true, false, true);
+				TextUtility.ReplaceWord(ref code, qualifiedName, qualifiedName, true, false, true);
 
 				// trimmed from left case (namespace removed)
 				// theoretical bug: if two classes exist with two indentical base names within the same assembly,
@@ -310,7 +317,7 @@ internal static class ClassDatabase
 					// ensure the class doesn't already exist before resolving.
 					if ((TextUtility.FindWord(code, partialName, 0, false, true) > -1) && ClassResolver.IsUnique(partialName, className, ClassSearchScope.NewClasses, NewClassLists))
 					{
-						TextUtility.ReplaceWord(ref code, partialName, partialName.ToLower(), true, false, true);
+						TextUtility.ReplaceWord(ref code, partialName, partialName, true, false, true);
 					}
 				}
 
@@ -322,7 +329,7 @@ internal static class ClassDatabase
 					partialName = partialName.Substring(0, dotPosition);
 
 					// unlike the left we can run through with the direct replacement method (most accurate so far)
-					TextUtility.ReplaceWord(ref code, partialName, partialName.ToLower(), true, false, true);
+					TextUtility.ReplaceWord(ref code, partialName, partialName, true, false, true);
 				}
 			}
 		}
