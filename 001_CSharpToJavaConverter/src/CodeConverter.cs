@@ -576,7 +576,7 @@ internal static partial class CodeConverter
         for (int j = 0; j < ConversionTypes.Length; j++)
         {
             int startingIndex = -1;
-            while (startingIndex + 1 < text.Length && ((startingIndex = StringHelper.findFirstIndexOf(text, "" + System.IO.Path.DirectorySeparatorChar + ConversionTypes[j], startingIndex + 1)) > 0))
+            while (startingIndex + 1 < text.Length && ((startingIndex = StringHelper.findFirstIndexOf(text, "" + '\\' + ConversionTypes[j], startingIndex + 1)) > 0))
             {
                 // The escape is cut off at the end of the text, so processing stops.
                 if (text.Length < startingIndex + 2)
