@@ -123,6 +123,8 @@ internal static class CodeDetails
             nestedEnumTypes.Add(container, new System.Collections.Generic.Dictionary<string, PrimitiveType>());
         if (! nestedEnumTypes[container].ContainsKey(enumName))
             nestedEnumTypes[container].Add(enumName, underlyingType);
+        if (isFlags)
+            flagsEnums.Add(container.Length > 0 ? container + "." + enumName : enumName);
     }
     /// <summary>
     /// An enum nested in the current scope is checked before the top-level entries, and the
@@ -227,6 +229,7 @@ internal static class CodeDetails
         bool insideEnum = false;
         string enumName = "";
         bool isFlags = false;
+        bool flagsPending = false;
         System.Collections.Generic.Stack<NamespaceScope> namespaceScopes = new System.Collections.Generic.Stack<NamespaceScope>();
         bool insideInterface = false;
         int interfaceBraceDepth = 0;
@@ -271,22 +274,26 @@ internal static class CodeDetails
                     // by a wrapped call, carries no declaration and is skipped.
                     if (0 == trimmedLine.Trim(delimiter1).Length)
                         continue;
-                    // isFlags holds only for the line that carried the attribute; it is reset on
-                    // every line, so the attribute and the enum header must end up on the same
-                    // line after attribute removal for the enum to be recorded as a flags enum.
-                    isFlags = false;
+                    // isFlags holds for the line that carried the attribute, or for the next line
+                    // after an attribute on a line of its own; otherwise it is reset on every line.
+                    if (! flagsPending)
+                        isFlags = false;
+                    flagsPending = false;
                     if (LineText.StartsWithChar(trimmedLine, '['))
                     {
                         // Both the short and the full attribute name are matched as whole words,
                         // so "[Flags]" and "[System.FlagsAttribute]" set the flag but a name such
                         // as "FlagsHelper" does not.
-                        isFlags = TextSearch.IndexOfWord(trimmedLine, "Flags", 0, false, true, false) > -1 || TextSearch.IndexOfWord(trimmedLine, "FlagsAttribute", 0, false, true, false) > -1;
+                        isFlags = isFlags || TextSearch.IndexOfWord(trimmedLine, "Flags", 0, false, true, false) > -1 || TextSearch.IndexOfWord(trimmedLine, "FlagsAttribute", 0, false, true, false) > -1;
                         MemberSyntax.RemoveAttributes(ref line);
                         trimmedLine = line.Trim();
                         // An attribute on a line of its own leaves nothing to classify once it is
                         // removed.
                         if (trimmedLine.Length == 0)
+                        {
+                            flagsPending = true;
                             continue;
+                        }
                     }
                     else if (LineText.StartsWithChar(trimmedLine, '#'))
                         continue;
@@ -445,7 +452,8 @@ internal static class CodeDetails
                     {
                         isExpressionBodied = MemberSyntax.IsExpressionBodied(line, lines, lineIndex);
                         // An expression-bodied member with "=>" outside string literals is
-                        // classified as a field or event, and method mode is entered at depth 0,
+                        // classified as a field or event, and unless the line ends with ";" method
+                        // mode is entered at depth 0,
                         // so the braces of a lambda body on the following lines are counted as a
                         // method and ignored.
                         isMethodLike = isExpressionBodied && LineText.ContainsOutsideStrings(line, "=>");
@@ -455,7 +463,7 @@ internal static class CodeDetails
                                 lineKind = LineKind.EventDeclaration;
                             else
                                 lineKind = LineKind.FieldDeclaration;
-                            insideMethod = true;
+                            insideMethod = ! LineText.EndsWithChar(line.TrimEnd(), ';');
                             methodBraceDepth = 0;
                         }
                         else
@@ -839,7 +847,7 @@ internal static class CodeDetails
                                     underlyingType = PrimitiveType.Int;
                                 // A public enum, or one inside a type that is not private, is
                                 // stored per container; everything else is stored under its
-                                // qualified name. Only AddEnum records the flags attribute.
+                                // qualified name. Both record the flags attribute.
                                 if (LineClassifier.GetAccessModifier(line) == Keywords.Public || (typeScopes.Count > 0 && ! LineClassifier.IsPrivate(line)))
                                     AddNestedEnum(enumName, underlyingType, isFlags);
                                 else
