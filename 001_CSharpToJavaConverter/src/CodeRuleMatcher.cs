@@ -650,7 +650,7 @@ internal static class CodeRuleMatcher
                         return true;
                     }
                 }
-                else
+                else if (nextChar != '(')
                 {
                     // Every other shape is rejected for non-type rules, so the argument count
                     // checks below only run when nextChar is '('.
