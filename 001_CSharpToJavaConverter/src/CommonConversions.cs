@@ -559,7 +559,7 @@ internal static class CommonConversions
 										}
 										else
 										{
-											replacement = conversionTarget + "." + methodString + "(" + preTarget.Trim() + ")";
+											replacement = preTarget.Trim() + "." + methodString + "(" + conversionTarget + ")";
 										}
 
 										StringHelper.ReplaceRange(ref statement, leftIndex, rightTargetIndex - leftIndex, replacement);
@@ -1062,7 +1062,7 @@ internal static class CommonConversions
 				else if (StringHelper.StartsWithWord(line, "throw", false, !isVB))
 				{
 					// a bare rethrow needs the caught exception in Java
-					if (line == "throw;")
+					if (line == "throw;" || (isVB && line.Equals("throw", StringComparison.OrdinalIgnoreCase)))
 					{
 						if (catchBlocks.Count > 0)
 						{
@@ -2271,7 +2271,7 @@ internal static class CommonConversions
 		Tokens.AddBracesToLoopBody(lines, lineIndex + 1, true);
 		if (typeArguments.Length > 0)
 		{
-			loopVariableDeclaration = indent + Common.Indent + loopVariableType + typeArguments + " " + loopVariable + " = " + iteratorName + ".next();";
+			loopVariableDeclaration = indent + Common.Indent + loopVariableType + " " + loopVariable + " = " + iteratorName + ".next();";
 			return;
 		}
 		// A raw iterator returns Object, so the loop variable is given an explicit cast.
@@ -2313,7 +2313,7 @@ internal static class CommonConversions
 			case "java.math.BigDecimal":
 				return "new java.math.BigDecimal(0)";
 			case "java.math.BigInteger":
-				return "new java.math.BigInteger(0)";
+				return "java.math.BigInteger.ZERO";
 			case "float":
 				return "0F";
 			case "char":
