@@ -1161,6 +1161,10 @@ namespace ComponentConverter.AnonymousMethod
                 {
                     int nCloseIndex = BracketMatcher.FindClosing(strLine, nIndex, ParenthesisCategoryEnum.Round);
                     nIndex = nCloseIndex;
+                    if (nIndex == -1)
+                    {
+                        break;
+                    }
                 }
                 else if (!BracketMatcher.IsEnclosed(strLine, nIndex, ParenthesisCategoryEnum.Curly))
                 {
@@ -1223,9 +1227,9 @@ namespace ComponentConverter.AnonymousMethod
                     return;
                 }
 
-                // Counts are set only when the list holds a comma. A single parameter leaves both
-                // counts at zero, as does an empty list.
-                if (CodeStringFunctions.Contains(strParameterLine, ","))
+                // Counts are set for every non-empty list. An empty list leaves both counts at
+                // zero.
+                if (strParameterLine.Length > 0)
                 {
                     string[] ParamList = CodeStringFunctions.Split(strParameterLine, ',');
                     nParameterCount = ParamList.Length;
@@ -1273,25 +1277,25 @@ namespace ComponentConverter.AnonymousMethod
 
         internal static bool StartsWithControlKeyword(string strLine)
         {
-            // These are plain prefix tests, so an identifier such as "Done" or "format" also
-            // matches.
-            if (StringFunctions.StartsWith(strLine.TrimStart(), Keywords.If))
+            // These are whole word tests, so an identifier such as "Done" or "format" does not
+            // match.
+            if (CodeStringFunctions.StartsWithWord(strLine.TrimStart(), Keywords.If, false, true))
             {
                 return true;
             }
-            if (StringFunctions.StartsWith(strLine.TrimStart(), Keywords.Else))
+            if (CodeStringFunctions.StartsWithWord(strLine.TrimStart(), Keywords.Else, false, true))
             {
                 return true;
             }
-            if (StringFunctions.StartsWith(strLine.TrimStart(), Keywords.While))
+            if (CodeStringFunctions.StartsWithWord(strLine.TrimStart(), Keywords.While, false, true))
             {
                 return true;
             }
-            if (StringFunctions.StartsWith(strLine.TrimStart(), Keywords.Do))
+            if (CodeStringFunctions.StartsWithWord(strLine.TrimStart(), Keywords.Do, false, true))
             {
                 return true;
             }
-            if (StringFunctions.StartsWith(strLine.TrimStart(), Keywords.For))
+            if (CodeStringFunctions.StartsWithWord(strLine.TrimStart(), Keywords.For, false, true))
             {
                 return true;
             }
@@ -1696,12 +1700,13 @@ namespace ComponentConverter.AnonymousMethod
                 {
                     string strBaseType = eachBaseType.Trim();
 
-                    // For a class, the first base type that is not judged an interface becomes the
-                    // base class and is left out of the interface lists. bBaseClassProcessed is
-                    // set only once an interface is seen first, so after that no later entry can
-                    // become the base class.
+                    // For a class, the first base type, if it is not judged an interface, becomes
+                    // the base class and is left out of the interface lists. bBaseClassProcessed is
+                    // set once the first entry is seen, so after that no later entry can become
+                    // the base class.
                     if ((typeKind == TypeKindEnum.Class) && (bBaseClassProcessed == false))
                     {
+                        bBaseClassProcessed = true;
                         string strCheckType = strBaseType;
                         if (StringFunctions.EndsWith(strCheckType, '>'))
                         {
