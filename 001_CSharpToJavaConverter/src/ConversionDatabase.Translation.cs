@@ -334,7 +334,7 @@ internal static class CodeConversion {
 			// The length is inclusive of primaryExprIndex. For "f(x => x + 1);" the body is " x +
 			// 1" and originalStuff is ");".
 			string primaryExpr = line.Substring(opAssignIndex + 2, primaryExprIndex - opAssignIndex - 1);
-			int primaryExprIndexCache = line.IndexOf(primaryExpr);
+			int primaryExprIndexCache = opAssignIndex + 2;
 			string originalStuff;
 			if (primaryExprIndexCache + primaryExpr.Length < line.Length) {
 				originalStuff = line.Substring(primaryExprIndexCache + primaryExpr.Length);
