@@ -470,7 +470,7 @@ internal static partial class ConversionHelpers
 						}
 						// A following line starting with a comma or paren continues the call, so
 						// it is joined here and marked "ignore".
-						if (closeLine + 1 < lines.Count)
+						if (!notConvertible && closeLine + 1 < lines.Count)
 						{
 							string followingLine = lines[closeLine + 1].Trim();
 							if (followingLine.StartsWith(",") || followingLine.StartsWith(")"))
