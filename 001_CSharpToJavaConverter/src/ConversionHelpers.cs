@@ -322,9 +322,9 @@ internal static partial class ConversionHelpers
 				}
 			}
 
-			// This uses the original position, not the output length. If the first attribute was
-			// dropped, the next one gets a leading ", " in front of it.
-			if (i > 0)
+			// This uses the output length, not the original position, so a dropped first
+			// attribute leaves no leading ", " in front of the next one.
+			if (attributes.Length > 0)
 			{
 				attributes = attributes + ", ";
 			}
