@@ -350,9 +350,9 @@ internal static class ConversionSupport
 				continue;
 			}
 
-			// The separator depends on i rather than on how many attributes were kept. If the
-			// first attribute was filtered out, the output starts with ", ".
-			if (i > 0)
+			// The separator depends on how many attributes were kept, so filtered attributes do
+			// not leave a leading ", ".
+			if (attributes.Length > 0)
 			{
 				attributes += ", ";
 			}
