@@ -2209,8 +2209,8 @@ internal static partial class ConversionUtilities
                     string inputString = "";
 
                     // Collects the text from the opening tag up to the closing tag across the
-                    // following comment lines. Every line visited, including the one holding the
-                    // closing tag, is marked IgnoreLine.
+                    // following comment lines, up to the first code line. Every line visited before
+                    // it, including the one holding the closing tag, is marked IgnoreLine.
                     for (int k = i; k < lineCount; k++)
                     {
                         if (k == i || (lines[k].Trim().Length > 0 && lines[k].TrimStart().StartsWith("//", StringComparison.Ordinal)))
@@ -2263,6 +2263,10 @@ internal static partial class ConversionUtilities
                             {
                                 inputString += lines[k].Substring(indexOfStartSlash + "//".Length);
                             }
+                        }
+                        else if (lines[k].Trim().Length > 0)
+                        {
+                            break;
                         }
 
                         lines[k] = IgnoreLine;
