@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Text;
 
 internal static class ConvertCSharpToJava
@@ -2048,10 +2049,24 @@ internal static class ConvertCSharpToJava
 			}
 			else
 			{
-				_CSToJavaBackgroundWorker.RunWorkerAsync(request);
-				while (_CSToJavaBackgroundWorker.IsBusy)
+				Exception workerError = null;
+				RunWorkerCompletedEventHandler onCompleted = (sender, e) => workerError = e.Error;
+				_CSToJavaBackgroundWorker.RunWorkerCompleted += onCompleted;
+				try
 				{
-					AppUI.DoEvents();
+					_CSToJavaBackgroundWorker.RunWorkerAsync(request);
+					while (_CSToJavaBackgroundWorker.IsBusy)
+					{
+						AppUI.DoEvents();
+					}
+				}
+				finally
+				{
+					_CSToJavaBackgroundWorker.RunWorkerCompleted -= onCompleted;
+				}
+				if (workerError != null)
+				{
+					ExceptionDispatchInfo.Capture(workerError).Throw();
 				}
 			}
 			return request.Result;
