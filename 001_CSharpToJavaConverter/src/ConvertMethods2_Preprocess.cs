@@ -95,11 +95,11 @@ internal static class ConvertMethods2_Preprocess
             }
             ConvertMultilineComment(ref line, lineArray, ref lineNumber, ref multilineComment, ref xmlComment, out bool ignore);
 
+            // The converted text is written at the index of the processed line, before the step
+            // from GetBraceLevelValues is applied.
+            lineArray[braceLevel] = line;
             ErrorReporter.GetBraceLevelValues(lineArray, braceLevel, out int braceCount);
             braceLevel += braceCount;
-            // The converted text is written at the index after the step, so the step from
-            // GetBraceLevelValues decides which slot receives it.
-            lineArray[braceLevel] = line;
         }
     }
 
@@ -169,7 +169,7 @@ internal static class ConvertMethods2_Preprocess
                     }
                     else if (LineHelper.GetPreviousNonSpaceChar(line, beginMultilineIndex - 1) == '{')
                     {
-                        int openBraceIndex = StringHelper.IndexOf(line, '{', beginMultilineIndex);
+                        int openBraceIndex = line.LastIndexOf('{', beginMultilineIndex - 1);
                         string afterMultiline = line.Substring(beginMultilineIndex);
                         lineNumber++;
                         lineArray.Insert(lineNumber, LineHelper.GetIndentation(line) + "{");
@@ -277,15 +277,15 @@ internal static class ConvertMethods2_Preprocess
                                 if (lineArray != null)
                                 {
                                     // In a while loop the temporary must be set again at the end
-                                    // of each pass; when the body has its own closing brace, a new
-                                    // brace pair is added around the assignment.
+                                    // of each pass; when the body has no closing brace of its own, a
+                                    // new brace pair is added around the body and the assignment.
                                     if (isWhile)
                                     {
                                         int loopEndIndex = MethodsAndProperties.GetLoopEndIndex(lineArray, lineNumber, out bool hasClosingBrace);
                                         if (loopEndIndex > -1)
                                         {
                                             string assignment = LineHelper.Tab + ConversionConstants.Indent + tempVariable + " = " + left + ";";
-                                            if (hasClosingBrace)
+                                            if (!hasClosingBrace)
                                             {
                                                 lineArray.Insert(loopEndIndex, LineHelper.Tab + "{");
                                                 lineArray.Insert(loopEndIndex + 2, assignment);
