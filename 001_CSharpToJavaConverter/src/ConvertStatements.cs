@@ -110,17 +110,17 @@ internal static class ConvertStatements
 			}
 
 			bool cannotConvert;
-			// d1 is passed so that lines inserted after the current one move only the copy; d is
-			// then advanced by the added-line count so the rewritten text is written back to the
-			// right line.
+			// d1 is passed so that lines inserted after the current one move only the copy; the
+			// rewritten text is written back to line d before d is advanced by the added-line
+			// count.
 			convertMultilineComment(ref declaration, declarations, ref d1, ref inComment, ref preserveComment, ref prependWithEmptyQuotes, out cannotConvert);
 
 			int recurCount;
 			Conversion.GetAddedLineCount(declarations, d, out recurCount);
-			d += recurCount;
 
-			// The converted text goes back after the index has been moved past any inserted lines.
+			// The converted text goes back before the index is moved past any inserted lines.
 			declarations[d] = declaration;
+			d += recurCount;
 		}
 	}
 
@@ -465,7 +465,7 @@ internal static class ConvertStatements
 							int leftAnglePos = ContainerHelper.FindMatchingLeft(declaration, pos, ContainerType.Angle);
 							if (leftAnglePos > -1)
 							{
-								string cast = ConvertDataTypes.ConvertToJavaDataType(declaration.Substring(0, leftAnglePos));
+								string cast = ConvertDataTypes.ConvertToJavaDataType(ContainerHelper.SubstringBetween(declaration, leftAnglePos, pos).Trim());
 								if (TypeNames.IsValidJavaDataType(cast) || TypeNames.IsGenericParameterType(cast))
 									arrayElementType = ContainerHelper.SubstringBetween(declaration, leftAnglePos, pos).Trim();
 							}
