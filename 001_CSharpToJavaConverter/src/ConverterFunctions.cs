@@ -1414,7 +1414,7 @@ internal static class ConverterFunctions
 
 		// The debug trace file is written line by line during the pass and deleted when the pass
 		// ends.
-		if (z_a48.z_a52)
+		if (z_a48.z_a52 && outputPath.Length > 0)
 		{
 			System.IO.File.Delete(outputPath);
 		}
