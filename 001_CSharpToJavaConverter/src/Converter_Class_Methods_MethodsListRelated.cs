@@ -12,7 +12,7 @@ internal static partial class Converter_Class_Methods_MethodsListRelated
         // When the type argument is omitted and the value cannot be null, a statement semicolon is
         // inserted first. The rewrites below then see the statement boundary that Java needs.
         if (collectionTypeArgumentOmitted && !canBeNull)
-            CSharpToJavaConverter.InsertStatementSemicolon(code, prevCharPos, indexForEach);
+            code = CSharpToJavaConverter.InsertStatementSemicolon(code, prevCharPos, indexForEach);
 
         if (indexForEach < code.Length && Common.StartsWith(code.Substring(indexForEach), ".HasValue"))
         {
