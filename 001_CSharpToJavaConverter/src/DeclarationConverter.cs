@@ -1914,6 +1914,7 @@ internal static partial class DeclarationConverter
             bool matched = false;
             for (var i = 0; i < count; i++)
             {
+                matched = false;
                 string parameterName = parameters[i].z_a1276;
                 for (var j = 0; j < items.Length; j++)
                 {
@@ -1926,8 +1927,8 @@ internal static partial class DeclarationConverter
                         break;
                     }
                 }
-                // matched is never reset, so after the first name match no later parameter falls
-                // back to a positional argument or a default.
+                // matched is reset for each parameter, so one without a name match falls back to
+                // a positional argument or a default.
                 if (!matched)
                 {
                     if (items.Length > i)
