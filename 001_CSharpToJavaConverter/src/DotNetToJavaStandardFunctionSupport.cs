@@ -214,9 +214,8 @@ internal static partial class DotNetToJavaStandardFunctionSupport
                             else if(trimmedWithoutSemicolons == "System.Threading.Monitor.PulseAll(" + inParenthesesWithoutWhiteSpace + ")" || trimmedWithoutSemicolons == "Monitor.PulseAll(" + inParenthesesWithoutWhiteSpace + ")")
                                 convertedLine = Utilities.LeadingWhitespace(convertedLine) + inParentheses + ".notifyAll()";
                         }
-                        // The rebuilt line ends without a semicolon. One is added here, but only
-                        // when pass-by-modifier conversion is on.
-                        if(ConversionOptions.PassByModifierConversion != PassByModifierConversionEnum.None && !StringHelper.EndsWith(convertedLine, ';'))
+                        // The rebuilt line ends without a semicolon. One is added here.
+                        if(!StringHelper.EndsWith(convertedLine, ';'))
                             convertedLine = convertedLine + ";";
                     }
                 }
@@ -276,7 +275,7 @@ internal static partial class DotNetToJavaStandardFunctionSupport
         {
             pStart = StringHelper.LastIndexOf(convertedLine, '(', startIndex);
             pEnd = StringHelper.IndexOf(convertedLine, ')', nextSearchStartIndex);
-            string cast = StandardHelpers.NormalizePrimitiveWrapperClassName(convertedLine.Substring(0, pStart));
+            string cast = StandardHelpers.NormalizePrimitiveWrapperClassName(GetTermBefore(convertedLine, pStart));
             if(cast == "java.math.BigDecimal.Floor")
             {
                 int castStart = StringHelper.LastIndexOfTerm(convertedLine, cast, pStart);
@@ -695,5 +694,13 @@ internal static partial class DotNetToJavaStandardFunctionSupport
             return;
         else
             MethodConversion.ConvertMethodName(ref convertedLine, memberNameStart, "IsPrimitive", "isPrimitive()");
+    }
+
+    private static string GetTermBefore(string line, int end)
+    {
+        int start = end;
+        while(start > 0 && (char.IsLetterOrDigit(line[start - 1]) || line[start - 1] == '_' || line[start - 1] == '.' || line[start - 1] == '@'))
+            start--;
+        return line.Substring(start, end - start);
     }
 }
