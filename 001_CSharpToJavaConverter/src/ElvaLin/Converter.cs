@@ -90,9 +90,9 @@ namespace ElvaLin
             this.IsConstructor = isConstructor;
             this.IsStatic = isStatic;
             this.ImplementsPresent = implementsPresent;
-            // The priority qualifier lookup receives CodeElementName for both arguments, and that
-            // value comes from the namespaceName parameter.
-            this.PriorityQualifierItems = ElvaLin.PriorityQualifiers.GetPriorityQualifierItems(this.CodeElementName, this.CodeElementName);
+            // The priority qualifier lookup receives CodeElementName, which comes from the
+            // namespaceName parameter, and the class name.
+            this.PriorityQualifierItems = ElvaLin.PriorityQualifiers.GetPriorityQualifierItems(this.CodeElementName, this.ClassName);
             this.TypePriorityQualifications = typePriorityQualifications;
 
             HashSet<TypeReference> baseTypes;
@@ -132,6 +132,7 @@ namespace ElvaLin
                 // lists and sets leave this item's collections unchanged.
                 CSharpContextItem item = (CSharpContextItem)this.MemberwiseClone();
                 item.PriorityQualifierItems = ElvaLin.CloneHelper.Clone<PriorityQualifierItem>(this.PriorityQualifierItems, null);
+                item.MethodAmbiguityItems = ElvaLin.CloneHelper.Clone<MethodAmbiguityItem>(this.MethodAmbiguityItems, null);
                 item.TypePriorityQualifications = ElvaLin.CloneHelper.Clone<string>(this.TypePriorityQualifications, null);
                 item.NodesHavingContextType = ElvaLin.CloneHelper.Clone<Node>(this.NodesHavingContextType, null);
                 return item;
