@@ -18,7 +18,8 @@ internal static class ExpressionTypes
 	/// </summary>
 	private static readonly char[] BinaryOperators = new char[] {'-', '+', '/', '*', '&', '|', '^', '%'};
 	/// <summary>
-	/// These caches are shared, unsynchronised Dictionary instances keyed on the expression text,
+	/// These caches are shared, unsynchronised Dictionary instances keyed on the source and target
+	/// languages and the expression text,
 	/// and nothing here ever clears them. Their results depend on the language settings and the
 	/// variables in effect when each entry was first written.
 	/// </summary>
@@ -390,6 +391,10 @@ internal static class ExpressionTypes
 					{
 						widestType = PrimitiveType.Int;
 					}
+				}
+				else if (operandType == PrimitiveType.SByte || operandType == PrimitiveType.Short || operandType == PrimitiveType.Int)
+				{
+					widestType = PrimitiveType.Long;
 				}
 			}
 		}
@@ -1193,10 +1198,10 @@ internal static class ExpressionTypes
 		if (expression.Length == 0)
 			return false;
 
-		// The cache key is the trimmed expression taken before the parentheses, unary signs and
-		// increment suffixes are removed. As a result "(x)" and "x" are cached under separate
-		// keys.
-		string cacheKey = expression;
+		// The cache key is the source and target languages plus the trimmed expression taken
+		// before the parentheses, unary signs and increment suffixes are removed. As a result "(x)"
+		// and "x" are cached under separate keys.
+		string cacheKey = ConversionSettings.SourceLanguage + "|" + ConversionSettings.TargetLanguage + "|" + expression;
 		bool inSimpleTypeCache = false;
 
 		// A cached null only means the simple inference failed earlier. The code must still go on
