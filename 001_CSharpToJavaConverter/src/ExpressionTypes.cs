@@ -610,6 +610,10 @@ internal static partial class ExpressionTypes
 								widestType = PrimitiveType.Int;
 							}
 						}
+						else if (type == PrimitiveType.SByte || type == PrimitiveType.Short || type == PrimitiveType.Int)
+						{
+							widestType = PrimitiveType.Long;
+						}
 					}
 				}
 			}
@@ -2679,7 +2683,7 @@ internal static partial class ExpressionTypes
 		}
 		else if (target == PrimitiveType.UnsignedInt)
 		{
-			if (source == PrimitiveType.Int || source == PrimitiveType.Long || source == PrimitiveType.UnsignedLong)
+			if (source == PrimitiveType.Int || source == PrimitiveType.Long || source == PrimitiveType.UnsignedLong || source == PrimitiveType.Short || source == PrimitiveType.SByte)
 			{
 				return false;
 			}
