@@ -1228,7 +1228,7 @@ internal static class FileProcessing {
         }
         // The log file is deleted once the pass completes, so it remains on disk only if the pass
         // stops early.
-        if (DebugSettings.WritePassLogs) {
+        if (DebugSettings.WritePassLogs && logFile.Length > 0) {
             System.IO.File.Delete(logFile);
         }
         extraImports = "";
