@@ -623,7 +623,7 @@ static class General
             }
             string numberAsString = numberAsProperty.ToString().Trim();
             double doubleResult;
-            if (double.TryParse(numberAsString, NumberStyles.Any, CultureInfo.CurrentCulture, out doubleResult))
+            if (double.TryParse(numberAsString, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleResult))
             {
                 return doubleResult;
             }
@@ -1528,6 +1528,10 @@ static class General
                                 content += lines[j].Substring(commentOffset + "//".Length);
                             }
                         }
+                        else
+                        {
+                            break;
+                        }
                         lines[j] = IGNORE_CODE;
                     }
                     ConversionProgress.Step();
@@ -1659,7 +1663,7 @@ static class General
             if (closesAfterOneStatement && lines[index + 1].Trim() == "{" && statement != "}" && statement.Length > 0 && !statement.StartsWith("//", StringComparison.Ordinal))
             {
                 lines[index + 1] = IGNORE_CODE;
-                if (trimmedLine.StartsWith("do", StringComparison.Ordinal))
+                if (trimmedLine.StartsWith("do", StringComparison.Ordinal) && lines[index + 3].Trim().StartsWith("} while", StringComparison.Ordinal))
                 {
                     string closingLine = lines[index + 3];
                     TangibleStringBuilder.Replace(ref closingLine, "} while", "while", false);
