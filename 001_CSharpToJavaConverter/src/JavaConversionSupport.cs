@@ -237,9 +237,9 @@ internal static class JavaConversionSupport
                         isNonSerialized = true;
                         continue;
                 }
-                // The separator depends on the index and not on what has already been added. If
-                // the first attribute was removed, the text can therefore begin with ", ".
-                if (i > 0)
+                // The separator depends on what has already been added, so the text never begins
+                // with ", " even if the first attribute was removed.
+                if (attributes.Length > 0)
                     attributes += ", ";
                 attributes += part;
             }
@@ -280,9 +280,10 @@ internal static class JavaConversionSupport
             if (blocks.Count == 0)
                 return;
 
-            // Once firstPass is false, the next iteration goes straight to the break, so only a
-            // single further block is examined.
-            if (firstPass)
+            // The queue holds one entry per popped block, so once two blocks have been examined
+            // the next iteration goes straight to the break, and only a single further block is
+            // examined.
+            if (visitedBlocks.Count < 2)
             {
                 _g1718 entry = new _g1718();
                 visitedBlocks.Enqueue(entry);
@@ -290,8 +291,8 @@ internal static class JavaConversionSupport
                 _g1722 block = blocks.Pop();
 
                 bool keepSearching;
-                // The conditional expression always passes reprocessing here, because this call
-                // sits inside the firstPass branch.
+                // The conditional expression passes reprocessing on the first pass only; the
+                // further block is checked with false.
                 CheckBlock(block, lines, index, (!firstPass ? false : reprocessing), out keepSearching, out inClass, out inStruct, out inMethod, out inEnum, out inInterface, out inNamespace, ref checkEnum, ref checkInterface);
 
                 // The entry is filled in after the check, and it was enqueued before the pop. The
