@@ -162,7 +162,7 @@ namespace JavaConverter
                     // ones are ignored.
                     if (!typesByIndex.ContainsKey(indexes.TypeIndex))
                     {
-                        string typeText = elementType.Length > 0 ? argumentTypeName + "<" + elementType + ">" : argumentTypeName;
+                        string typeText = argumentGenericArgs.Length > 0 ? argumentTypeName + argumentGenericArgs : argumentTypeName;
                         // If the parameter is declared with its own suffix, for example as an
                         // array of T, the argument's suffix already belongs to that declaration
                         // and is not copied into T.
