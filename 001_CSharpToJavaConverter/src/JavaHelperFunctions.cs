@@ -1559,8 +1559,8 @@ internal static class JavaHelperFunctions
         Support.ReplaceKeyword(ref lineOfCode, "Short.MaxValue", "Short.MAX_VALUE", true, false, true);
         Support.ReplaceKeyword(ref lineOfCode, "Byte.MinValue", "Byte.MIN_VALUE", true, false, true);
         Support.ReplaceKeyword(ref lineOfCode, "Character.MinValue", "Character.MIN_VALUE", true, false, true);
-        Support.ReplaceKeyword(ref lineOfCode, "Double.MinValue", "Double.MIN_VALUE", true, false, true);
-        Support.ReplaceKeyword(ref lineOfCode, "Float.MinValue", "Float.MIN_VALUE", true, false, true);
+        Support.ReplaceKeyword(ref lineOfCode, "Double.MinValue", "(-Double.MAX_VALUE)", true, false, true);
+        Support.ReplaceKeyword(ref lineOfCode, "Float.MinValue", "(-Float.MAX_VALUE)", true, false, true);
         Support.ReplaceKeyword(ref lineOfCode, "Integer.MinValue", "Integer.MIN_VALUE", true, false, true);
         Support.ReplaceKeyword(ref lineOfCode, "Long.MinValue", "Long.MIN_VALUE", true, false, true);
         Support.ReplaceKeyword(ref lineOfCode, "Short.MinValue", "Short.MIN_VALUE", true, false, true);
@@ -1654,7 +1654,7 @@ internal static class JavaHelperFunctions
             case "Boolean":
                 return "false";
             case "Double":
-                return "0";
+                return "0D";
             case "Byte":
                 return "0";
             case "Character":
@@ -1664,7 +1664,7 @@ internal static class JavaHelperFunctions
             case "Integer":
                 return "0";
             case "Long":
-                return "0";
+                return "0L";
             default:
                 return "";
         }
