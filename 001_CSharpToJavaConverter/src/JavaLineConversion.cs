@@ -401,7 +401,7 @@ internal static partial class JavaLineConversion
 					{
 						if (uintIntValue > int.MaxValue)
 						{
-							literal = "(int)" + literal;
+							literal = "(int)" + literal + "L";
 							return true;
 						}
 					}
@@ -423,7 +423,7 @@ internal static partial class JavaLineConversion
 					{
 						if (ulongIntValue > long.MaxValue)
 						{
-							literal = "(long)" + literal;
+							literal = "(long)" + unchecked((long)ulongIntValue).ToString(CultureInfo.InvariantCulture) + "L";
 							return true;
 						}
 					}
