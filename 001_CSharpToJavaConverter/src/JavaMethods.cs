@@ -661,6 +661,9 @@ internal static partial class JavaMethods
                 Int32 OpenBracketIndex = SourceString.IndexOf('(', SearchStartIndex);
                 Int32 CloseBracketIndex = BracketHelper.FindClosingBracket(SourceString, OpenBracketIndex, eChar.Round);
                 
+                if (CloseBracketIndex == -1)
+                    continue;
+
                 String SourceInBrackets = BracketHelper.GetSourceInBrackets(SourceString, OpenBracketIndex, CloseBracketIndex).Trim();
                 if (SourceInBrackets.Length == 0)
                     continue;
