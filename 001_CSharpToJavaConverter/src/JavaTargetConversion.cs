@@ -787,8 +787,8 @@ internal static class JavaTargetConversion
 				string[] argumentList = z_a649.z_a699(arguments, ',');
 
 				// Remove(pos, 1) maps to deleteCharAt. Other Remove calls keep their arguments and
-				// become delete. Java's delete takes an end index rather than a count, so it is
-				// only renamed here.
+				// become delete. Java's delete takes an end index rather than a count, so the
+				// second argument becomes the start plus the count.
 				if ((argumentList.Length == 2) && (argumentList[1].Trim() == "1"))
 				{
 					string position = argumentList[0].Trim();
@@ -798,6 +798,13 @@ internal static class JavaTargetConversion
 					z_a649.z_a689(ref line, memberIndex, (1 + closeIndex) - memberIndex, ".deleteCharAt(" + position + ")");
 
 					return;
+				}
+
+				if (argumentList.Length == 2)
+				{
+					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+
+					z_a649.z_a689(ref line, openIndex + 1, (closeIndex - openIndex) - 1, argumentList[0].Trim() + ", " + argumentList[0].Trim() + " + " + argumentList[1].Trim());
 				}
 
 				z_a649.z_a689(ref line, memberIndex, ".Remove".Length, ".delete");
@@ -1059,7 +1066,7 @@ internal static class JavaTargetConversion
 			// wrapper + ")" replaces "(" + primitive + ")", which adds one character plus the
 			// difference in name lengths. The inserted ")." + method lies after endIndex and so
 			// does not move startIndex.
-			startIndex = startIndex + (valueMethod.Length + (wrapperType.Length - primitiveType.Length));
+			startIndex = startIndex + (1 + (wrapperType.Length - primitiveType.Length));
 			endIndex = endIndex + (startIndex - oldStartIndex);
 		}
 		else if (line.Contains("Monitor.") && (!skipMonitorCalls))
@@ -1668,7 +1675,8 @@ internal static class JavaTargetConversion
 				// showConfirmDialog takes a parent component first. When the .NET call has no
 				// owner argument, null is added, and the argument position checks below tell owner
 				// and caption forms apart.
-				newArguments = "null, " + argumentList[0].Trim();
+				newArguments = "null, " + argumentList[0].Trim() + ", \"\"";
+				newArguments += ", JOptionPane.DEFAULT_OPTION";
 				break;
 			case 2:
 
@@ -1980,7 +1988,7 @@ internal static class JavaTargetConversion
 
 		int openIndex = -1;
 
-		while ((openIndex = text.IndexOf("{", 0)) > -1)
+		while ((openIndex = text.IndexOf("{", openIndex + 1)) > -1)
 		{
 			//if literal '{', do not count as a .NET indexed expression
 			if (text[openIndex + 1] == '{')
@@ -2005,9 +2013,9 @@ internal static class JavaTargetConversion
 			int argumentIndex = -1;
 			bool foundIndex = false;
 			int indexEnd = -1;
-			// Reads the leading argument index: digits up to a ',' (alignment follows) or up to
-			// the end of the item. For "{1,-8:F2}" the index is 1 and the item left over is
-			// "-8:F2".
+			// Reads the leading argument index: digits up to a ',' (alignment follows), a ':'
+			// (kept, format follows) or up to the end of the item. For "{1,-8:F2}" the index is 1
+			// and the item left over is "-8:F2".
 			for (int i = 0; i < item.Length; i++)
 			{
 				if (!char.IsWhiteSpace(item[i]))
@@ -2021,7 +2029,7 @@ internal static class JavaTargetConversion
 						foundIndex = true;
 						indexEnd = i;
 					}
-					else if (item[i] == ',')
+					else if ((item[i] == ',') || (item[i] == ':'))
 					{
 						foundIndex = true;
 						indexEnd = i - 1;
@@ -2034,7 +2042,7 @@ internal static class JavaTargetConversion
 					if (foundIndex)
 					{
 						argumentIndex = z_a779.z_a809(item.Substring(0, indexEnd + 1));
-						item = item.Remove(0, i + 1);
+						item = item.Remove(0, (item[i] == ':') ? i : i + 1);
 						break;
 					}
 				}
@@ -2139,11 +2147,11 @@ internal static class JavaTargetConversion
 				}
 			}
 
-			// For integer and hex conversions, a width of "0" followed by a precision means zero
-			// padding: "{0:D5}"-style input ends up with width "05", so "%1$05d".
+			// For integer and hex conversions, a precision with no width (or a width of "0") means
+			// zero padding: "{0:D5}"-style input ends up with width "05", so "%1$05d".
 			if ((conversion == 'd') || (conversion == 'x') || (conversion == 'X'))
 			{
-				if (width == "0")
+				if ((width == "0") || (width.Length == 0))
 				{
 					if (precision.Length > 0)
 					{
@@ -2161,6 +2169,8 @@ internal static class JavaTargetConversion
 
 			z_a649.z_a689(ref text, openIndex, (1 + closeIndex) - openIndex, specifier);
 		}
+
+		text = text.Replace("}}", "}");
 
 		return "\"" + text + "\"";
 	}
@@ -3809,7 +3819,7 @@ internal static class JavaTargetConversion
 
 			string operand = z_a649.z_a678(line, operatorIndex, false).Trim();
 
-			if (operand.Length > 0)
+			if ((operand.Length > 0) && (operand != "null"))
 			{
 				int operandIndex = line.LastIndexOf(operand, operatorIndex);
 
