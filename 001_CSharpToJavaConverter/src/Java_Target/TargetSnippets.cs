@@ -654,7 +654,16 @@ namespace Java_Target
 				return;
 			}
 			string methodName = overloadedOperator.ToString();
-			code = code.Replace(Keywords.Operator + " " + GetOperatorSymbol(overloadedOperator), methodName);
+			string symbol = GetOperatorSymbol(overloadedOperator);
+			if (SourceSettings.Language == SourceLanguage.VBCode)
+			{
+				StringHelper.ReplaceWord(ref code, StringHelper.ToVbCase(Keywords.Operator), Keywords.Operator, false, false, true);
+				if (overloadedOperator == OverloadableOperator.OpEquality && !code.Contains(Keywords.Operator + " =="))
+				{
+					symbol = "=";
+				}
+			}
+			code = code.Replace(Keywords.Operator + " " + symbol, methodName);
 		}
 
 		/// <summary>
@@ -944,7 +953,7 @@ namespace Java_Target
 					// A bare "catch" catches everything; it becomes a typed catch of
 					// java.lang.Exception with a generated name. Names are e, e2, e3 and so on,
 					// numbered by how many such catches this block has had so far.
-					if (line == Keywords.Catch)
+					if (line == Keywords.Catch || (isVb && string.Equals(line, Keywords.Catch, StringComparison.OrdinalIgnoreCase)))
 					{
 						catchCount++;
 						string variableName;
@@ -1025,7 +1034,7 @@ namespace Java_Target
 					{
 						// Only the exact text "throw;" is a rethrow; throw statements with an
 						// expression are left as they are.
-						if (line == "throw;")
+						if (line == "throw;" || (isVb && string.Equals(line, "throw", StringComparison.OrdinalIgnoreCase)))
 						{
 							if (catches.Count > 0)
 							{
@@ -1604,17 +1613,17 @@ namespace Java_Target
 			ConvertUnsignedParseMethods(ref code);
 			if (TargetSettings.IsDotNetOutput)
 			{
+				StringHelper.ReplaceWord(ref code, "SByte", "System.SByte", true, false, true);
 				StringHelper.ReplaceWord(ref code, "sbyte.", "System.SByte.", true, false, true);
 				StringHelper.ReplaceWord(ref code, "uint.", "System.UInt32.", true, false, true);
 				StringHelper.ReplaceWord(ref code, "ulong.", "System.UInt64.", true, false, true);
 				StringHelper.ReplaceWord(ref code, "ushort.", "System.UInt16.", true, false, true);
-				// The names followed by a dot are handled before the bare names, so member
-				// accesses are rewritten only once.
+				// The lowercase names followed by a dot are handled before the bare lowercase
+				// names, so member accesses are rewritten only once.
 				StringHelper.ReplaceWord(ref code, "sbyte", "System.SByte", true, false, true);
 				StringHelper.ReplaceWord(ref code, "uint", "System.UInt32", true, false, true);
 				StringHelper.ReplaceWord(ref code, "ulong", "System.UInt64", true, false, true);
 				StringHelper.ReplaceWord(ref code, "ushort", "System.UInt16", true, false, true);
-				StringHelper.ReplaceWord(ref code, "SByte", "System.SByte", true, false, true);
 				StringHelper.ReplaceWord(ref code, "UInteger", "System.UInt32", true, false, true);
 				StringHelper.ReplaceWord(ref code, "ULong", "System.UInt64", true, false, true);
 				StringHelper.ReplaceWord(ref code, "UShort", "System.UInt16", true, false, true);
@@ -2514,7 +2523,7 @@ namespace Java_Target
 				case "java.math.BigDecimal":
 					return "new java.math.BigDecimal(0)";
 				case "java.math.BigInteger":
-					return "new java.math.BigInteger(0)";
+					return "java.math.BigInteger.ZERO";
 				case "float":
 					return "0F";
 				case "char":
@@ -3135,6 +3144,7 @@ namespace Java_Target
 								if (ProjectTypes.IsProjectType(typeName, ProjectSettings.RootNamespace + "." + childNamespace, out _))
 								{
 									StringHelper.ReplaceRange(ref code, index, childNamespace.Length, ProjectSettings.RootNamespace + "." + childNamespace);
+									index += ProjectSettings.RootNamespace.Length + 1;
 								}
 							}
 						}
@@ -3197,6 +3207,10 @@ namespace Java_Target
 								StringHelper.ReplaceRange(ref code, index, packageName.Length, packageName.ToLower());
 							else if (JavaTargetCommonOptions.PackagesPrefix.Length > 0)
 								StringHelper.ReplaceRange(ref code, index, packageName.Length, JavaTargetCommonOptions.PackagesPrefix + "." + packageName);
+							if (JavaTargetCommonOptions.PackagesPrefix.Length > 0)
+							{
+								index += JavaTargetCommonOptions.PackagesPrefix.Length + 1;
+							}
 						}
 					}
 				}
