@@ -148,9 +148,9 @@ internal static class LanguageSettings
 				return "long";
 			case "object":
 				return "Object";
-			// These names are returned unchanged even though Java has no such primitives.
+			// Java's byte is already signed, so sbyte maps to byte.
 			case "sbyte":
-				return "sbyte";
+				return "byte";
 			case "short":
 				return "short";
 			case "string":
