@@ -258,7 +258,7 @@ internal static partial class LibraryCallConversion
                 {
                     // Only a single-argument call is converted; the argument is inserted untrimmed
                     // of its inner spaces, which does not change the Java result.
-                    TextHelper.ReplaceRange(ref code, rootedIndex, 1 + rootedClose - rootedIndex, "java.nio.file.Paths.get(" + rootedArguments + ").getParent() != null");
+                    TextHelper.ReplaceRange(ref code, rootedIndex, 1 + rootedClose - rootedIndex, "java.nio.file.Paths.get(" + rootedArguments + ").getRoot() != null");
                 }
             }
         }
