@@ -88,8 +88,8 @@ internal static partial class LibraryConverter
                 {
                     if (!isExprStmt && paramsSplit[2].Trim() == "MessageBoxButtons.OK")
                     {
-                        optionPaneConversion = paramsSplit[0].Trim() + ", " + paramsSplit[1].Trim();
-                        equivIsMessageBox = true; // MessageBox.Show(a, b, MessageBoxButtons.OK) ; --> JOptionPane.showMessageDialog(a, b)
+                        optionPaneConversion = "null, " + paramsSplit[0].Trim() + ", " + paramsSplit[1].Trim() + ", JOptionPane.PLAIN_MESSAGE";
+                        equivIsMessageBox = true; // MessageBox.Show(a, b, MessageBoxButtons.OK) ; --> JOptionPane.showMessageDialog(null, a, b, JOptionPane.PLAIN_MESSAGE)
                     }
                     else
                     {
@@ -475,7 +475,7 @@ internal static partial class LibraryConverter
             bool doneWithArgNum = false;
 
             int parseStart = -1; // Has an initial value so we can tell if there was a number before the comma or not.
-            // Reads an argument number only when it ends at a comma or at the closing brace. For
+            // Reads an argument number only when it ends at a comma, a colon or the closing brace. For
             // "0,-10:F2" this gives argNum 0 and leaves "-10:F2", which the next loop turns into
             // "%1$-10.2f". Any other character stops the scan, leaving argNum at -1 and tempParams
             // untouched.
@@ -492,7 +492,7 @@ internal static partial class LibraryConverter
                         parseStart = argCount;
                     }
                 }
-                else if (tempParams[argCount] == ',')
+                else if (tempParams[argCount] == ',' || tempParams[argCount] == ':')
                 {
                     doneWithArgNum = true;
                     // parseStart points at the last character before the comma, so the parsed text
@@ -505,7 +505,7 @@ internal static partial class LibraryConverter
                 if (doneWithArgNum)
                 {
                     argNum = _g1008._g1017(tempParams.Substring(0, parseStart + 1));
-                    tempParams = tempParams.Remove(0, argCount + 1);
+                    tempParams = tempParams.Remove(0, tempParams[argCount] == ':' ? argCount : argCount + 1);
                     break;
                 }
             }
@@ -624,9 +624,10 @@ internal static partial class LibraryConverter
             else
             {
                 // Java rejects a precision on the d, x and X conversions, so the digit count moves
-                // into a zero-padded width: precision "5" with width "0" gives "%05d". A bare "0"
-                // width with no precision is dropped, since Java needs a width after the 0 flag.
-                if ((numberFormatChar == 'd' || numberFormatChar == 'x' || numberFormatChar == 'X') && width == "0")
+                // into a zero-padded width: precision "5" with no width, or width "0", gives "%05d".
+                // A bare "0" width with no precision is dropped, since Java needs a width after
+                // the 0 flag.
+                if ((numberFormatChar == 'd' || numberFormatChar == 'x' || numberFormatChar == 'X') && (width == "0" || width.Length == 0))
                 {
                     if (precision.Length > 0)
                     {
@@ -725,7 +726,7 @@ internal static partial class LibraryConverter
                 string[] paramsSplit = _g1363._g1397(categoryParams, ',');
                 // Only the single-argument form is renamed; the (string, index) overload is left.
                 if (paramsSplit.Length == 1)
-                    _g1363._g1391(ref code, categoryPos, "char.GetUnicodeCategory".Length, "char.getType");
+                    _g1363._g1391(ref code, categoryPos, "char.GetUnicodeCategory".Length, "Character.getType");
             }
         }
 
