@@ -894,6 +894,10 @@ static class LineClassifier
 			if (_a1352._a1369 == _a0.VBCode && _a987._a1039(line, "(Of ", parenIndex) == parenIndex)
 			{
 				int closeIndex = _a987._a1047(line, parenIndex, _a986.Round);
+				if (closeIndex == -1)
+				{
+					return -1;
+				}
 				parenIndex = closeIndex;
 				continue;
 			}
