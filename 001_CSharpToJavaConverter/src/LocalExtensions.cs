@@ -310,9 +310,8 @@ internal static class LocalExtensions
                             index = index + 1;
                             lines.Insert(index, StringHelper.GetIndentation(line) + comment);
                             line = line.Substring(0, braceIndex).TrimEnd();
-                            // The comment was moved to its own line, which does not yet start with
-                            // "//", so the next line must be read as being inside the comment
-                            // again.
+                            // The brace and the comment are read next as lines of their own; the
+                            // comment line, still starting with "/*", opens the comment again.
                             inBlockComment = false;
                             return;
                         }
@@ -1034,7 +1033,7 @@ internal static class LocalExtensions
                 return;
             }
 
-            if (position >= line.Length)
+            if (position < 0 || position >= line.Length)
                 break;
             searchFrom = position;
         }
@@ -1365,6 +1364,7 @@ internal static class LocalExtensions
         string endifDirective = "#endif";
         var branchLines = new List<int>();
         var joinedBranches = new List<bool>();
+        var tailLines = new List<int>();
         bool hasElse = false;
         bool stabilized = false;
         int depth = 0;
@@ -1383,6 +1383,7 @@ internal static class LocalExtensions
                 {
                     branchLines.Add(i);
                     joinedBranches.Add(false);
+                    tailLines.Add(-1);
                     // The last code line before a branch marker is the tail of that branch;
                     // stabilizeLine decides whether it is incomplete and must be joined with the
                     // line after #endif.
@@ -1412,6 +1413,7 @@ internal static class LocalExtensions
                                     {
                                         stabilized = true;
                                         joinedBranches[joinedBranches.Count - 1] = true;
+                                        tailLines[tailLines.Count - 1] = previous;
                                     }
                                 }
                             }
@@ -1456,15 +1458,15 @@ internal static class LocalExtensions
                         {
                             if (joinedBranches[k])
                             {
-                                // branchLines[k] - 1 is the line just above the marker; a joined
+                                // tailLines[k] is the last code line above the marker; a joined
                                 // branch gets the moved text appended there, and its trailing
                                 // comment is put back after it.
-                                string branchLine = lines[branchLines[k] - 1].TrimEnd('\r');
+                                string branchLine = lines[tailLines[k]].TrimEnd('\r');
                                 string comment;
                                 LineHelper.SplitTrailingComment(ref branchLine, out comment);
-                                lines[branchLines[k] - 1] = branchLine + " " + movedLine.TrimStart();
+                                lines[tailLines[k]] = branchLine + " " + movedLine.TrimStart();
                                 if (comment.Length > 0)
-                                    lines[branchLines[k] - 1] = lines[branchLines[k] - 1] + " " + ConversionSettings.CommentMarker + comment;
+                                    lines[tailLines[k]] = lines[tailLines[k]] + " " + ConversionSettings.CommentMarker + comment;
                             }
                             else
                             {
@@ -1661,12 +1663,11 @@ internal static class LocalExtensions
 
     /// <summary>
     /// Looks at the first non-space character after the two-character token at index. Trailing
-    /// spaces alone after the token would make Trim leave an empty string, and [0] would then
-    /// throw.
+    /// spaces alone after the token are treated like the end of the line.
     /// </summary>
     internal static void CheckFollowingCharacter(string line, int index, out bool identifierFollows, out bool otherFollows)
     {
-        if (index + 2 >= line.Length)
+        if (index + 2 >= line.Length || line.Substring(index + 2).Trim().Length == 0)
         {
             otherFollows = true;
             identifierFollows = false;
