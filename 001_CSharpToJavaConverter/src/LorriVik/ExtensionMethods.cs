@@ -130,8 +130,8 @@ namespace LorriVik {
 
         [System.Diagnostics.DebuggerStepThrough()]
         internal static int LastIndexOf(this String inputString, char c, int offset) {
-            // An offset equal to the length passes this check and reaches LastIndexOf unchanged.
-            if (inputString.Length < offset) {
+            // An offset at or past the end gives -1 instead of an exception.
+            if (inputString.Length <= offset) {
                 return -1;
             }
 
