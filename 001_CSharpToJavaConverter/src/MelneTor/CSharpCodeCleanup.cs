@@ -1402,7 +1402,7 @@ namespace MelneTor
 
 						// The "\r" and "\n" escapes inserted by the line joining are left as they
 						// are; every other backslash is doubled.
-						if (backslashIndex + 1 >= line.Length || (line[backslashIndex + 1] != 'r' && line[backslashIndex + 1] != 'n'))
+						if (!IsJoinedLineBreak(line, backslashIndex))
 						{
 							z_a649.z_a689(ref line, backslashIndex, 1, "\\\\");
 							// Doubling a backslash adds one character, so the closing quote moves
@@ -1498,6 +1498,23 @@ namespace MelneTor
 			// Removes the empty concatenations left behind when a joined line starts or ends right
 			// at a quote.
 			z_a649.z_a690(ref line, "+ \"\" +", "+", true, false, true);
+		}
+
+		/// <summary>
+		/// Returns whether the backslash at the given index belongs to a "\r\n" segment inserted
+		/// when the lines of a verbatim string were joined.
+		/// </summary>
+		private static bool IsJoinedLineBreak(string line, int backslashIndex)
+		{
+			string segment = "\" + \"\\r\\n\" + \"";
+			int offset = segment.IndexOf('\\');
+			if (backslashIndex + 1 < line.Length && line[backslashIndex + 1] == 'n')
+			{
+				offset = segment.LastIndexOf('\\');
+			}
+
+			int segmentStart = backslashIndex - offset;
+			return segmentStart >= 0 && segmentStart + segment.Length <= line.Length && string.CompareOrdinal(line, segmentStart, segment, 0, segment.Length) == 0;
 		}
 
 		/// <summary>
