@@ -665,9 +665,9 @@ internal static partial class MemberConversion
 
         if (ConversionSettings.SourceLanguage == CodeLanguage.VBCode)
         {
-            // In VB, returns false when the text before the bracket is exactly the object
+            // In VB, returns false unless the text before the bracket is exactly the object
             // instance.
-            if (code.Substring(0, bracketIndex).Trim() == objectInstance)
+            if (code.Substring(0, bracketIndex).Trim() != objectInstance)
                 return false;
         }
 
