@@ -762,7 +762,7 @@ internal static partial class MemberConversions
 					string count = argumentList[1].Trim();
 					string toIndex;
 					LiteralKind fromKind, countKind;
-					// RemoveRange takes (start, count) while Java removeRange takes (from, to), so
+					// RemoveRange takes (start, count) while Java subList takes (from, to), so
 					// to = count + start. Two int literals are added up front, e.g. (2, 3) becomes
 					// (2, 5); otherwise the sum is written out.
 					if (LiteralParser.TryGetLiteralKind(fromIndex, out fromKind) && fromKind == LiteralKind.Int && LiteralParser.TryGetLiteralKind(count, out countKind) && countKind == LiteralKind.Int)
@@ -777,10 +777,9 @@ internal static partial class MemberConversions
 
 					string newArguments = fromIndex + ", " + toIndex;
 					int closeIndex = BracketMatcher.FindClosing(line, openIndex, BracketType.Round);
-					// The arguments are replaced before the name. The name is the same length in
-					// both forms, so openIndex stays valid for this edit.
-					LineEditor.ReplaceRange(ref line, openIndex + 1, closeIndex - openIndex - 1, newArguments);
-					LineEditor.ReplaceRange(ref line, endIndex, ".RemoveRange".Length, ".removeRange");
+					// The whole call from the dot through the closing parenthesis is replaced by a
+					// cleared sub-list view over the same range.
+					LineEditor.ReplaceRange(ref line, endIndex, 1 + closeIndex - endIndex, ".subList(" + newArguments + ").clear()");
 				}
 			}
 		}
