@@ -143,7 +143,7 @@ internal static class MemberTracker
 	internal static void ConvertOuterClassStaticMethodCalls(ref string line, StringBuilder output, string baseClassName, string className, bool inSetter, List<string> lines, int lineIndex, ref int insertedLines, bool inStaticContext, Dictionary<string, int> tempVariableCounts, string indent, string currentMember, out bool abort)
 	{
 		abort = false;
-		if (methodsByClass.Count == 0 || StringHelper.IndexOf(ConversionContext.QualifiedClassName, '.') == -1)
+		if (methodsByClass.Count == 0 || StringHelper.IndexOf(ConversionContext.QualifiedClassName, '.') == -1 || StringHelper.IndexOf(ConversionContext.CurrentClassPath, '.') == -1)
 			return;
 
 		string classKey = ConversionContext.CurrentClassPath;
@@ -1084,7 +1084,7 @@ internal static class MemberTracker
 		// Example: target "b.", event Click, handler OnClick, list "(int t)", no return value
 		// gives: b.Click.addListener("OnClick", (int t) -> OnClick(t)); The name string is what
 		// removeListener uses.
-		return TextSearch.GetIndent(line) + target + eventEntry.Name + ".addListener(\"" + handler + "\", " + parameterList + " -> " + (eventEntry.Signature.ReturnsValue ? "return " : "") + handler + eventEntry.Signature.ArgumentList + ");";
+		return TextSearch.GetIndent(line) + target + eventEntry.Name + ".addListener(\"" + handler + "\", " + parameterList + " -> " + (eventEntry.Signature.ReturnsValue ? "{ return " : "") + handler + eventEntry.Signature.ArgumentList + (eventEntry.Signature.ReturnsValue ? "; }" : "") + ");";
 	}
 
 	private static string RemoveListenerStatement(string line, string target, EventEntry eventEntry, string handler)
@@ -1351,7 +1351,7 @@ internal static class MemberTracker
 	internal static void ConvertOuterClassStaticFieldAccess(ref string line, bool inSetter, string className, StringBuilder output, List<string> lines, int lineIndex, ref int insertedLines, bool inStaticContext, out bool abort, Dictionary<string, int> tempVariableCounts, string indent)
 	{
 		abort = false;
-		if (fieldsByClass.Count == 0 || !ConversionContext.QualifiedClassName.Contains("."))
+		if (fieldsByClass.Count == 0 || !ConversionContext.QualifiedClassName.Contains(".") || !ConversionContext.CurrentClassPath.Contains("."))
 			return;
 
 		string classKey = ConversionContext.CurrentClassPath;
