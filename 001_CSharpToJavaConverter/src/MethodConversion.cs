@@ -311,9 +311,9 @@ internal static class MethodConversion
         assignOp = "";
         string op;
         string usage = z_a649.z_a678(code, pos, false);
-        // For Java input, an indexer with nothing before it but its receiver is not treated as an
-        // assignment.
-        if (z_a989.z_a1007 == z_a0.JavaCode && code.Substring(0, pos).Trim() == usage)
+        // For Java input, an indexer is only treated as an assignment when nothing but its
+        // receiver stands before it.
+        if (z_a989.z_a1007 == z_a0.JavaCode && code.Substring(0, pos).Trim() != usage.Trim())
         {
             return false;
         }
