@@ -69,6 +69,7 @@ internal class MethodConversion_
 	internal bool IsIndexedCollection;
 	internal MethodConversion_ ElementConversion;
 	private static bool isCreatingItemConversion;
+	private static readonly List<string> itemConversionTypeNames = new List<string>();
 	internal string TypeName = "";
 	internal string FullTypeName = "";
 	internal string TypeArguments = "";
@@ -470,10 +471,12 @@ internal class MethodConversion_
 		{
 			ConversionHelperMethods.SplitTypeDeclaration(this.IndexedProperties[0].ItemTypeName, out itemTypeName, out itemTypeArguments, out itemArrayBrackets);
 			// The static flag stops endless recursion when an indexed property's item type is the
-			// type being built. It is set only when the item type's name equals this type's short
-			// name, or ends with "." plus it. The nested constructor then sees the flag and skips
-			// building another item conversion.
-			isCreatingItemConversion = itemTypeName == shortTypeName || StringHelper.EndsWith(itemTypeName, "." + shortTypeName);
+			// type being built or one of the types whose item conversion is being built. It is set
+			// only when the item type's name equals one of those short names, or ends with "." plus
+			// it. The nested constructor then sees the flag and skips building another item
+			// conversion.
+			isCreatingItemConversion = itemTypeName == shortTypeName || StringHelper.EndsWith(itemTypeName, "." + shortTypeName) || IsItemConversionInProgress(itemTypeName);
+			itemConversionTypeNames.Add(shortTypeName);
 			try
 			{
 				this.ItemConversion = new MethodConversion_(itemTypeName, itemTypeArguments, itemArrayBrackets, false, new ConversionContext(), this.EmitHintIsFullMethodDeclaration, StreamType.None);
@@ -484,10 +487,24 @@ internal class MethodConversion_
 				// conversions can still build item conversions. The flag is static and shared by
 				// every instance, so this relies on construction happening on one thread at a
 				// time.
+				itemConversionTypeNames.RemoveAt(itemConversionTypeNames.Count - 1);
 				isCreatingItemConversion = false;
 			}
 		}
 
+	}
+
+	private static bool IsItemConversionInProgress(string itemTypeName)
+	{
+		foreach (string typeName in itemConversionTypeNames)
+		{
+			if (itemTypeName == typeName || StringHelper.EndsWith(itemTypeName, "." + typeName))
+			{
+				return true;
+			}
+		}
+
+		return false;
 	}
 
 	/// <summary>
