@@ -817,7 +817,7 @@ internal static class MethodReferenceConverter
                     bool isCompatible = existing.ParameterCount >= method.RequiredParameterCount && existing.RequiredParameterCount <= method.RequiredParameterCount;
                     if (isCompatible && existing.Name == method.Name)
                     {
-                        for (int i = 0; i < method.Parameters.Count; i++)
+                        for (int i = 0; i < method.Parameters.Count && i < existing.Parameters.Count; i++)
                         {
                             if (method.Parameters[i].IsRef != existing.Parameters[i].IsRef)
                             {
