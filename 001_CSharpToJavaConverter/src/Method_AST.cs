@@ -443,7 +443,7 @@ internal static class Method_AST
 
                     // An empty result means the argument count does not fit this overload. The
                     // remaining usages are skipped.
-                    if (convertedArguments.Length == 0)
+                    if (convertedArguments.Length == 0 && !wrongOverload)
                     {
                         return true;
                     }
