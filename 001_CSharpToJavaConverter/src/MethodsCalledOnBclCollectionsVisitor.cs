@@ -233,9 +233,9 @@ internal static partial class MethodsCalledOnBclCollectionsVisitor
 			// Takes the first ')' after the name; ".Reverse()" has no arguments, so this is its
 			// own closing paren.
 			int indexOfRightParen = codeAsString.IndexOf(')', indexOfMethodNameStart);
-			// Java has no instance reverse on a set, so the whole invocation becomes a static
-			// Collections.reverse call on the variable.
-			TokenConverter.ReplaceTokens(ref codeAsString, indexOfInvocation, (indexOfRightParen + 1) - indexOfInvocation, "java.util.Collections.reverse(" + collectionVariableName + ")");
+			// The call becomes descendingSet(), which returns a reverse-ordered view without
+			// changing the set.
+			TokenConverter.ReplaceTokens(ref codeAsString, indexOfMethodNameStart, (indexOfRightParen + 1) - indexOfMethodNameStart, ".descendingSet()");
 		}
 	}
 	internal static void ConvertCollectionMethods(ref string codeAsString, string collectionVariableName, string collectionType, ref int indexOfInvocation, ref int indexOfMethodNameStart)
