@@ -74,7 +74,7 @@ using System.Linq;
                                 string parameterFromList = parameterList[parameter].Trim();
                                 if (App.sourceLanguage == SourceLanguage.VBCode)
                                 {
-                                    if (parameterFromList.IsValidVariableNameOrLiteral())
+                                    if (parameterFromList.IsValidVariableNameOrLiteral() && parameterFromList.StartsWith('"'))
                                         parameterFromList = parameterFromList.TrimEnd(new char[] { 'c', 'C' });
                                     else
                                     {
@@ -191,7 +191,7 @@ using System.Linq;
                                 // Java split drops trailing empty strings unless the limit is
                                 // negative, while .NET Split keeps them, so -1 is added when no
                                 // count was given.
-                                if (parameterList.Length == 1)
+                                if (parameterList.Length == 1 || completed)
                                     convertedArguments += ", -1";
 
                                 // Only the text between the parentheses is replaced, so the
