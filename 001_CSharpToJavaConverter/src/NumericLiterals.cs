@@ -1124,7 +1124,7 @@ internal static partial class NumericLiterals {
 				}
 			}
 		}
-		return text.Length - index - 2;
+		return text.Length - index - 1;
 	}
 
 	/// <summary>
@@ -1190,6 +1190,8 @@ internal static partial class NumericLiterals {
 			if (literal.Length >= 10) {
 				if (StringHelper.StartsWith(literal, "0x") || StringHelper.StartsWith(literal, "0X") || StringHelper.StartsWith(literal, "&H") || StringHelper.StartsWith(literal, "&h")) {
 					literal = literal.Substring(2);
+				} else {
+					return NumericType.Int;
 				}
 				// Example: "0xFFFFFFFF" gives 4294967295, above 2147483647 but within 4294967295,
 				// so UnsignedInt.
@@ -1328,7 +1330,7 @@ internal static partial class NumericLiterals {
 								if (CharHelper.IsLetter(text[i])) {
 									if (i + 1 < text.Length) {
 										if (char.IsDigit(text[i + 1]) || text[i + 1] == '+' || text[i + 1] == '-') {
-											if (text[i] ==  'E' || text[i] != 'e') {
+											if (text[i] ==  'E' || text[i] == 'e') {
 												i++;
 												continue;
 											}
