@@ -181,8 +181,25 @@ internal class PackageSearch
                 return false;
             }
         }
-        // Everything before the last dot is the receiver. For "Ext.Util.M" that is "Ext.Util".
-        int lastDot = str.LastIndexOf('.');
+        // Everything before the last dot outside parentheses is the receiver. For "Ext.Util.M" that is "Ext.Util".
+        int lastDot = -1;
+        int depth = 0;
+        for (int i = 0; i < str.Length; i++)
+        {
+            char c = str[i];
+            if (c == '(')
+            {
+                depth++;
+            }
+            else if (c == ')' && depth > 0)
+            {
+                depth--;
+            }
+            else if (c == '.' && depth == 0)
+            {
+                lastDot = i;
+            }
+        }
         if (lastDot == -1)
         {
             return false;
