@@ -979,7 +979,7 @@ internal static partial class Program
                 // inBlock is tested below.
                 tracker.CheckLine(line, out blockClosed);
 
-                if (expectStatement || isElse)
+                if (expectStatement || (isElse && !inBlock))
                 {
                     expectStatement = false;
 
@@ -1504,6 +1504,12 @@ internal static partial class Program
             if (currChar == '(')
             {
                 int close = StringParser.GetActualClosingBracketIndex(line, indexer, BracketType.Round);
+
+                if (close == -1)
+                {
+                    break;
+                }
+
                 indexer = close;
             }
             else if (currChar == '[')
