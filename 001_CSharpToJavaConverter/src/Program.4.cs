@@ -125,7 +125,7 @@ internal static partial class ConversionNotes
             return;
         }
 
-        insertedCount = pendingComments.Count;
+        insertedCount = 0;
 
         for (int index = 0; index < pendingComments.Count; index++)
         {
