@@ -12,6 +12,7 @@ internal static class ProjectConverter
 {
 	private static string statusMessage;
 	private static System.ComponentModel.BackgroundWorker worker;
+	private static Exception workerError;
 
 	private class ConversionJob
 	{
@@ -47,6 +48,12 @@ internal static class ProjectConverter
 		worker.WorkerSupportsCancellation = true;
 		worker.DoWork += new System.ComponentModel.DoWorkEventHandler(Worker_DoWork);
 		worker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(Worker_ProgressChanged);
+		worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
+	}
+
+	private static void Worker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
+	{
+		workerError = e.Error;
 	}
 
 	internal static void Reset()
@@ -596,10 +603,18 @@ internal static class ProjectConverter
 			}
 			else
 			{
+				workerError = null;
 				worker.RunWorkerAsync(job);
 
 				while (worker.IsBusy)
 					AppUI.DoEvents();
+
+				if (workerError != null)
+				{
+					Exception error = workerError;
+					workerError = null;
+					throw error;
+				}
 			}
 
 			issueCount = job.IssueCount;
