@@ -112,7 +112,8 @@ internal static class ProjConverter
 				}
 			}
 			if (file.Length > 0) {
-				AssemblyResolver.TryLoadAssembly(file, assemblyName, references, out loaded, false);
+				bool isCom = fileName == "Interop." + assemblyName + ".dll";
+				AssemblyResolver.TryLoadAssembly(file, assemblyName, references, out loaded, isCom);
 				if (loaded) {
 					return true;
 				}
@@ -297,9 +298,9 @@ internal static class ProjConverter
 		ignoredReferences.Clear();
 		int num = -1;
 		int num2 = -1;
-		// The COM search runs only when no further plain "<Reference Include" is found after num2.
+		// Plain and COM references are taken in document order, whichever comes first after num2.
 		// flag marks the current match as a COM reference.
-		while ((num = StringUtils.IndexOfIgnoreCase(projectText, "<Reference Include", num2 + 1)) > -1 || (num = StringUtils.IndexOfIgnoreCase(projectText, "<COMReference Include", num2 + 1)) > -1) {
+		while ((num = FindNextReference(projectText, num2 + 1)) > -1) {
 			num2 = num;
 			string str;
 			bool flag;
@@ -447,6 +448,16 @@ internal static class ProjConverter
 				}
 			}
 		}
+	}
+	
+	private static int FindNextReference(string projectText, int start)
+	{
+		int plain = StringUtils.IndexOfIgnoreCase(projectText, "<Reference Include", start);
+		int com = StringUtils.IndexOfIgnoreCase(projectText, "<COMReference Include", start);
+		if (com > -1 && (plain == -1 || com < plain)) {
+			return com;
+		}
+		return plain;
 	}
 	
 	internal static void GetOldProjectFiles(ref string projectText, string projectFolder, List<string> sourceFiles, List<string> sourceFolders)
