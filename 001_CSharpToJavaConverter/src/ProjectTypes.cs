@@ -107,6 +107,7 @@ internal static class ProjectTypes
         if (namespaceName == null || namespaceName.Length == 0)
         {
             typesWithoutNamespace.AddType(typeName);
+            typesWithoutNamespace.AddTypeDetail(typeDetail);
             return;
         }
 
