@@ -259,7 +259,7 @@ namespace Prototype1.Symbols
 
                 switch (typeName)
                 {
-                    // Built-in numeric names return unchanged and, unlike the other paths, are
+                    // Built-in numeric names return their Java name and, unlike the other paths, are
                     // never registered as used types.
                     case "int":
                     case "long":
@@ -270,19 +270,19 @@ namespace Prototype1.Symbols
                         retVal = typeName;
                         return retVal;
                     case "sbyte":
-                        retVal = typeName;
+                        retVal = "byte";
                         return retVal;
                     case "byte":
                         retVal = typeName;
                         return retVal;
                     case "ushort":
-                        retVal = typeName;
+                        retVal = "short";
                         return retVal;
                     case "uint":
-                        retVal = typeName;
+                        retVal = "int";
                         return retVal;
                     case "ulong":
-                        retVal = typeName;
+                        retVal = "long";
                         return retVal;
                     default:
                         // An empty mapping result means no mapping, and the name passes through as
