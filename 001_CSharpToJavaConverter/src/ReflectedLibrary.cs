@@ -819,8 +819,11 @@ internal class ReflectedLibrary : MappingLibrary
                     }
                     else
                     {
-                        // Property.Target is dereferenced here without the null check that guards
-                        // the later branch.
+                        if (Property.Target == null)
+                        {
+                            return true;
+                        }
+                        // Property.Target is known to be set from here on.
                         string targetType = Property.Target.TypeName + Property.Target.TypeArguments + Property.Target.ArraySuffix;
                         PropertyAssignments.Rewrite(ref code, context, Property.Name, ref start, ref position, ref end, qualifier, Property.Target.ElementInfo, declarations, ref insertPosition, output, targetType);
                         PropertyAccess.Rewrite(ref code, Property.Name, position, true, Property.CanWrite, Property.Target.NeedsCompoundRewrite, ref end);
