@@ -67,7 +67,8 @@ internal static partial class ReplacementUtil
                             {
                                 var expression =
                   ExpressionHelper.GetQualifier(code, index1, QualifierOptions.None);
-                                if (expression.Length > 0)
+                                string receiverType, receiverPrefix, receiverSuffix;
+                                if (expression.Length > 0 && !VariableHelper.IsVariable(expression, true, out receiverType, out receiverPrefix, out receiverSuffix))
                                 {                        
                                     // The static form Equals(a, b) becomes "a.equals(b)". If a is
                                     // a plain array variable, it is then passed on to the array
@@ -290,11 +291,11 @@ internal static partial class ReplacementUtil
                         if (argument.Length > 0)
                         {
                             var arguments = StringHelper.Split(argument, ',');
-                            // Three arguments mean year, month and day; five are treated as the
+                            // Three arguments mean year, month and day; six are treated as the
                             // date-and-time form. Other counts are left unchanged.
                             if (arguments.Length == 3)
                                 StringHelper.Replace(ref code, index, closingParenthesisIndex + 1 - index, JavaTargetHelperClasses.DotNetToJavaDateHelperClassNamePackageQualified + @".dateForYMD(" + argument + @")");
-                            else if (arguments.Length == 5)
+                            else if (arguments.Length == 6)
                                 StringHelper.Replace(ref code, index, closingParenthesisIndex + 1 - index, JavaTargetHelperClasses.DotNetToJavaDateHelperClassNamePackageQualified + @".dateForYMDHMS(" + argument + @")");
                         }
                     }
