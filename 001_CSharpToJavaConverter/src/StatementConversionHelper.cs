@@ -491,7 +491,7 @@ internal static class StatementConversionHelper
                     // or short arithmetic to int.
                     case "sbyte":
                     case "byte":
-                        setterCall = prefix + setterPrefix + propertyName + "((sbyte)(" + prefix + getterPrefix + propertyName + "() " + (isIncrement ? "+" : "-") + " 1));";
+                        setterCall = prefix + setterPrefix + propertyName + "((byte)(" + prefix + getterPrefix + propertyName + "() " + (isIncrement ? "+" : "-") + " 1));";
                         break;
                     case "short":
                     case "ushort":
@@ -738,6 +738,7 @@ internal static class StatementConversionHelper
             for (int i = 0; i < parameterCount; i++)
             {
                 string parameterName = parameters[i]._g428;
+                matched = false;
                 for (int j = 0; j < parts.Length; j++)
                 {
                     if (ElvaLin_g1460._g1472(parts[j], parameterName + ":", true, true))
@@ -747,8 +748,8 @@ internal static class StatementConversionHelper
                         break;
                     }
                 }
-                // The matched flag is not reset for each parameter, so after the first named
-                // match, later parameters without a match are given no value here.
+                // The matched flag is reset for each parameter, so a parameter without a named
+                // match takes its positional argument or its default value here.
                 if (!matched)
                 {
                     if (parts.Length > i)
@@ -845,7 +846,8 @@ internal static class StatementConversionHelper
                                         Type type = assembly.GetType(fullTypeName);
                                         if (type != null)
                                         {
-                                            MethodInfo method = type.GetMethod(methodName, _g456._g488);
+                                            int argumentCount = ElvaLin_g1460._g1498(_g122._g123(line, openParen, _g121.Round), ',').Length;
+                                            MethodInfo method = type.GetMethods(_g456._g488).FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == argumentCount);
                                             if (method != null && !method.IsPrivate && !method.IsAssembly && !method.IsSpecialName)
                                             {
                                                 System.Reflection.ParameterInfo[] parameterInfos = method.GetParameters();
