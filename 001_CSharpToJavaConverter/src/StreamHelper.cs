@@ -340,9 +340,9 @@ internal static class StreamHelper
             return;
         }
 
-        // The no-argument Read is tried first. The three-argument form is tried only if that one
-        // did not match.
-        if (!MethodNameConverter.ConvertMethodName(ref line, memberStart, "Read", "read", 0))
+        // The no-argument ReadByte is tried first. The three-argument Read is tried only if that
+        // one did not match.
+        if (!MethodNameConverter.ConvertMethodName(ref line, memberStart, "ReadByte", "read", 0))
         {
             MethodNameConverter.ConvertMethodName(ref line, memberStart, "Read", "read", 3);
         }
