@@ -41,7 +41,7 @@ internal static class StringExtensions
 
 		if (symbol == _g124.Round) //Round '('
 		{
-			for (var position = closeIndex - 1; position > 0; position--)
+			for (var position = closeIndex - 1; position >= 0; position--)
 			{
 				if (text[position] == '(')
 				{
@@ -57,7 +57,7 @@ internal static class StringExtensions
 		}
 		else if (symbol == _g124.Curly) //Curly '{'
 		{
-			for (var position = closeIndex - 1; position > 0; position--)
+			for (var position = closeIndex - 1; position >= 0; position--)
 			{
 				if (text[position] == '{')
 				{
@@ -73,7 +73,7 @@ internal static class StringExtensions
 		}
 		else if (symbol == _g124.Square) //Square '['
 		{
-			for (var position = closeIndex - 1; position > 0; position--)
+			for (var position = closeIndex - 1; position >= 0; position--)
 			{
 				if (text[position] == '[')
 				{
@@ -89,7 +89,7 @@ internal static class StringExtensions
 		}
 		else if (symbol == _g124.Angle) //Angle '<'
 		{
-			for (var position = closeIndex - 1; position > 0; position--)
+			for (var position = closeIndex - 1; position >= 0; position--)
 			{
 				if (text[position] == '<')
 				{
@@ -121,7 +121,11 @@ internal static class StringExtensions
 		for (var position = openIndex + 1; position < text.Length; position++)
 		{
 			if (text[position].ToString() == "\"")
+			{
 				position = _g1378._g1423(text, position);
+				if (position == -1)
+					return -1;
+			}
 			else if (text[position] == '\'')
 				position = _g1378._g1422(text, position);
 			else if (text[position] == ')')
@@ -209,6 +213,8 @@ internal static class StringExtensions
 				return FindMatchingClose(text, openIndex, '(', ')');
 			case _g124.Square:
 				return FindMatchingClose(text, openIndex, '[', ']');
+			case _g124.Angle:
+				return FindMatchingClose(text, openIndex, '<', '>');
 		}
 		return -1;
 	}
