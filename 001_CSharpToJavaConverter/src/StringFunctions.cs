@@ -1273,7 +1273,7 @@ internal static class StringFunctions
                 return i - position - 1;
             }
         }
-        return text.Length - position - 2;
+        return text.Length - position - 1;
     }
 
     /// <summary>
@@ -3649,6 +3649,10 @@ internal static class StringFunctions
                 if (text[i].ToString() == DoubleQuote)
                 {
                     i = FindStringLiteralEnd(text, i);
+                    if (i == -1)
+                    {
+                        break;
+                    }
                 }
                 else if (text[i] == '\'')
                 {
@@ -3659,6 +3663,10 @@ internal static class StringFunctions
                         i++;
                     }
                     i = text.IndexOf('\'', i + 2);
+                    if (i == -1)
+                    {
+                        break;
+                    }
                 }
                 else if (text[i] == '(' || text[i] == '{' || text[i] == '[')
                 {
