@@ -461,7 +461,7 @@ internal static class StringParseLibrary
         assignment = "";
         string previousObject = StringSearchLibrary.Before(source, startIndex, false);
         if (ParseEnvironment.OutputCode == CodeType.VBCode
-            && source.Substring(0, startIndex).Trim() == previousObject)
+            && source.Substring(0, startIndex).Trim() != previousObject.Trim())
         {
             return false;
         }
