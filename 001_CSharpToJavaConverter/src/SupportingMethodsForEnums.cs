@@ -470,7 +470,7 @@ internal static partial class SupportingMethodsForEnums
                 bool extraPair = false;
                 // An extra parenthesis, as in "(int)((Color)x)", is stepped over and remembered so
                 // it can be removed afterwards.
-                if (line[castOpenParenthI + 1] == '(')
+                if (castOpenParenthI + 1 < line.Length && line[castOpenParenthI + 1] == '(')
                 {
                         castOpenParenthI++;
                     extraPair = true;
@@ -544,7 +544,7 @@ internal static partial class SupportingMethodsForEnums
             {
                 int paren1I = StringMethods.IndexOf(line, '(', afterCastI - 1);
                 // Splits an or-combination of enum constants. For example, "(int)(A.X | A.Y)"
-                // becomes "A.X.getValue() | A.Y.getValue()". A single part that is not an enum
+                // becomes "(A.X.getValue() | A.Y.getValue())". A single part that is not an enum
                 // constant cancels the whole rewrite.
                 string[] orEnumConstTypes = CodeStringMethods.Split(ParenthesesMethods.SubstringWithin(line, paren1I, ParenthesesType.Round).Trim(), '|');
                 string newEnumTypeCast = "";
@@ -572,11 +572,11 @@ internal static partial class SupportingMethodsForEnums
                     int closeParenI = ParenthesesMethods.IndexOfCorrespondingParenth(line, paren1I, ParenthesesType.Round);
                     if (closeParenI > -1)
                     {
-                        // For an (int) cast the parentheses are replaced as well. For other casts
-                        // the content is replaced and the parentheses stay.
+                        // For an (int) cast the parentheses are rewritten around the new content. For
+                        // other casts the content is replaced and the parentheses stay.
                         if (_m18[i] == "(int)")
                         {
-                            CodeStringMethods.Replace(ref line, paren1I, 1 + closeParenI - paren1I, newEnumTypeCast);
+                            CodeStringMethods.Replace(ref line, paren1I, 1 + closeParenI - paren1I, "(" + newEnumTypeCast + ")");
                         }
                         else
                         {
