@@ -282,9 +282,9 @@ internal static partial class JavaOutputWriter {
 				// 'throw'
 				else if (StringUtil.StartsWithWord(code, "throw", false, ! isVB))
 				{
-					// Only the exact text "throw;" is rewritten; a "throw;" outside any catch is
-					// left as it was.
-					if (code == "throw;")
+					// Only the exact text "throw;", or a bare Throw in VB, is rewritten; one outside
+					// any catch is left as it was.
+					if (code == "throw;" || (isVB && string.Equals(code, "throw", System.StringComparison.OrdinalIgnoreCase)))
 					{
 						if (scopes.Count > 0)
 						{
