@@ -239,8 +239,8 @@ internal static class TangibleTypeReferencesMap
                     else
                         unitGenericTypes = keyUnit.Substring(genericsProviderCloseIndex + 1).TrimEnd();
 
-                    // Each search restarts one character after the previous hit, so a replacement
-                    // that still contains the searched name can be found again.
+                    // Each search restarts after the previous hit; after a rewrite it restarts past
+                    // the inserted replacement.
                     index = -1;
                     while ((index = CSUtil.FindTextOutsideQuotesAndComments(text, genericsProvider, index + 1, false, true)) > -1)
                     {
@@ -255,6 +255,7 @@ internal static class TangibleTypeReferencesMap
                             targetText = genericsProvider + replacementText + unitGenericTypes;
                             replacementTargetText = getMatchingGenericsForPattern(targetUnit, replacementText);
                             SourceReplacer.ReplaceTargetInSource(ref text, index, targetText, replacementTargetText);
+                            index += replacementTargetText.Length - 1;
                         }
                     }
 
@@ -321,6 +322,7 @@ internal static class TangibleTypeReferencesMap
                         // Replacement names written here are recorded so later, shorter keys do
                         // not rewrite inside them.
                         SourceReplacer.ReplaceTargetInSource(ref text, indexB, keyUnit, targetUnit);
+                        indexB += targetUnit.Length - 1;
                         if (!codeUnitsWithGenTypes.ContainsKey(targetUnit))
                             codeUnitsWithGenTypes.Add(targetUnit, null);
                     }
@@ -365,6 +367,7 @@ internal static class TangibleTypeReferencesMap
                                 if (NameMatcher.StartsMatch(rootUnit, keyUnit))
                                 {
                                     SourceReplacer.ReplaceTargetInSource(ref text, index, rootUnit, targetUnit);
+                                    index += targetUnit.Length - 1;
                                 }
                             }
                         }
