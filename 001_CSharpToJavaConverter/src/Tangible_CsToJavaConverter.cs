@@ -231,7 +231,7 @@ internal static partial class Tangible_CsToJavaConverter
 						// lines.
 						line = line.Remove(openParen) + "()";
 						lines.Insert(lineIndex + 1, indentation + "{");
-						lines.Insert(lineIndex + 2, indentation + Tangible_Tokenization.Indent + "void run()");
+						lines.Insert(lineIndex + 2, indentation + Tangible_Tokenization.Indent + "public void run()");
 						lines.Insert(lineIndex + 3, indentation + Tangible_Tokenization.Indent + "{");
 						lines.Insert(lineIndex + 4, indentation + Tangible_Tokenization.Indent + Tangible_Tokenization.Indent + runBody);
 						lines.Insert(lineIndex + 5, indentation + Tangible_Tokenization.Indent + "}");
@@ -298,7 +298,7 @@ internal static partial class Tangible_CsToJavaConverter
 						// closeBraceLine first means the later inserts at openBraceLine + 1 and +
 						// 2 do not shift it.
 						lines.Insert(closeBraceLine, indentation + Tangible_Tokenization.Indent + "}");
-						lines.Insert(openBraceLine + 1, indentation + Tangible_Tokenization.Indent + "void run()");
+						lines.Insert(openBraceLine + 1, indentation + Tangible_Tokenization.Indent + "public void run()");
 						lines.Insert(openBraceLine + 2, indentation + Tangible_Tokenization.Indent + "{");
 					}
 				}
