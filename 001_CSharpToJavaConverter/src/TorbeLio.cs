@@ -289,14 +289,21 @@ internal static class TorbeLio
         }
     }
     /// <summary>
-    /// Colours are stored by name. A name that Color.FromName does not know gives a colour with
-    /// zero ARGB values rather than an error.
+    /// Colours are stored by name. A colour that has no known name is stored as its ARGB value in
+    /// hex, which is read back with FromArgb.
     /// </summary>
     internal static System.Drawing.Color GetColorCoding(SnippetColorItem item)
     {
         if (TorbeLio.storage.SnippetColorCodings.ContainsKey(item))
         {
-            return System.Drawing.Color.FromName(TorbeLio.storage.SnippetColorCodings[item]);
+            string name = TorbeLio.storage.SnippetColorCodings[item];
+            System.Drawing.Color named = System.Drawing.Color.FromName(name);
+            int argb;
+            if (!named.IsKnownColor && int.TryParse(name, System.Globalization.NumberStyles.HexNumber, null, out argb))
+            {
+                return System.Drawing.Color.FromArgb(argb);
+            }
+            return named;
         }
         return TorbeLio.GetDefaultColor(item);
     }
