@@ -361,14 +361,15 @@ using System.Windows.Forms;
                 {
                     string typeNameWithoutOuterNesting = TypeComparer_ClassType.GetTypeWithoutOuterNesting(dotNetTypeCore);
 
-                    if (StringHelperClass.StringEqualsIgnoreCase(typeNameWithoutOuterNesting, dotNetTypeCore))
+                    if (!StringHelperClass.StringEqualsIgnoreCase(typeNameWithoutOuterNesting, dotNetTypeCore))
                     {
                         int index2 = -1;
 
                         while ((index2 = StringHelperClass.IndexOfSubstring(fileString, typeNameWithoutOuterNesting, index2 + 1, false, true)) > -1)
                         {
 
-                            if (GetTypeParamsAtPos(fileString, index2 + typeNameWithoutOuterNesting.Length, paramStrings1, paramStrings2, out int extractStart, out int extractEnd, out string substituteParams))
+                            if (TypePositionHelper.IsTypeAtPos(fileString, index2, typeNameWithoutOuterNesting, langStr, out bool sameTypeNames) &&
+                                GetTypeParamsAtPos(fileString, index2 + typeNameWithoutOuterNesting.Length, paramStrings1, paramStrings2, out int extractStart, out int extractEnd, out string substituteParams))
                             {
                                 if (substituteParams.Length > 0)
                                 {
@@ -392,9 +393,8 @@ using System.Windows.Forms;
                                     fileString = fileString.Remove(extractStart, 1 + extractEnd - extractStart);
                                 }
 
-                                // In this pass the parameter list is edited before the name check,
-                                // so the list can change even where the name is not replaced.
-                                if (TypePositionHelper.IsTypeAtPos(fileString, index2, typeNameWithoutOuterNesting, langStr, out bool sameTypeNames))
+                                // The name check was made before the parameter list was edited,
+                                // so the list changes only where the name is replaced.
                                 {
                                     StringHelperClass.StringBuilderReplace(ref fileString, index2, typeNameWithoutOuterNesting.Length, sameTypeNames == false ? javaTypeCore : javaTypeCore.TrimEnd('?'));  // not handling any Spaces or comments, should be safe.
                                 }
