@@ -672,9 +672,9 @@ internal class TypeInfo
 				// Default value function conversions
 				if (current.HasDefaultValue)
 				{
-					// Default value calls are converted for the first type, or for any type of a
-					// variable that has no second type.
-					if (isFirst || !HasSecondType)
+					// Default value calls are converted for the first type, or for any type that
+					// has no second type of its own.
+					if (isFirst || !current.HasSecondType)
 					{
 						if (line.Substring(end).StartsWith("."))
 						{
