@@ -211,12 +211,11 @@ internal class TypeInfoCache
     /// <returns> The matching generic type entry. </returns>
     private GenericTypeEntry FindExactGenericType(string typeName, int position)
     {
-        // The list is looked up under the unqualified type name, so entries are only found when
-        // AddGenericType stored them under that key rather than under a file name.
+        // The lists of all files are searched, since AddGenericType keys them by file name.
         string unqualifiedName = TypeNameHelper.GetUnqualifiedName(typeName);
-        if (genericTypes.ContainsKey(unqualifiedName))
+        foreach (List<GenericTypeEntry> fileGenericTypes in genericTypes.Values)
         {
-            foreach (GenericTypeEntry genericType in genericTypes[unqualifiedName])
+            foreach (GenericTypeEntry genericType in fileGenericTypes)
             {
                 if (genericType.Position == position && genericType.TypeName == typeName)
                     return genericType;
@@ -232,9 +231,9 @@ internal class TypeInfoCache
     private GenericTypeEntry FindGenericType(string typeName, int position)
     {
         string unqualifiedName = TypeNameHelper.GetUnqualifiedName(typeName);
-        if (genericTypes.ContainsKey(unqualifiedName))
+        foreach (List<GenericTypeEntry> fileGenericTypes in genericTypes.Values)
         {
-            foreach (GenericTypeEntry genericType in genericTypes[unqualifiedName])
+            foreach (GenericTypeEntry genericType in fileGenericTypes)
             {
                 if (genericType.Position == position)
                 {
@@ -799,6 +798,8 @@ internal class TypeInfoCache
                     typePrefix = outerType1;
                     typeArguments = innerType;
                     typeSuffix = outerType2;
+
+                    return true;
                 }
             }
             else
