@@ -158,17 +158,19 @@ internal static class TypeReplacements
                     {
                         int position = -1;
 
-                        // Searching again from position + 1 moves on after each replacement, so a
-                        // replacement that contains the short name cannot cause an endless loop.
+                        // Searching again from the end of each inserted replacement moves on past it,
+                        // so a replacement that contains the short name cannot cause an endless loop.
                         while ((position = z_a649.z_a702(code, shortName, position + 1, false, true)) > -1)
                         {
                             if (z_a989.z_a1006 == z_a0.CPlusCode)
                             {
                                 z_a649.z_a689(ref code, position, shortName.Length, replacements[key].Replace(".", "::"));
+                                position += replacements[key].Replace(".", "::").Length - 1;
                             }
                             else
                             {
                                 z_a649.z_a689(ref code, position, shortName.Length, replacements[key]);
+                                position += replacements[key].Length - 1;
                             }
                         }
 
