@@ -4,8 +4,8 @@ using System.Collections.Generic;
 static class TypeStoreMethods
 {
     /// <summary>
-    /// All six caches are keyed by name text alone and depend on the class and namespace current
-    /// when they were filled. This is the only place they are emptied.
+    /// All six caches are keyed by name text (fieldsOfClass also by class name) and depend on the
+    /// class and namespace current when they were filled. This is the only place they are emptied.
     /// </summary>
     internal static void ClearMemories()
     {
@@ -458,10 +458,10 @@ static class TypeStoreMethods
 
     internal static bool IsFieldOfClass(string fieldName, string className, Dictionary<string, List<utilFields>> varsDict)
     {
-        // The cache key is the field name only, so the first answer for a name is returned
-        // whatever className is passed.
-        if (fieldsOfClass.ContainsKey(fieldName))
-            return fieldsOfClass[fieldName];
+        // The cache key combines className and the field name.
+        string cacheKey = className + "|" + fieldName;
+        if (fieldsOfClass.ContainsKey(cacheKey))
+            return fieldsOfClass[cacheKey];
 
         if (varsDict.Count > 0 && ExpressionHelpers.IsAName(fieldName))
         {
@@ -493,13 +493,13 @@ static class TypeStoreMethods
 
                     if (ignoreCase ? HelperMethods.typeNameMatchIgnoreCase(item.name, fieldName) : item.name == fieldName)
                     {
-                        fieldsOfClass.Add(fieldName, true);
+                        fieldsOfClass.Add(cacheKey, true);
                         return true;
                     }
                 }
             }
         }
-        fieldsOfClass.Add(fieldName, false);
+        fieldsOfClass.Add(cacheKey, false);
         return false;
     }
 
