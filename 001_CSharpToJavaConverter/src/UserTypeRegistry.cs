@@ -149,6 +149,8 @@ static class UserTypeRegistry
         if (!nestedEnums.ContainsKey(currentClass))
             nestedEnums.Add(currentClass, new List<string>());
         nestedEnums[currentClass].Add(enumName);
+        if (isFlags)
+            flagsEnums.Add(currentClass.Length > 0 ? currentClass + "." + enumName : enumName);
     }
 
     internal static bool IsStruct(string typeName)
@@ -261,6 +263,7 @@ static class UserTypeRegistry
         bool inEnum = false;
         string enumName = "";
         bool isFlags = false;
+        bool flagsPending = false;
         Stack<NamespaceScope> namespaceScopes = new Stack<NamespaceScope>();
         bool inInterface = false;
         int interfaceDepth = 0;
@@ -298,19 +301,24 @@ static class UserTypeRegistry
             if (text.Trim(')', ';').Length == 0)   // e.g.: ');'
                 continue;
 
-            // isFlags is reset on every line, so it only reaches an enum when the [Flags]
-            // attribute sits on the same line as the enum header.
-            isFlags = false;
+            // isFlags is reset on every line except one that follows an attribute-only line, so
+            // it reaches an enum when the [Flags] attribute sits on or directly above the header.
+            if (!flagsPending)
+                isFlags = false;
+            flagsPending = false;
 
             if (TextHelper.StartsWithChar(text, '['))
             {
-                isFlags = (TextSearch.IndexOfWord(text, ("Flags"), 0, false, true) > -1 || (TextSearch.IndexOfWord(text, ("FlagsAttribute"), 0, false, true) > -1));
+                isFlags = isFlags || (TextSearch.IndexOfWord(text, ("Flags"), 0, false, true) > -1 || (TextSearch.IndexOfWord(text, ("FlagsAttribute"), 0, false, true) > -1));
                 LineClassifier.RemoveAttributes(ref line);
                 // After the attributes are removed the trimmed text must be taken again, or the
                 // later brace and header checks would still see the attribute.
                 text = line.Trim();   // text changes also
                 if (text.Length == 0)   // e.g. [Flags]
+                {
+                    flagsPending = true;
                     continue;
+                }
             }
             else if (TextHelper.StartsWithChar(text, '#'))
             {
@@ -485,11 +493,13 @@ static class UserTypeRegistry
                         else
                             lineType = LineType.FileLevelDeclaration;
                         // Depth is set to 0, not 1, because the declaration's own "{" on the next
-                        // line raises it to 1; a one-line fat arrow member has no brace, so
-                        // skipping continues until some later closing brace brings the depth back
-                        // to 0.
-                        skipping = true;    // skip the fat arrow property or fat arrow delegate
-                        skipDepth = 0;
+                        // line raises it to 1; a one-line fat arrow member ending in ';' has no
+                        // brace, so it is not skipped.
+                        if (!TextHelper.EndsWithChar(line.TrimEnd(), ';'))
+                        {
+                            skipping = true;    // skip the fat arrow property or fat arrow delegate
+                            skipDepth = 0;
+                        }
                     }
                     else
                     {
