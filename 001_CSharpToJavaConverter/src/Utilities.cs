@@ -397,7 +397,7 @@ static class Utilities {
     internal static bool IsEnclosedInParens(string text) {
         // The first '(' must close on the last char after trimming. "(a)+(b)" is false and
         // "(a+(b))" is true.
-        if (text.Length > 0 && text.TrimStart()[0] == '(' &&
+        if (text.Trim().Length > 0 && text.TrimStart()[0] == '(' &&
             FindClosingGrouping(text.Trim(), 0, GroupingType.Round) == (text.Trim().Length - 1)) {
             return true;
         }
@@ -3312,13 +3312,19 @@ static class Utilities {
             if (!char.IsWhiteSpace(text[i])) {
                 if (text[i].ToString() == "\"") {
                     i = FindStringEnd(text, i);
+                    if (i == -1) {
+                        break;
+                    }
                 } else if (text[i] == '\'') {
                     // A backslash after the opening quote is an escape, so the closing quote is
                     // searched from past it.
-                    if (text[i + 1] == '\\') {
+                    if (i + 1 < text.Length && text[i + 1] == '\\') {
                         i++;
                     }
-                    i = text.IndexOf('\'', i + 2);
+                    i = i + 2 <= text.Length ? text.IndexOf('\'', i + 2) : -1;
+                    if (i == -1) {
+                        break;
+                    }
                 } else if (text[i] == '(' || text[i] == '{' || text[i] == '[') {
                     _retval++;
                 } else if (text[i] == ')' || text[i] == '}' || text[i] == ']') {
