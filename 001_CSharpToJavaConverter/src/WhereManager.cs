@@ -352,7 +352,7 @@ internal static class WhereManager
                         // The skip covers the inserted prefix length plus its dot. This keeps the
                         // search from finding the same location name again after it has been
                         // prefixed. The skip is also applied when no replacement happened.
-                        extLocation += extensionName.Length + paramString.Length + 1;
+                        extLocation += (theClass.Length > 0 ? theClass.Length + 1 : 0) + extensionName.Length + paramString.Length + 1;
                     }
                 }
             }
