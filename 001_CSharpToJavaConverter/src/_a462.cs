@@ -782,6 +782,13 @@ internal static class _a462
                         string strFirstArg = astrArgs[0].Trim();
                         _a987._a1026(ref strCode, nIndex, 1 + nDotRemoveRP - nIndex, ".deleteCharAt(" + strFirstArg + ")");
                     }
+                    else if (astrArgs.Length == 2)
+                    {
+                        // Java's delete takes an exclusive end index, so the end is start plus
+                        // count: 'sb.Remove(3, 4)' becomes 'sb.delete(3, 3 + 4)'.
+                        string strStartArg = astrArgs[0].Trim();
+                        _a987._a1026(ref strCode, nIndex, 1 + nDotRemoveRP - nIndex, ".delete(" + strStartArg + ", " + strStartArg + " + " + astrArgs[1].Trim() + ")");
+                    }
                     else
                         _a987._a1026(ref strCode, nIndex, ".Remove".Length, ".delete");
                 }
@@ -2171,8 +2178,9 @@ internal static class _a462
                 int i;
                 // Reads the argument index. An item made only of digits, or of digits followed by
                 // ',', yields the index, and both the index and the comma are cut from the item,
-                // so '1,-8' leaves '-8'. Any other character first, such as the ':' in '0:F2',
-                // stops the search and leaves the item whole with no index.
+                // so '1,-8' leaves '-8'. A ':' also ends the index but is kept, so '0:F2' leaves
+                // ':F2'. Any other character first stops the search and leaves the item whole
+                // with no index.
                 for (i = 0; i < strInterpItem.Length; i++)
                 {
                     if (!Char.IsWhiteSpace(strInterpItem[i]))
@@ -2187,14 +2195,14 @@ internal static class _a462
                         }
                         else
                         {
-                            if (strInterpItem[i] != ',') break;
+                            if (strInterpItem[i] != ',' && strInterpItem[i] != ':') break;
                             bIndexFound = true;
                             nNumEnd = i - 1;
                         }
                         if (bIndexFound)
                         {
                             nTypeArg = _a1107._a1146(strInterpItem.Substring(0, (nNumEnd + 1)));
-                            strInterpItem = strInterpItem.Remove(0, i + 1);
+                            strInterpItem = strInterpItem.Remove(0, strInterpItem[i] == ':' ? i : i + 1);
                             break;
                         }
                     }
@@ -3550,7 +3558,9 @@ internal static class _a462
                     if (((astrParams.Length == 2) && (astrParams[1].Trim() == "true")) ||
                         (astrParams.Length == 1))
                     {
-                        _a987._a1026(ref strCode, nIndex, 1 + nRP - nIndex, "(new java.io.File(" + strParams + ")).delete()");
+                        _a987._a1026(ref strCode, nIndex, 1 + nRP - nIndex, "(new java.io.File(" + astrParams[0].Trim() + ")).delete()");
+                        if (astrParams.Length == 2)
+                            _a741._a755(_a740.ToDo, "Java's 'delete' does not remove the contents of a directory:");
                     }
                 }
             }
@@ -3934,7 +3944,7 @@ internal static class _a462
                                 // Each backslash is doubled for the Java string literal. The C#
                                 // literal written with two backslashes therefore contributes four,
                                 // which Java reads as a regex-escaped single backslash.
-                                strRegEx = strRegEx + character.Replace("\\", "\\\\");
+                                strRegEx = strRegEx + character.Replace("\\", "\\\\").Replace("-", "\\\\-").Replace("^", "\\\\^").Replace("[", "\\\\[").Replace("]", "\\\\]");
                             }
                             if (charLiterals)
                             {
@@ -3989,7 +3999,7 @@ internal static class _a462
                                                         }
                                                     }
                                                     string character = token.Substring(1, token.Length - 2);
-                                                    strSeparator = strSeparator + character.Replace("\\", "\\\\");
+                                                    strSeparator = strSeparator + character.Replace("\\", "\\\\").Replace("-", "\\\\-").Replace("^", "\\\\^").Replace("[", "\\\\[").Replace("]", "\\\\]");
                                                 }
                                                 if (!bCharArrayLiterals)
                                                     continue;
