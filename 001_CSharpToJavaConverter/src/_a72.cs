@@ -1366,10 +1366,10 @@ internal static class _a72
 					endIndex++;
 				}
 
-				int doubleQuoteIndex = verbatimIndex;
+				int doubleQuoteIndex = verbatimIndex - 1;
 				// A doubled quote inside the literal becomes an escaped quote. Both forms are two
 				// characters long, so endIndex needs no change.
-				while (doubleQuoteIndex + 1 < line.Length && (doubleQuoteIndex = line.IndexOf("\"\"", doubleQuoteIndex + 1)) > -1)
+				while (doubleQuoteIndex + 2 < line.Length && (doubleQuoteIndex = line.IndexOf("\"\"", doubleQuoteIndex + 2)) > -1)
 				{
 					if ((doubleQuoteIndex + 1) >= endIndex)
 					{
