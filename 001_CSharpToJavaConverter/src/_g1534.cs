@@ -248,14 +248,14 @@ internal static List<NameComponent> GetFlatNameList(string typeName, string type
 									string beforeTypeParams = trimmed.Substring(0, openBracketPos).TrimEnd();
 									// The parameter text keeps its opening "(Of " or '<'.
 									string typeParams = trimmed.Substring(openBracketPos);
-									result = TypeNameParser.GetNameComponents(beforeTypeParams, typeParams, address);
+									result.AddRange(TypeNameParser.GetNameComponents(beforeTypeParams, typeParams, address));
 							}
 					} else { // non-generic type
-							result = TypeNameParser.GetNameComponents(trimmed, "", address);
+							result.AddRange(TypeNameParser.GetNameComponents(trimmed, "", address));
 					}
 			}
-			// Each pass through the loop replaces result, so only the components of the last
-			// parsed name are returned.
+			// Each pass through the loop appends to result, so the components of every parsed
+			// name are returned.
 			return result;
 	}
 
