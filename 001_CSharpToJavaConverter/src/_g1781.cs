@@ -496,6 +496,11 @@ static class _g1781
                             richTextBox.SelectionColor = Color.DarkRed;
                             do
                             {
+                                if (lineEndPos == -1)
+                                {
+                                    foundPos = currLine.Length;
+                                    break;
+                                }
                                 lineStartPos = lineEndPos;
                                 lineEndPos = _g1599.Copyright_LorriVik_g1610(text, '\n', lineStartPos + 1);
                                 if (lineEndPos == -1)
@@ -646,7 +651,7 @@ static class _g1781
                     string docStr = "";
                     // Collects the following comment lines up to the one holding the end tag. Each
                     // consumed line is marked so the outer loop skips it. A non-comment line in
-                    // between is also marked, but it adds no text.
+                    // between ends the collection and is kept.
                     for (int j = i; j < srcLines.Length; j++)
                     {
                         if (j == i || (srcLines[j].Trim().Length > 0 && _g1599._g1603(srcLines[j].TrimStart(), "//")))
@@ -691,6 +696,8 @@ static class _g1781
                                 { docStr += srcLines[j].Substring(startCommentIdx + "//".Length); }
                             }
                         }
+                        else
+                        { break; }
                         srcLines[j] = _g1783;
                     }
 
