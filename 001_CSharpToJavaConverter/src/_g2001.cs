@@ -751,14 +751,14 @@ using System.Text;
 								_g1793 methodType = method._g1107[i]._g1969();
 								if (methodType == null)
 								{
-									// A parameter with no delegate info ends the whole comparison
-									// for this method, not only this pair.
-									return;
+									// A parameter with no delegate info skips only the delegate
+									// comparison for this parameter.
+									continue;
 								}
 								_g1793 otherType = other._g1107[i]._g1969();
 								if (otherType == null)
 								{
-									return;
+									continue;
 								}
 
 								if (methodType.Copyright_LorriVik_g1795 != otherType.Copyright_LorriVik_g1795)
