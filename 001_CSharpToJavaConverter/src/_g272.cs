@@ -359,6 +359,7 @@ internal static class CodeDetails
 						continue;
 					}
 
+					bool attributeOnPreviousLine = isFlagsEnum;
 					// Reset on every line, so only an attribute line directly before the enum
 					// header marks that enum as flags.
 					isFlagsEnum = false;
@@ -436,7 +437,7 @@ internal static class CodeDetails
 							--bodyDepth;
 							// Body skipping starts at depth 0 on the header line, so it ends when
 							// the braces opened after the header are balanced again.
-							if (bodyDepth == 0)
+							if (bodyDepth <= 0)
 							{
 								skippingBody = false;
 							}
@@ -879,7 +880,7 @@ internal static class CodeDetails
 									}
 									else
 									{
-										AddEnum(enumName, isFlagsEnum);
+										AddEnum(enumName, isFlagsEnum || attributeOnPreviousLine);
 									}
 
 									string namespaceName = _g1228._g1267;
