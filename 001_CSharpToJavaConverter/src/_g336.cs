@@ -716,7 +716,7 @@ internal static class _g336
                 tracker.Copyright_LorriVik_g335(str, out closed);
                 // An else body is handled like an if body. If it is unbraced or braced, the chain
                 // ends where that body ends.
-                if (expectBody || inElse)
+                if (expectBody || (inElse && !inBlock))
                 {
                     expectBody = false;
                     if (str == "{" || _g1599._g1602(str, '{'))
