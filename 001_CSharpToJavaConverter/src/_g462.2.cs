@@ -171,7 +171,7 @@ internal static partial class _g462
 				{
 					// The whole argument text is placed inside Paths.get unsplit. This is safe
 					// here because exactly one argument was found.
-					_g1363._g1391(ref code, _tempIsPathRooted, 1 + _tempIsPathRooted3 - _tempIsPathRooted, "java.nio.file.Paths.get(" + _tempIsPathRooted4 + ").getParent() != null");
+					_g1363._g1391(ref code, _tempIsPathRooted, 1 + _tempIsPathRooted3 - _tempIsPathRooted, "java.nio.file.Paths.get(" + _tempIsPathRooted4 + ").getRoot() != null");
 				}
 			}
 		}
