@@ -353,7 +353,7 @@ internal static partial class _g462
 
                         line = line.Remove(openParen) + "()";
                         lines.Insert(lineIndex + 1, indentation + "{");
-                        lines.Insert(lineIndex + 2, indentation + _g1566._g1589 + "void run()");
+                        lines.Insert(lineIndex + 2, indentation + _g1566._g1589 + "public void run()");
                         lines.Insert(lineIndex + 3, indentation + _g1566._g1589 + "{");
                         lines.Insert(lineIndex + 4, indentation + _g1566._g1589 + _g1566._g1589 + runBody);
                         lines.Insert(lineIndex + 5, indentation + _g1566._g1589 + "}");
@@ -413,7 +413,7 @@ internal static partial class _g462
                         // The closing brace is inserted before the opening lines because inserting
                         // near braceLine first would shift closingBraceLine.
                         lines.Insert(closingBraceLine, lineIndent + _g1566._g1589 + "}");
-                        lines.Insert(braceLine + 1, lineIndent + _g1566._g1589 + "void run()");
+                        lines.Insert(braceLine + 1, lineIndent + _g1566._g1589 + "public void run()");
                         lines.Insert(braceLine + 2, lineIndent + _g1566._g1589 + "{");
                     }
                 }
