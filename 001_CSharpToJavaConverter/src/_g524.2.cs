@@ -94,7 +94,7 @@ internal static partial class _g524
 							// plain message dialog.
 							if (isAssigned == false && args[2].Trim() == "MessageBoxButtons.OK")
 							{
-								replacement = args[0].Trim() + ", " + args[1].Trim();
+								replacement = "null, " + args[0].Trim() + ", " + args[1].Trim() + ", JOptionPane.PLAIN_MESSAGE";
 								useMessageDialog = true;
 							}
 							else
@@ -462,7 +462,7 @@ internal static partial class _g524
 				// An unmatched bracket ends the conversion here, and any later calls are left for
 				// the final rename below.
 				if (formatCloseIndex == -1)
-					return;
+					break;
 				
 				Copyright_LorriVik_g1460._g1491(ref code, formatString, javaFormat, false, false, true);
 				Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, formatIndex, "String.Format".Length, "String.format");
@@ -508,7 +508,8 @@ internal static partial class _g524
 				int indexEnd = -1;
 				int position;
 				// This reads the leading argument index. It stops either at a digit that ends the
-				// item or at the ',' that starts an alignment. The item is then cut to what
+				// item, at the ',' that starts an alignment or at the ':' that starts a format. The
+				// item is then cut to what
 				// follows, so the width and format loop never sees the index.
 				for (position = 0; position < item.Length; position++)
 				{
@@ -526,13 +527,18 @@ internal static partial class _g524
 							indexFound = true;
 							indexEnd = position - 1;
 						}
+						else if (item[position] == ':') // e.g. "{0:f2}"
+						{
+							indexFound = true;
+							indexEnd = position - 1;
+						}
 						else
 							break;
 						if (indexFound == true)
 						{
 							// indexEnd is inclusive, hence the "+ 1" in the length.
 							argumentIndex = Copyright_LorriVik_g1080._g1089(item.Substring(0, indexEnd + 1));
-							item = item.Remove(0, position + 1);
+							item = item.Remove(0, item[position] == ':' ? position : position + 1);
 							break;
 						}
 					}
@@ -664,9 +670,9 @@ internal static partial class _g524
                         case 'd':
                         case 'x':
                         case 'X':
-                            // For the integer conversions, a "0" width followed by a count becomes
-                            // a zero-padded width with no precision. A count of 4 gives "%04d".
-                            if (width == "0")
+                            // For the integer conversions, a count after a "0" width or after no width
+                            // becomes a zero-padded width with no precision. A count of 4 gives "%04d".
+                            if (width == "0" || width.Length == 0)
                             {
                                 if (precision.Length > 0)
                                 {
@@ -774,7 +780,7 @@ internal static partial class _g524
 				// Only the single-character overload is rewritten. The (string, index) form is
 				// left as it is.
 				if (args.Length == 1) // i.e. only one parameter
-					Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, categoryIndex, "char.GetUnicodeCategory".Length, "char.getType");
+					Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, categoryIndex, "char.GetUnicodeCategory".Length, "Character.getType");
 			}
 		}
 		
