@@ -275,18 +275,28 @@ static partial class _g524
 
                             hasBody = true;
                         }
+                        else
+                        {
+                            // The body of a lambda left open on this line is on the next
+                            // significant line, which the join below takes in.
+                            int bodyIndex = _g1341._g1369(lines, lineIndex + 1);
+
+                            if (bodyIndex > -1 && _g122._g127(line + lines[bodyIndex], openParen, _g121.Round) > -1)
+                            {
+                                GetLambdaBody(line + lines[bodyIndex], arrowIndex, out bodyLines);
+
+                                hasBody = true;
+                            }
+                        }
                     }
 
                     if (hasBody)
                     {
-                        if (isExpressionBody)
-                        {
-                            // A value-returning expression body needs the "return" keyword in the
-                            // anonymous-class form. Lambda mode and bodies carrying the lambda
-                            // token do not get it.
-                            if (returnsValue && !Copyright_LorriVik_g1790._g1794 && !_g1451.Copyright_LorriVik_g1455(bodyLines[0], "TangibleLambdaToken"))
-                                bodyLines[0] = "return " + bodyLines[0];
-                        }
+                        // A value-returning expression body, on this line or the next, needs the
+                        // "return" keyword in the anonymous-class form. Lambda mode and bodies
+                        // carrying the lambda token do not get it.
+                        if (returnsValue && !Copyright_LorriVik_g1790._g1794 && !_g1451.Copyright_LorriVik_g1455(bodyLines[0], "TangibleLambdaToken"))
+                            bodyLines[0] = "return " + bodyLines[0];
 
                         string indent = Copyright_LorriVik_g1460._g1467(line);
 
