@@ -430,7 +430,7 @@ using System;
 							if (arguments.Length > 0)
 							{
 								string[] parts = TextHelper.SplitOutsideBrackets(arguments, ',');
-								// Three arguments are read as year, month and day, and five go to
+								// Three arguments are read as year, month and day, and six go to
 								// the YMDHMS helper; the argument text is passed through
 								// unchanged. Other counts, including the epoch-zero form, stay as
 								// Date constructors.
@@ -438,7 +438,7 @@ using System;
 								{
 									TextHelper.ReplaceRange(ref code, dateIndex, 1 + closeIndex - dateIndex, JavaTargetHelperClasses.DateHelperClassNamePackageQualified + ".dateForYMD(" + arguments + ")");
 								}
-								else if (parts.Length == 5)
+								else if (parts.Length == 6)
 								{
 									TextHelper.ReplaceRange(ref code, dateIndex, 1 + closeIndex - dateIndex, JavaTargetHelperClasses.DateHelperClassNamePackageQualified + ".dateForYMDHMS(" + arguments + ")");
 								}
