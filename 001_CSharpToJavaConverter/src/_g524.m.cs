@@ -523,7 +523,7 @@ internal static partial class _g524
 					string[] argumentList = Copyright_LorriVik_g1460._g1498(arguments, ',');
 					if (argumentList.Length == 1)
 					{
-						line = Copyright_LorriVik_g1460._g1467(line) + "assert ! " + argumentList[0].Trim() + ";";
+						line = Copyright_LorriVik_g1460._g1467(line) + "assert !(" + argumentList[0].Trim() + ");";
 					}
 				}
 			}
