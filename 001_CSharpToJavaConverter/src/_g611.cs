@@ -85,7 +85,7 @@ internal static class _g611
                         bool isRecordStruct = false;
                         // Treats "name As ..." with a later '=' on the line like an assignment so
                         // the right-hand side is still inspected.
-                        if (App._g36 == Copyright_LorriVik_g34.CSharp)
+                        if (App._g36 != Copyright_LorriVik_g34.CSharp)
                         {
                             if (nextChar != '=')
                             {
