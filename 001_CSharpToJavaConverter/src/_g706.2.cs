@@ -473,6 +473,7 @@ internal static partial class _g706
 				}
 				int rightOperandEnd = _g1567._g1573(code, rightOperand, operatorPos) + rightOperand.Length;
 				string replacement;
+				int comparisonStart = identifierStart;
 				// For strings the comparison goes through the helper so that a null on either side
 				// does not fail; the helper class is registered so it gets emitted.
 				if (typeCategory == Copyright_LorriVik_g1685.String && _g1957._g1963 != _g1.CPlusCode && _g776._g781)
@@ -508,14 +509,14 @@ internal static partial class _g706
 				// are moved along with it.
 				if (isNotEquals && typeCategory != Copyright_LorriVik_g1685.Decimal)
 				{
-					code = code.Insert(identifierStart, "! ");
+					code = code.Insert(comparisonStart, "! ");
 					identifierStart = identifierStart + "! ".Length;
 					identifierEnd = identifierEnd + "! ".Length;
 					// A space is added before "!" when the character ahead is not one, so
 					// "x=!a.equals" becomes "x= !a.equals".
-					if (identifierStart > 2 && code[identifierStart - 3] != ' ')
+					if (comparisonStart > 0 && code[comparisonStart - 1] != ' ')
 					{
-						code = code.Insert(identifierStart - 2, " ");
+						code = code.Insert(comparisonStart, " ");
 						identifierStart = identifierStart + 1;
 						identifierEnd = identifierEnd + 1;
 					}
