@@ -199,10 +199,10 @@ internal static partial class _g706
 			if (y.Length == 0)
 				continue;
 			string[] args = _g1583._g1621(y, ',');
-			// A recursive Directory.Delete(p, true) keeps both arguments in the new File(...)
-			// text. Calls with a non-true second argument or more than two arguments are left
-			// unconverted.
-			if ((args.Length > 2) || (args.Length == 2 && args[1].Trim() != "true"))
+			// Only the single-argument form is converted. Calls with a second argument, including
+			// a recursive Directory.Delete(p, true), are left unconverted, because File.delete()
+			// cannot remove a non-empty directory.
+			if ((args.Length > 2) || (args.Length == 2))
 				continue;
 			_g1583._g1612(ref code, i, 1 + (x) - i, "(new java.io.File(" + y + ")).delete()");
 		}
