@@ -180,6 +180,7 @@ internal static partial class _g797
 				int rightOperandEnd = _g1451._g1458(line, rightOperand, operatorIndex) + rightOperand.Length;
 
 				string replacement;
+				int negationIndex = identifierStart;
 
 				// Null comparisons are only rewritten for nullable identifiers when Optional is in
 				// use. Everything else is left for other handling.
@@ -189,9 +190,9 @@ internal static partial class _g797
 					{
 						if (JavaTargetOptions.UseOptional)
 						{
-							// "x == null" becomes "x.isPresent()". "x != null" replaces the
+							// "x != null" becomes "x.isPresent()". "x == null" replaces the
 							// identifier as well and becomes " ! x.isPresent()".
-							if (isEquals)
+							if (isNotEquals)
 								Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref line, identifierEnd, rightOperandEnd - identifierEnd, ".isPresent()");
 							else
 								Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref line, identifierStart, rightOperandEnd - identifierStart, " ! " + identifier + ".isPresent()");
@@ -239,15 +240,15 @@ internal static partial class _g797
 					{
 						// ".equals" has no negated form, so "!=" is expressed by prefixing "! ".
 						// Both positions move by its length.
-						line = line.Insert(identifierStart, "! ");
+						line = line.Insert(negationIndex, "! ");
 						identifierStart += "! ".Length;
 						identifierEnd += "! ".Length;
 
 						// Adds a space before "! " when the character before it is not a space.
 						// For example, "(! x" becomes "( ! x".
-						if (identifierStart > 2 && line[identifierStart - 3] != ' ')
+						if (negationIndex > 0 && line[negationIndex - 1] != ' ')
 						{
-							line = line.Insert(identifierStart - 2, " ");
+							line = line.Insert(negationIndex, " ");
 							++identifierStart;
 							++identifierEnd;
 						}
