@@ -330,7 +330,7 @@ internal static partial class _g797 {
                             } else if (_g1460._g1472(line.TrimStart(), _g1906._g1932, false, true) && _g1460._g1518(line, startIndex - 1) == ';') {
                                 int postfixEnd = postfixIndex + operatorText.Length;
                                 if (overload._g796) {
-                                    _g1460._g1490(ref line, startIndex, (postfixEnd - startIndex), typeName + "." + methodName + "(" + operand + ");");
+                                    _g1460._g1490(ref line, startIndex, (postfixEnd - startIndex), typeName + "." + methodName + "(" + operand + ")");
                                     startIndex = _g1460._g1503(line, operand, startIndex, false, true, false);
                                     endIndex = startIndex + operand.Length;
                                 } else {
