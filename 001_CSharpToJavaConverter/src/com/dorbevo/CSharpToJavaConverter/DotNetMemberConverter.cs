@@ -688,7 +688,7 @@ namespace com.dorbevo.CSharpToJavaConverter
 							string[] argsArr = StringFunctions.SplitArguments(args, ',');
 
 							if (argsArr.Length == 1)
-								sourceCode = StringFunctions.LeadingWhitespace(sourceCode) + "assert " + "!" + " " + argsArr[0].Trim() + ";";
+								sourceCode = StringFunctions.LeadingWhitespace(sourceCode) + "assert " + "!(" + argsArr[0].Trim() + ");";
 						}
 					}
 				}
