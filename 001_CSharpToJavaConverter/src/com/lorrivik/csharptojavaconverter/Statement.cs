@@ -543,7 +543,7 @@ namespace com.lorrivik.csharptojavaconverter
             {
                 int equals = StringSearch.IndexOfChar(line, '=', start);
                 // "==" is a comparison, not an assignment of a lambda.
-                if (line[equals + 1] == '=') //if "==", not lambda
+                if (equals + 1 >= line.Length || line[equals + 1] == '=') //if "==", not lambda
                     return false;
                 // The left side must be empty or exactly the qualifier plus the member name.
                 // Assignments to anything else are left alone.
@@ -620,7 +620,7 @@ namespace com.lorrivik.csharptojavaconverter
                         // With no arrow, a right-hand side that ends in the identifier is treated
                         // as a method group. For example, "= OnClick;" is converted as a reference
                         // to OnClick.
-                        if (StringSearch.EndsWith(line.Substring(equals + 1).TrimEnd(new char[] { ';', ' ' }), firstWord))
+                        if (firstWord != "null" && StringSearch.EndsWith(line.Substring(equals + 1).TrimEnd(new char[] { ';', ' ' }), firstWord))
                         {
                             methodReference = firstWord;
                             convert = true;
