@@ -534,7 +534,7 @@ internal static class FormUtil
         // is cut.
         if (AssemblyResolver.IsSkippedAssembly(assemblyName))
         {
-            FormUtil.m_ProcessedAssemblyNames.Add(assemblyName.ToLower(), null);
+            FormUtil.m_ProcessedAssemblyNames[assemblyName.ToLower()] = null;
             return;
         }
         if (AssemblyResolver.IsAFrameworkAssembly(assemblyName) && AssemblyResolver.IsFrameworkAssembly(assemblyName, isCom))
@@ -797,7 +797,7 @@ internal static class FormUtil
                     var assemblyName = refInstanceText.Substring(nameContentStartPos + 1, nameContentLen);
                     if (AssemblyResolver.IsSkippedAssembly(assemblyName))
                     {
-                        FormUtil.m_ProcessedAssemblyNames.Add(assemblyName.ToLower(), null);
+                        FormUtil.m_ProcessedAssemblyNames[assemblyName.ToLower()] = null;
                         continue;
                     }
                     // Framework assemblies are dropped before the part after the comma is cut.
