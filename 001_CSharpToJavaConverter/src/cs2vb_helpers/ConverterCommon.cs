@@ -730,9 +730,9 @@ namespace cs2vb_helpers
             string objectString = ExpressionHelper.GetObjectExpression(text, openBracketIndex, ExpressionOptions.None);
             if (ConversionSettings.SourceLanguage == CodeLanguage.VBCode)
             {
-                // In VB, text made only of the object expression before the bracket is not treated
-                // as an assignment.
-                if (text.Substring(0, openBracketIndex).Trim() == objectString)
+                // In VB, only text made of nothing but the object expression before the bracket is
+                // treated as an assignment.
+                if (text.Substring(0, openBracketIndex).Trim() != objectString.Trim())
                     return false;
             }
 
@@ -830,7 +830,7 @@ namespace cs2vb_helpers
                         if (!(args.Length > 0 && argumentCount == 0))
                         {
                             //Ignore if the number of params is not what is required
-                            if ((args.Length == 0 && argumentCount == 0) || CodeText.SplitTopLevel(args, ',').Length == argumentCount)
+                            if ((args.Length == 0 && argumentCount <= 0) || CodeText.SplitTopLevel(args, ',').Length == argumentCount)
                             {
                                 CodeText.ReplaceAt(ref text, indexOfMatch, methodName.Length, newMethodName);
                                 returnValue = true;
