@@ -83,8 +83,8 @@ internal partial class ctlCustomStringReplacements : UserControl
 
 				rowToMove = grdReplacements.Rows[rowIndex];
 				// The grid is disabled while the row is detached so the remove and insert are not
-				// interrupted by row events. Any exception in this block is swallowed, which can
-				// leave the grid disabled.
+				// interrupted by row events. An exception in this block puts the row back,
+				// re-enables the grid and is shown to the user.
 				grdReplacements.Enabled = false;
 				grdReplacements.Rows.RemoveAt(rowIndex);
 				grdReplacements.Rows.Insert(rowIndex - 1, rowToMove);
@@ -97,7 +97,11 @@ internal partial class ctlCustomStringReplacements : UserControl
 				grdReplacements.Rows[rowIndex - 1].Cells[colIndex].Selected = true;
 				UpdateUpDownButtonEnabled();
 			}
-		} catch (Exception) {
+		} catch (Exception ex) {
+			if (rowToMove != null && rowToMove.DataGridView == null)
+				grdReplacements.Rows.Insert(rowIndex, rowToMove);
+			grdReplacements.Enabled = true;
+			MessageBox.Show(ex.Message);
 		}
 	}
 
@@ -128,7 +132,11 @@ internal partial class ctlCustomStringReplacements : UserControl
 				grdReplacements.Rows[rowIndex + 1].Cells[colIndex].Selected = true;
 				UpdateUpDownButtonEnabled();
 			}
-		} catch (Exception) {
+		} catch (Exception ex) {
+			if (rowToMove != null && rowToMove.DataGridView == null)
+				grdReplacements.Rows.Insert(rowIndex, rowToMove);
+			grdReplacements.Enabled = true;
+			MessageBox.Show(ex.Message);
 		}
 	}
 
