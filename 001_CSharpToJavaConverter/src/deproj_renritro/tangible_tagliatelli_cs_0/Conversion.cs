@@ -292,7 +292,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 						if (parts.Length == 1) {
 							// Like the other Assert forms, this applies only when the call is the
 							// entire statement.
-							code = _g1363.Copyright_LorriVik_g1370 (code) + "assert ! " + parts[0].Trim () + ";";
+							code = _g1363.Copyright_LorriVik_g1370 (code) + "assert !(" + parts[0].Trim () + ");";
 						}
 					}
 				}
