@@ -101,8 +101,10 @@ internal partial class frmMiscOptions : System.Windows.Forms.Form
 		//
 		InitializeComponent();
 
-		// This runs before any stored value is loaded, while chkSyntaxOnlyConversion still has its
-		// designer default. The forced check it puts on chkConvertToLocalDateTime is replaced by
+		chkSyntaxOnlyConversion.Checked = Settings.SyntaxOnlyConversion;
+
+		// This runs after the stored syntax-only value is loaded into chkSyntaxOnlyConversion.
+		// The forced check it puts on chkConvertToLocalDateTime is replaced by
 		// the load below.
 		SetControlState();
 
