@@ -200,26 +200,26 @@ class frmTypeReplacement : Form
 		// The original type is checked against the general target language, but the replacement is
 		// checked against the target language. The two can differ, so each side has its own syntax
 		// rule.
-		if (TargetLanguages.GeneralTargetLanguage == TargetLanguage.VB && HelperFunctions.CountCharInstances(originalTypeToValidate, '<') > -1)
+		if (TargetLanguages.GeneralTargetLanguage == TargetLanguage.VB && HelperFunctions.CountCharInstances(originalTypeToValidate, '<') > 0)
 		{
 			AppUI.DisplayMessageBox(this, "Specify the original type with a VB-format generic.");
 			this.txtOriginalType.Focus();
 			return;
 		}
-		else if (TargetLanguages.GeneralTargetLanguage != TargetLanguage.VB && HelperFunctions.CountCharInstances(originalTypeToValidate, '(') > -1)
+		else if (TargetLanguages.GeneralTargetLanguage != TargetLanguage.VB && HelperFunctions.CountCharInstances(originalTypeToValidate, '(') > 0)
 		{
 			AppUI.DisplayMessageBox(this, "Specify the original type with a " + TargetLanguages.GeneralTargetLanguageString + "-format generic.");
 			this.txtOriginalType.Focus();
 			return;
 		}
 
-		if (TargetLanguages.TargetLanguage == TargetLanguage.VB && HelperFunctions.CountCharInstances(replacementTypeToValidate, '<') > -1)
+		if (TargetLanguages.TargetLanguage == TargetLanguage.VB && HelperFunctions.CountCharInstances(replacementTypeToValidate, '<') > 0)
 		{
 			AppUI.DisplayMessageBox(this, "Specify the replacement type with a VB-format generic.");
 			this.txtReplacementType.Focus();
 			return;
 		}
-		else if (TargetLanguages.TargetLanguage != TargetLanguage.VB && HelperFunctions.CountCharInstances(replacementTypeToValidate, '(') > -1)
+		else if (TargetLanguages.TargetLanguage != TargetLanguage.VB && HelperFunctions.CountCharInstances(replacementTypeToValidate, '(') > 0)
 		{
 			AppUI.DisplayMessageBox(this, "Specify the replacement type with a " + TargetLanguages.TargetLanguageString + "-format generic.");
 			this.txtReplacementType.Focus();
@@ -229,7 +229,7 @@ class frmTypeReplacement : Form
 		// Wildcard spacing is normalised before validation, so the stored name is the normalised
 		// form. For example, "List< ? >" becomes "List<?>".
 		int placeholderCharCount = HelperFunctions.CountCharInstances(originalTypeToValidate, '?');
-		if (placeholderCharCount > -1)
+		if (placeholderCharCount > 0)
 		{
 			// This replacement runs for both languages, so "? ," becomes "?," before the
 			// delimiter-specific fixes.
@@ -262,7 +262,7 @@ class frmTypeReplacement : Form
 			// Replacement wildcards are only examined inside the original-wildcard branch. Without
 			// an original wildcard, the else branch below rejects any '?' in the replacement.
 			int placeholderCharCount2 = HelperFunctions.CountCharInstances(replacementTypeToValidate, '?');
-			if (placeholderCharCount2 > -1)
+			if (placeholderCharCount2 > 0)
 			{
 				replacementTypeToValidate = replacementTypeToValidate.Replace("? ,", "?,");
 				if (TargetLanguages.TargetLanguage == TargetLanguage.VB)
@@ -316,7 +316,7 @@ class frmTypeReplacement : Form
 				}
 			}
 		}
-		else if (HelperFunctions.CountCharInstances(replacementTypeToValidate, '?') > -1)
+		else if (HelperFunctions.CountCharInstances(replacementTypeToValidate, '?') > 0)
 		{
 			AppUI.DisplayMessageBox(this, "The wildcard character '?' can only be used in the replacement type if it is specified in the original type.");
 			this.txtReplacementType.Focus();
