@@ -38,7 +38,7 @@ namespace Regx
                     var mode = options.Aggregate(RegexOptions.None, (a, b) => a |= (RegexOptions)Enum.Parse(typeof(RegexOptions), b.Substring(1)));
                     var pattern = rule[options.Count];
                     // Replacement lines are joined with "\n", e.g. "a","b" gives "a\nb".
-                    var replacement = rule.Skip(options.Count + 1).Aggregate(string.Empty, (a, b) => a += b + (b != rule.Last() ? "\n" : string.Empty));
+                    var replacement = string.Join("\n", rule.Skip(options.Count + 1));
                     // Rules apply in file order, each to the previous output.
                     tarfile = Regex.Replace(tarfile, pattern, replacement, mode);
                 }
