@@ -824,7 +824,7 @@ internal static partial class CodeConverter
             case "java.math.BigDecimal":
                 return primitiveNumericDataType(LangDataType.Decimal);
             case "java.math.BigInteger":
-                return "new java.math.BigInteger(0)";
+                return "java.math.BigInteger.ZERO";
             case "java.time.LocalDateTime":
             case "java.util.Date":
                 return primitiveNumericDataType(LangDataType.Date);
