@@ -70,6 +70,9 @@ public class EngineTests
 		Assert.Contains("String a = nv.getItem(\"a\");", java);
 		Assert.Contains("\tprivate ArrayList<String> Marks = new ArrayList<String>();\n\tpublic final ArrayList<String> getMarks()\n", java.Replace("\r", ""));
 		Assert.DoesNotContain("\t= new", java);
+
+		string cyclic = Convert("public class Row { public Cell this[int i] { get { return null; } } }\npublic class Cell { public Row this[int i] { get { return null; } } }\npublic class User { public void Run(Row r) { Cell c = r[1][2][3]; } }");
+		Assert.Contains("Cell c = r.getItem(1).getItem(2).getItem(3);", cyclic);
 	}
 
 	[Fact]
@@ -105,6 +108,9 @@ public class EngineTests
 		Assert.Contains("\t\tif (tangible.TryParseHelper.tryParseInt(text, tempRef_parsed))\n\t\t{\n\t\t\tparsed = tempRef_parsed.argValue;\n", java);
 		Assert.Contains("\t\telse\n\t\t{\n\t\t\ttangible.RefObject<Integer> tempRef_parsed2 = new tangible.RefObject<Integer>(parsed);\n\t\t\tif (tangible.TryParseHelper.tryParseInt(s, tempRef_parsed2))\n", java);
 		Assert.Contains("return text.charAt(0);", java);
+
+		string formatted = Convert("public class A { public void F(System.Text.StringBuilder sb, int n, double d) { sb.AppendFormat(\"{0:D3} {1:F2}\", n, d); } }");
+		Assert.Contains("sb.append(String.format(\"%1$03d %2$.2f\", n, d));", formatted);
 	}
 
 	[Fact]
