@@ -101,13 +101,15 @@ public class EngineTests
 	[Fact]
 	public void InterpolationAsCharIndexAndOutArgumentsBecomeJava()
 	{
-		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            else if (int.TryParse(s, out parsed))\n                s = s + parsed;\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
+		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            else if (int.TryParse(s, out parsed))\n                s = s + parsed;\n            s = string.Format(\"{0:D3} {1:f2}\", parsed, 1.5);\n            bool rooted = System.IO.Path.IsPathRooted(text);\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
 
 		Assert.Contains("String s = String.format(\"%1$s has %2$s\", name, text.length());", java);
 		Assert.Contains("\t\tObject tempVar = o;\n\t\tDog d = (Dog)((tempVar instanceof Dog) ? tempVar : null);", java);
 		Assert.Contains("\t\tif (tangible.TryParseHelper.tryParseInt(text, tempRef_parsed))\n\t\t{\n\t\t\tparsed = tempRef_parsed.argValue;\n", java);
 		Assert.Contains("\t\telse\n\t\t{\n\t\t\ttangible.RefObject<Integer> tempRef_parsed2 = new tangible.RefObject<Integer>(parsed);\n\t\t\tif (tangible.TryParseHelper.tryParseInt(s, tempRef_parsed2))\n", java);
 		Assert.Contains("return text.charAt(0);", java);
+		Assert.Contains("s = String.format(\"%1$03d %2$.2f\", parsed, 1.5);", java);
+		Assert.Contains("boolean rooted = java.nio.file.Paths.get(text).getRoot() != null;", java);
 
 		string formatted = Convert("public class A { public void F(System.Text.StringBuilder sb, int n, double d) { sb.AppendFormat(\"{0:D3} {1:F2}\", n, d); } }");
 		Assert.Contains("sb.append(String.format(\"%1$03d %2$.2f\", n, d));", formatted);
@@ -204,11 +206,12 @@ public class EngineTests
 	[Fact]
 	public void SingleStatementBranchesAndLoopsGetBracesAndTheNamespaceBraceGoes()
 	{
-		string java = Convert("namespace App\n{\n    public class A\n    {\n        public int M(int x)\n        {\n            if (x == 1)\n                x = 2;\n            else\n                x = 3;\n            do\n                x++;\n            while (x < 10);\n            using (var w = new System.IO.StringWriter())\n            {\n            }\n            return x;\n        }\n    }\n}").Replace("\r", "");
+		string java = Convert("namespace App\n{\n    public class A\n    {\n        public int M(int x)\n        {\n            if (x == 1)\n                x = 2;\n            else\n                x = 3;\n            do\n                x++;\n            while (x < 10);\n            using (var w = new System.IO.StringWriter())\n            {\n            }\n            for (int i = 0; i < 3; i++)\n                if (x == 1)\n                    x = 2;\n                else\n                {\n                    x = 3;\n                    x = 4;\n                }\n            return x;\n        }\n    }\n}").Replace("\r", "");
 
 		Assert.Contains("\t\tif (x == 1)\n\t\t{\n\t\t\tx = 2;\n\t\t}\n\t\telse\n\t\t{\n\t\t\tx = 3;\n\t\t}\n", java);
 		Assert.Contains("\t\tdo\n\t\t{\n\t\t\tx++;\n\t\t} while (x < 10);\n", java);
 		Assert.Contains("try (System.IO.StringWriter w = new System.IO.StringWriter())", java);
+		Assert.Contains("\t\t\telse\n\t\t\t{\n\t\t\t\tx = 3;\n\t\t\t\tx = 4;\n\t\t\t}\n\t\t}\n", java);
 		Assert.EndsWith("\treturn x;\n\t}\n}", java.TrimEnd());
 	}
 
