@@ -598,7 +598,7 @@ namespace Java_Target
 									int operatorEnd = operatorIndex + symbol.Length;
 									if (mapping.IsStatic)
 									{
-										StringHelper.ReplaceRange(ref code, start, operatorEnd - start, ownerType + "." + methodName + "(" + variableName + ");");
+										StringHelper.ReplaceRange(ref code, start, operatorEnd - start, ownerType + "." + methodName + "(" + variableName + ")");
 										start = StringHelper.IndexOfWord(code, variableName, start, false, true);
 										end = start + variableName.Length;
 									}
