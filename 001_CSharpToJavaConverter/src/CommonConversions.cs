@@ -666,7 +666,7 @@ internal static class CommonConversions
 								int operatorEndIndex = operatorIndex + operatorString.Length;
 								if (pair.UseHelperClass)
 								{
-									StringHelper.ReplaceRange(ref statement, targetIndex, operatorEndIndex - targetIndex, helperClassName + "." + methodString + "(" + conversionTarget + ");");
+									StringHelper.ReplaceRange(ref statement, targetIndex, operatorEndIndex - targetIndex, helperClassName + "." + methodString + "(" + conversionTarget + ")");
 									targetIndex = StringHelper.IndexOfWord(statement, conversionTarget, targetIndex, false, true);
 									targetEndIndex = targetIndex + conversionTarget.Length;
 								}
