@@ -105,7 +105,7 @@ namespace com.dorbevo.CSharpToJavaConverter
 				}
 
 				prevIndex = -1;
-				// Three arguments map to dateForYMD and five to dateForYMDHMS, using the argument
+				// Three arguments map to dateForYMD and six to dateForYMDHMS, using the argument
 				// text as it is. Other counts, and the "Date(0)" produced above, are left
 				// unchanged.
 				while ((prevIndex = StringFunctions.IndexOfWholeWord(sourceCode, "new java.util.Date(", prevIndex + 1)) > -1)
@@ -120,7 +120,7 @@ namespace com.dorbevo.CSharpToJavaConverter
 							string[] argsArr = StringFunctions.SplitArguments(arguments, ',');
 							if (argsArr.Length == 3)
 								StringFunctions.ReplaceRange(ref sourceCode, prevIndex, 1 + closeParenIndex - prevIndex, JavaTargetHelperClasses.DotNetToJavaDateHelperClassNamePackageQualified + ".dateForYMD(" + arguments + ")");
-							else if (argsArr.Length == 5)
+							else if (argsArr.Length == 6)
 								StringFunctions.ReplaceRange(ref sourceCode, prevIndex, 1 + closeParenIndex - prevIndex, JavaTargetHelperClasses.DotNetToJavaDateHelperClassNamePackageQualified + ".dateForYMDHMS(" + arguments + ")");
 						}
 					}
