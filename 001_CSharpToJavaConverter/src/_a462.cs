@@ -3470,7 +3470,7 @@ internal static class _a462
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
                 if ((strArgList.Length > 0) && (_a987._a1036(strArgList, ',').Length == 1))
                 {
-                    strCode = _a987._a1000(strCode) + "assert ! " + strArgList + ";";
+                    strCode = _a987._a1000(strCode) + "assert !(" + strArgList + ");";
                 }
             }
         }
