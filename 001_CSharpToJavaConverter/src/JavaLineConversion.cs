@@ -433,7 +433,7 @@ internal static partial class JavaLineConversion
 						{
 							if (ulong.TryParse(literal.Substring(2), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ulongIntValue) && ulongIntValue > long.MaxValue)
 							{
-								literal = "(long)" + literal;
+								literal = "(long)" + literal + "L";
 								return true;
 							}
 						}
