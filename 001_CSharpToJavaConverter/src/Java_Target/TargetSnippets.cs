@@ -1705,6 +1705,7 @@ namespace Java_Target
 						{
 							bool isHex = value.Length > 2 && (StringSearch.StartsWithOrdinal(value, "0x") || StringSearch.StartsWithOrdinal(value, "0X"));
 							string cast = "";
+							string literalText = value;
 							switch (unsignedKind)
 							{
 								case UnsignedKind.UnsignedByte:
@@ -1731,7 +1732,12 @@ namespace Java_Target
 									if (uint.TryParse(value, out intValue) || (isHex && uint.TryParse(value.Substring(2), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out intValue)))
 									{
 										if (intValue > 2147483647u)
+										{
 											cast = "(int)";
+											// A decimal literal above int range needs the long suffix in Java.
+											if (!isHex)
+												literalText = value + "L";
+										}
 									}
 									break;
 								case UnsignedKind.UnsignedLong:
@@ -1739,13 +1745,18 @@ namespace Java_Target
 									if (ulong.TryParse(value, out longValue) || (isHex && ulong.TryParse(value.Substring(2), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out longValue)))
 									{
 										if (longValue > 9223372036854775807ul)
+										{
 											cast = "(long)";
+											// Java has no literal above long range, so the decimal value is written
+											// as its signed equivalent; a hex literal needs the long suffix.
+											literalText = isHex ? value + "L" : unchecked((long)longValue).ToString(CultureInfo.InvariantCulture) + "L";
+										}
 									}
 									break;
 							}
 							if (cast.Length > 0)
 							{
-								code = code.Insert(valueIndex, cast);
+								code = code.Remove(valueIndex, value.Length).Insert(valueIndex, cast + literalText);
 							}
 						}
 					}
