@@ -83,11 +83,11 @@ internal static partial class _g462
 		}
 		else if (csharpIndex < csharpSource.Length && _g1353._g1357(csharpSource.Substring(csharpIndex), ".Reverse()"))
 		{
-			// Everything from the variable through the closing parenthesis of ".Reverse()" is
-			// replaced with a Collections.reverse call.
+			// The call becomes descendingSet(), which returns a reverse-ordered view without
+			// changing the set.
 			int endIndex = _g1353._g1361(csharpSource, ')', csharpIndex);
 
-			_g1363._g1391(ref csharpSource, variableIndex, 1 + endIndex - variableIndex, "java.util.Collections.reverse(" + variableName + ")");
+			_g1363._g1391(ref csharpSource, csharpIndex, 1 + endIndex - csharpIndex, ".descendingSet()");
 		}
 	}
 
