@@ -1412,8 +1412,8 @@ internal static class Method_AST
                 if (IdentifierHelper.IsIdentifier(handler))
                 {
                     // The listener lambda uses the delegate's lambda parameters and invoke suffix,
-                    // with "return " added when the delegate returns a value.
-                    code = CodeSearch.GetIndentation(code) + (qualifier.Length > 0 ? qualifier + "." : "") + eventData.Name + ".addListener(\"" + handler + "\", " + lambdaParameters + " -> " + (eventData.Listener.ReturnsValue ? "return " : "") + handler + eventData.Listener.InvokeSuffix + ");";
+                    // with a "{ return ...; }" body when the delegate returns a value.
+                    code = CodeSearch.GetIndentation(code) + (qualifier.Length > 0 ? qualifier + "." : "") + eventData.Name + ".addListener(\"" + handler + "\", " + lambdaParameters + " -> " + (eventData.Listener.ReturnsValue ? "{ return " : "") + handler + eventData.Listener.InvokeSuffix + (eventData.Listener.ReturnsValue ? "; }" : "") + ");";
                 }
                 else if (CodeSearch.StartsWithToken(handler, StaticKeywords.NewKeyword, false, true))
                 {
@@ -1426,7 +1426,7 @@ internal static class Method_AST
                         if (openParen > -1)
                         {
                             string handlerName = BracketHelper.GetBracketContents(code, openParen, closeParen).Trim();
-                            code = CodeSearch.GetIndentation(code) + (qualifier.Length > 0 ? qualifier + "." : "") + eventData.Name + ".addListener(\"" + handlerName + "\", " + lambdaParameters + " -> " + (eventData.Listener.ReturnsValue ? "return " : "") + handlerName + eventData.Listener.InvokeSuffix + ");";
+                            code = CodeSearch.GetIndentation(code) + (qualifier.Length > 0 ? qualifier + "." : "") + eventData.Name + ".addListener(\"" + handlerName + "\", " + lambdaParameters + " -> " + (eventData.Listener.ReturnsValue ? "{ return " : "") + handlerName + eventData.Listener.InvokeSuffix + (eventData.Listener.ReturnsValue ? "; }" : "") + ");";
                         }
                     }
                 }
@@ -1447,7 +1447,7 @@ internal static class Method_AST
                         }
                         else if (IdentifierHelper.IsIdentifier(remainder))
                         {
-                            code = CodeSearch.GetIndentation(code) + (qualifier.Length > 0 ? qualifier + "." : "") + eventData.Name + ".addListener(\"" + remainder + "\", " + lambdaParameters + " -> " + (eventData.Listener.ReturnsValue ? "return " : "") + remainder + eventData.Listener.InvokeSuffix + ");";
+                            code = CodeSearch.GetIndentation(code) + (qualifier.Length > 0 ? qualifier + "." : "") + eventData.Name + ".addListener(\"" + remainder + "\", " + lambdaParameters + " -> " + (eventData.Listener.ReturnsValue ? "{ return " : "") + remainder + eventData.Listener.InvokeSuffix + (eventData.Listener.ReturnsValue ? "; }" : "") + ");";
                         }
                     }
                 }
