@@ -69,7 +69,8 @@ using System;
 								if (parts.Length == 2)
 								{
 									string qualifier = ExpressionHelper.PrecedingQualifier(code, equalsIndex, QualifierOptions.None);
-									if (qualifier.Length > 0)
+									string receiverType, receiverGenerics, receiverArray;
+									if (qualifier.Length > 0 && !IdentifierParser.TryParse(qualifier, true, out receiverType, out receiverGenerics, out receiverArray, false))
 									{
 										int start = PositionHelper.QualifierStart(code, qualifier, equalsIndex);
 										string left = parts[0].Trim();
