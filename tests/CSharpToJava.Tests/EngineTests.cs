@@ -96,6 +96,10 @@ public class EngineTests
 		Assert.Contains("ArrayList<Integer> evens = new ArrayList<Integer>(Arrays.asList(new Integer[] {2, 4}));", java);
 		Assert.Contains("private static HashMap<Integer, String> map = new HashMap<Integer, String>();", java);
 		Assert.Contains("map.put(1, \"a\");", java);
+
+		string removed = Convert("using System.Collections.Generic;\npublic class B\n{\n    public void M(List<int> list, int n)\n    {\n        list.RemoveRange(1, 2);\n        list.RemoveRange(n, 3);\n    }\n}");
+		Assert.Contains("list.subList(1, 3).clear();", removed);
+		Assert.Contains("list.subList(n, 3 + n).clear();", removed);
 	}
 
 	[Fact]
