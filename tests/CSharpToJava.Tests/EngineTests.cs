@@ -117,6 +117,9 @@ public class EngineTests
 
 		string formatted = Convert("public class A { public void F(System.Text.StringBuilder sb, int n, double d) { sb.AppendFormat(\"{0:D3} {1:F2}\", n, d); } }");
 		Assert.Contains("sb.append(String.format(\"%1$03d %2$.2f\", n, d));", formatted);
+
+		string path = Convert("public class B\n{\n    private string p = @\"C:\\new\\table\";\n}");
+		Assert.Contains("private String p = \"C:\\\\new\\\\table\";", path);
 	}
 
 	[Fact]
