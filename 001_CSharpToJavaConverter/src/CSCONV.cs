@@ -8,7 +8,7 @@ namespace CSCONV
 {
 	internal static class gSettings
 	{
-		internal static bool g_bCSBraceOpenPositionIsNextLine { get => CSharpToJavaConverter.Settings_ConvertedCode._OpeningBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._OpeningBraces_Statement = value; }
+		internal static bool g_bCSBraceOpenPositionIsNextLine { get => !CSharpToJavaConverter.Settings_ConvertedCode._OpeningBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._OpeningBraces_Statement = !value; }
 		internal static bool g_bCSIndentBrace { get => CSharpToJavaConverter.Settings_ConvertedCode._IndentBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._IndentBraces_Statement = value; }
 		internal static bool C_bCSBracePlaceElseAndCatchOnSameLineAsClosingBrace { get => CSharpToJavaConverter.Settings_ConvertedCode._SplitLines_CurlyBrackets; set => CSharpToJavaConverter.Settings_ConvertedCode._SplitLines_CurlyBrackets = value; }
 		internal static bool C_bCSBraceIncludeInSingleStatementBlocks { get => CSharpToJavaConverter.Settings_ConvertedCode._IncludeBraces_Statement; set => CSharpToJavaConverter.Settings_ConvertedCode._IncludeBraces_Statement = value; }

@@ -13,8 +13,8 @@ internal partial class ctlBraces : System.Windows.Forms.UserControl
 		this.dontUpdate = true;
 
 		// Add any initialization after the InitializeComponent() call
-		this.optOpeningBracesOnSameLine.Checked = CSCONV.gSettings.g_bCSBraceOpenPositionIsNextLine;
-		this.optOpeningBracesOnSeparateLine.Checked = !CSCONV.gSettings.g_bCSBraceOpenPositionIsNextLine;
+		this.optOpeningBracesOnSameLine.Checked = !CSCONV.gSettings.g_bCSBraceOpenPositionIsNextLine;
+		this.optOpeningBracesOnSeparateLine.Checked = CSCONV.gSettings.g_bCSBraceOpenPositionIsNextLine;
 		this.chkIndentBraces.Checked = CSCONV.gSettings.g_bCSIndentBrace;
 		this.chkPlaceElseAndCatchOnSameLineAsClosingBrace.Checked = CSCONV.gSettings.C_bCSBracePlaceElseAndCatchOnSameLineAsClosingBrace;
 		this.chkPlaceWhileOnSameLineAsClosingBrace.Checked = CSCONV.gSettings.g_bCSBracePlaceWhileOnSameLineAsClosingBrace;
@@ -50,7 +50,7 @@ internal partial class ctlBraces : System.Windows.Forms.UserControl
 	/// </summary>
 	public void StoreData()
 	{
-		CSCONV.gSettings.g_bCSBraceOpenPositionIsNextLine = this.optOpeningBracesOnSameLine.Checked;
+		CSCONV.gSettings.g_bCSBraceOpenPositionIsNextLine = this.optOpeningBracesOnSeparateLine.Checked;
 		CSCONV.gSettings.g_bCSIndentBrace = this.chkIndentBraces.Checked;
 		CSCONV.gSettings.C_bCSBracePlaceElseAndCatchOnSameLineAsClosingBrace = this.chkPlaceElseAndCatchOnSameLineAsClosingBrace.Checked;
 		CSCONV.gSettings.g_bCSBracePlaceWhileOnSameLineAsClosingBrace = this.chkPlaceWhileOnSameLineAsClosingBrace.Checked;
