@@ -105,9 +105,10 @@ public class EngineTests
 	[Fact]
 	public void InterpolationAsCharIndexAndOutArgumentsBecomeJava()
 	{
-		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            else if (int.TryParse(s, out parsed))\n                s = s + parsed;\n            s = string.Format(\"{0:D3} {1:f2}\", parsed, 1.5);\n            bool rooted = System.IO.Path.IsPathRooted(text);\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
+		string java = Convert("namespace Zoo\n{\n    public class Dog { }\n    public class A\n    {\n        private string name;\n        public char F(string text, object o)\n        {\n            string s = $\"{name} has {text.Length}\";\n            string t = $\"a {name}\" + string.Join(\",\", new[] { \"q\" });\n            Dog d = o as Dog;\n            int parsed;\n            if (int.TryParse(text, out parsed))\n                s = s + parsed;\n            else if (int.TryParse(s, out parsed))\n                s = s + parsed;\n            s = string.Format(\"{0:D3} {1:f2}\", parsed, 1.5);\n            bool rooted = System.IO.Path.IsPathRooted(text);\n            return text[0];\n        }\n    }\n}").Replace("\r", "");
 
 		Assert.Contains("String s = String.format(\"%1$s has %2$s\", name, text.length());", java);
+		Assert.Contains("String t = String.format(\"a %1$s\", name) + tangible.StringHelper.join(\",\", new String[] {\"q\"});", java);
 		Assert.Contains("\t\tObject tempVar = o;\n\t\tDog d = (Dog)((tempVar instanceof Dog) ? tempVar : null);", java);
 		Assert.Contains("\t\tif (tangible.TryParseHelper.tryParseInt(text, tempRef_parsed))\n\t\t{\n\t\t\tparsed = tempRef_parsed.argValue;\n", java);
 		Assert.Contains("\t\telse\n\t\t{\n\t\t\ttangible.RefObject<Integer> tempRef_parsed2 = new tangible.RefObject<Integer>(parsed);\n\t\t\tif (tangible.TryParseHelper.tryParseInt(s, tempRef_parsed2))\n", java);
