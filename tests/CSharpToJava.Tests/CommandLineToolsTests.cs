@@ -58,6 +58,10 @@ public class CommandLineToolsTests : IDisposable
 		var (output, file) = Run("Regx", "int\nlong\n\n@IgnoreCase\nLONG X\nlong y\nlong x\n\nConsole\\.WriteLine\nSystem.out.println\n", "int x;\nConsole.WriteLine(x);\n");
 		Assert.Equal("Proceed Input.cs", output.Trim());
 		Assert.Equal("long y\nlong x;\nSystem.out.println(x);\n", file);
+
+		// A replacement line equal to the last one still ends with its newline.
+		(_, file) = Run("Regx", "x\na\nb\na\n", "x\n");
+		Assert.Equal("a\nb\na\n", file);
 	}
 
 	[Fact]
