@@ -1,7 +1,7 @@
 using System.Text;
 
 /// <summary>
-/// The name JavaHelperFunctions uses for the conversion notes of ConversionNotes (Program.4.cs);
+/// The name JavaHelperFunctions uses for the conversion notes of ConversionNotes (ConversionNotes.cs);
 /// each member calls the existing one.
 /// </summary>
 internal static class ConversionErrorForm

@@ -1,5 +1,5 @@
 /// <summary>
-/// The last line the block helpers (Program.3.cs) joined, kept for the checks that follow.
+/// The last line the block helpers (Program.BlockHelpers.cs) joined, kept for the checks that follow.
 /// </summary>
 internal static partial class ConversionForm
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The declaration and block helpers under the name HelperMethods uses; _g1943.cs, the other
 /// version of those members, calls the same helpers at the same places through _g336. Each member
-/// calls Program (Program.3.cs, _g336 in readable form).
+/// calls Program (Program.BlockHelpers.cs, _g336 in readable form).
 /// </summary>
 internal static class DeclarationHelper
 {

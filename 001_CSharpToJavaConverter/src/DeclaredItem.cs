@@ -1,5 +1,5 @@
 /// <summary>
-/// A declared item as Program.3 uses it, with the fields its callers read and set.
+/// A declared item as Program.BlockHelpers.cs uses it, with the fields its callers read and set.
 /// </summary>
 internal class DeclaredItem
 {

@@ -33,7 +33,7 @@ internal static partial class DelegateConverter
     // The look-ups fixEventsAndDelegates and processDelegate make, under names that stand for other
     // things elsewhere (DelegateLookup is DelegateManager's, DelegateRegistry and GenericsHelper
     // are Method_AST's), so they are held here: the declared delegate types of CodeDetails, then
-    // the framework and referenced-assembly ones (as _g524.5, the other version of this class,
+    // the framework and referenced-assembly ones (as _g524.DelegateInstances.cs, the other version of this class,
     // asks _g287._g294, then _g456._g457 and _g458).
     private static class DelegateLookup
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The line helpers under the name the block helpers of Program.3.cs use (the _g1477 members that
+/// The line helpers under the name the block helpers of Program.BlockHelpers.cs use (the _g1477 members that
 /// its twin _g336 calls at the same places); each member calls ParsingHelper.
 /// </summary>
 internal static class LineFunctions

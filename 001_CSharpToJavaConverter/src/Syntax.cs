@@ -1,5 +1,5 @@
 /// <summary>
-/// The statement record of the block helpers (Program.3.cs): the kind of block a statement opens,
+/// The statement record of the block helpers (Program.BlockHelpers.cs): the kind of block a statement opens,
 /// kept on a stack while its lines are read. _g336 calls it _g2014.
 /// </summary>
 internal static class Syntax

@@ -1,5 +1,5 @@
 /// <summary>
-/// The stack of packages and types being read under its _a build name (TypeInfo.2.cs order, _a843
+/// The stack of packages and types being read under its _a build name (TypeInfo_2.cs order, _a843
 /// CurrentType, _a847 FullNamespace, _a848 QualifiedTypeName); _a842 is the scope the current type
 /// is declared in, which its callers take as the enclosing type. Each member calls the existing one.
 /// </summary>

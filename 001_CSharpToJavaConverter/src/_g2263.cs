@@ -1,5 +1,5 @@
 /// <summary>
-/// A record of _g706.3, _g272, _g524.4 and _g524.5 (which call it _g2088 and _g1746): a delegate
+/// A record of _g706.Delegates.cs, _g272, _g524.CollectionsAndDelegateFields.cs and _g524.DelegateInstances.cs (which call it _g2088 and _g1746): a delegate
 /// type's invoke signature, its parameter and argument lists, whether it returns a value, and its
 /// type parameters, with the fields its callers read and set.
 /// </summary>

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-// The private members the other pieces of _g462 use under other names: the tables Program.2.cs
+// The private members the other pieces of _g462 use under other names: the tables _g462.Tables.cs
 // declares (which _g706, _g524 and _g797, other versions of this class, read too), the
-// comparisons of _g797.2.cs, and the few members no piece holds.
+// comparisons of _g797.InterfacesAndComparisons.cs, and the few members no piece holds.
 internal static partial class _g462
 {
     internal static List<char> _m1 { get { return OperatorChars; } }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 // The members _g524 uses that no piece of it declares. This version of the class numbers its
-// members in its own way; its tables are those of Program.2.cs (_g462), and its enum names
+// members in its own way; its tables are those of _g462.Tables.cs (_g462), and its enum names
 // _g523._g37 and _g618.VBToJava are other builds' names of CodeLanguage.VBCode.
 internal static partial class _g524
 {
@@ -24,7 +24,7 @@ internal static partial class _g524
     // The steps of _g587 that other versions and pieces of this class hold: the string member and
     // GetBytes conversions of MemberConversion (the readable piece of this class), the file-system
     // calls of _g462 and the Convert calls of _g706 (other versions, numbered 60 lower and 182
-    // higher), and the delegate instance builder of _g524.5.
+    // higher), and the delegate instance builder of _g524.DelegateInstances.cs.
     private static void _m26(ref string code) { MemberConversion._m26(ref code); }
     private static void _m27(ref string code) { MemberConversion._m27(ref code); }
     private static void _m18(ref string code, _g786 fileInfo) { _g462.ConvertFileSystemCalls(ref code, fileInfo); }
@@ -33,7 +33,7 @@ internal static partial class _g524
 
     /// <summary>
     /// Adds the date types to TypeMap, with the Java names the java.time option chooses (as _g706's
-    /// Copyright_LorriVik_g750 does for the type table of Program.2.cs).
+    /// Copyright_LorriVik_g750 does for the type table of _g462.Tables.cs).
     /// </summary>
     private static void _g568()
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// The private members _g706 uses that no piece of it declares: the tables of Program.2.cs, which
+// The private members _g706 uses that no piece of it declares: the tables of _g462.Tables.cs, which
 // this version of the class numbers as _g462 does.
 internal static partial class _g706
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
-// The private members _g797.2.cs reads that no piece of _g797 declares: the operator characters
-// that, just before an operand, make it part of a larger expression (the lists of Program.2.cs),
+// The private members _g797.InterfacesAndComparisons.cs reads that no piece of _g797 declares: the operator characters
+// that, just before an operand, make it part of a larger expression (the lists of _g462.Tables.cs),
 // and the delegate interface arities, which DelegateConverter, another version of the same step, keeps.
 internal static partial class _g797
 {

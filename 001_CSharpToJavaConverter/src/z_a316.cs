@@ -1,5 +1,5 @@
 /// <summary>
-/// The conversion options under a z_a build name (ConverterSettings.2.cs order, z_a319
+/// The conversion options under a z_a build name (ConverterSettings.OutputOptions.cs order, z_a319
 /// DictionaryToHashtable … z_a324 RegionHandling); each member reads ConverterSettings.
 /// </summary>
 internal static class z_a316

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Line rewrites and the preprocessor state under their z_a build name (ConversionHelpers.2.cs
+/// Line rewrites and the preprocessor state under their z_a build name (ConversionHelpers.LineRewrites.cs
 /// order, z_a570 ConvertImplicitArrayCreation … z_a576 TrackPreprocessorState); each member calls
 /// ConversionHelpers.
 /// </summary>

@@ -1,5 +1,5 @@
 /// <summary>
-/// The stack of packages and types being read, under its z_a build name (TypeInfo.2.cs order,
+/// The stack of packages and types being read, under its z_a build name (TypeInfo_2.cs order,
 /// z_a578 IsActive … z_a591 QualifiedTypeName); each member calls TypeInfo_2.
 /// </summary>
 internal static class z_a577
