@@ -880,7 +880,7 @@ internal static class AssemblyInfoHelper
 
 		internal static void RemovePartialKeyword(ref string code, string currentTypeName)
 		{
-			_g1378._g1407(ref code, "partial ", "", false, false, Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 != _g2.VBCode);
+			_g1378._g1407(ref code, "partial ", "", false, false, Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 != CodeLanguage.VBCode);
 		}
 
 		/// <summary>
@@ -918,7 +918,7 @@ internal static class AssemblyInfoHelper
 						tabStr = _g1378._g1437(namespaceTabs - 1);
 					}
 
-					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)
+					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)
 					{
 						sb.Append(_g1378._g1383 + tabStr + _g1378._g1397(_g1724._g1764) + " " + namespaceName);
 					}
@@ -945,7 +945,7 @@ internal static class AssemblyInfoHelper
 				sb.Append(typeFiles[fileName]._g533);
 
 				string memberTabs = _g1378.Copyright_LorriVik_g1385(typeFiles[fileName]._g532);
-				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode)
+				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode)
 				{
 					if (typeFiles[fileName]._g538.Count > 0)
 					{
@@ -964,7 +964,7 @@ internal static class AssemblyInfoHelper
 					sb.Append(typeFiles[fileName]._g534);
 					sb.Append(_g1378._g1383 + memberTabs + "{");
 				}
-				else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)
+				else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)
 				{
 					if (typeFiles[fileName]._g537.Length > 0)
 					{
@@ -991,19 +991,19 @@ internal static class AssemblyInfoHelper
 					sb.Append(_g1378._g1383 + customAttrString);
 				}
 
-				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode)
+				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode)
 				{
 					sb.Append(_g1378._g1383 + memberTabs + "}");
 				}
-				else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)
+				else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)
 				{
 					string typeStr;
 					switch (typeFiles[fileName]._g541)
 					{
-						case _g1211.ClassType:
+						case TypeKind.ClassType:
 							typeStr = "Class";
 							break;
-						case _g1211.StructType:
+						case TypeKind.StructType:
 							typeStr = "Structure";
 							break;
 						default:
@@ -1028,22 +1028,22 @@ internal static class AssemblyInfoHelper
 						tabStr = _g1378._g1437(namespaceCount - i);
 					}
 
-					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode)
+					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode)
 					{
 						sb.Append(_g1378._g1383 + tabStr + "}");
 					}
-					else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)
+					else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)
 					{
 						sb.Append(_g1378._g1383 + tabStr + "End Namespace");
 					}
 				}
 
 				string extension;
-				if (Copyright_LorriVik_g1650._g1654 == _g2.JavaCode)
+				if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.JavaCode)
 				{
 					extension = "java";
 				}
-				else if (Copyright_LorriVik_g1650._g1654 == _g2.CPlusCode)
+				else if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CPlusCode)
 				{
 					extension = "h";
 				}
@@ -1100,11 +1100,11 @@ internal static class AssemblyInfoHelper
 				}
 				else if (parameter.DefaultValue.ToString() == "System.Reflection.Missing")
 				{
-					if (Copyright_LorriVik_g1650._g1654 == _g2.CPlusCode)
+					if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CPlusCode)
 					{
 						return "System::Reflection::Missing.Value";
 					}
-					else if (Copyright_LorriVik_g1650._g1654 == _g2.CSharpCode)
+					else if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CSharpCode)
 					{
 						return "System.Reflection.Missing.Value";
 					}
@@ -1113,13 +1113,13 @@ internal static class AssemblyInfoHelper
 						return _g1724._g1797;
 					}
 				}
-				else if (Copyright_LorriVik_g1650._g1654 != _g2.JavaCode && paramTypeStr == "System.DateTime")
+				else if (Copyright_LorriVik_g1650._g1654 != CodeLanguage.JavaCode && paramTypeStr == "System.DateTime")
 				{
-					if (Copyright_LorriVik_g1650._g1654 == _g2.CPlusCode)
+					if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CPlusCode)
 					{
 						return "System::DateTime::Parse(\"" + parameter.DefaultValue.ToString() + "\")";
 					}
-					else if (Copyright_LorriVik_g1650._g1654 == _g2.CSharpCode)
+					else if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CSharpCode)
 					{
 						return "System.DateTime.Parse(\"" + parameter.DefaultValue.ToString() + "\")";
 					}
@@ -1143,7 +1143,7 @@ internal static class AssemblyInfoHelper
 				}
 				else if (parameter.ParameterType.BaseType != null && parameter.ParameterType.BaseType.FullName == "System.Enum")
 				{
-					if (Copyright_LorriVik_g1650._g1654 == _g2.CPlusCode)
+					if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CPlusCode)
 					{
 						paramValStr = parameter.ParameterType.FullName.Replace('+', '.') + "::" + paramValStr;
 					}
@@ -1541,7 +1541,7 @@ internal static class AssemblyInfoHelper
 						int callPos, operationType;
 						// Get index to star and then find where matching parenthesis exists.
 						// Compare qualifier with the class name.
-						while ((startIdx = _g908._g909(code, method._g524, Copyright_LorriVik_g1500.Global, startIdx, false, method.DeclaringType, method.IsGenericDeclaringType, method.GenericTypeArguments, method.IsProperty, out qualifier, out newQualifier, currentClassName, out callPos, out operationType, method.Details, false, checkLambdaBoundary, CodeOrigin.UserCode)) > -1)
+						while ((startIdx = _g908._g909(code, method._g524, VariableScope.Global, startIdx, false, method.DeclaringType, method.IsGenericDeclaringType, method.GenericTypeArguments, method.IsProperty, out qualifier, out newQualifier, currentClassName, out callPos, out operationType, method.Details, false, checkLambdaBoundary, CodeOrigin.UserCode)) > -1)
 						{
 							int parenIdx = _g1368._g1376(code, '(', startIdx);
 
@@ -1675,11 +1675,11 @@ internal static class AssemblyInfoHelper
 
 					if (param.Length > 0 && _g1378._g1411(param, ',').Length == 1 && !_g1908.Copyright_LorriVik_g1230("nameof"))
 					{
-						if (Copyright_LorriVik_g1650._g1654 == _g2.VBCode)
+						if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.VBCode)
 						{
 							_g1378.Copyright_LorriVik_g1405(ref code, idx, "nameof".Length, "NameOf");
 						}
-						else if (Copyright_LorriVik_g1650._g1654 == _g2.CSharpCode)
+						else if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CSharpCode)
 						{
 							_g1378.Copyright_LorriVik_g1405(ref code, idx, "nameof".Length, "nameof");
 						}
@@ -1800,7 +1800,7 @@ internal static class AssemblyInfoHelper
 				// after idx, so inserting at the end first leaves idx valid.
 				code = code.Insert(endQuoteIdx + 1, expArgList + ")");
 
-				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode)
+				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode)
 				{
 					code = code.Insert(idx, "string.Format(");
 				}

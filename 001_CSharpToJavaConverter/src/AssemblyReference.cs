@@ -854,7 +854,7 @@ class AssemblyReference
         {
             foreach (var methodSignature in methodSignatures)
             {
-                int currPos = _g908._g909(line, methodSignature.Name, Copyright_LorriVik_g1500.Global, version - 1, methodSignature.IsStatic, methodSignature.TypeName, methodSignature.IsGeneric, "", false, out string methodArguments, out _, qualifier, out _, out _, methodSignature.Options, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
+                int currPos = _g908._g909(line, methodSignature.Name, VariableScope.Global, version - 1, methodSignature.IsStatic, methodSignature.TypeName, methodSignature.IsGeneric, "", false, out string methodArguments, out _, qualifier, out _, out _, methodSignature.Options, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                 // A match counts only at the exact position given by version and only with
                 // non-empty arguments; the first matching signature is applied and the search
                 // ends.
@@ -984,7 +984,7 @@ class AssemblyReference
         {
             foreach (Copyright_LorriVik_g1580 methodInfo in methodInfos)
             {
-                int currPos = _g908._g909(line, methodInfo._g524, Copyright_LorriVik_g1500.Global, version - 1, methodInfo._g1583, methodInfo.Copyright_LorriVik_g1170, methodInfo._g1584, "", true, out string methodArguments, out _, qualifier, out int methodArgsBeginPos, out int methodArgCount, noArgumentOptions, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
+                int currPos = _g908._g909(line, methodInfo._g524, VariableScope.Global, version - 1, methodInfo._g1583, methodInfo.Copyright_LorriVik_g1170, methodInfo._g1584, "", true, out string methodArguments, out _, qualifier, out int methodArgsBeginPos, out int methodArgCount, noArgumentOptions, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                 if (currPos == version)
                 {
                     _g1049._g1059(ref line, methodInfo._g524, ref methodArgsBeginPos, ref currPos, ref methodArgCount, methodArguments, methodInfo._g1592._g1814, argsList, ref indexA, sLine, _g193._g219(line));
@@ -1006,7 +1006,7 @@ class AssemblyReference
                                 int input1Pos = _g1378._g1413(line, preceding + "(", 0, false, true);
                                 if (input1Pos > -1 && _g782._g789(line, input1Pos))
                                 {
-                                    string operatorsBefore = Copyright_LorriVik_g1270._g1303(line, input1Pos - 1, _g1269.None);
+                                    string operatorsBefore = Copyright_LorriVik_g1270._g1303(line, input1Pos - 1, OperatorPrecedence.None);
                                     int parenIndex = _g1368._g1376(line, '(', input1Pos);
                                     int parenClosingIndex = Copyright_LorriVik_g125.Copyright_LorriVik_g130(line, parenIndex, _g124.Round);
                                     if (parenClosingIndex > -1)
@@ -1022,7 +1022,7 @@ class AssemblyReference
                                 int input1Pos = _g1378._g1413(line, preceding + "(", 0, false, true);
                                 if (input1Pos > -1 && _g782._g789(line, input1Pos))
                                 {
-                                    string operatorsBefore = Copyright_LorriVik_g1270._g1303(line, input1Pos - 1, _g1269.None);
+                                    string operatorsBefore = Copyright_LorriVik_g1270._g1303(line, input1Pos - 1, OperatorPrecedence.None);
                                     int parenIndex = _g1368._g1376(line, '(', input1Pos);
                                     int parenClosingIndex = Copyright_LorriVik_g125.Copyright_LorriVik_g130(line, parenIndex, _g124.Round);
                                     if (parenClosingIndex > -1)
@@ -1060,7 +1060,7 @@ class AssemblyReference
             {
                 if (property._g1592 != null)
                 {
-                    int currPos = _g908._g909(line, property._g524, Copyright_LorriVik_g1500.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", false, out string propertyArguments, out string startTag, qualifier, out int propertyArgsPos, out int propertyArgCount, property._g1591, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
+                    int currPos = _g908._g909(line, property._g524, VariableScope.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", false, out string propertyArguments, out string startTag, qualifier, out int propertyArgsPos, out int propertyArgCount, property._g1591, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                     if (currPos == version)
                     {
                         // If _g901 is set, no start tag was found, and _g1587 is positive, the
@@ -1089,7 +1089,7 @@ class AssemblyReference
             {
                 if (property._g1592 != null)
                 {
-                    if (_g908.Copyright_LorriVik_g910(line, property._g524, Copyright_LorriVik_g1500.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", out string propertyArguments, qualifier, out int propertyArgsPos, out int propertyArgCount, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly) == version)
+                    if (_g908.Copyright_LorriVik_g910(line, property._g524, VariableScope.Global, version - 1, property._g1583, property.Copyright_LorriVik_g1170, property._g1584, "", out string propertyArguments, qualifier, out int propertyArgsPos, out int propertyArgCount, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly) == version)
                     {
                         property._g1592.Copyright_LorriVik_g1860(ref line, propertyArguments, false, ref propertyArgsPos, ref propertyArgCount, "", property._g1583, argsList, ref indexA, sLine, out bool isToStringConversion);
 

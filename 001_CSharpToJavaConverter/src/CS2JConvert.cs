@@ -109,7 +109,7 @@ static partial class ConversionHelper
 				if (argument.EndsWith(")"))
 				{
 					// Remove the argument list from the end of the getter call.
-					int indexerBeginningIndex = z_a649.z_a711(argument, argument.Length - 1, z_a648.Round);
+					int indexerBeginningIndex = z_a649.z_a711(argument, argument.Length - 1, BracketType.Round);
 					if (indexerBeginningIndex > -1)
 					{
 						getterExprWithoutIndexer = argument.Substring(0, indexerBeginningIndex);
@@ -207,7 +207,7 @@ static partial class ConversionHelper
 
 				// Find the nullable value property expression.
 				int nullableValuePropIndex = line.IndexOf('(');
-				string nullableValueExpr = z_a649.z_a742(line, nullableValuePropIndex, z_a648.Round).Trim();
+				string nullableValueExpr = z_a649.z_a742(line, nullableValuePropIndex, BracketType.Round).Trim();
 				int nullableValueExprStartIndex = line.IndexOf(nullableValueExpr, nullableValuePropIndex);
 				string resultVarName = z_a779.z_a857;
 
@@ -287,7 +287,7 @@ static partial class ConversionHelper
 	{
 		if (ContainsLinqQuery(line))
 		{
-			z_a513.z_a526(z_a512.ToDo, "There is no Java equivalent to LINQ queries:");
+			z_a513.z_a526(CommentKind.ToDo, "There is no Java equivalent to LINQ queries:");
 		}
 	}
 
@@ -338,7 +338,7 @@ static partial class ConversionHelper
 
 		string openTag = "[";
 		string closeTag = "]";
-		z_a648 openTagType = z_a648.Square;
+		BracketType openTagType = BracketType.Square;
 
 		int attrBeginningIndex = line.IndexOf(openTag);
 		int attrEndingIndex = z_a649.z_a748(line, attrBeginningIndex, openTagType);
@@ -448,7 +448,7 @@ static partial class ConversionHelper
 			}
 			// After the first pop, multipleBlocks is false, so only single-statement blocks that
 			// are not do-while bodies keep cascading closed.
-			if (multipleBlocks || (openBlocks.Peek().z_a1063 == z_a144.WaitingForStatement && openBlocks.Peek().z_a1062 != z_a1054.DoWhileBlock))
+			if (multipleBlocks || (openBlocks.Peek().z_a1063 == HeaderParseState.WaitingForStatement && openBlocks.Peek().z_a1062 != BlockType.DoWhileBlock))
 			{
 				z_a1055 si = new z_a1055();
 				closedBlockInfos.Enqueue(si);
@@ -496,15 +496,15 @@ static partial class ConversionHelper
 
 		// In a partial dump, a block that is not waiting for its closing brace is reported as
 		// removed without setting any kind flags.
-		if (partialDump && block.z_a1063 != z_a144.WaitingForClosingBrace)
+		if (partialDump && block.z_a1063 != HeaderParseState.WaitingForClosingBrace)
 		{
 			return;
 		}
 
 		switch (block.z_a1062)
 		{
-			case z_a1054.IfBlock:
-			case z_a1054.ElseIfBlock:
+			case BlockType.IfBlock:
+			case BlockType.ElseIfBlock:
 				// An if block followed by an else-like line, or a try/catch block followed by a
 				// catch or finally line, stays logically open, which stops the cascade.
 				int preProcessIndex = z_a779.z_a840(lines, lineIndex + 1, false, false);
@@ -518,8 +518,8 @@ static partial class ConversionHelper
 				}
 				break;
 
-			case z_a1054.TryBlock:
-			case z_a1054.CatchBlock:
+			case BlockType.TryBlock:
+			case BlockType.CatchBlock:
 				int nakedTryIndex = z_a779.z_a840(lines, lineIndex + 1, false, false);
 				if (nakedTryIndex > -1)
 				{
@@ -532,45 +532,45 @@ static partial class ConversionHelper
 				}
 				break;
 
-			case z_a1054.MethodBlock:
-			case z_a1054.OperatorBlock:
+			case BlockType.MethodBlock:
+			case BlockType.OperatorBlock:
 				isMethod = true;
 				break;
 
-			case z_a1054.EnumBlock:
+			case BlockType.EnumBlock:
 				needsStaticBlock = false;
 
 				isEnum = true;
 				break;
 
-			case z_a1054.InterfaceBlock:
+			case BlockType.InterfaceBlock:
 				needsFields = false;
 
 				isInterface = true;
 				break;
 
-			case z_a1054.ClassBlock:
+			case BlockType.ClassBlock:
 				isClass = true;
 				break;
 
-			case z_a1054.StructBlock:
+			case BlockType.StructBlock:
 				isStruct = true;
 				break;
 
-			case z_a1054.NamespaceBlock:
+			case BlockType.NamespaceBlock:
 				isNamespace = true;
 				// Namespace blocks produce no braces in the output.
 				hasBraces = false; // no need for braces
 				break;
 
-			case z_a1054.UnknownBlock:
-			case z_a1054.CheckedBlock:
-			case z_a1054.UncheckedBlock:
-			case z_a1054.FixedBlock:
-			case z_a1054.UnsafeBlock:
-			case z_a1054.LockBlock:
-			case z_a1054.UsingBlock:
-			case z_a1054.PropertyBlock:
+			case BlockType.UnknownBlock:
+			case BlockType.CheckedBlock:
+			case BlockType.UncheckedBlock:
+			case BlockType.FixedBlock:
+			case BlockType.UnsafeBlock:
+			case BlockType.LockBlock:
+			case BlockType.UsingBlock:
+			case BlockType.PropertyBlock:
 				break;
 
 			default:
@@ -726,7 +726,7 @@ static partial class ConversionHelper
 		}
 		string javaTypeVarString = "<";
 
-		string[] typeParamList = z_a649.z_a699(z_a649.z_a742(typeParameters, 0, z_a648.Angle), ',');
+		string[] typeParamList = z_a649.z_a699(z_a649.z_a742(typeParameters, 0, BracketType.Angle), ',');
 		for (int n = 0; n < typeParamList.Length; ++n)
 		{
 			string csTypeVar = typeParamList[n].Trim();
@@ -777,7 +777,7 @@ static partial class ConversionHelper
 							// is raised.
 							if (csConstraint == "new()" || csConstraint == "class" || csConstraint == "struct")
 							{
-								z_a513.z_a526(z_a512.ToDo, "The C# '" + csConstraint + "' constraint has no equivalent in Java:");
+								z_a513.z_a526(CommentKind.ToDo, "The C# '" + csConstraint + "' constraint has no equivalent in Java:");
 							}
 						}
 
@@ -906,8 +906,8 @@ static partial class ConversionHelper
 			int typesStartIndex = z_a649.z_a701(tempString, "<", 0);
 			if (typesStartIndex > -1)
 			{
-				int typesEndIndex = z_a649.z_a710(tempString, typesStartIndex, z_a648.Angle);
-				typeArguments = "<" + z_a649.z_a742(tempString, typesStartIndex, z_a648.Angle) + ">";
+				int typesEndIndex = z_a649.z_a710(tempString, typesStartIndex, BracketType.Angle);
+				typeArguments = "<" + z_a649.z_a742(tempString, typesStartIndex, BracketType.Angle) + ">";
 
 				// Take care of "nested classes", e.g. Dictionary<string, List<int>>.Enumerator .
 				if (tempString.Length > typesEndIndex + 1 && tempString[typesEndIndex + 1] == '.')
@@ -929,7 +929,7 @@ static partial class ConversionHelper
 		{
 			// Found array modifier.
 			int beginningBracketIndex = tempString.IndexOf("[");
-			int endingBracketIndex = z_a649.z_a748(tempString, beginningBracketIndex, z_a648.Square);
+			int endingBracketIndex = z_a649.z_a748(tempString, beginningBracketIndex, BracketType.Square);
 			if (endingBracketIndex > -1)
 			{
 				arrayModifier = tempString.Substring(beginningBracketIndex, 1 + endingBracketIndex - beginningBracketIndex);
@@ -988,7 +988,7 @@ static partial class ConversionHelper
 					z_a218.z_a254(remainingStr, out rhsDataType, out rhsTypeArguments, out rhsArrayModifier);
 					if (rhsDataType.Length == 0)
 					{
-						z_a513.z_a526(z_a512.ToDo, z_a989.z_a995);
+						z_a513.z_a526(CommentKind.ToDo, z_a989.z_a995);
 					}
 					else
 					{
@@ -1008,21 +1008,21 @@ static partial class ConversionHelper
 
 class OptionItem
 {
-	internal z_a385 Option;
+	internal OperatorKind Option;
 	internal string Name;
 	internal bool Enabled;
 
 	/// <summary>
 	/// The display name defaults to the option's ToString() value, and the option starts enabled.
 	/// </summary>
-	internal OptionItem(z_a385 option)
+	internal OptionItem(OperatorKind option)
 	{
 		this.Option = option;
 		this.Name = this.Option.ToString();
 		this.Enabled = true;
 	}
 
-	internal OptionItem(z_a385 option, string name, bool enabled)
+	internal OptionItem(OperatorKind option, string name, bool enabled)
 	{
 		this.Option = option;
 		this.Name = name;

@@ -16,11 +16,11 @@ internal class TypeDeclarationInfo
 	internal List<string> constraints;     // constraints
 	internal List<string> paramComments;      // param comments
 	internal Stack<string> commentStrings;          // banner comment
-	internal z_a198 returnValue;              // returns value
+	internal TypeKind returnValue;              // returns value
 	internal string finalLines;          // any extra lines to append to the end
 	internal Encoding encoding;
 	private bool constraintMovedToFront;
-	internal TypeDeclarationInfo(z_a198 returns, string typeParam, string accessParam, string usingsParam, List<string> extendsParam,
+	internal TypeDeclarationInfo(TypeKind returns, string typeParam, string accessParam, string usingsParam, List<string> extendsParam,
 		string packageStatement, string constraintsParam, List<string> paramCommentsParam, Stack<string> commentStringsParam, string finalLinesParam, Encoding enc)
 	{
 		returnValue = returns;
@@ -28,7 +28,7 @@ internal class TypeDeclarationInfo
 		access = accessParam;
 		// usings is set only for C# input and package only for Java input. Otherwise the field
 		// stays null, so later length checks must keep the same language tests.
-		if (z_a989.z_a1007 == z_a0.CSharpCode)
+		if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
 		{
 			usings = usingsParam;
 		}
@@ -39,7 +39,7 @@ internal class TypeDeclarationInfo
 		commentStrings = new Stack<string>(commentStringsParam);
 		finalLines = finalLinesParam;
 		encoding = enc;
-		if (z_a989.z_a1007 == z_a0.JavaCode)
+		if (z_a989.z_a1007 == CodeLanguage.JavaCode)
 		{
 			package = packageStatement;
 		}
@@ -60,7 +60,7 @@ internal class TypeDeclarationInfo
 	internal void MergeDeclaration(string typeParam, string accessParam, string usingsParam, List<string> extendsParam, string packageParam,
 		string constraintsParam, List<string> paramCommentsParam)
 	{
-		if (z_a989.z_a1007 == z_a0.JavaCode)
+		if (z_a989.z_a1007 == CodeLanguage.JavaCode)
 		{
 			// if we have a generic type, pull off the nested type
 			string innerTypeParam = "";
@@ -72,7 +72,7 @@ internal class TypeDeclarationInfo
 			{
 				// find the matching closing angle bracket
 				closeType = typeParam.IndexOf('<');
-				int closingType = z_a649.z_a710(typeParam, closeType, z_a648.Angle);
+				int closingType = z_a649.z_a710(typeParam, closeType, BracketType.Angle);
 				if (closingType > -1)
 				{
 					innerTypeParam = typeParam.Substring(closingType + 1).TrimStart();
@@ -90,7 +90,7 @@ internal class TypeDeclarationInfo
 			if (this.type.TrimStart().StartsWith("<"))
 			{
 				closeType = this.type.IndexOf('<');
-				int closingType = z_a649.z_a710(this.type, closeType, z_a648.Angle);
+				int closingType = z_a649.z_a710(this.type, closeType, BracketType.Angle);
 				if (closingType > -1)
 				{
 					dummyString = this.type.Substring(closingType + 1).TrimStart();
@@ -138,7 +138,7 @@ internal class TypeDeclarationInfo
 			this.access = accessParam;
 		}
 
-		if (z_a989.z_a1007 == z_a0.CSharpCode && this.usings.Length == 0)
+		if (z_a989.z_a1007 == CodeLanguage.CSharpCode && this.usings.Length == 0)
 		{
 			this.usings = usingsParam;
 		}
@@ -154,7 +154,7 @@ internal class TypeDeclarationInfo
 		}
 
 		// A later non-empty package statement replaces the earlier one.
-		if (z_a989.z_a1007 == z_a0.JavaCode && packageParam.Length > 0)
+		if (z_a989.z_a1007 == CodeLanguage.JavaCode && packageParam.Length > 0)
 		{
 			this.package = packageParam;
 		}
@@ -166,7 +166,7 @@ internal class TypeDeclarationInfo
 			{
 				if (!this.constraints.Contains(constraint.Trim()))
 				{
-					if (z_a989.z_a1007 == z_a0.CSharpCode)
+					if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
 					{
 						// if this is a constraint for E, put it at the front so we
 						// get E extends ... in C#

@@ -164,7 +164,7 @@ internal class CSharpMemberDetails
 			string sStuff = relatedDeclaration;
 			_a1107._a1187(ref sStuff);
 			RelatedDeclaration = sStuff;
-			ArrayRank = _a987._a1063(RelatedDeclaration, _a986.Square);
+			ArrayRank = _a987._a1063(RelatedDeclaration, BracketType.Square);
 		}
 
 		// First match wins, so numeric and primitive checks beat value types, which beat the name
@@ -396,8 +396,8 @@ internal class CSharpMemberDetails
 						{
 							// A match replaces any earlier list with only equality and inequality.
 							OperatorOverloads = new System.Collections.Generic.List<_a595>();
-							OperatorOverloads.Add(new _a595(_a594.OpEquality));
-							OperatorOverloads.Add(new _a595(_a594.OpInequality));
+							OperatorOverloads.Add(new _a595(OperatorKind.OpEquality));
+							OperatorOverloads.Add(new _a595(OperatorKind.OpInequality));
 						}
 					}
 					break;
@@ -537,7 +537,7 @@ internal class CSharpMemberDetails
 						return;
 					}
 					int iParenthesesOpening = stripped.IndexOf('(', endIndex);
-					int iRoundBoundingClosingParenthesis = _a987._a1047(stripped, iParenthesesOpening, _a986.Round);
+					int iRoundBoundingClosingParenthesis = _a987._a1047(stripped, iParenthesesOpening, BracketType.Round);
 					if (iRoundBoundingClosingParenthesis > -1)
 					{
 						// The 1 + includes the closing parenthesis. For "x.get(i)" with endIndex
@@ -567,7 +567,7 @@ internal class CSharpMemberDetails
 					{
 						return;
 					}
-					int iSquareBoundingClosingParenthesis = _a1107._a1192(stripped, iSquareOpening, _a986.Square, oMemberToUse.ArrayRank);
+					int iSquareBoundingClosingParenthesis = _a1107._a1192(stripped, iSquareOpening, BracketType.Square, oMemberToUse.ArrayRank);
 					if (iSquareBoundingClosingParenthesis > -1)
 					{
 						endIndex = iSquareBoundingClosingParenthesis + 1;

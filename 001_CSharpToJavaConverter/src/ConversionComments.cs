@@ -134,9 +134,9 @@ internal static class ConversionComments
 		}
 	}
 
-	internal static void AddComment(_a740 kind, string text)
+	internal static void AddComment(CommentKind kind, string text)
 	{
-		if (!suppressed && (!_a61._a69 || (kind != _a740.Note && kind != _a740.Warning)))
+		if (!suppressed && (!_a61._a69 || (kind != CommentKind.Note && kind != CommentKind.Warning)))
 		{
 			// Counted before the duplicate check, so a repeated comment raises the count without
 			// being stored twice.
@@ -149,9 +149,9 @@ internal static class ConversionComments
 		}
 	}
 
-	internal static void AppendComment(System.Text.StringBuilder output, _a740 kind, string text)
+	internal static void AppendComment(System.Text.StringBuilder output, CommentKind kind, string text)
 	{
-		if (!suppressed && (!_a61._a69 || (kind != _a740.Note && kind != _a740.Warning)))
+		if (!suppressed && (!_a61._a69 || (kind != CommentKind.Note && kind != CommentKind.Warning)))
 		{
 			CountComment(kind);
 			if (output.Length == 0)
@@ -165,27 +165,27 @@ internal static class ConversionComments
 		}
 	}
 
-	internal static void AddCommentLine(List<string> lines, _a740 kind, string text)
+	internal static void AddCommentLine(List<string> lines, CommentKind kind, string text)
 	{
-		if (!suppressed && (!_a61._a69 || (kind != _a740.Note && kind != _a740.Warning)))
+		if (!suppressed && (!_a61._a69 || (kind != CommentKind.Note && kind != CommentKind.Warning)))
 		{
 			CountComment(kind);
 			lines.Add("//" + FormatComment(text, kind));
 		}
 	}
 
-	internal static void AddCommentLine(List<string> lines, int index, _a740 kind, string text)
+	internal static void AddCommentLine(List<string> lines, int index, CommentKind kind, string text)
 	{
-		if (!suppressed && (!_a61._a69 || (kind != _a740.Note && kind != _a740.Warning)))
+		if (!suppressed && (!_a61._a69 || (kind != CommentKind.Note && kind != CommentKind.Warning)))
 		{
 			CountComment(kind);
 			lines.Insert(index, "//" + FormatComment(text, kind));
 		}
 	}
 
-	internal static void AppendCommentToLine(ref string line, _a740 kind, string text)
+	internal static void AppendCommentToLine(ref string line, CommentKind kind, string text)
 	{
-		if (!suppressed && (!_a61._a69 || (kind != _a740.Note && kind != _a740.Warning)))
+		if (!suppressed && (!_a61._a69 || (kind != CommentKind.Note && kind != CommentKind.Warning)))
 		{
 			CountComment(kind);
 			line = line + "//" + FormatComment(text, kind);
@@ -195,28 +195,28 @@ internal static class ConversionComments
 	/// <summary>
 	/// A kind other than these three gives an empty text and so a bare "//" line.
 	/// </summary>
-	private static string FormatComment(string text, _a740 kind)
+	private static string FormatComment(string text, CommentKind kind)
 	{
 		return kind switch
 		{
-			_a740.Note => NotePrefix + text, 
-			_a740.Warning => WarningPrefix + text, 
-			_a740.ToDo => ToDoPrefix + text, 
+			CommentKind.Note => NotePrefix + text, 
+			CommentKind.Warning => WarningPrefix + text, 
+			CommentKind.ToDo => ToDoPrefix + text, 
 			_ => "", 
 		};
 	}
 
-	private static void CountComment(_a740 kind)
+	private static void CountComment(CommentKind kind)
 	{
 		switch (kind)
 		{
-		case _a740.Note:
+		case CommentKind.Note:
 			noteCount++;
 			break;
-		case _a740.Warning:
+		case CommentKind.Warning:
 			warningCount++;
 			break;
-		case _a740.ToDo:
+		case CommentKind.ToDo:
 			toDoCount++;
 			break;
 		}
@@ -236,7 +236,7 @@ internal static class ConversionComments
 
 	/// <summary>
 	/// Adds at most one original-line comment per ClearPending. A null CurrentLine adds nothing and
-	/// leaves the flag unset. When _a1352._a1370 is _a1.Default, trailing semicolons are stripped.
+	/// leaves the flag unset. When _a1352._a1370 is CodeLanguage.Default, trailing semicolons are stripped.
 	/// </summary>
 	internal static void AddOriginalLine()
 	{
@@ -246,7 +246,7 @@ internal static class ConversionComments
 		}
 		if (!originalLineAdded && currentLine != null)
 		{
-			if (_a1352._a1370 == _a1.Default)
+			if (_a1352._a1370 == CodeLanguage.Default)
 			{
 				pendingComments.Add(OriginalLinePrefix + currentLine.Trim().TrimEnd(';'));
 			}
@@ -311,12 +311,12 @@ internal static class ConversionComments
 		Suppress = false;
 		if (keepPending)
 		{
-			AddComment(_a740.ToDo, "The following line could not be converted:");
+			AddComment(CommentKind.ToDo, "The following line could not be converted:");
 			AddOriginalLine();
 		}
 		else
 		{
-			AppendComment(output, _a740.ToDo, "The following line could not be converted:");
+			AppendComment(output, CommentKind.ToDo, "The following line could not be converted:");
 			output.Append(_a987._a992 + CurrentLine);
 		}
 	}
@@ -324,14 +324,14 @@ internal static class ConversionComments
 	internal static void AppendUnconvertedLine(System.Text.StringBuilder output)
 	{
 		Suppress = false;
-		AppendComment(output, _a740.ToDo, "The following line could not be converted:");
+		AppendComment(output, CommentKind.ToDo, "The following line could not be converted:");
 		output.Append(_a987._a992 + CurrentLine);
 	}
 
 	internal static void AppendUnconvertedStatement(System.Text.StringBuilder output)
 	{
 		Suppress = false;
-		AppendComment(output, _a740.ToDo, "The following line could not be converted:");
+		AppendComment(output, CommentKind.ToDo, "The following line could not be converted:");
 		output.Append(_a987._a992 + CurrentLine);
 	}
 

@@ -8,7 +8,7 @@ internal partial class ConversionContext
     internal string SourceText;             // orig string to convert
 
     internal _g1982 Owner;
-    internal Copyright_LorriVik_g320 State;
+    internal HeaderParseState State;
     internal string ResultText = "";
     internal bool IsHandled;
     internal string PendingText = "";
@@ -20,11 +20,11 @@ internal partial class ConversionContext
     {
         Owner = owner;
         // A conversion started without an explicit state begins in HeaderState.
-        State = Copyright_LorriVik_g320.HeaderState;
+        State = HeaderParseState.HeaderState;
         SourceText = sourceText;
     }
 
-    internal ConversionContext(_g1982 owner, Copyright_LorriVik_g320 state, string sourceText)
+    internal ConversionContext(_g1982 owner, HeaderParseState state, string sourceText)
     {
         Owner = owner;
         State = state;

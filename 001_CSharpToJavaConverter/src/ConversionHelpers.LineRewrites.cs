@@ -19,10 +19,10 @@ internal static partial class ConversionHelpers
 			int closeBracket;
 			// Acts only when the brackets close and the next non-blank character is an opening
 			// brace, such as an implicit array with an initializer.
-			if ((closeBracket = z_a649.z_a710(line, position + z_a1125.z_a1168.Length, z_a648.Square)) != -1 && z_a649.z_a731(line, closeBracket + 1) == '{')
+			if ((closeBracket = z_a649.z_a710(line, position + z_a1125.z_a1168.Length, BracketType.Square)) != -1 && z_a649.z_a731(line, closeBracket + 1) == '{')
 			{
 				// In this mode the bracket part is removed instead of being given an element type.
-				if (z_a989.z_a1006 == z_a0.VBCode && z_a989.z_a1015)
+				if (z_a989.z_a1006 == CodeLanguage.VBCode && z_a989.z_a1015)
 				{
 					line = line.Remove(position, 1 + closeBracket - position);
 					z_a649.z_a712(ref line);
@@ -45,7 +45,7 @@ internal static partial class ConversionHelpers
 							lastBrace = charIndex;
 						}
 					}
-					string initializer = z_a649.z_a742(line, lastBrace, z_a648.Curly).Trim();
+					string initializer = z_a649.z_a742(line, lastBrace, BracketType.Curly).Trim();
 					if (initializer.Length > 0)
 					{
 						string[] items = z_a649.z_a699(initializer, ',');
@@ -61,13 +61,13 @@ internal static partial class ConversionHelpers
 							if (line.Substring(0, position).Replace(" ", "").EndsWith(">("))
 							{
 								int closeAngle = line.LastIndexOf('>', position);
-								int openAngle = z_a649.z_a711(line, closeAngle, z_a648.Angle);
+								int openAngle = z_a649.z_a711(line, closeAngle, BracketType.Angle);
 								if (openAngle > -1)
 								{
 									string precedingWord = z_a649.z_a740(line.Substring(0, openAngle));
 									if (z_a218.z_a246(precedingWord))
 									{
-										elementType = z_a649.z_a742(line, openAngle, z_a648.Angle).Trim();
+										elementType = z_a649.z_a742(line, openAngle, BracketType.Angle).Trim();
 									}
 								}
 							}
@@ -104,7 +104,7 @@ internal static partial class ConversionHelpers
 			if (line.Trim().StartsWith("["))
 			{
 				bracketStart = line.IndexOf("[");
-				bracketEnd = z_a649.z_a748(line, bracketStart, z_a648.Square);
+				bracketEnd = z_a649.z_a748(line, bracketStart, BracketType.Square);
 				if (line.IndexOf("(", bracketEnd) > -1)
 				{
 					return;
@@ -211,13 +211,13 @@ internal static partial class ConversionHelpers
 		hasUnchecked = false;
 		if (z_a649.z_a702(line, "checked(", 0, false, true) > -1)
 		{
-			z_a513.z_a526(z_a512.ToDo, "There is no " + z_a989.z_a1011 + " equivalent to 'checked' in this context:");
+			z_a513.z_a526(CommentKind.ToDo, "There is no " + z_a989.z_a1011 + " equivalent to 'checked' in this context:");
 			z_a513.z_a532();
 			int position = -1;
 			while ((position = z_a649.z_a702(line, "checked(", position + 1, false, true)) > -1)
 			{
 				int openParen = line.IndexOf('(', position);
-				int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+				int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
 				if (closeParen > -1)
 				{
 					// The close paren is removed first so the opening index stays valid.
@@ -228,7 +228,7 @@ internal static partial class ConversionHelpers
 		}
 		if (z_a649.z_a702(line, "unchecked(", 0, false, true) > -1)
 		{
-			z_a513.z_a526(z_a512.ToDo, "There is no " + z_a989.z_a1011 + " equivalent to 'unchecked' in this context:");
+			z_a513.z_a526(CommentKind.ToDo, "There is no " + z_a989.z_a1011 + " equivalent to 'unchecked' in this context:");
 			z_a513.z_a532();
 			// Reports unchecked to the caller, which may need to handle it.
 			hasUnchecked = true;
@@ -236,7 +236,7 @@ internal static partial class ConversionHelpers
 			while ((position = z_a649.z_a702(line, "unchecked(", position + 1, false, true)) > -1)
 			{
 				int openParen = line.IndexOf('(', position);
-				int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+				int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
 				if (closeParen > -1)
 				{
 					line = line.Remove(closeParen, 1);
@@ -276,12 +276,12 @@ internal static partial class ConversionHelpers
 						}
 					}
 					int openParen = z_a649.z_a701(line, "(", position);
-					int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+					int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
 					if (closeParen > -1)
 					{
-						string parameters = z_a649.z_a742(line, openParen, z_a648.Round).Trim();
+						string parameters = z_a649.z_a742(line, openParen, BracketType.Round).Trim();
 						string arguments = "";
-						bool lambdaStyle = z_a989.z_a1006 == z_a0.VBCode && z_a989.z_a1014;
+						bool lambdaStyle = z_a989.z_a1006 == CodeLanguage.VBCode && z_a989.z_a1014;
 						if (parameters.Length > 0)
 						{
 							string typedParameters = "";
@@ -317,7 +317,7 @@ internal static partial class ConversionHelpers
 						string returnType = "";
 						// The return type comes from the target delegate when the expression is
 						// not inside parentheses.
-						if (!z_a649.z_a726(line, position, z_a648.Round))
+						if (!z_a649.z_a726(line, position, BracketType.Round))
 						{
 							string delegateName = z_a649.z_a736(line);
 							if (delegateName.Length > 0)
@@ -338,7 +338,7 @@ internal static partial class ConversionHelpers
 						if (returnType.Length == 0)
 						{
 							int returnLine;
-							if (z_a989.z_a1006 == z_a0.VBCode)
+							if (z_a989.z_a1006 == CodeLanguage.VBCode)
 							{
 								// Any return statement in the body gives an undetermined return
 								// type and a to-do note; none means no return value.
@@ -364,7 +364,7 @@ internal static partial class ConversionHelpers
 						}
 						if (returnType.Length == 0)
 						{
-							if (noReturn && z_a989.z_a1006 == z_a0.VBCode && z_a989.z_a1014)
+							if (noReturn && z_a989.z_a1006 == CodeLanguage.VBCode && z_a989.z_a1014)
 							{
 								returnType = "Object";
 							}
@@ -420,7 +420,7 @@ internal static partial class ConversionHelpers
 							methodLines.Add("");
 							if (unknownReturn)
 							{
-								z_a513.z_a528(methodLines, z_a512.ToDo, "The return type of this anonymous method could not be determined by " + System.Windows.Forms.Application.ProductName + ":");
+								z_a513.z_a528(methodLines, CommentKind.ToDo, "The return type of this anonymous method could not be determined by " + System.Windows.Forms.Application.ProductName + ":");
 							}
 							// Numbers are counted per class, so names are AnonymousMethod1,
 							// AnonymousMethod2, and so on in each class.
@@ -440,7 +440,7 @@ internal static partial class ConversionHelpers
 							{
 								methodLines.AddRange(body);
 							}
-							if (noReturn && z_a989.z_a1006 == z_a0.VBCode && z_a989.z_a1014)
+							if (noReturn && z_a989.z_a1006 == CodeLanguage.VBCode && z_a989.z_a1014)
 							{
 								// A body without return gets a return of Nothing, matching the
 								// Object return type given above.
@@ -448,7 +448,7 @@ internal static partial class ConversionHelpers
 							}
 							methodLines.Add("}");
 							generatedMethods.Add(methodLines);
-							if (z_a989.z_a1006 == z_a0.VBCode)
+							if (z_a989.z_a1006 == CodeLanguage.VBCode)
 							{
 								if (z_a989.z_a1014)
 								{
@@ -488,7 +488,7 @@ internal static partial class ConversionHelpers
 							}
 							else if (line.EndsWith(")"))
 							{
-								int openIndex = z_a649.z_a711(line, line.Length - 1, z_a648.Round);
+								int openIndex = z_a649.z_a711(line, line.Length - 1, BracketType.Round);
 								if (openIndex > -1 && line.Substring(0, openIndex).TrimEnd(new char[0]).EndsWith(z_a1125.z_a1138))
 								{
 									endsWithKeyword = true;
@@ -517,7 +517,7 @@ internal static partial class ConversionHelpers
 		// code being converted.
 		if (baseType.EndsWith("Form") && !z_a114.z_a121("DialogResult") && !z_a989.z_a993.z_a888("DialogResult"))
 		{
-			if (z_a989.z_a1006 == z_a0.CPlusCode)
+			if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
 			{
 				z_a649.z_a692(ref line, "DialogResult.Abort", "System::Windows::Forms::DialogResult::Abort", true);
 				z_a649.z_a692(ref line, "DialogResult.Cancel", "System::Windows::Forms::DialogResult::Cancel", true);
@@ -542,7 +542,7 @@ internal static partial class ConversionHelpers
 
 	internal static bool IsAttributeTarget(string attribute)
 	{
-		if (z_a989.z_a1006 == z_a0.VBCode)
+		if (z_a989.z_a1006 == CodeLanguage.VBCode)
 		{
 			attribute = attribute.TrimStart(new char[]
 			{
@@ -563,7 +563,7 @@ internal static partial class ConversionHelpers
 	/// </summary>
 	internal static void TrackPreprocessorState(string line, List<string> lines, int index, Stack<ConversionState> savedStates, ref ConversionState state)
 	{
-		if (line.StartsWith("#if") || (z_a989.z_a1006 == z_a0.VBCode && line.StartsWith("#If")))
+		if (line.StartsWith("#if") || (z_a989.z_a1006 == CodeLanguage.VBCode && line.StartsWith("#If")))
 		{
 			if (z_a779.z_a834(lines, index + 1))
 			{
@@ -573,7 +573,7 @@ internal static partial class ConversionHelpers
 			savedStates.Push(null);
 			return;
 		}
-		else if (line.StartsWith("#else") || line.StartsWith("#elif") || (z_a989.z_a1006 == z_a0.VBCode && line.StartsWith("#Else")))
+		else if (line.StartsWith("#else") || line.StartsWith("#elif") || (z_a989.z_a1006 == CodeLanguage.VBCode && line.StartsWith("#Else")))
 		{
 			if (savedStates.Count > 0 && savedStates.Peek() != null)
 			{
@@ -583,7 +583,7 @@ internal static partial class ConversionHelpers
 				return;
 			}
 		}
-		else if (line.StartsWith("#endif") || (z_a989.z_a1006 == z_a0.VBCode && line.StartsWith("#End If")))
+		else if (line.StartsWith("#endif") || (z_a989.z_a1006 == CodeLanguage.VBCode && line.StartsWith("#End If")))
 		{
 			if (savedStates.Count > 0)
 			{

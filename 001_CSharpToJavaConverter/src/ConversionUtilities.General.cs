@@ -345,7 +345,7 @@ internal static partial class ConversionUtilities
     {
         if (expression.StartsWith("(", StringComparison.Ordinal))
         {
-            int indexOfClosingParen = _a987._a1047(expression, 0, _a986.Round);
+            int indexOfClosingParen = _a987._a1047(expression, 0, BracketType.Round);
 
             if (indexOfClosingParen > -1 && indexOfClosingParen != expression.Length - 1 && indexOfClosingParen + 1 < expression.Length)
             {
@@ -1378,7 +1378,7 @@ internal static partial class ConversionUtilities
                         if (current.StartsWith("[", StringComparison.Ordinal) && !target.StartsWith("[", StringComparison.Ordinal)) //could be an attribute to the variable
                         {
                             int openBracket = current.IndexOf('[');
-                            int correspondingClosingBracket = _a987._a1047(current, openBracket, _a986.Square);
+                            int correspondingClosingBracket = _a987._a1047(current, openBracket, BracketType.Square);
                             if (correspondingClosingBracket > -1)
                             {
                                 if (correspondingClosingBracket == current.Length - 1)
@@ -2589,7 +2589,7 @@ internal static partial class ConversionUtilities
         // the rewritten ones.
         while ((openBracket = _a987._a1039(line, '[', openBracket + 1, false)) > -1)
         {
-            int closeBracket = _a987._a1047(line, openBracket, _a986.Square);
+            int closeBracket = _a987._a1047(line, openBracket, BracketType.Square);
             int comma = line.IndexOf(',', openBracket);
 
             if (comma > openBracket && comma < closeBracket)
@@ -2643,7 +2643,7 @@ internal static partial class ConversionUtilities
                 return "";
             }
 
-            string temp = _a987._a1078(typeArguments, 0, _a986.Angle).Trim();
+            string temp = _a987._a1078(typeArguments, 0, BracketType.Angle).Trim();
 
             if (temp.Length > 0)
             {
@@ -2666,7 +2666,7 @@ internal static partial class ConversionUtilities
                 return "";
             }
 
-            string temp = _a987._a1078(typeArguments, 0, _a986.Round).Trim();
+            string temp = _a987._a1078(typeArguments, 0, BracketType.Round).Trim();
 
             if (temp.Length > 0)
             {
@@ -2706,7 +2706,7 @@ internal static partial class ConversionUtilities
 
         if (typeName.EndsWith("]", StringComparison.Ordinal))
         {
-            int closeBracket = _a987._a1086(typeName, typeName.Length - 1, _a986.Square);
+            int closeBracket = _a987._a1086(typeName, typeName.Length - 1, BracketType.Square);
 
             if (closeBracket > -1)
             {
@@ -2725,7 +2725,7 @@ internal static partial class ConversionUtilities
 
         if (temp.EndsWith(">", StringComparison.Ordinal))
         {
-            int closeAngle = _a987._a1048(temp, temp.Length - 1, _a986.Angle);
+            int closeAngle = _a987._a1048(temp, temp.Length - 1, BracketType.Angle);
 
             if (closeAngle > -1)
             {
@@ -2756,7 +2756,7 @@ internal static partial class ConversionUtilities
 
         if (typeName.EndsWith(")", StringComparison.Ordinal))
         {
-            int closeBracket = _a987._a1086(typeName, typeName.Length - 1, _a986.Round);
+            int closeBracket = _a987._a1086(typeName, typeName.Length - 1, BracketType.Round);
 
             if (closeBracket > -1)
             {
@@ -2764,7 +2764,7 @@ internal static partial class ConversionUtilities
 
                 if (typeName.Substring(closeBracket).StartsWith("(Of ", StringComparison.Ordinal))
                 {
-                    int closeBracket2 = _a987._a1047(typeName, closeBracket, _a986.Round);
+                    int closeBracket2 = _a987._a1047(typeName, closeBracket, BracketType.Round);
 
                     genericPart = typeName.Substring(closeBracket, (1 + closeBracket2) - closeBracket);
 
@@ -2796,7 +2796,7 @@ internal static partial class ConversionUtilities
     /// NotFound. So does any closing bracket after which _a987._a1067 does not report another
     /// opening bracket.
     /// </summary>
-    internal static int FindClosingBracketOfDimension(string line, int openIndex, _a986 bracketType, int dimension)
+    internal static int FindClosingBracketOfDimension(string line, int openIndex, BracketType bracketType, int dimension)
     {
         if (openIndex == NotFound)
         {
@@ -2809,10 +2809,10 @@ internal static partial class ConversionUtilities
 
         switch (bracketType)
         {
-            case (_a986.Round):
+            case (BracketType.Round):
                 openBracket = '(';
                 break;
-            case (_a986.Square):
+            case (BracketType.Square):
                 openBracket = '[';
                 break;
         }
@@ -2906,7 +2906,7 @@ internal static partial class ConversionUtilities
     {
         if (expression.EndsWith(")", StringComparison.Ordinal))
         {
-            int openBracket = _a987._a1048(expression, expression.Length - 1, _a986.Round);
+            int openBracket = _a987._a1048(expression, expression.Length - 1, BracketType.Round);
 
             if (openBracket > -1)
             {

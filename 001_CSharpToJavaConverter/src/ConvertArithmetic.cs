@@ -137,13 +137,13 @@ internal static partial class ConvertArithmetic
             // The operand text found at the shift position decides the type, so a wrong or empty
             // operand leads to the default branch.
             string operand = _g1341._g1379(
-            code, position, _g1338.None).Trim();
+            code, position, OperatorPrecedence.None).Trim();
             switch (_g1543._g1589(operand))
             {
-                case _g1539.Byte:
-                case _g1539.UnsignedShort:
-                case _g1539.UnsignedInt:
-                case _g1539.UnsignedLong:
+                case PrimitiveType.Byte:
+                case PrimitiveType.UnsignedShort:
+                case PrimitiveType.UnsignedInt:
+                case PrimitiveType.UnsignedLong:
                     // Insert before the found ">>" so it becomes ">>>", Java's unsigned right
                     // shift; for "x >> 2" at position 2 the result is "x >>> 2".
                     code = code.Insert(position, ">");
@@ -164,7 +164,7 @@ internal static partial class ConvertArithmetic
     //-------------------------------------------------------------------------------------
     // Find the type of operator passed in if it is anaything but the '='.
     //-------------------------------------------------------------------------------------
-    internal static _g792 GetOperatorType(string text)
+    internal static OperatorKind GetOperatorType(string text)
     {
         // Mode value 0 selects the VB.NET keyword operators; any other value uses the C# symbols,
         // and both then share the checks below.
@@ -176,33 +176,33 @@ internal static partial class ConvertArithmetic
 
             if (text.Contains(_g1906._g1951 + " Not"))
             {
-                return _g792.OpLogicalNot;
+                return OperatorKind.OpLogicalNot;
             }
             else if (text.Contains(_g1906._g1951 + " And"))
             {
-                return _g792.OpBitwiseAnd;
+                return OperatorKind.OpBitwiseAnd;
             }
             else if (text.Contains(_g1906._g1951 + " Or"))
             {
-                return _g792.OpBitwiseOr;
+                return OperatorKind.OpBitwiseOr;
             }
             else if (text.Contains(_g1906._g1951 + " Xor"))
             {
-                return _g792.OpExclusiveOr;
+                return OperatorKind.OpExclusiveOr;
             }
             else if (text.Contains(_g1906._g1951 + " <>"))
             {
-                return _g792.OpInequality;
+                return OperatorKind.OpInequality;
             }
             else if (text.Contains(_g1906._g1951 + " =") ||
             text.Contains(_g1906._g1951 + " =="))
             {
-                return _g792.OpEquality;
+                return OperatorKind.OpEquality;
             }
             else if (text.Contains(_g1906._g1951 + " Mod") ||
             text.Contains(_g1906._g1951 + " %"))
             {
-                return _g792.OpModulus;
+                return OperatorKind.OpModulus;
             }
         }
         else
@@ -213,44 +213,44 @@ internal static partial class ConvertArithmetic
             if (text.Contains(_g1906._g1951 + " ==")) {
                 // "==" and "!=" are tested before "!" for the same reason, so "!=" is not taken as
                 // logical not.
-                return _g792.OpEquality;
+                return OperatorKind.OpEquality;
             } else if (text.Contains(_g1906._g1951 + " !=")) {
-                return _g792.OpInequality;
+                return OperatorKind.OpInequality;
             } else if (text.Contains(_g1906._g1951 + " !")) {
-                return _g792.OpLogicalNot;
+                return OperatorKind.OpLogicalNot;
             } else if (text.Contains(_g1906._g1951 + " ~")) {
-                return _g792.OpOnesComplement;
+                return OperatorKind.OpOnesComplement;
             } else if (text.Contains(_g1906._g1951 + " ++")) {
-                return _g792.OpIncrement;
+                return OperatorKind.OpIncrement;
             } else if (text.Contains(_g1906._g1951 + " --")) {
-                return _g792.OpDecrement;
+                return OperatorKind.OpDecrement;
             } else if (text.Contains(_g1906._g1951 + " %")) {
-                return _g792.OpModulus;
+                return OperatorKind.OpModulus;
             } else if (text.Contains(_g1906._g1951 + " &")) {
-                return _g792.OpBitwiseAnd;
+                return OperatorKind.OpBitwiseAnd;
             } else if (text.Contains(_g1906._g1951 + " |")) {
-                return _g792.OpBitwiseOr;
+                return OperatorKind.OpBitwiseOr;
             } else if (text.Contains(_g1906._g1951 + " ^")) {
-                return _g792.OpExclusiveOr;
+                return OperatorKind.OpExclusiveOr;
             }
         }
 
         // The checks for the longer operator run first: "<<" and "<=" before "<", and ">>" and
         // ">=" before ">", since a test for the shorter text would also match the longer one.
         if (text.Contains(_g1906._g1951 + " /")) {
-            return _g792.OpDivision;
+            return OperatorKind.OpDivision;
         } else if (text.Contains(_g1906._g1951 + " <<")) {
-            return _g792.OpLeftShift;
+            return OperatorKind.OpLeftShift;
         } else if (text.Contains(_g1906._g1951 + " <=")) {
-            return _g792.OpLessThanOrEqual;
+            return OperatorKind.OpLessThanOrEqual;
         } else if (text.Contains(_g1906._g1951 + " <")) {
-            return _g792.OpLessThan;
+            return OperatorKind.OpLessThan;
         } else if (text.Contains(_g1906._g1951 + " >>")) {
-            return _g792.OpRightShift;
+            return OperatorKind.OpRightShift;
         } else if (text.Contains(_g1906._g1951 + " >=")) {
-            return _g792.OpGreaterThanOrEqual;
+            return OperatorKind.OpGreaterThanOrEqual;
         } else if (text.Contains(_g1906._g1951 + " >")) {
-            return _g792.OpGreaterThan;
+            return OperatorKind.OpGreaterThan;
         } else {
             // Multiply counts only when the parenthesised argument list after the marker splits
             // into exactly two comma-separated parts; any other count falls through to plus and
@@ -265,7 +265,7 @@ internal static partial class ConvertArithmetic
                 if (multiplyArgs.Length > 0) {
                     string[] multiplyParts = Copyright_LorriVik_g1460._g1498(multiplyArgs, ',');
                     if (multiplyParts.Length == 2) {
-                        return _g792.OpMultiply;
+                        return OperatorKind.OpMultiply;
                     }
                 }
             }
@@ -280,9 +280,9 @@ internal static partial class ConvertArithmetic
                     // One argument means a unary sign and two mean a binary operation, so "+" and
                     // "-" each map to two different operator kinds.
                     if (plusParts.Length == 1) {
-                        return _g792.OpUnaryPlus;
+                        return OperatorKind.OpUnaryPlus;
                     } else if (plusParts.Length == 2) {
-                        return _g792.OpAddition;
+                        return OperatorKind.OpAddition;
                     }
                 }
             }
@@ -295,16 +295,16 @@ internal static partial class ConvertArithmetic
                 if (minusArgs.Length > 0) {
                     string[] minusParts = Copyright_LorriVik_g1460._g1498(minusArgs, ',');
                     if (minusParts.Length == 1) {
-                        return _g792.OpUnaryNegation;
+                        return OperatorKind.OpUnaryNegation;
                     } else if (minusParts.Length == 2) {
-                        return _g792.OpSubtraction;
+                        return OperatorKind.OpSubtraction;
                     }
                 }
             }
         }
         // Returned when no pattern matches, including multiply, plus or minus with no
         // parenthesised argument list or an unexpected argument count.
-        return _g792.OpNotConverted;
+        return OperatorKind.OpNotConverted;
     }
 
     private static System.Collections.Generic.List<string> _primitiveTypeNames = new System.Collections.Generic.List<string> { "int", "uint", "boolean", "double", "long", "ulong", "short", "ushort", "float", "char", "byte", "sbyte" };
@@ -324,9 +324,9 @@ internal static partial class ConvertArithmetic
     //+
     private static System.Collections.Generic.List<_g793> _bigDecimalOperations = new System.Collections.Generic.List<_g793>
         {
-            new _g793(_g792.OpAddition, "add", false), new _g793(_g792.OpMultiply, "multiply", false),
-            new _g793(_g792.OpDivision, "divide", false), new _g793(_g792.OpSubtraction, "subtract", false),
-            new _g793(_g792.OpUnaryNegation, "negate", false) 
+            new _g793(OperatorKind.OpAddition, "add", false), new _g793(OperatorKind.OpMultiply, "multiply", false),
+            new _g793(OperatorKind.OpDivision, "divide", false), new _g793(OperatorKind.OpSubtraction, "subtract", false),
+            new _g793(OperatorKind.OpUnaryNegation, "negate", false) 
         };
 
     //--------------------------------------------------------------
@@ -334,12 +334,12 @@ internal static partial class ConvertArithmetic
     //+
     private static System.Collections.Generic.List<_g793> _bigIntegerOperations = new System.Collections.Generic.List<_g793>
         {
-            new _g793(_g792.OpAddition, "add", false), new _g793(_g792.OpMultiply, "multiply", false),
-            new _g793(_g792.OpDivision, "divide", false), new _g793(_g792.OpSubtraction, "subtract", false),
-            new _g793(_g792.OpUnaryNegation, "negate", false), new _g793(_g792.OpOnesComplement, "not", false),
-            new _g793(_g792.OpBitwiseAnd, "and", false), new _g793(_g792.OpBitwiseOr, "or", false),
-            new _g793(_g792.OpExclusiveOr, "xor", false), new _g793(_g792.OpLeftShift, "shiftLeft", false),
-            new _g793(_g792.OpRightShift, "shiftRight", false), new _g793(_g792.OpModulus, "mod", false) 
+            new _g793(OperatorKind.OpAddition, "add", false), new _g793(OperatorKind.OpMultiply, "multiply", false),
+            new _g793(OperatorKind.OpDivision, "divide", false), new _g793(OperatorKind.OpSubtraction, "subtract", false),
+            new _g793(OperatorKind.OpUnaryNegation, "negate", false), new _g793(OperatorKind.OpOnesComplement, "not", false),
+            new _g793(OperatorKind.OpBitwiseAnd, "and", false), new _g793(OperatorKind.OpBitwiseOr, "or", false),
+            new _g793(OperatorKind.OpExclusiveOr, "xor", false), new _g793(OperatorKind.OpLeftShift, "shiftLeft", false),
+            new _g793(OperatorKind.OpRightShift, "shiftRight", false), new _g793(OperatorKind.OpModulus, "mod", false) 
         };
 
     internal static System.Collections.Generic.List<_g793> BigDecimalOperations

@@ -143,7 +143,7 @@ internal static class ConverterFunctions
 			int OutLineNo;
 			bool SkipLine;
 			bool IsElseIfBlock;
-			z_a64 ReplyType;
+			LineKind ReplyType;
 
 			try
 			{
@@ -197,7 +197,7 @@ internal static class ConverterFunctions
 				IsDeprecated = false;
 				IsSerializable = false;
 				LineComment = "";
-				ReplyType = z_a64.Other;
+				ReplyType = LineKind.Other;
 				Lines.Clear();
 				IsDeclaration = false;
 
@@ -225,12 +225,12 @@ internal static class ConverterFunctions
 							if (CurrLine.Trim().Replace(" ", "").StartsWith(z_a1125.z_a1151 + "("))
 							{
 								CSState.z_a1093 = true;
-								CSState.z_a1090.Push(new z_a1061(z_a1054.FixedBlock, z_a649.z_a663(CurrLine)));
-								z_a513.z_a526(z_a512.ToDo, "There is no direct Java equivalent to 'fixed' blocks:");
+								CSState.z_a1090.Push(new z_a1061(BlockType.FixedBlock, z_a649.z_a663(CurrLine)));
+								z_a513.z_a526(CommentKind.ToDo, "There is no direct Java equivalent to 'fixed' blocks:");
 							}
 							else if (CurrLine.TrimStart().StartsWith("extern alias"))
 							{
-								z_a513.z_a526(z_a512.ToDo, "There is no equivalent to 'extern alias' in Java:");
+								z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to 'extern alias' in Java:");
 							}
 							// Otherwise, handle a normal line
 							else
@@ -306,7 +306,7 @@ internal static class ConverterFunctions
 									else
 									{
 										bool IgnoredFlag;
-										z_a1054 BlockType;
+										BlockType BlockType;
 
 										// Inside the interface state, a line is handled as a
 										// member declaration and nothing else. Events get a to-do
@@ -317,14 +317,14 @@ internal static class ConverterFunctions
 											if (z_a65.z_a75(CurrLine))
 											{
 												CurrLine = z_a779.z_a817(CurrLine);
-												z_a513.z_a526(z_a512.ToDo, "Events are not available in Java:");
+												z_a513.z_a526(CommentKind.ToDo, "Events are not available in Java:");
 												break;
 											}
 
 											WritePendingAttribute(CurrLine, sb, ref CState, ref HasAttribute);
 											z_a949.z_a954(ref CurrLine, z_a65.z_a106(CurrLine, z_a145.z_a184), z_a577.z_a586, true, false, false, false, ConvertedIdentifiers, out BlockType, SourceLines, LineNo, false, false, out IgnoredResult, IsDeprecated, out IgnoredFlag, out CSState.z_a1096);
 
-											if (BlockType == z_a1054.PropertyBlock)
+											if (BlockType == BlockType.PropertyBlock)
 											{
 												SkipOutput = true;
 												break;
@@ -337,15 +337,15 @@ internal static class ConverterFunctions
 										if (CSState.z_a1090.Count > 0)
 										{
 											z_a1061 Block = CSState.z_a1090.Peek();
-											if (Block.z_a1063 == z_a144.HeaderState)
+											if (Block.z_a1063 == HeaderParseState.HeaderState)
 											{
-												Block.z_a1063 = z_a144.WaitingForStatement;
+												Block.z_a1063 = HeaderParseState.WaitingForStatement;
 												// A block waiting for its opening brace has received
 												// a statement instead, so it becomes a
 												// single-statement body. Braces are added only when
 												// the setting z_a977.z_a979 is on, and never for
 												// "using" blocks.
-												if (z_a977.z_a979 && Block.z_a1062 != z_a1054.UsingBlock)
+												if (z_a977.z_a979 && Block.z_a1062 != BlockType.UsingBlock)
 												{
 													sb.Append(z_a649.z_a654 + Block.z_a1058 + "{");
 													Block.z_a1059 = true;
@@ -356,7 +356,7 @@ internal static class ConverterFunctions
 											// brace-less block once the line is written. Do-while
 											// blocks are the exception, because their "while" line
 											// closes them.
-											if (Block.z_a1063 == z_a144.WaitingForStatement && CurrLine.TrimEnd().EndsWith(";") && Block.z_a1062 != z_a1054.DoWhileBlock)
+											if (Block.z_a1063 == HeaderParseState.WaitingForStatement && CurrLine.TrimEnd().EndsWith(";") && Block.z_a1062 != BlockType.DoWhileBlock)
 											{
 												SkipLine = true;
 												// This handles a single statement that sits inside
@@ -377,7 +377,7 @@ internal static class ConverterFunctions
 										CurrLine = CurrLine.TrimEnd();
 										if (CSState.z_a1093 || CurrLine.Trim().Length == 0)
 										{
-											ReplyType = z_a64.Other;
+											ReplyType = LineKind.Other;
 										}
 										else
 										{
@@ -389,25 +389,25 @@ internal static class ConverterFunctions
 											bool LineDone = false;
 											switch (ReplyType)
 											{
-												case z_a64.PartialMethodDefinition:
+												case LineKind.PartialMethodDefinition:
 													{
-														z_a513.z_a526(z_a512.ToDo, "Java does not support 'partial' methods.");
+														z_a513.z_a526(CommentKind.ToDo, "Java does not support 'partial' methods.");
 														break;
 													}
 
-												case z_a64.AbstractMethodHeader:
+												case LineKind.AbstractMethodHeader:
 													{
 														WritePendingAttribute(CurrLine, sb, ref CState, ref HasAttribute);
 														z_a949.z_a954(ref CurrLine, z_a65.z_a106(CurrLine, z_a145.z_a184), z_a577.z_a586, false, true, false, false, ConvertedIdentifiers, out BlockType, SourceLines, LineNo, false, IsInsideInnerClass(CSState.z_a1089, TreatSnippetAsFullProgram), out IgnoredResult, IsDeprecated, out IgnoredFlag, out CSState.z_a1096);
 
-														if (BlockType == z_a1054.PropertyBlock)
+														if (BlockType == BlockType.PropertyBlock)
 														{
 															SkipOutput = true;
 														}
 														break;
 													}
 
-												case z_a64.ShortHandProperty:
+												case LineKind.ShortHandProperty:
 													{
 														WritePendingAttribute(CurrLine, sb, ref CState, ref HasAttribute);
 														z_a949.z_a954(ref CurrLine, z_a65.z_a106(CurrLine, z_a145.z_a184), z_a577.z_a586, false, false, true, false, ConvertedIdentifiers, out BlockType, SourceLines, LineNo, false, IsInsideInnerClass(CSState.z_a1089, TreatSnippetAsFullProgram), out IgnoredResult, IsDeprecated, out IgnoredFlag, out CSState.z_a1096);
@@ -415,7 +415,7 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.APIDeclaration:
+												case LineKind.APIDeclaration:
 													{
 														z_a949.z_a954(ref CurrLine, z_a65.z_a106(CurrLine, z_a145.z_a184), z_a577.z_a586, false, false, false, true, ConvertedIdentifiers, out BlockType, SourceLines, LineNo, false, IsInsideInnerClass(CSState.z_a1089, TreatSnippetAsFullProgram), out IgnoredResult, IsDeprecated, out IgnoredFlag, out CSState.z_a1096);
 														// Any identifier converted in the declaration means
@@ -457,15 +457,15 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.DelegateDeclaration:
+												case LineKind.DelegateDeclaration:
 													{
 														CurrLine = z_a779.z_a817(CurrLine);
-														z_a513.z_a526(z_a512.ToDo, "Delegates are not available in Java:");
+														z_a513.z_a526(CommentKind.ToDo, "Delegates are not available in Java:");
 														LineDone = true;
 														break;
 													}
 
-												case z_a64.MethodHeader:
+												case LineKind.MethodHeader:
 													{
 														bool SuppressHeader;
 														bool HeaderDone;
@@ -481,7 +481,7 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.ClassHeader:
+												case LineKind.ClassHeader:
 													{
 														CSState.z_a1099 = true;
 														string ClassName = z_a65.z_a84(CurrLine);
@@ -504,7 +504,7 @@ internal static class ConverterFunctions
 															}
 															IsSerializable = false;
 														}
-														CSState.z_a1090.Push(new z_a1061(z_a1054.ClassBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new z_a1061(BlockType.ClassBlock, z_a649.z_a663(CurrLine)));
 
 														CurrentType = new z_a1074(ClassName, ClassTypeParameters, false, IsStaticClass);
 														CSState.z_a1089.Push(CurrentType);
@@ -513,14 +513,14 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.StructureHeader:
+												case LineKind.StructureHeader:
 													{
 														string StructName = z_a65.z_a85(CurrLine);
 														CSState.z_a1099 = true;
 
 														z_a392.z_a400(StructName);
 
-														z_a513.z_a526(z_a512.Warning, "Java does not allow user-defined value types. The behavior of this class will differ from the original:");
+														z_a513.z_a526(CommentKind.Warning, "Java does not allow user-defined value types. The behavior of this class will differ from the original:");
 														z_a513.z_a532();
 
 														CSState.z_a1100 = true;
@@ -540,7 +540,7 @@ internal static class ConverterFunctions
 															}
 															IsSerializable = false;
 														}
-														CSState.z_a1090.Push(new z_a1061(z_a1054.StructBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new z_a1061(BlockType.StructBlock, z_a649.z_a663(CurrLine)));
 
 														CurrentType = new z_a1074(StructName, "", true, false);
 														CSState.z_a1089.Push(CurrentType);
@@ -549,7 +549,7 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.InterfaceHeader:
+												case LineKind.InterfaceHeader:
 													{
 														CSState.z_a1097 = true;
 														CSState.z_a1099 = true;
@@ -560,11 +560,11 @@ internal static class ConverterFunctions
 
 														z_a949.z_a964(ref CurrLine, InterfaceName, z_a779.z_a860(TreatSnippetAsFullProgram, CSState.z_a1089.Count));
 
-														CSState.z_a1090.Push(new z_a1061(z_a1054.InterfaceBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new z_a1061(BlockType.InterfaceBlock, z_a649.z_a663(CurrLine)));
 														break;
 													}
 
-												case z_a64.EnumHeader:
+												case LineKind.EnumHeader:
 													{
 														CSState.z_a1103 = z_a65.z_a89(CurrLine);
 														CSState.z_a1101 = true;
@@ -576,27 +576,27 @@ internal static class ConverterFunctions
 
 														z_a949.z_a963(ref CurrLine, z_a779.z_a860(TreatSnippetAsFullProgram, CSState.z_a1089.Count));
 
-														CSState.z_a1090.Push(new z_a1061(z_a1054.EnumBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new z_a1061(BlockType.EnumBlock, z_a649.z_a663(CurrLine)));
 														break;
 													}
 
-												case z_a64.EventDeclaration:
+												case LineKind.EventDeclaration:
 													{
 														CurrLine = z_a779.z_a817(CurrLine);
-														z_a513.z_a526(z_a512.ToDo, "Events are not available in Java:");
+														z_a513.z_a526(CommentKind.ToDo, "Events are not available in Java:");
 														LineDone = true;
 														break;
 													}
 
-												case z_a64.ExplicitEventHeader:
+												case LineKind.ExplicitEventHeader:
 													{
-														z_a513.z_a526(z_a512.ToDo, "Events are not available in Java:");
+														z_a513.z_a526(CommentKind.ToDo, "Events are not available in Java:");
 														z_a145.z_a149(ref CurrLine, SourceLines, LineNo);
 														LineDone = true;
 														break;
 													}
 
-												case z_a64.FileLevelDeclaration:
+												case LineKind.FileLevelDeclaration:
 													{
 														// A lone ";" at file level produces no output.
 														if (CurrLine.Trim() == ";")
@@ -610,7 +610,7 @@ internal static class ConverterFunctions
 															// Fixed size buffers
 															if (CurrLine.TrimEnd(';', ' ').EndsWith("]"))
 															{
-																z_a513.z_a526(z_a512.ToDo, "Fixed-size buffers aren't available in Java:");
+																z_a513.z_a526(CommentKind.ToDo, "Fixed-size buffers aren't available in Java:");
 																LineDone = true;
 																break;
 															}
@@ -625,7 +625,7 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.UsingStatement:
+												case LineKind.UsingStatement:
 													{
 														// Store the 'using' declarations for namespace lookups
 														string OriginalUsingName;
@@ -655,7 +655,7 @@ internal static class ConverterFunctions
 														break;
 													}
 
-												case z_a64.NamespaceStatement:
+												case LineKind.NamespaceStatement:
 													{
 														string FileLevelNameSpace = z_a65.z_a105(CurrLine);
 
@@ -666,7 +666,7 @@ internal static class ConverterFunctions
 														// to-do note.
 														if (CSState.z_a1099)
 														{
-															z_a513.z_a526(z_a512.ToDo, "Only the namespaces at the beginning of the file can be converted to the Java 'package' for this file:");
+															z_a513.z_a526(CommentKind.ToDo, "Only the namespaces at the beginning of the file can be converted to the Java 'package' for this file:");
 															z_a513.z_a532();
 														}
 														else
@@ -674,7 +674,7 @@ internal static class ConverterFunctions
 															CSState.z_a1091.Push(FileLevelNameSpace);
 														}
 
-														CSState.z_a1090.Push(new z_a1061(z_a1054.NamespaceBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new z_a1061(BlockType.NamespaceBlock, z_a649.z_a663(CurrLine)));
 
 														z_a513.z_a523(sb);
 														SkipOutput = true;
@@ -688,11 +688,11 @@ internal static class ConverterFunctions
 											}
 										}
 
-										if (ReplyType == z_a64.Other)
+										if (ReplyType == LineKind.Other)
 										{
 											if (z_a649.z_a702(CurrLine, "sizeof", 0, false, true) > -1)
 											{
-												z_a513.z_a526(z_a512.ToDo, "There is no Java equivalent to 'sizeof':");
+												z_a513.z_a526(CommentKind.ToDo, "There is no Java equivalent to 'sizeof':");
 											}
 
 											bool TypeMismatch;
@@ -706,25 +706,25 @@ internal static class ConverterFunctions
 											else if (z_a145.z_a179(CurrLine))
 											{
 												CSState.z_a1093 = true;
-												CSState.z_a1090.Push(new z_a1061(z_a1054.IfBlock, z_a649.z_a663(CurrLine)));
+												CSState.z_a1090.Push(new z_a1061(BlockType.IfBlock, z_a649.z_a663(CurrLine)));
 											}
 											else if (z_a145.z_a180(CurrLine))
 											{
 												CSState.z_a1093 = true;
-												CSState.z_a1090.Push(new z_a1061(z_a1054.ElseIfBlock, z_a649.z_a663(CurrLine)));
+												CSState.z_a1090.Push(new z_a1061(BlockType.ElseIfBlock, z_a649.z_a663(CurrLine)));
 												IsElseIfBlock = true;
 											}
 											else if (CurrLine.Trim().StartsWith(z_a1125.z_a1152 + " (") || CurrLine.Trim().StartsWith(z_a1125.z_a1152 + "("))
 											{
 												CSState.z_a1093 = true;
 												z_a949.z_a968(ref CurrLine, CSState.z_a1090.Count);
-												z_a1061 NewBlk = new z_a1061(z_a1054.ForBlock, z_a649.z_a663(CurrLine));
+												z_a1061 NewBlk = new z_a1061(BlockType.ForBlock, z_a649.z_a663(CurrLine));
 												CSState.z_a1090.Push(NewBlk);
 											}
 											else if (CurrLine.Trim().StartsWith(z_a1125.z_a1152 + z_a1125.z_a1140 + " (") || CurrLine.Trim().StartsWith(z_a1125.z_a1152 + z_a1125.z_a1140 + "("))
 											{
 												CSState.z_a1093 = true;
-												z_a1061 NewBlk = new z_a1061(z_a1054.ForEachBlock, z_a649.z_a663(CurrLine));
+												z_a1061 NewBlk = new z_a1061(BlockType.ForEachBlock, z_a649.z_a663(CurrLine));
 												// When the foreach body needs a brace, the block
 												// already counts as braced and waits for a
 												// statement. PendingLine holds a line to write after
@@ -732,7 +732,7 @@ internal static class ConverterFunctions
 												z_a949.z_a969(ref CurrLine, SourceLines, LineNo, out NeedsCurlyBrace, out PendingLine, CSState.z_a1090.Count);
 												if (NeedsCurlyBrace)
 												{
-													NewBlk.z_a1063 = z_a144.WaitingForStatement;
+													NewBlk.z_a1063 = HeaderParseState.WaitingForStatement;
 													NewBlk.z_a1059 = true;
 												}
 												CSState.z_a1090.Push(NewBlk);
@@ -745,7 +745,7 @@ internal static class ConverterFunctions
 												// do-while, not a new loop.
 												if (CurrLine.EndsWith(";"))
 												{
-													if (CSState.z_a1090.Count > 0 && CSState.z_a1090.Peek().z_a1062 == z_a1054.DoWhileBlock)
+													if (CSState.z_a1090.Count > 0 && CSState.z_a1090.Peek().z_a1062 == BlockType.DoWhileBlock)
 													{
 														if (CSState.z_a1090.Peek().z_a1059)
 														{
@@ -761,14 +761,14 @@ internal static class ConverterFunctions
 												}
 												else
 												{
-													CSState.z_a1090.Push(new z_a1061(z_a1054.WhileBlock, z_a649.z_a663(CurrLine)));
+													CSState.z_a1090.Push(new z_a1061(BlockType.WhileBlock, z_a649.z_a663(CurrLine)));
 													z_a392.z_a414(CurrLine, SourceLines, LineNo);
 												}
 											}
 											else if (CurrLine.Trim().Replace(" ", "").StartsWith("}" + z_a1125.z_a1198))
 											{
 												CSState.z_a1093 = true;
-												if (CSState.z_a1090.Count > 0 && CSState.z_a1090.Peek().z_a1062 == z_a1054.DoWhileBlock)
+												if (CSState.z_a1090.Count > 0 && CSState.z_a1090.Peek().z_a1062 == BlockType.DoWhileBlock)
 												{
 													SkipLine = true;
 												}
@@ -777,10 +777,10 @@ internal static class ConverterFunctions
 											{
 												if (CurrLine.EndsWith(")"))
 												{
-													int OpenParen = z_a649.z_a711(CurrLine, CurrLine.Length - 1, z_a648.Round);
+													int OpenParen = z_a649.z_a711(CurrLine, CurrLine.Length - 1, BracketType.Round);
 													if (OpenParen > -1)
 													{
-														string CatchDeclaration = z_a649.z_a742(CurrLine, OpenParen, z_a648.Round).Trim();
+														string CatchDeclaration = z_a649.z_a742(CurrLine, OpenParen, BracketType.Round).Trim();
 
 														string V;
 														string E;
@@ -811,7 +811,7 @@ internal static class ConverterFunctions
 													}
 												}
 
-												CSState.z_a1090.Push(new z_a1061(z_a1054.CatchBlock, z_a649.z_a663(CurrLine)));
+												CSState.z_a1090.Push(new z_a1061(BlockType.CatchBlock, z_a649.z_a663(CurrLine)));
 											}
 											else if (z_a649.z_a659(CurrLine.Trim(), z_a1125.z_a1132, false, true))
 											{
@@ -911,12 +911,12 @@ internal static class ConverterFunctions
 											{
 												CSState.z_a1093 = true;
 
-												z_a1061 NewBlk = new z_a1061(z_a1054.SwitchBlock, z_a649.z_a663(CurrLine));
+												z_a1061 NewBlk = new z_a1061(BlockType.SwitchBlock, z_a649.z_a663(CurrLine));
 												CSState.z_a1090.Push(NewBlk);
 
 												//Get the switch variable and record it for later addition of if conditions
 												int ParenPos = CurrLine.IndexOf("(");
-												string SwitchVariable = z_a649.z_a742(CurrLine, ParenPos, z_a648.Round).Trim();
+												string SwitchVariable = z_a649.z_a742(CurrLine, ParenPos, BracketType.Round).Trim();
 
 												bool IsStringSwitch = z_a218.z_a238(SwitchVariable);
 
@@ -941,7 +941,7 @@ internal static class ConverterFunctions
 													NewBlk.z_a1068 = SwitchVariable;
 													NewBlk.z_a1069 = true;
 
-													z_a513.z_a526(z_a512.Note, "The following 'switch' operated on a string member and was converted to Java 'if-else' logic:");
+													z_a513.z_a526(CommentKind.Note, "The following 'switch' operated on a string member and was converted to Java 'if-else' logic:");
 
 													// The switch line itself is replaced by a commented
 													// copy of the original text. Its opening brace is
@@ -956,7 +956,7 @@ internal static class ConverterFunctions
 													}
 													SourceLines[CurlyPos] = "ignore";
 
-													NewBlk.z_a1063 = z_a144.WaitingForClosingBrace;
+													NewBlk.z_a1063 = HeaderParseState.WaitingForClosingBrace;
 													break;
 												}
 											}
@@ -984,7 +984,7 @@ internal static class ConverterFunctions
 												CSState.z_a1093 = true;
 
 												z_a949.z_a970(ref CurrLine);
-												z_a1061 NewBlk = new z_a1061(z_a1054.LockBlock, z_a649.z_a663(CurrLine));
+												z_a1061 NewBlk = new z_a1061(BlockType.LockBlock, z_a649.z_a663(CurrLine));
 												CSState.z_a1090.Push(NewBlk);
 											}
 											else if (z_a649.z_a659(CurrLine.Trim(), z_a1125.z_a1193, false, true))
@@ -995,7 +995,7 @@ internal static class ConverterFunctions
 												string UsingPreamble;
 												string UsingReferenceName;
 												z_a949.z_a971(ref CurrLine, UsingHasBrace, out UsingPreamble, out UsingReferenceName);
-												z_a1061 NewBlk = new z_a1061(z_a1054.UsingBlock, z_a649.z_a663(CurrLine));
+												z_a1061 NewBlk = new z_a1061(BlockType.UsingBlock, z_a649.z_a663(CurrLine));
 												NewBlk.z_a1065 = UsingReferenceName;
 												CSState.z_a1090.Push(NewBlk);
 												z_a513.z_a523(sb);
@@ -1011,13 +1011,13 @@ internal static class ConverterFunctions
 
 											if (z_a649.z_a702(CurrLine, z_a1125.z_a1155, 0, false, false) > -1)
 											{
-												z_a513.z_a526(z_a512.ToDo, "There is no 'goto' in Java:");
+												z_a513.z_a526(CommentKind.ToDo, "There is no 'goto' in Java:");
 											}
 
 											//Delegates
 											if (z_a65.z_a95(CurrLine) || z_a65.z_a97(CurrLine))
 											{
-												z_a513.z_a526(z_a512.ToDo, "Java has no equivalent to C#-style event wireups:");
+												z_a513.z_a526(CommentKind.ToDo, "Java has no equivalent to C#-style event wireups:");
 												break;
 											}
 
@@ -1026,7 +1026,7 @@ internal static class ConverterFunctions
 											z_a392.z_a427(ref CurrLine, ConvertedIdentifiers);
 										}
 
-										if (ReplyType == z_a64.Other || ReplyType == z_a64.FileLevelDeclaration)
+										if (ReplyType == LineKind.Other || ReplyType == LineKind.FileLevelDeclaration)
 										{
 											z_a265.z_a315(ref CurrLine, ref ConvertedToDotNetToJavaStringHelper, ref NeedsJavaSwingImport, ref NeedsJavaIOImport, ref CSState.z_a1098, sb, SourceLines, LineNo, z_a392.z_a407(CurrLine));
 										}
@@ -1048,7 +1048,7 @@ internal static class ConverterFunctions
 										string strSkipWrapping;
 										bool bIsWrappableStatement = z_a65.z_a93(SourceLines, LineNo, out strSkipWrapping);
 
-										if (ReplyType == z_a64.Other || ReplyType == z_a64.FileLevelDeclaration)
+										if (ReplyType == LineKind.Other || ReplyType == LineKind.FileLevelDeclaration)
 										{
 											z_a265.z_a295(ref CurrLine);
 											z_a265.z_a294(ref CurrLine);
@@ -1059,8 +1059,8 @@ internal static class ConverterFunctions
 											while ((DefaultPos = z_a649.z_a702(CurrLine, z_a1125.z_a1137 + "(", DefaultPos + 1, false, true)) > -1)
 											{
 												int j = CurrLine.IndexOf('(', DefaultPos);
-												int lastparen = z_a649.z_a710(CurrLine, j, z_a648.Round);
-												string expression = z_a649.z_a742(CurrLine, j, z_a648.Round).Trim();
+												int lastparen = z_a649.z_a710(CurrLine, j, BracketType.Round);
+												string expression = z_a649.z_a742(CurrLine, j, BracketType.Round).Trim();
 
 												if (expression.Length > 0 && z_a649.z_a700(expression, ',').Length == 1)
 												{
@@ -1086,7 +1086,7 @@ internal static class ConverterFunctions
 											if (!IsDeclaration && CurrLine.Contains("=") && !z_a145.z_a152(CurrLine, SourceLines, LineNo))
 											{
 												int LastEquals = z_a649.z_a714(CurrLine, "=", CurrLine.Length - 1);
-												if (LastEquals > -1 && !z_a649.z_a726(CurrLine, LastEquals, z_a648.Curly))
+												if (LastEquals > -1 && !z_a649.z_a726(CurrLine, LastEquals, BracketType.Curly))
 												{
 													char BeforeLast = CurrLine[LastEquals - 1];
 													// The character before '=' is checked so that the
@@ -1095,7 +1095,7 @@ internal static class ConverterFunctions
 													if (BeforeLast != '=' && BeforeLast != '!' && BeforeLast != '<' && BeforeLast != '>')
 													{
 														int PrevEquals = z_a649.z_a714(CurrLine, "=", LastEquals - 1);
-														if (PrevEquals > -1 && !z_a649.z_a726(CurrLine, PrevEquals, z_a648.Curly))
+														if (PrevEquals > -1 && !z_a649.z_a726(CurrLine, PrevEquals, BracketType.Curly))
 														{
 															char BeforePrev = CurrLine[PrevEquals - 1];
 															if (BeforePrev != '=' && BeforePrev != '!' && BeforePrev != '<' && BeforePrev != '>')
@@ -1110,7 +1110,7 @@ internal static class ConverterFunctions
 																	if (Target.EndsWith("]"))
 																	{
 																		string BaseName;
-																		int BracketPos = z_a649.z_a749(Target, Target.Length - 1, z_a648.Square);
+																		int BracketPos = z_a649.z_a749(Target, Target.Length - 1, BracketType.Square);
 																		if (BracketPos > -1)
 																		{
 																			BaseName = Target.Substring(0, BracketPos).TrimEnd();
@@ -1159,17 +1159,17 @@ internal static class ConverterFunctions
 											// rewritten by an earlier one.
 											for (int x = 1; x <= 3; x++)
 											{
-												z_a1257 ScopeToCheck;
+												MethodTarget ScopeToCheck;
 												switch (x)
 												{
 													case 1:
-														ScopeToCheck = z_a1257.ClassMethods;
+														ScopeToCheck = MethodTarget.ClassMethods;
 														break;
 													case 2:
-														ScopeToCheck = z_a1257.OuterClassStaticMethods;
+														ScopeToCheck = MethodTarget.OuterClassStaticMethods;
 														break;
 													default:
-														ScopeToCheck = z_a1257.GlobalMethods;
+														ScopeToCheck = MethodTarget.GlobalMethods;
 														break;
 												}
 
@@ -1185,7 +1185,7 @@ internal static class ConverterFunctions
 											{
 												if (CSState.z_a1090.Count > 0)
 												{
-													CSState.z_a1090.Peek().z_a1063 = z_a144.WaitingForClosingBrace;
+													CSState.z_a1090.Peek().z_a1063 = HeaderParseState.WaitingForClosingBrace;
 													if (WasMultiLineCurly)
 													{
 														CSState.z_a1090.Peek().z_a1059 = false;
@@ -1202,7 +1202,7 @@ internal static class ConverterFunctions
 											z_a949.z_a966(ref CurrLine);
 											if (z_a649.z_a702(CurrLine, "stackalloc", 0, false, true) > -1)
 											{
-												z_a513.z_a526(z_a512.ToDo, "There is no equivalent to 'stackalloc' in Java:");
+												z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to 'stackalloc' in Java:");
 											}
 
 											if (CurrentType != null)
@@ -1243,7 +1243,7 @@ internal static class ConverterFunctions
 												{
 													if (CSState.z_a1090.Count > 0)
 													{
-														CSState.z_a1090.Peek().z_a1063 = z_a144.WaitingForClosingBrace;
+														CSState.z_a1090.Peek().z_a1063 = HeaderParseState.WaitingForClosingBrace;
 														if (WasMultiLineCurly)
 														{
 															CSState.z_a1090.Peek().z_a1059 = false;
@@ -1270,7 +1270,7 @@ internal static class ConverterFunctions
 										{
 											if (CSState.z_a1090.Count > 0)
 											{
-												CSState.z_a1090.Peek().z_a1063 = z_a144.WaitingForClosingBrace;
+												CSState.z_a1090.Peek().z_a1063 = HeaderParseState.WaitingForClosingBrace;
 												if (WasMultiLineCurly)
 												{
 													CSState.z_a1090.Peek().z_a1059 = false;
@@ -1284,7 +1284,7 @@ internal static class ConverterFunctions
 										}
 									}
 
-									if (ReplyType == z_a64.Other || ReplyType == z_a64.MethodHeader || ReplyType == z_a64.AbstractMethodHeader || ReplyType == z_a64.FileLevelDeclaration)
+									if (ReplyType == LineKind.Other || ReplyType == LineKind.MethodHeader || ReplyType == LineKind.AbstractMethodHeader || ReplyType == LineKind.FileLevelDeclaration)
 									{
 										z_a392.z_a419(ref CurrLine);
 										z_a265.z_a297(ref CurrLine, ref ConvertedToDotNetToJavaStringHelper);
@@ -1306,7 +1306,7 @@ internal static class ConverterFunctions
 									if (IsElseIfBlock)
 									{
 										z_a1061 CurrBlock = CSState.z_a1090.Peek();
-										if (CurrBlock.z_a1062 == z_a1054.ElseIfBlock)
+										if (CurrBlock.z_a1062 == BlockType.ElseIfBlock)
 										{
 											CurrBlock.z_a1058 = z_a649.z_a663(CurrLine);
 										}
@@ -1327,7 +1327,7 @@ internal static class ConverterFunctions
 
 				if (HasAttribute && CState.Length > 0)
 				{
-					z_a513.z_a526(z_a512.ToDo, z_a1125.z_a1204);
+					z_a513.z_a526(CommentKind.ToDo, z_a1125.z_a1204);
 				}
 
 				if (!TypeConvertedFileIn)
@@ -1574,7 +1574,7 @@ internal static class ConverterFunctions
 
 						if (CurrLine.Contains(" " + z_a1125.z_a1157 + " java."))
 						{
-							z_a513.z_a526(z_a512.ToDo, "The interface type was changed to the closest equivalent Java type, but the methods implemented will need adjustment:");
+							z_a513.z_a526(CommentKind.ToDo, "The interface type was changed to the closest equivalent Java type, but the methods implemented will need adjustment:");
 						}
 
 						z_a649.z_a692(ref CurrLine, z_a1125.z_a1195 + " ", "", false, false, true);
@@ -1610,7 +1610,7 @@ internal static class ConverterFunctions
 
 						if (CurrLine.Trim().StartsWith("yield "))
 						{
-							z_a513.z_a526(z_a512.ToDo, "Java does not have an equivalent to the C# 'yield' keyword:");
+							z_a513.z_a526(CommentKind.ToDo, "Java does not have an equivalent to the C# 'yield' keyword:");
 						}
 
 						// A label right before a closing brace gets " ;", because Java needs a
@@ -1747,15 +1747,15 @@ internal static class ConverterFunctions
 			// trimmed code.
 			List<string> Lines = new List<string>();
 			Lines.AddRange(z_a649.z_a657(TrimmedBaseCode));
-			z_a1309.z_a1347(Lines, z_a772.Types, StartInsideMethod);
+			z_a1309.z_a1347(Lines, RegexContextType.Types, StartInsideMethod);
 
 			Lines = new List<string>();
 			Lines.AddRange(z_a649.z_a657(TrimmedBaseCode));
-			z_a1309.z_a1347(Lines, z_a772.Members, StartInsideMethod);
+			z_a1309.z_a1347(Lines, RegexContextType.Members, StartInsideMethod);
 
 			Lines = new List<string>();
 			Lines.AddRange(z_a649.z_a657(TrimmedBaseCode));
-			z_a1309.z_a1347(Lines, z_a772.BaseClassMembers, StartInsideMethod);
+			z_a1309.z_a1347(Lines, RegexContextType.BaseClassMembers, StartInsideMethod);
 
 			bool UsesRefObject;
 			bool UsesStringHelper;
@@ -1780,7 +1780,7 @@ internal static class ConverterFunctions
 	{
 		if (HasAttribute)
 		{
-			z_a513.z_a526(z_a512.ToDo, z_a1125.z_a1204);
+			z_a513.z_a526(CommentKind.ToDo, z_a1125.z_a1204);
 			z_a513.z_a523(sb);
 
 			sb.Append(z_a649.z_a654 + z_a649.z_a663(CurrLine) + "//" + CState);
@@ -1798,19 +1798,19 @@ internal static class ConverterFunctions
 
 		if (z_a649.z_a702(CurrLine, z_a1125.z_a1175, 0) > -1)
 		{
-			z_a513.z_a526(z_a512.ToDo, "Java does not support 'partial' methods.");
+			z_a513.z_a526(CommentKind.ToDo, "Java does not support 'partial' methods.");
 		}
 
 		CSState.z_a1094 = z_a65.z_a106(CurrLine, z_a145.z_a184);
 
-		z_a1054 BlockType;
+		BlockType BlockType;
 		bool IsVirtual = false;
 		IsStaticConstructor = false;
 
 		int TildePos = z_a649.z_a701(CurrLine, "~", 0);
 		if (TildePos > -1 && z_a649.z_a702(CurrLine, z_a1125.z_a1171, 0, false, true) == -1)
 		{
-			BlockType = z_a1054.MethodBlock;
+			BlockType = BlockType.MethodBlock;
 			// A destructor, meaning '~' without the keyword z_a1171, becomes "void finalize()
 			// throws Throwable" at the access level in z_a1177. The usual header conversion is
 			// skipped.
@@ -1822,7 +1822,7 @@ internal static class ConverterFunctions
 
 		z_a949.z_a954(ref CurrLine, CSState.z_a1094, z_a577.z_a586, false, false, false, false, ConvertedIdentifiers, out BlockType, SourceLines, LineNo, true, IsInsideInnerClass(CSState.z_a1089, TreatSnippetAsFullProgram), out IsStaticConstructor, IsDeprecated, out IsVirtual, out CSState.z_a1096);
 
-		if (BlockType == z_a1054.OperatorBlock)
+		if (BlockType == BlockType.OperatorBlock)
 		{
 			CSState.z_a1094 = z_a65.z_a106(CurrLine, z_a145.z_a184);
 		}
@@ -1830,7 +1830,7 @@ internal static class ConverterFunctions
 		// A property header produces no output line here, and the method body state is cleared.
 		// The pending attribute is written unless IsDeprecated is set, which keeps it for the
 		// later line that writes @Deprecated.
-		if (BlockType == z_a1054.PropertyBlock)
+		if (BlockType == BlockType.PropertyBlock)
 		{
 			if (!IsDeprecated)
 			{
@@ -1903,12 +1903,12 @@ internal static class ConverterFunctions
 				}
 				if (z_a316.z_a324 == "comment")
 				{
-					z_a513.z_a526(z_a512.ToDo, "There is no preprocessor in Java:");
+					z_a513.z_a526(CommentKind.ToDo, "There is no preprocessor in Java:");
 				}
 			}
 			else
 			{
-				z_a513.z_a526(z_a512.ToDo, "There is no preprocessor in Java:");
+				z_a513.z_a526(CommentKind.ToDo, "There is no preprocessor in Java:");
 			}
 		}
 
@@ -1977,36 +1977,36 @@ internal static class ConverterFunctions
 				}
 				else
 				{
-					CurrBlock = new z_a1061(z_a1054.UnknownBlock, "");
+					CurrBlock = new z_a1061(BlockType.UnknownBlock, "");
 				}
 
 				// Namespace and using blocks write no brace in Java, so their opening brace is
 				// dropped.
-				if (CSState.z_a1090.Count > 0 && CurrBlock.z_a1062 == z_a1054.NamespaceBlock)
+				if (CSState.z_a1090.Count > 0 && CurrBlock.z_a1062 == BlockType.NamespaceBlock)
 				{
-					CurrBlock.z_a1063 = z_a144.WaitingForClosingBrace;
+					CurrBlock.z_a1063 = HeaderParseState.WaitingForClosingBrace;
 					SkipOutput = true;
 					return;
 				}
 
-				if (CSState.z_a1090.Count > 0 && CurrBlock.z_a1062 == z_a1054.UsingBlock)
+				if (CSState.z_a1090.Count > 0 && CurrBlock.z_a1062 == BlockType.UsingBlock)
 				{
-					CurrBlock.z_a1063 = z_a144.WaitingForClosingBrace;
+					CurrBlock.z_a1063 = HeaderParseState.WaitingForClosingBrace;
 					SkipOutput = true;
 					return;
 				}
 
 				// A brace that no statement is waiting for opens an anonymous block, so the
 				// matching "}" has a block entry to pop.
-				if (CSState.z_a1090.Count == 0 || CurrBlock.z_a1063 != z_a144.HeaderState)
+				if (CSState.z_a1090.Count == 0 || CurrBlock.z_a1063 != HeaderParseState.HeaderState)
 				{
-					CSState.z_a1090.Push(new z_a1061(z_a1054.UnknownBlock, z_a144.WaitingForClosingBrace, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new z_a1061(BlockType.UnknownBlock, HeaderParseState.WaitingForClosingBrace, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
-				if (CurrBlock.z_a1063 == z_a144.HeaderState)
+				if (CurrBlock.z_a1063 == HeaderParseState.HeaderState)
 				{
-					CurrBlock.z_a1063 = z_a144.WaitingForClosingBrace;
+					CurrBlock.z_a1063 = HeaderParseState.WaitingForClosingBrace;
 					return;
 				}
 			}
@@ -2016,7 +2016,7 @@ internal static class ConverterFunctions
 				{
 					// A "}" directly inside a do-while is left to the matching "while" line, which
 					// closes the block.
-					if (CSState.z_a1090.Peek().z_a1062 == z_a1054.DoWhileBlock)
+					if (CSState.z_a1090.Peek().z_a1062 == BlockType.DoWhileBlock)
 					{
 						return;
 					}
@@ -2115,9 +2115,9 @@ internal static class ConverterFunctions
 				if (CSState.z_a1090.Count > 0)
 				{
 					z_a1061 Block = CSState.z_a1090.Peek();
-					if (Block.z_a1063 == z_a144.HeaderState)
+					if (Block.z_a1063 == HeaderParseState.HeaderState)
 					{
-						Block.z_a1063 = z_a144.WaitingForStatement;
+						Block.z_a1063 = HeaderParseState.WaitingForStatement;
 						if (z_a977.z_a979)
 						{
 							sb.Append(z_a649.z_a654 + Block.z_a1058 + "{");
@@ -2125,7 +2125,7 @@ internal static class ConverterFunctions
 						}
 					}
 
-					if (Block.z_a1063 == z_a144.WaitingForStatement)
+					if (Block.z_a1063 == HeaderParseState.WaitingForStatement)
 					{
 						if (EndsStatement)
 						{
@@ -2141,7 +2141,7 @@ internal static class ConverterFunctions
 						z_a1061[] Blocks = CSState.z_a1090.ToArray();
 						for (int i = 0; i < Blocks.Length; i++)
 						{
-							if (Blocks[i].z_a1062 != z_a1054.UnknownBlock)
+							if (Blocks[i].z_a1062 != BlockType.UnknownBlock)
 							{
 								EnclosingBlock = Blocks[i];
 								break;
@@ -2158,14 +2158,14 @@ internal static class ConverterFunctions
 
 				if (IsElse)
 				{
-					CSState.z_a1090.Push(new z_a1061(z_a1054.ElseBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new z_a1061(BlockType.ElseBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsTry)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(z_a1054.TryBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new z_a1061(BlockType.TryBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
@@ -2180,44 +2180,44 @@ internal static class ConverterFunctions
 						CurrLine = CurrLine + NumCatches.ToString();
 					}
 					CurrLine = CurrLine + ")";
-					CSState.z_a1090.Push(new z_a1061(z_a1054.CatchBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new z_a1061(BlockType.CatchBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsFinally)
 				{
-					CSState.z_a1090.Push(new z_a1061(z_a1054.FinallyBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new z_a1061(BlockType.FinallyBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsDo)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(z_a1054.DoWhileBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new z_a1061(BlockType.DoWhileBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsChecked)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(z_a1054.CheckedBlock, z_a649.z_a663(CurrLine)));
-					z_a513.z_a526(z_a512.ToDo, "There is no equivalent to an 'checked' block in Java:");
+					CSState.z_a1090.Push(new z_a1061(BlockType.CheckedBlock, z_a649.z_a663(CurrLine)));
+					z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to an 'checked' block in Java:");
 					return;
 				}
 
 				if (IsUnchecked)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(z_a1054.UncheckedBlock, z_a649.z_a663(CurrLine)));
-					z_a513.z_a526(z_a512.ToDo, "There is no equivalent to an 'unchecked' block in Java:");
+					CSState.z_a1090.Push(new z_a1061(BlockType.UncheckedBlock, z_a649.z_a663(CurrLine)));
+					z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to an 'unchecked' block in Java:");
 					return;
 				}
 
 				if (IsUnsafe)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(z_a1054.UnsafeBlock, z_a649.z_a663(CurrLine)));
-					z_a513.z_a526(z_a512.ToDo, "There is no equivalent to an 'unsafe' block in Java:");
+					CSState.z_a1090.Push(new z_a1061(BlockType.UnsafeBlock, z_a649.z_a663(CurrLine)));
+					z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to an 'unsafe' block in Java:");
 				}
 			}
 		}

@@ -247,7 +247,7 @@ internal static partial class _g462
 			while ((position = _g1363.Copyright_LorriVik_g1400(source, parseCall + "(", position + 1, false, true)) > -1)
 			{
 				int openParen = _g1353._g1361(source, '(', position);
-				int closeParen = _g102._g107(source, openParen, _g101.Round);
+				int closeParen = _g102._g107(source, openParen, BracketType.Round);
 				if (closeParen > -1)
 				{
 					string arguments = _g102._g103(source, openParen, closeParen).Trim();
@@ -298,7 +298,7 @@ internal static partial class _g462
 			while ((position = _g1363.Copyright_LorriVik_g1400(source, "DateTime.Parse(", position + 1, false, true)) > -1)
 			{
 				int openParen = _g1353._g1361(source, '(', position);
-				int closeParen = _g102._g107(source, openParen, _g101.Round);
+				int closeParen = _g102._g107(source, openParen, BracketType.Round);
 				if (closeParen > -1)
 				{
 					string arguments = _g102._g103(source, openParen, closeParen).Trim();
@@ -462,7 +462,7 @@ internal static partial class _g462
 				if (_g1363._g1413(source, position + "Math.Round".Length) == '(')
 				{
 					int openParen = _g1353._g1361(source, '(', position);
-					string arguments = _g102._g103(source, openParen, _g101.Round).Trim();
+					string arguments = _g102._g103(source, openParen, BracketType.Round).Trim();
 					if (arguments.Length > 0)
 					{
 						string[] argumentParts = _g1363._g1397(arguments, ',');
@@ -475,11 +475,11 @@ internal static partial class _g462
 							// This is checked before the two-argument branch. Math.Round(x,
 							// MidpointRounding.AwayFromZero) is reported as having no equivalent
 							// and is not turned into the power-of-ten form.
-							_g921._g942(Copyright_LorriVik_g920.NoEquivalentToMidpointRounding);
+							_g921._g942(ConversionIssue.NoEquivalentToMidpointRounding);
 						}
 						else if (argumentParts.Length == 2)
 						{
-							int closeParen = _g102._g107(source, openParen, _g101.Round);
+							int closeParen = _g102._g107(source, openParen, BracketType.Round);
 							string factor = "Math.pow(10, " + argumentParts[1].Trim() + ")";
 							bool needsParentheses = false;
 							// The first argument gets its own parentheses because it ends up as
@@ -488,7 +488,7 @@ internal static partial class _g462
 							// Input "(a + b)" is left as it is.
 							if (_g1353.Copyright_LorriVik_g1355(argumentParts[0].TrimStart(new char[] { }), '('))
 							{
-								int innerClose = _g102._g107(argumentParts[0].Trim(), 0, _g101.Round);
+								int innerClose = _g102._g107(argumentParts[0].Trim(), 0, BracketType.Round);
 								if (innerClose != argumentParts[0].Trim().Length - 1)
 								{
 									needsParentheses = true;
@@ -551,7 +551,7 @@ internal static partial class _g462
 								{
 									int nameStart = position + 1;
 									int openParen = _g1353._g1361(source, '(', nameStart);
-									int closeParen = _g102._g107(source, openParen, _g101.Round);
+									int closeParen = _g102._g107(source, openParen, BracketType.Round);
 									if (closeParen > -1)
 									{
 										string arguments = _g102._g103(source, openParen, closeParen).Trim();
@@ -634,7 +634,7 @@ internal static partial class _g462
 								{
 									int nameStart = position + 1;
 									int openParen = _g1353._g1361(source, '(', nameStart);
-									int closeParen = _g102._g107(source, openParen, _g101.Round);
+									int closeParen = _g102._g107(source, openParen, BracketType.Round);
 									if (closeParen > -1)
 									{
 										string arguments = _g102._g103(source, openParen, closeParen).Trim();
@@ -754,7 +754,7 @@ internal static partial class _g462
 			while ((position = _g1363._g1399(source, ".Split(", position + 1, false, true)) > -1)
 			{
 				int openParen = _g1353._g1361(source, '(', position);
-				int closeParen = _g102._g107(source, openParen, _g101.Round);
+				int closeParen = _g102._g107(source, openParen, BracketType.Round);
 				if (closeParen > -1)
 				{
 					string arguments = _g102._g103(source, openParen, closeParen).Trim();
@@ -846,7 +846,7 @@ internal static partial class _g462
 									int braceOpen = _g1363._g1399(argument, '{', 0);
 									if (braceOpen > -1)
 									{
-										int braceClose = _g102._g107(argument, braceOpen, _g101.Curly);
+										int braceClose = _g102._g107(argument, braceOpen, BracketType.Curly);
 										if (braceClose > -1)
 										{
 											string elements = _g102._g103(argument, braceOpen, braceClose).Trim();
@@ -902,7 +902,7 @@ internal static partial class _g462
 								else if (_g1353._g1357(argument, "Convert.ToChar(") || _g1353._g1357(argument, "System.Convert.ToChar("))
 								{
 									int convertOpen = _g1353._g1361(argument, '(');
-									int convertClose = _g102._g107(argument, convertOpen, _g101.Round);
+									int convertClose = _g102._g107(argument, convertOpen, BracketType.Round);
 									if (convertClose > -1 && convertClose == argument.Length - 1)
 									{
 										separator = _g102._g103(argument, convertOpen, convertClose).Trim();

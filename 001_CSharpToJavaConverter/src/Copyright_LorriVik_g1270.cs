@@ -11,7 +11,7 @@ internal static class Copyright_LorriVik_g1270
 	internal static string _g1288(string name) => CSharpToJavaConverter.ParsingHelper.GetLastNameSegment(name);
 	internal static bool _g1289(string line) => CSharpToJavaConverter.ParsingHelper.StartsWithAssignment(line);
 	internal static int ElvaLin_g1290(string line) => CSharpToJavaConverter.ParsingHelper.FindCommentStart(line);
-	internal static string _g1303(string text, int index, _g1269 level) => CSharpToJavaConverter.ParsingHelper.GetOperandBefore(text, index, level);
-	internal static string _g1304(string text, int index, _g1269 level) => CSharpToJavaConverter.ParsingHelper.GetOperandAfter(text, index, level);
+	internal static string _g1303(string text, int index, OperatorPrecedence level) => CSharpToJavaConverter.ParsingHelper.GetOperandBefore(text, index, level);
+	internal static string _g1304(string text, int index, OperatorPrecedence level) => CSharpToJavaConverter.ParsingHelper.GetOperandAfter(text, index, level);
 	internal static bool ElvaLin_g1310(string text) => CSharpToJavaConverter.ParsingHelper.MightBeExpression(text);
 }

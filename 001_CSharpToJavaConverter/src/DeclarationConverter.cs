@@ -18,18 +18,18 @@ internal static partial class DeclarationConverter
             {
                 // Only keywords inside round parentheses and straight after "(" or "," are treated
                 // as argument modifiers; any other occurrence is skipped.
-                if (z_a649.z_a726(line, index, z_a648.Round))
+                if (z_a649.z_a726(line, index, BracketType.Round))
                 {
                     char previous = z_a649.z_a732(line, index - 1);
                     if (previous == '(' || previous == ',')
                     {
-                        int openParen = z_a649.z_a709(line, index, z_a648.Round);
+                        int openParen = z_a649.z_a709(line, index, BracketType.Round);
                         if (openParen > -1)
                         {
-                            int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+                            int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
                             if (closeParen > -1)
                             {
-                                string arguments = z_a649.z_a742(line, openParen, z_a648.Round).Trim();
+                                string arguments = z_a649.z_a742(line, openParen, BracketType.Round).Trim();
                                 if (arguments.Length > 0)
                                 {
                                     string[] argumentItems = z_a649.z_a700(arguments, ',');
@@ -106,7 +106,7 @@ internal static partial class DeclarationConverter
             // to resolve.
             if (unresolved)
             {
-                z_a513.z_a526(z_a512.ToDo, "The following method call contained an unresolved '" + keywords[k] + "' keyword - these cannot be converted using the 'RefObject' helper class unless the method is within the code being modified:");
+                z_a513.z_a526(CommentKind.ToDo, "The following method call contained an unresolved '" + keywords[k] + "' keyword - these cannot be converted using the 'RefObject' helper class unless the method is within the code being modified:");
             }
         }
 
@@ -157,7 +157,7 @@ internal static partial class DeclarationConverter
         }
     }
 
-    internal static void ConvertMethodDeclaration(ref string line, string methodName, string className, bool inInterface, bool isAbstract, bool isAutoProperty, bool noBody, System.Collections.Generic.List<string> refParameters, out z_a1054 blockType, System.Collections.Generic.List<string> lines, int lineIndex, bool registerParameters, bool unusedOption, out bool isStaticConstructor, bool isObsolete, out bool isConstructor, out string returnType)
+    internal static void ConvertMethodDeclaration(ref string line, string methodName, string className, bool inInterface, bool isAbstract, bool isAutoProperty, bool noBody, System.Collections.Generic.List<string> refParameters, out BlockType blockType, System.Collections.Generic.List<string> lines, int lineIndex, bool registerParameters, bool unusedOption, out bool isStaticConstructor, bool isObsolete, out bool isConstructor, out string returnType)
     {
         // This method converts a method, property, operator or constructor declaration.
         refParameters.Clear();
@@ -184,7 +184,7 @@ internal static partial class DeclarationConverter
             {
                 isConstructor = true;
                 isStaticConstructor = true;
-                z_a513.z_a526(z_a512.Warning, "The following constructor is declared outside of its associated class:");
+                z_a513.z_a526(CommentKind.Warning, "The following constructor is declared outside of its associated class:");
                 z_a513.z_a532();
             }
         }
@@ -193,7 +193,7 @@ internal static partial class DeclarationConverter
         // the caller.
         if (isStaticConstructor)
         {
-            blockType = z_a1054.MethodBlock;
+            blockType = BlockType.MethodBlock;
             return;
         }
 
@@ -247,7 +247,7 @@ internal static partial class DeclarationConverter
         }
         if (angleClose > -1)
         {
-            angleOpen = z_a649.z_a711(line, angleClose, z_a648.Angle); // Matching opening "<"
+            angleOpen = z_a649.z_a711(line, angleClose, BracketType.Angle); // Matching opening "<"
         }
         else
         {
@@ -256,7 +256,7 @@ internal static partial class DeclarationConverter
 
         if (angleOpen > -1)
         {
-            int angleEnd = z_a649.z_a710(line, angleOpen, z_a648.Angle); // Last matching ">".
+            int angleEnd = z_a649.z_a710(line, angleOpen, BracketType.Angle); // Last matching ">".
             if (angleEnd > -1)
             {
                 // Angle brackets are taken as the method's own type parameters only when they
@@ -317,7 +317,7 @@ internal static partial class DeclarationConverter
         if (line.IndexOf("<") > 0)
         {
             int firstAngle = line.IndexOf("<");
-            int firstAngleEnd = z_a649.z_a710(line, firstAngle, z_a648.Angle);
+            int firstAngleEnd = z_a649.z_a710(line, firstAngle, BracketType.Angle);
             if (firstAngleEnd > -1)
             {
                 if (firstAngleEnd + 1 < line.Length)
@@ -355,12 +355,12 @@ internal static partial class DeclarationConverter
         if (isProperty)
         {
             // The method is probably a property.
-            blockType = z_a1054.PropertyBlock;
+            blockType = BlockType.PropertyBlock;
             bool treatAsMethod = false;
             if (line.EndsWith("}"))
             {
                 // This property declaration has a get/set.
-                int braceIndex = z_a649.z_a711(line, line.Length - 1, z_a648.Curly); // Inside most "{".
+                int braceIndex = z_a649.z_a711(line, line.Length - 1, BracketType.Curly); // Inside most "{".
                 if (braceIndex > -1)
                 {
                     string accessors = line.Substring(braceIndex);
@@ -373,7 +373,7 @@ internal static partial class DeclarationConverter
                     {
                         // We must be an indexed property.
                         int bracketClose = line.LastIndexOf("]", braceIndex);
-                        int bracketOpen = z_a649.z_a711(line, bracketClose, z_a648.Square);
+                        int bracketOpen = z_a649.z_a711(line, bracketClose, BracketType.Square);
                         if (bracketOpen > -1)
                         {
                             string indexerName = z_a649.z_a740(line.Substring(0, bracketOpen));
@@ -381,7 +381,7 @@ internal static partial class DeclarationConverter
                             {
                                 int insertIndex = lineIndex;
                                 int nameIndex = line.LastIndexOf(indexerName, bracketOpen);
-                                string indexParameters = z_a649.z_a742(line, bracketOpen, z_a648.Square).Trim();
+                                string indexParameters = z_a649.z_a742(line, bracketOpen, BracketType.Square).Trim();
                                 if (!noGetter)
                                 {
                                     string getter = line.Substring(0, nameIndex) + z_a1125.z_a1154 + z_a649.z_a672(z_a1125.z_a1164) + "(" + indexParameters + ");";
@@ -544,7 +544,7 @@ internal static partial class DeclarationConverter
                 {
                     // We must be the initial declaration for an indexed property.
                     int indexerStart = z_a649.z_a701(line, z_a1125.z_a1189 + "[", 0, false, true) + z_a1125.z_a1189.Length;
-                    string indexParameters = z_a649.z_a742(line, indexerStart, z_a648.Square);
+                    string indexParameters = z_a649.z_a742(line, indexerStart, BracketType.Square);
                     // A property without accessors on this line is passed to z_a937.z_a946 with
                     // the name "Item" for an indexer, or with its own name, to produce its
                     // accessor methods.
@@ -559,7 +559,7 @@ internal static partial class DeclarationConverter
 
             if (treatAsMethod)
             {
-                blockType = z_a1054.MethodBlock;
+                blockType = BlockType.MethodBlock;
             }
             else
             {
@@ -571,13 +571,13 @@ internal static partial class DeclarationConverter
         else if (z_a649.z_a702(line, z_a1125.z_a1171, 0, false, true) > -1)
         {
             // We must be an operator method.
-            blockType = z_a1054.OperatorBlock;
+            blockType = BlockType.OperatorBlock;
             string operatorName = methodName;
             // The true/false operators and the forms found by z_a1125.z_a1158 and z_a1125.z_a1145
             // are only flagged; other operators are rewritten to a method with a new name.
             if (operatorName == "true" || operatorName == "false" || z_a649.z_a702(line, z_a1125.z_a1158, 0, false, true) > -1 || z_a649.z_a702(line, z_a1125.z_a1145, 0, false, true) > -1)
             {
-                z_a513.z_a526(z_a512.ToDo, z_a392.z_a401);
+                z_a513.z_a526(CommentKind.ToDo, z_a392.z_a401);
             }
             else
             {
@@ -587,7 +587,7 @@ internal static partial class DeclarationConverter
         }
         else
         {
-            blockType = z_a1054.MethodBlock;
+            blockType = BlockType.MethodBlock;
         }
 
         // Special handling for the "unsafe" modifier:
@@ -633,7 +633,7 @@ internal static partial class DeclarationConverter
                 }
                 if (outsideClass)
                 {
-                    z_a513.z_a526(z_a512.Warning, "The following constructor is declared outside of its associated class:");
+                    z_a513.z_a526(CommentKind.Warning, "The following constructor is declared outside of its associated class:");
                     z_a513.z_a532();
                     isConstructor = true;
                 }
@@ -659,7 +659,7 @@ internal static partial class DeclarationConverter
             }
 
             string parameterList = "";
-            string parameters = z_a649.z_a742(line, parameterStart, z_a648.Round).Trim();
+            string parameters = z_a649.z_a742(line, parameterStart, BracketType.Round).Trim();
             if (parameters.Length > 0)
             {
                 // The leading z_a1125.z_a1189 of an extension method's first parameter is removed,
@@ -668,7 +668,7 @@ internal static partial class DeclarationConverter
                 if (isExtension)
                 {
                     parameters = parameters.Substring(z_a1125.z_a1189.Length + 1);
-                    z_a513.z_a526(z_a512.ToDo, "Extension methods are not available in Java:");
+                    z_a513.z_a526(CommentKind.ToDo, "Extension methods are not available in Java:");
                     z_a513.z_a532();
                 }
                 string[] parameterItems = z_a649.z_a700(parameters, ',');
@@ -678,7 +678,7 @@ internal static partial class DeclarationConverter
                     {
                         // Special handling for the optional "__arglist" styled parameter.
                         parameterList = "__arglist";
-                        z_a513.z_a526(z_a512.ToDo, "There is no equivalent to the undocumented C# '__arglist' keyword in Java:");
+                        z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to the undocumented C# '__arglist' keyword in Java:");
                         break;
                     }
                     else
@@ -689,10 +689,10 @@ internal static partial class DeclarationConverter
                         {
                             // An "=" inside round brackets belongs to an attribute argument, not a
                             // default value, so only top-level "=" cuts off a default.
-                            if (!z_a649.z_a726(parameterItems[i], equalsIndex, z_a648.Round)) // Exclude 'attribute(s)'.
+                            if (!z_a649.z_a726(parameterItems[i], equalsIndex, BracketType.Round)) // Exclude 'attribute(s)'.
                             {
                                 // Optional parameters are not supported in Java - warn about this.
-                                z_a513.z_a526(z_a512.ToDo, "C# optional parameters are not converted to Java:");
+                                z_a513.z_a526(CommentKind.ToDo, "C# optional parameters are not converted to Java:");
                                 z_a513.z_a532();
                                 parameterItems[i] = parameterItems[i].Substring(0, equalsIndex).TrimEnd(new char[0]);
                             }
@@ -704,7 +704,7 @@ internal static partial class DeclarationConverter
                         int genericStart = z_a649.z_a701(parameterType, "<", 0);
                         if (genericStart > -1) // Special handling for generics parameter type names.
                         {
-                            int genericEnd = z_a649.z_a710(parameterType, genericStart, z_a648.Angle);
+                            int genericEnd = z_a649.z_a710(parameterType, genericStart, BracketType.Angle);
                             genericArguments = parameterType.Substring(genericStart, 1 + genericEnd - genericStart);
                             if (genericEnd != parameterType.Length - 1)
                             {
@@ -771,7 +771,7 @@ internal static partial class DeclarationConverter
                                 attribute = "[" + attribute.Substring(attribute.IndexOf(":") + 1).Trim();
                             }
 
-                            z_a513.z_a526(z_a512.ToDo, z_a1125.z_a1204);
+                            z_a513.z_a526(CommentKind.ToDo, z_a1125.z_a1204);
                             z_a513.z_a532();
                         }
 
@@ -828,13 +828,13 @@ internal static partial class DeclarationConverter
             if (isConstructor)
             {
                 // We must be a constructor.
-                blockType = z_a1054.MethodBlock;
+                blockType = BlockType.MethodBlock;
                 line = indent + (accessModifier.Length > 0 ? (accessModifier + " ") : "") + methodName + "(" + parameterList + ")";
             }
             else if (typeName == z_a1125.z_a1196)
             {
                 // Special handling for void:
-                blockType = z_a1054.MethodBlock;
+                blockType = BlockType.MethodBlock;
                 line = indent + (accessModifier.Length > 0 ? (accessModifier + " ") : "") + z_a1125.z_a1196 + " " + methodName + "(" + parameterList + ")";
                 // Java puts method type parameters before the return type, so they are inserted
                 // just before "void".
@@ -855,7 +855,7 @@ internal static partial class DeclarationConverter
                 z_a145.z_a186(typeName, out returnBase, out returnSuffix);
                 string javaReturnBase = z_a989.z_a1024(returnBase);
                 string javaReturnType = javaReturnBase + returnSuffix;
-                blockType = z_a1054.MethodBlock;
+                blockType = BlockType.MethodBlock;
                 line = indent + (accessModifier.Length > 0 ? (accessModifier + " ") : "") + javaReturnType + " " + methodName + "(" + parameterList + ")";
                 if (genericDeclaration.Length > 0)
                 {
@@ -881,7 +881,7 @@ internal static partial class DeclarationConverter
         {
             z_a649.z_a692(ref line, "unsafe ", "", false, false, true);
             z_a513.z_a532();
-            z_a513.z_a526(z_a512.ToDo, "There is no equivalent to the 'unsafe' modifier in Java:");
+            z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to the 'unsafe' modifier in Java:");
         }
     }
 
@@ -922,7 +922,7 @@ internal static partial class DeclarationConverter
             {
                 // This line cannot be converted to Java so comment it out instead.
                 line = z_a779.z_a817(z_a513.z_a531);
-                z_a513.z_a526(z_a512.Note, "There is no Java equivalent to C# namespace aliases:");
+                z_a513.z_a526(CommentKind.Note, "There is no Java equivalent to C# namespace aliases:");
                 alias = aliasName;
                 return;
             }
@@ -1156,7 +1156,7 @@ internal static partial class DeclarationConverter
         if (newIndex > -1 && z_a649.z_a732(line, newIndex - 1) != ':' && z_a649.z_a731(line, newIndex + z_a1125.z_a1168.Length) != '(')
         {
             // Try to ensure that it is a declaration "new" modifier and not the C# "new" operator.
-            z_a513.z_a526(z_a512.Warning, z_a1125.z_a1205);
+            z_a513.z_a526(CommentKind.Warning, z_a1125.z_a1205);
             z_a513.z_a532();
             z_a649.z_a692(ref line, z_a1125.z_a1168 + " ", "", false);
         }
@@ -1205,7 +1205,7 @@ internal static partial class DeclarationConverter
             // removed.
             if (z_a649.z_a702(typeParameters, "out ", 0, false, true) > -1 || z_a649.z_a702(typeParameters, "in ", 0, false, true) > -1)
             {
-                z_a513.z_a526(z_a512.ToDo, z_a65.z_a67);
+                z_a513.z_a526(CommentKind.ToDo, z_a65.z_a67);
                 z_a513.z_a532();
                 z_a649.z_a692(ref typeParameters, "out ", "", true, false, true);
                 z_a649.z_a692(ref typeParameters, "in ", "", true, false, true);
@@ -1227,7 +1227,7 @@ internal static partial class DeclarationConverter
                 if (firstBase.EndsWith(">"))
                 {
                     // A generic is inherited from a generic.
-                    int angleOpen = z_a649.z_a711(firstBase, firstBase.Length - 1, z_a648.Angle);
+                    int angleOpen = z_a649.z_a711(firstBase, firstBase.Length - 1, BracketType.Angle);
                     if (angleOpen > -1)
                     {
                         firstBase = firstBase.Substring(0, angleOpen).TrimEnd(new char[0]); // Remove the generics.
@@ -1359,10 +1359,10 @@ internal static partial class DeclarationConverter
         while ((index = z_a649.z_a702(line, "typeof(", index + 1)) > -1)
         {
             int openParen = line.IndexOf("(", index);
-            int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+            int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
             if (closeParen > -1)
             {
-                string typeName = z_a649.z_a742(line, openParen, z_a648.Round);
+                string typeName = z_a649.z_a742(line, openParen, BracketType.Round);
                 // The replaced span runs from "typeof" up to its ")", so typeof(Foo) becomes
                 // Foo.class.
                 z_a649.z_a689(ref line, index, 1 + closeParen - index, typeName + ".class");
@@ -1413,9 +1413,9 @@ internal static partial class DeclarationConverter
 
             int newIndex = z_a649.z_a702(line, z_a1125.z_a1168, 0, false, true);
             // new
-            if (newIndex > -1 && (newIndex == 0 || z_a649.z_a732(line, newIndex - 1) != '=') && (!z_a649.z_a726(line, newIndex, z_a648.Curly) && !z_a649.z_a726(line, newIndex, z_a648.Round))) // Try to make sure that it is not the "new" operator.
+            if (newIndex > -1 && (newIndex == 0 || z_a649.z_a732(line, newIndex - 1) != '=') && (!z_a649.z_a726(line, newIndex, BracketType.Curly) && !z_a649.z_a726(line, newIndex, BracketType.Round))) // Try to make sure that it is not the "new" operator.
             {
-                z_a513.z_a526(z_a512.Warning, z_a1125.z_a1205);
+                z_a513.z_a526(CommentKind.Warning, z_a1125.z_a1205);
                 z_a513.z_a532();
                 z_a649.z_a692(ref line, z_a1125.z_a1168 + " ", "", false, false, true);
             }
@@ -1438,7 +1438,7 @@ internal static partial class DeclarationConverter
         {
             if (csType == "dynamic")
             {
-                z_a513.z_a526(z_a512.ToDo, "There is no Java equivalent to the C# 'dynamic' keyword:");
+                z_a513.z_a526(CommentKind.ToDo, "There is no Java equivalent to the C# 'dynamic' keyword:");
             }
 
             // Only unassigned, non-readonly plain declarations get an initializer, which avoids
@@ -1542,7 +1542,7 @@ internal static partial class DeclarationConverter
                 string collectionType = z_a989.z_a264(collection);
                 if (collectionType == "HashMap" || collectionType == "java.util.HashMap" || collectionType == "Hashtable" || collectionType == "java.util.Hashtable")
                 {
-                    int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+                    int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
                     // ".entrySet()" is added only when the loop header ends right at its closing
                     // ")", so the iterated map yields entries.
                     if (closeParen == line.Length - 1)
@@ -1554,7 +1554,7 @@ internal static partial class DeclarationConverter
         }
         if (javaType == "var")
         {
-            z_a513.z_a526(z_a512.ToDo, z_a989.z_a995);
+            z_a513.z_a526(CommentKind.ToDo, z_a989.z_a995);
         }
 
         if (z_a316.z_a323)
@@ -1591,7 +1591,7 @@ internal static partial class DeclarationConverter
         after = "";
 
         // Translate using.
-        z_a513.z_a526(z_a512.Note, "The following 'using' block is replaced by its Java equivalent:");
+        z_a513.z_a526(CommentKind.Note, "The following 'using' block is replaced by its Java equivalent:");
         before = z_a649.z_a654 + z_a779.z_a817(line);
         int openParen = line.IndexOf("(");
         if (openParen > -1)
@@ -1602,7 +1602,7 @@ internal static partial class DeclarationConverter
             after = z_a649.z_a654 + indent + "}" + z_a649.z_a654 + indent + z_a1125.z_a1150 + z_a649.z_a654 + indent + "{";
 
             // Prepend the variables that are being opened:
-            string resources = z_a649.z_a742(line, openParen, z_a648.Round);
+            string resources = z_a649.z_a742(line, openParen, BracketType.Round);
             string[] resourceItems = z_a649.z_a699(resources, ',');
             string resourceType = "";
 
@@ -1715,7 +1715,7 @@ internal static partial class DeclarationConverter
             }
 
             // Get the invocation argument list:
-            int openParen = z_a649.z_a709(line, colon, z_a648.Round);
+            int openParen = z_a649.z_a709(line, colon, BracketType.Round);
             if (openParen == -1)
             {
                 break;
@@ -1798,7 +1798,7 @@ internal static partial class DeclarationConverter
                                 continue;
                             }
 
-                            string arguments = z_a649.z_a742(line, openParen, z_a648.Round);
+                            string arguments = z_a649.z_a742(line, openParen, BracketType.Round);
                             string[] argumentItems = z_a649.z_a699(arguments, ',');
 
                             // Only calls whose argument count equals the parameter count are
@@ -1847,7 +1847,7 @@ internal static partial class DeclarationConverter
                     }
                 }
                 {
-                    int closeParen = z_a649.z_a710(line, openParen, z_a648.Round);
+                    int closeParen = z_a649.z_a710(line, openParen, BracketType.Round);
                     if (closeParen == -1)
                     {
                         break;
@@ -1863,7 +1863,7 @@ internal static partial class DeclarationConverter
         if (unresolvedFound)
         {
             unresolved = true;
-            z_a513.z_a526(z_a512.ToDo,
+            z_a513.z_a526(CommentKind.ToDo,
                 "C# to Java Converter could not resolve the named parameters in the following line:");
             z_a513.z_a532();
         }
@@ -1972,7 +1972,7 @@ internal static partial class DeclarationConverter
                 int argumentStart;
                 if (creation.EndsWith(")"))
                 {
-                    argumentStart = z_a649.z_a711(creation, creation.Length - 1, z_a648.Round);
+                    argumentStart = z_a649.z_a711(creation, creation.Length - 1, BracketType.Round);
                     arguments = creation.Substring(argumentStart);
                 }
                 else
@@ -1983,13 +1983,13 @@ internal static partial class DeclarationConverter
                     braceIndex = z_a649.z_a701(line, "{", index);
                 }
 
-                int parenIndex = z_a649.z_a711(creation, creation.Length - 1, z_a648.Round); // "()"
+                int parenIndex = z_a649.z_a711(creation, creation.Length - 1, BracketType.Round); // "()"
                 string typeName = "";
                 string genericArguments = "";
                 if (creation.Substring(0, parenIndex).TrimEnd(new char[0]).EndsWith(">"))
                 {
                     int angleClose = creation.LastIndexOf('>', parenIndex);
-                    int angleOpen = z_a649.z_a711(creation, angleClose, z_a648.Angle);
+                    int angleOpen = z_a649.z_a711(creation, angleClose, BracketType.Angle);
                     if (angleOpen > -1)
                     {
                         typeName = creation.Substring(0, angleOpen).Trim();
@@ -2003,15 +2003,15 @@ internal static partial class DeclarationConverter
 
                 if (typeName.Length == 0)
                 {
-                    z_a513.z_a526(z_a512.ToDo, "This type of object initializer has no direct Java equivalent:");
+                    z_a513.z_a526(CommentKind.ToDo, "This type of object initializer has no direct Java equivalent:");
                 }
                 else if (z_a779.z_a827(typeName))
                 {
                     // Get the initializer expression:
-                    string initializer = z_a649.z_a742(line, braceIndex, z_a648.Curly).Trim();
+                    string initializer = z_a649.z_a742(line, braceIndex, BracketType.Curly).Trim();
                     if (initializer.Length > 0)
                     {
-                        int braceEnd = z_a649.z_a710(line, braceIndex, z_a648.Curly); // Ending "}".
+                        int braceEnd = z_a649.z_a710(line, braceIndex, BracketType.Curly); // Ending "}".
                         if (braceEnd > -1)
                         {
                             // Only assignment statements are supported:
@@ -2160,7 +2160,7 @@ internal static partial class DeclarationConverter
 
                 if (attribute.Length > 0)
                 {
-                    z_a513.z_a526(z_a512.ToDo, z_a1125.z_a1204);
+                    z_a513.z_a526(CommentKind.ToDo, z_a1125.z_a1204);
                     z_a513.z_a523(output);
                     output.Append(z_a649.z_a654 + indent + "//" + attribute);
                 }

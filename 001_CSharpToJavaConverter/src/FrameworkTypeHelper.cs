@@ -652,7 +652,7 @@ static class FrameworkTypeHelper
                 str = str.Substring(0, tInd).TrimEnd();
                 str += "<";
 
-                string paramListStr = _a987._a1078(typeName, bInd, _a986.Square).Trim();
+                string paramListStr = _a987._a1078(typeName, bInd, BracketType.Square).Trim();
                 string[] splitted = _a987._a1037(paramListStr, ',');
                 for (int paramInd = 0; paramInd < splitted.Length; paramInd++)
                 {
@@ -667,7 +667,7 @@ static class FrameworkTypeHelper
                     // the inner text is taken out first.
                     if (curStr[0] == '[')
                     {
-                        curValue = _a987._a1078(curStr, 0, _a986.Square).Trim();
+                        curValue = _a987._a1078(curStr, 0, BracketType.Square).Trim();
                     }
                     else
                     {
@@ -758,7 +758,7 @@ static class FrameworkTypeHelper
         // trailing "[]" is split off here.
         if (fullName.EndsWith("]", StringComparison.Ordinal))
         {
-            int ind = _a987._a1048(fullName, fullName.Length - 1, _a986.Square);
+            int ind = _a987._a1048(fullName, fullName.Length - 1, BracketType.Square);
             if (ind > -1)
             {
                 arrayRank = fullName.Substring(ind);
@@ -942,13 +942,13 @@ static class FrameworkTypeHelper
             else if (_a1352._a1370 == _a0.VBCode)
             {
                 string typeString;
-                // Every _a370 value other than ClassType and StructType is closed as Interface.
+                // Every TypeKind value other than ClassType and StructType is closed as Interface.
                 switch (types[key]._a386)
                 {
-                    case _a370.ClassType:
+                    case TypeKind.ClassType:
                         typeString = "Class";
                         break;
-                    case _a370.StructType:
+                    case TypeKind.StructType:
                         typeString = "Structure";
                         break;
                     default:
@@ -1318,7 +1318,7 @@ static class FrameworkTypeHelper
                     if (expression.Substring(ind).TrimStart().StartsWith("(Of ", StringComparison.Ordinal))
                     {
                         int ind2 = expression.IndexOf('(', ind);
-                        int ind3 = _a987._a1047(expression, ind2, _a986.Round);
+                        int ind3 = _a987._a1047(expression, ind2, BracketType.Round);
                         if (ind3 > -1)
                         {
                             // genericParams keeps its delimiters, for example "(Of String)" or
@@ -1330,7 +1330,7 @@ static class FrameworkTypeHelper
                     else if (expression.Substring(ind).TrimStart().StartsWith("<", StringComparison.Ordinal))
                     {
                         int ind2 = expression.IndexOf('<', ind);
-                        int ind3 = _a987._a1047(expression, ind2, _a986.Angle);
+                        int ind3 = _a987._a1047(expression, ind2, BracketType.Angle);
                         if (ind3 > -1)
                         {
                             genericParams = expression.Substring(ind2, 1 + ind3 - ind2);
@@ -1347,7 +1347,7 @@ static class FrameworkTypeHelper
                         if (expression.Substring(afterTypeInd).TrimStart().StartsWith("[", StringComparison.Ordinal))
                         {
                             int ind2 = expression.IndexOf('[', afterTypeInd);
-                            int ind3 = _a987._a1085(expression, ind2, _a986.Square);
+                            int ind3 = _a987._a1085(expression, ind2, BracketType.Square);
                             string str = expression.Substring(ind2, 1 + ind3 - ind2);
 
                             arrayRank = _a987._a1013(str, "[],");
@@ -1355,7 +1355,7 @@ static class FrameworkTypeHelper
                         else if (_a1352._a1370 == _a0.VBCode && expression.Substring(afterTypeInd).TrimStart().StartsWith("(", StringComparison.Ordinal))
                         {
                             int ind2 = expression.IndexOf('(', afterTypeInd);
-                            int ind3 = _a987._a1085(expression, ind2, _a986.Round);
+                            int ind3 = _a987._a1085(expression, ind2, BracketType.Round);
                             if (ind3 + 1 < expression.Length && _a987._a1067(expression, ind3 + 1) == '{')
                             {
                                 string str = expression.Substring(ind2, 1 + ind3 - ind2);
@@ -1460,7 +1460,7 @@ static class FrameworkTypeHelper
             if (_a1352._a1370 == _a0.CSharpCode)
             {
                 indOfDelim = expression.IndexOf('[');
-                indOfMatchingDelim = _a987._a1047(expression, indOfDelim, _a986.Square);
+                indOfMatchingDelim = _a987._a1047(expression, indOfDelim, BracketType.Square);
 
                 if (indOfMatchingDelim == -1)
                 {
@@ -1499,7 +1499,7 @@ static class FrameworkTypeHelper
                 }
             }
 
-            string itemsStr = _a987._a1078(input, firstBraceInd, _a986.Curly).Trim();
+            string itemsStr = _a987._a1078(input, firstBraceInd, BracketType.Curly).Trim();
 
             if (itemsStr.Length > 0)
             {
@@ -1561,11 +1561,11 @@ static class FrameworkTypeHelper
                     int ind;
                     if (expression.EndsWith("]", StringComparison.Ordinal))
                     {
-                        ind = _a987._a1048(expression, expression.Length - 1, _a986.Square);
+                        ind = _a987._a1048(expression, expression.Length - 1, BracketType.Square);
                     }
                     else
                     {
-                        ind = _a987._a1048(expression, expression.Length - 1, _a986.Round);
+                        ind = _a987._a1048(expression, expression.Length - 1, BracketType.Round);
                     }
                     if (ind > -1)
                     {
@@ -1594,7 +1594,7 @@ static class FrameworkTypeHelper
                 // element type is not worked out from the call.
                 if (expression.EndsWith(")", StringComparison.Ordinal))
                 {
-                    int ind = _a987._a1048(expression, expression.Length - 1, _a986.Round);
+                    int ind = _a987._a1048(expression, expression.Length - 1, BracketType.Round);
                     if (ind > -1)
                     {
                         string str = expression.Substring(0, ind).Trim();
@@ -1684,7 +1684,7 @@ static class FrameworkTypeHelper
                 }
             }
 
-            int ind = _a987._a1048(expression, expression.Length - 1, _a986.Round);
+            int ind = _a987._a1048(expression, expression.Length - 1, BracketType.Round);
             if (ind > -1)
             {
                 string str = expression.Substring(0, ind).TrimEnd();
@@ -2183,20 +2183,20 @@ static class FrameworkTypeHelper
     }
 
     /// <summary>
-    /// The caller owns the cache. Unqualified expressions, call-shaped expressions for _a861._a909,
+    /// The caller owns the cache. Unqualified expressions, call-shaped expressions for MemberKind._a909,
     /// and expressions _a987._a1087 cannot split return "" without caching; once split, both hits
     /// and misses ("") are cached. The first assembly in list order that yields a type wins.
     /// resolvedQualifier is passed by ref through the loop, so a qualifier resolved by one assembly
     /// is seen by the next.
     /// </summary>
-    internal static string FindMemberType(string expression, List<_a1259> assemblyInfos, Dictionary<string, string> cache, bool unused, _a861 memberKind)
+    internal static string FindMemberType(string expression, List<_a1259> assemblyInfos, Dictionary<string, string> cache, bool unused, MemberKind memberKind)
     {
         if (expression.IndexOf('.') == -1)
         {
             return "";
         }
 
-        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == MemberKind.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return "";
         }
@@ -2239,7 +2239,7 @@ static class FrameworkTypeHelper
     /// <summary>
     /// Same early exits and search order as FindMemberType, without a cache.
     /// </summary>
-    internal static bool TryFindMemberTypeParts(string expression, List<_a1259> assemblyInfos, _a861 memberKind, out string typeName, out string genericParams)
+    internal static bool TryFindMemberTypeParts(string expression, List<_a1259> assemblyInfos, MemberKind memberKind, out string typeName, out string genericParams)
     {
         typeName = "";
         genericParams = "";
@@ -2249,7 +2249,7 @@ static class FrameworkTypeHelper
             return false;
         }
 
-        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == MemberKind.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return false;
         }
@@ -2281,14 +2281,14 @@ static class FrameworkTypeHelper
     /// <summary>
     /// Same early exits and caching as FindMemberType, with false cached for a miss.
     /// </summary>
-    internal static bool IsMemberName(string expression, List<_a1259> assemblyInfos, Dictionary<string, bool> cache, bool unused, _a861 memberKind)
+    internal static bool IsMemberName(string expression, List<_a1259> assemblyInfos, Dictionary<string, bool> cache, bool unused, MemberKind memberKind)
     {
         if (expression.IndexOf('.') == -1)
         {
             return false;
         }
 
-        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == MemberKind.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return false;
         }
@@ -2329,14 +2329,14 @@ static class FrameworkTypeHelper
     /// <summary>
     /// Same early exits and caching as IsMemberName, asking each assembly through _a448.
     /// </summary>
-    internal static bool IsStaticMemberName(string expression, List<_a1259> assemblyInfos, Dictionary<string, bool> cache, bool unused, _a861 memberKind)
+    internal static bool IsStaticMemberName(string expression, List<_a1259> assemblyInfos, Dictionary<string, bool> cache, bool unused, MemberKind memberKind)
     {
         if (expression.IndexOf('.') == -1)
         {
             return false;
         }
 
-        if (memberKind == _a861.Methods && expression.EndsWith(")", StringComparison.Ordinal))
+        if (memberKind == MemberKind.Methods && expression.EndsWith(")", StringComparison.Ordinal))
         {
             return false;
         }

@@ -49,7 +49,7 @@ internal static class JavaConversionSupport
 
     internal static void ConvertRefArgument(ref string argument, string calledMethod, string dataType, ref string line, ElvaLin_g1750 lineInfo, StringBuilder output, List<string> lines, ref int lineIndex, Dictionary<string, int> tempNames, ref bool insertedBefore, ref bool insertedAfter)
     {
-        _g1246 blockType = _g1248._g1296(line, lineInfo);
+        ControlBlockType blockType = _g1248._g1296(line, lineInfo);
         if (_g1353._g1358(argument, "." + JavaTargetHelperClasses.RefObjectArgValueFieldName))
         {
             // The argument already ends in the by-reference wrapper's value field, so stripping
@@ -61,7 +61,7 @@ internal static class JavaConversionSupport
 
         // Temporaries are only introduced for these block kinds; in any other block kind the
         // argument is left unchanged.
-        if (blockType == _g1246.NoBlock || blockType == _g1246.IfBlock || blockType == _g1246.ElseIfBlock || blockType == _g1246.ForBlock || blockType == _g1246.WhileBlock)
+        if (blockType == ControlBlockType.NoBlock || blockType == ControlBlockType.IfBlock || blockType == ControlBlockType.ElseIfBlock || blockType == ControlBlockType.ForBlock || blockType == ControlBlockType.WhileBlock)
         {
             // A trailing ".clone()" is dropped before wrapping, so the wrapper is built from the
             // expression itself and the write-back targets that expression rather than a copy.
@@ -96,7 +96,7 @@ internal static class JavaConversionSupport
                     // "a.getX". If no matching open parenthesis is found, the target stays empty.
                     if (_g1353._g1356(argument, ')'))
                     {
-                        openIndex = _g102._g108(argument, argument.Length - 1, _g101.Round);
+                        openIndex = _g102._g108(argument, argument.Length - 1, BracketType.Round);
                         if (openIndex > -1)
                         {
                             target = argument.Substring(0, openIndex);
@@ -332,8 +332,8 @@ internal static class JavaConversionSupport
         int nextLine;
         switch (block._g1719)
         {
-            case _g1717.IfBlock:
-            case _g1717.ElseIfBlock:
+            case BlockType.IfBlock:
+            case BlockType.ElseIfBlock:
                 // If the next code line continues the chain, the if block still encloses the
                 // position, so the search stops here.
                 nextLine = _g1248._g1276(lines, index + 1);
@@ -343,8 +343,8 @@ internal static class JavaConversionSupport
                 }
                 break;
 
-            case _g1717.TryBlock:
-            case _g1717.CatchBlock:
+            case BlockType.TryBlock:
+            case BlockType.CatchBlock:
                 nextLine = _g1248._g1276(lines, index + 1);
                 // If another try or catch section follows, the block is still open, so the search
                 // stops.
@@ -354,32 +354,32 @@ internal static class JavaConversionSupport
                 }
                 break;
 
-            case _g1717.MethodBlock:
-            case _g1717.OperatorBlock:
+            case BlockType.MethodBlock:
+            case BlockType.OperatorBlock:
                 inMethod = true;
                 break;
 
-            case _g1717.EnumBlock:
+            case BlockType.EnumBlock:
                 // Having found the enclosing enum, the caller no longer needs to keep checking for
                 // one.
                 checkEnum = false;
                 inEnum = true;
                 break;
 
-            case _g1717.InterfaceBlock:
+            case BlockType.InterfaceBlock:
                 checkInterface = false;
                 inInterface = true;
                 break;
 
-            case _g1717.ClassBlock:
+            case BlockType.ClassBlock:
                 inClass = true;
                 break;
 
-            case _g1717.StructBlock:
+            case BlockType.StructBlock:
                 inStruct = true;
                 break;
 
-            case _g1717.NamespaceBlock:
+            case BlockType.NamespaceBlock:
                 inNamespace = true;
                 break;
         }
@@ -501,7 +501,7 @@ internal static class JavaConversionSupport
             return;
 
         string result = "<";
-        string[] parameterNames = _g1363._g1397(_g102._g103(typeParameters, 0, _g101.Angle), ',');
+        string[] parameterNames = _g1363._g1397(_g102._g103(typeParameters, 0, BracketType.Angle), ',');
         for (int i = 0; i < parameterNames.Length; i++)
         {
             string parameterName = parameterNames[i].Trim();
@@ -546,7 +546,7 @@ internal static class JavaConversionSupport
                             // reported as to-do items instead of being turned into bounds.
                             if (constraint == "new()" || constraint == "struct")
                             {
-                                _g921._g942(ElvaLin_g915.ToDo, "The C# '" + constraint + "' constraint has no equivalent in Java:");
+                                _g921._g942(CommentKind.ToDo, "The C# '" + constraint + "' constraint has no equivalent in Java:");
                                 _g921._g947();
                             }
                             else
@@ -660,7 +660,7 @@ internal static class JavaConversionSupport
         {
             openIndex = _g1353._g1361(remainder, '[');
 
-            closeIndex = _g102._g118(remainder, openIndex, _g101.Square);
+            closeIndex = _g102._g118(remainder, openIndex, BracketType.Square);
 
             if (closeIndex > -1)
             {
@@ -725,7 +725,7 @@ internal static class JavaConversionSupport
                     }
                     else
                     {
-                        _g921._g942(ElvaLin_g920.ImplicitTyping);
+                        _g921._g942(ConversionIssue.ImplicitTyping);
                     }
                 }
             }

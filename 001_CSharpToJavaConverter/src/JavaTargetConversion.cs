@@ -176,7 +176,7 @@ internal static class JavaTargetConversion
 	internal static bool IsUnsignedType(string typeName)
 	{
 		// C++/CLI type names never count as unsigned here.
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			return false;
 		}
@@ -192,7 +192,7 @@ internal static class JavaTargetConversion
 				return true;
 		}
 
-		if (z_a989.z_a1007 == z_a0.CSharpCode)
+		if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
 		{
 			switch (typeName)
 			{
@@ -204,7 +204,7 @@ internal static class JavaTargetConversion
 					return false;
 			}
 		}
-		else if (z_a989.z_a1007 == z_a0.VBCode)
+		else if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			switch (typeName)
 			{
@@ -238,7 +238,7 @@ internal static class JavaTargetConversion
 	{
 		foreach (string typeName in typeMappings.Keys)
 		{
-			if (z_a989.z_a1007 == z_a0.CPlusCode)
+			if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 			{
 				// For C++/CLI, the presence test normalizes "::" to '.', and the replacement below
 				// covers both forms.
@@ -268,12 +268,12 @@ internal static class JavaTargetConversion
 						z_a649.z_a692(ref line, typeName + "<", javaType + "<", true, false, true);
 						z_a649.z_a692(ref line, typeName + " <", javaType + "<", true, false, true);
 
-						if (z_a989.z_a1007 == z_a0.VBCode)
+						if (z_a989.z_a1007 == CodeLanguage.VBCode)
 						{
 							z_a649.z_a692(ref line, typeName + "(Of ", javaType + "(Of ", true, false, false);
 							z_a649.z_a692(ref line, typeName + " (Of ", javaType + "(Of ", true, false, false);
 						}
-						else if (z_a989.z_a1007 == z_a0.CPlusCode)
+						else if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 						{
 							z_a649.z_a692(ref line, typeName.Replace(".", "::") + "<", javaType + "<", true, false, true);
 							z_a649.z_a692(ref line, typeName.Replace(".", "::") + " <", javaType + "<", true, false, true);
@@ -283,7 +283,7 @@ internal static class JavaTargetConversion
 					else if (typeName != "DialogResult")
 					{
 						z_a649.z_a692(ref line, typeName, javaType, true, false, true);
-						if (z_a989.z_a1007 == z_a0.CPlusCode)
+						if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 						{
 							z_a649.z_a692(ref line, typeName.Replace(".", "::"), javaType, true, false, true);
 						}
@@ -347,22 +347,22 @@ internal static class JavaTargetConversion
 		List<string> collectionNames = new List<string>() {"KeyCollection", "ValueCollection"};
 
 		string open, close;
-		z_a648 bracketType;
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		BracketType bracketType;
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			open = "(Of ";
 			close = ")";
-			bracketType = z_a648.Round;
+			bracketType = BracketType.Round;
 		}
 		else
 		{
 			open = "<";
 			close = ">";
-			bracketType = z_a648.Angle;
+			bracketType = BracketType.Angle;
 		}
 
 		string separator;
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			separator = "::";
 		}
@@ -377,7 +377,7 @@ internal static class JavaTargetConversion
 			if (line.IndexOf(separator + "Enumerator") > -1)
 			{
 				List<string> listTypes;
-				if (z_a989.z_a1007 == z_a0.CPlusCode)
+				if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 				{
 					listTypes = new List<string>() {"System::Collections::Generic::List", "List", "System::Collections::Generic::LinkedList", "LinkedList"};
 				}
@@ -402,7 +402,7 @@ internal static class JavaTargetConversion
 						{
 							openIndex = line.IndexOf(open, typeIndex + listType.Length);
 
-							if (z_a989.z_a1007 == z_a0.VBCode)
+							if (z_a989.z_a1007 == CodeLanguage.VBCode)
 							{
 								closeIndex = z_a649.z_a710(line, openIndex, bracketType);
 							}
@@ -413,7 +413,7 @@ internal static class JavaTargetConversion
 
 							if (closeIndex > -1)
 							{
-								if (z_a649.z_a659(line.Substring(closeIndex + 1), separator + "Enumerator", false, z_a989.z_a1007 != z_a0.VBCode))
+								if (z_a649.z_a659(line.Substring(closeIndex + 1), separator + "Enumerator", false, z_a989.z_a1007 != CodeLanguage.VBCode))
 								{
 									// The replaced span runs from the type name through
 									// ".Enumerator" after the closing bracket. The +1 moves past
@@ -438,7 +438,7 @@ internal static class JavaTargetConversion
 		{
 			List<string> dictionaryTypes;
 
-			if (z_a989.z_a1007 == z_a0.CPlusCode)
+			if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 			{
 				dictionaryTypes = new List<string>() {"System::Collections::Generic::Dictionary", "Dictionary"};
 			}
@@ -463,7 +463,7 @@ internal static class JavaTargetConversion
 					{
 						openIndex = line.IndexOf(open, typeIndex + dictionaryType.Length);
 
-						if (z_a989.z_a1007 == z_a0.VBCode)
+						if (z_a989.z_a1007 == CodeLanguage.VBCode)
 						{
 							closeIndex = z_a649.z_a710(line, openIndex, bracketType);
 						}
@@ -474,7 +474,7 @@ internal static class JavaTargetConversion
 
 						if (closeIndex > -1)
 						{
-							if (z_a649.z_a659(line.Substring(closeIndex + 1), separator + "Enumerator", false, z_a989.z_a1007 != z_a0.VBCode))
+							if (z_a649.z_a659(line.Substring(closeIndex + 1), separator + "Enumerator", false, z_a989.z_a1007 != CodeLanguage.VBCode))
 							{
 								endIndex = (closeIndex + separator.Length + "Enumerator".Length) + 1;
 
@@ -514,7 +514,7 @@ internal static class JavaTargetConversion
 
 						if (typeArguments.Length > 0)
 						{
-							if (z_a989.z_a1007 == z_a0.VBCode)
+							if (z_a989.z_a1007 == CodeLanguage.VBCode)
 							{
 								// VB type arguments begin with "Of ", which is removed before the
 								// list is split.
@@ -541,7 +541,7 @@ internal static class JavaTargetConversion
 
 								string replacement;
 
-								if (z_a989.z_a1007 == z_a0.CPlusCode)
+								if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 								{
 									replacement = "java.util.Iterator" + open + elementType.TrimEnd('^', ' ') + close;
 								}
@@ -581,7 +581,7 @@ internal static class JavaTargetConversion
 						string typeArguments = z_a649.z_a742(line, openIndex, bracketType).Trim();
 						if (typeArguments.Length > 0)
 						{
-							if (z_a989.z_a1007 == z_a0.VBCode)
+							if (z_a989.z_a1007 == CodeLanguage.VBCode)
 							{
 								typeArguments = typeArguments.Substring("Of ".Length);
 							}
@@ -602,7 +602,7 @@ internal static class JavaTargetConversion
 								}
 
 								string replacement;
-								if (z_a989.z_a1007 == z_a0.CPlusCode)
+								if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 								{
 									replacement = "java.util.Set" + open + elementType.TrimEnd('^', ' ') + close;
 								}
@@ -696,10 +696,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf('(', memberIndex);
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round);
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round);
 
 				if (arguments.Length == 0)
 				{
@@ -738,7 +738,7 @@ internal static class JavaTargetConversion
 			return;
 		}
 
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			if (z_a546.z_a548(ref line, memberIndex, "getItem(", "charAt("))
 			{
@@ -780,7 +780,7 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(", memberIndex);
 
-			string arguments = z_a649.z_a742(line, openIndex, z_a648.Round);
+			string arguments = z_a649.z_a742(line, openIndex, BracketType.Round);
 
 			if (arguments.Length > 0)
 			{
@@ -793,7 +793,7 @@ internal static class JavaTargetConversion
 				{
 					string position = argumentList[0].Trim();
 
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 					z_a649.z_a689(ref line, memberIndex, (1 + closeIndex) - memberIndex, ".deleteCharAt(" + position + ")");
 
@@ -802,7 +802,7 @@ internal static class JavaTargetConversion
 
 				if (argumentList.Length == 2)
 				{
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 					z_a649.z_a689(ref line, openIndex + 1, (closeIndex - openIndex) - 1, argumentList[0].Trim() + ", " + argumentList[0].Trim() + " + " + argumentList[1].Trim());
 				}
@@ -964,10 +964,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf('(', memberIndex);
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -1034,17 +1034,17 @@ internal static class JavaTargetConversion
 			if (castAt)
 			{
 				openIndex = line.IndexOf('(', startIndex);
-				closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+				closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			}
 			else
 			{
 				closeIndex = line.LastIndexOf(')', startIndex);
-				openIndex = z_a649.z_a711(line, closeIndex, z_a648.Round);
+				openIndex = z_a649.z_a711(line, closeIndex, BracketType.Round);
 			}
 
 			string primitiveType = line.Substring(openIndex + 1, (closeIndex - openIndex) - 1).Trim();
 			string wrapperType;
-			if (z_a989.z_a1007 == z_a0.VBCode)
+			if (z_a989.z_a1007 == CodeLanguage.VBCode)
 			{
 				// For VB the wrapper name gets a temporary marker prefix.
 				wrapperType = "TangibleTempFlag_" + z_a392.z_a423(primitiveType);
@@ -1071,19 +1071,19 @@ internal static class JavaTargetConversion
 		}
 		else if (line.Contains("Monitor.") && (!skipMonitorCalls))
 		{
-			if (z_a649.z_a726(line, startIndex, z_a648.Round))
+			if (z_a649.z_a726(line, startIndex, BracketType.Round))
 			{
-				int openIndex = z_a649.z_a709(line, startIndex, z_a648.Round);
+				int openIndex = z_a649.z_a709(line, startIndex, BracketType.Round);
 				if (openIndex > -1)
 				{
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 					// Monitor calls are only rewritten when the call closes the line, with or
 					// without a trailing semicolon, because the whole line is replaced with a
 					// receiver-based call.
 					if ((closeIndex == (line.Length - 1)) || ((closeIndex == (line.Length - 2)) && (line[line.Length - 1] == ';')))
 					{
-						string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+						string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 						if (arguments.Length > 0)
 						{
@@ -1118,7 +1118,7 @@ internal static class JavaTargetConversion
 								}
 							}
 
-							if ((z_a989.z_a1007 != z_a0.VBCode) && (!line.EndsWith(";")))
+							if ((z_a989.z_a1007 != CodeLanguage.VBCode) && (!line.EndsWith(";")))
 							{
 								line = line + ";";
 							}
@@ -1134,10 +1134,10 @@ internal static class JavaTargetConversion
 		if (z_a546.z_a548(ref line, memberIndex, "Next", "nextInt"))
 		{
 			int openIndex = line.IndexOf('(', memberIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -1155,7 +1155,7 @@ internal static class JavaTargetConversion
 						}
 						else
 						{
-							z_a513.z_a526(z_a512.ToDo, "There is no two-argument version of 'nextInt' in Java:");
+							z_a513.z_a526(CommentKind.ToDo, "There is no two-argument version of 'nextInt' in Java:");
 						}
 					}
 				}
@@ -1187,7 +1187,7 @@ internal static class JavaTargetConversion
 
 			if (openIndex > -1)
 			{
-				value = z_a649.z_a742(line, openIndex, z_a648.Round);
+				value = z_a649.z_a742(line, openIndex, BracketType.Round);
 
 				valueIndex = line.IndexOf(value, openIndex);
 			}
@@ -1212,7 +1212,7 @@ internal static class JavaTargetConversion
 			{
 				// A VB decimal literal can carry an '@' type suffix, which is removed before the
 				// value is wrapped in new java.math.BigDecimal(...).
-				if ((z_a989.z_a1007 == z_a0.VBCode) && ((valueIndex + value.Length < line.Length) && (line[valueIndex + value.Length] == '@')))
+				if ((z_a989.z_a1007 == CodeLanguage.VBCode) && ((valueIndex + value.Length < line.Length) && (line[valueIndex + value.Length] == '@')))
 				{
 					line = line.Remove(valueIndex + value.Length, 1);
 				}
@@ -1316,7 +1316,7 @@ internal static class JavaTargetConversion
 				{
 					int closeAngleIndex = line.LastIndexOf(">", startIndex);
 
-					int openAngleIndex = z_a649.z_a711(line, closeAngleIndex, z_a648.Angle);
+					int openAngleIndex = z_a649.z_a711(line, closeAngleIndex, BracketType.Angle);
 
 					bool isNullableDeclaration = false;
 
@@ -1413,15 +1413,15 @@ internal static class JavaTargetConversion
 
 				if (isComparison)
 				{
-					z_a513.z_a526(z_a512.ToDo, "Comparisons involving nullable type instances are not converted to null-value logic:");
+					z_a513.z_a526(CommentKind.ToDo, "Comparisons involving nullable type instances are not converted to null-value logic:");
 				}
 				else if (isArithmetic)
 				{
-					z_a513.z_a526(z_a512.ToDo, "Arithmetic operations involving nullable type instances are not converted to null-value logic:");
+					z_a513.z_a526(CommentKind.ToDo, "Arithmetic operations involving nullable type instances are not converted to null-value logic:");
 				}
 				else if (isBitwise)
 				{
-					z_a513.z_a526(z_a512.ToDo, "Bitwise operations involving nullable type instances are not converted to null-value logic:");
+					z_a513.z_a526(CommentKind.ToDo, "Bitwise operations involving nullable type instances are not converted to null-value logic:");
 				}
 			}
 		}
@@ -1459,13 +1459,13 @@ internal static class JavaTargetConversion
 		else if ((endIndex < line.Length) && line.Substring(endIndex).StartsWith(".GetValueOrDefault("))
 		{
 			int openIndex = line.IndexOf('(', endIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if (closeIndex == -1)
 			{
 				return;
 			}
 
-			string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+			string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 			if (arguments.Length == 0)
 			{
 				z_a392.z_a416(ref typeArguments);
@@ -1565,7 +1565,7 @@ internal static class JavaTargetConversion
 		{
 			openIndex = line.IndexOf("(", memberIndex);
 
-			string arguments = z_a649.z_a742(line, openIndex, z_a648.Round);
+			string arguments = z_a649.z_a742(line, openIndex, BracketType.Round);
 
 			if (arguments.Length > 0)
 			{
@@ -1596,7 +1596,7 @@ internal static class JavaTargetConversion
 
 					string newArguments = fromIndex + ", " + toIndex;
 
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 					z_a649.z_a689(ref line, openIndex + 1, (closeIndex - openIndex) - 1, newArguments);
 
@@ -1608,7 +1608,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertMessageBox(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a692(ref line, "System::Windows::Forms::MessageBox", "MessageBox", true, false, true);
 			z_a649.z_a692(ref line, "System::Windows::Forms::DialogResult", "DialogResult", true, false, true);
@@ -1641,13 +1641,13 @@ internal static class JavaTargetConversion
 
 		int openIndex = line.IndexOf("(", showIndex);
 
-		int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+		int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 		if (closeIndex == -1)
 		{
 			return;
 		}
 
-		string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+		string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 		if (arguments.Length == 0)
 		{
 			return;
@@ -1794,7 +1794,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertConsole(ref string line, ref bool usesReadLine)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a692(ref line, "System::Console", "System.Console", true, false, true);
 			// The C++ "::" forms are normalized to dotted names, so only the dotted Console
@@ -1838,7 +1838,7 @@ internal static class JavaTargetConversion
 			{
 				int openIndex = line.IndexOf("(", writeIndex);
 
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length == 0)
 				{
@@ -1865,7 +1865,7 @@ internal static class JavaTargetConversion
 
 				string javaFormat = ConvertFormatString(format);
 
-				int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+				int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 				if (closeIndex == -1)
 				{
 					return false;
@@ -1886,7 +1886,7 @@ internal static class JavaTargetConversion
 	{
 		z_a649.z_a692(ref line, "System.String.Compare", "String.Compare", true, false, true);
 
-		if (z_a989.z_a1007 == z_a0.CSharpCode)
+		if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
 		{
 			z_a649.z_a692(ref line, "string.Compare", "String.Compare", true, false, true);
 		}
@@ -1899,9 +1899,9 @@ internal static class JavaTargetConversion
 			{
 				int openIndex = line.IndexOf("(", compareIndex);
 
-				int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+				int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length == 0)
 				{
@@ -1927,7 +1927,7 @@ internal static class JavaTargetConversion
 	{
 		z_a649.z_a692(ref line, "System.String.Format", "String.Format", true, false, true);
 
-		if (z_a989.z_a1007 == z_a0.CSharpCode)
+		if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
 		{
 			z_a649.z_a692(ref line, "string.Format", "String.Format", true, false, true);
 		}
@@ -1940,7 +1940,7 @@ internal static class JavaTargetConversion
 			{
 				int openIndex = line.IndexOf("(", formatIndex);
 
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length == 0)
 				{
@@ -1961,7 +1961,7 @@ internal static class JavaTargetConversion
 					{
 						string javaFormat = ConvertFormatString(format);
 
-						int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+						int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 						if (closeIndex == -1)
 						{
 							return;
@@ -1997,13 +1997,13 @@ internal static class JavaTargetConversion
 				continue;
 			}
 
-			int closeIndex = z_a649.z_a710(text, openIndex, z_a648.Curly);
+			int closeIndex = z_a649.z_a710(text, openIndex, BracketType.Curly);
 			if (closeIndex == -1)
 			{
 				return text;
 			}
 
-			string item = z_a649.z_a742(text, openIndex, z_a648.Curly);
+			string item = z_a649.z_a742(text, openIndex, BracketType.Curly);
 
 			if (item.Length == 0)
 			{
@@ -2134,7 +2134,7 @@ internal static class JavaTargetConversion
 								conversion = 'X';
 								continue;
 							default:
-								z_a513.z_a526(z_a512.ToDo, "The '" + item[i] + "' format specifier is not converted to Java:");
+								z_a513.z_a526(CommentKind.ToDo, "The '" + item[i] + "' format specifier is not converted to Java:");
 								z_a513.z_a532();
 								continue;
 						}
@@ -2214,7 +2214,7 @@ internal static class JavaTargetConversion
 		while ((nullableIndex = z_a649.z_a702(line, "Nullable<", nullableIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('<', nullableIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Angle);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Angle);
 
 			// The closing '>' is removed before the "Nullable<" prefix so that closeIndex, which
 			// lies to the right, is still valid. Reversing these two steps would shift it.
@@ -2226,7 +2226,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertCharMethods(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a692(ref line, "System::Char", "char", true, false, true);
 			// C++/CLI "::" qualifiers are changed to dots first so that the shared dotted
@@ -2262,13 +2262,13 @@ internal static class JavaTargetConversion
 				if (z_a649.z_a731(line, newIndex + construction.Length) == '<')
 				{
 					int openAngleIndex = line.IndexOf('<', newIndex);
-					int closeAngleIndex = z_a649.z_a710(line, openAngleIndex, z_a648.Angle);
+					int closeAngleIndex = z_a649.z_a710(line, openAngleIndex, BracketType.Angle);
 					if (closeAngleIndex == -1)
 					{
 						return;
 					}
 					afterTypeIndex = closeAngleIndex + 1;
-					typeArguments = z_a649.z_a742(line, openAngleIndex, z_a648.Angle).Trim();
+					typeArguments = z_a649.z_a742(line, openAngleIndex, BracketType.Angle).Trim();
 				}
 				else
 				{
@@ -2286,13 +2286,13 @@ internal static class JavaTargetConversion
 				if (z_a649.z_a731(line, afterTypeIndex) == '(')
 				{
 					int openIndex = line.IndexOf('(', afterTypeIndex);
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 					if (closeIndex == -1)
 					{
 						return;
 					}
 
-					string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+					string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 					if (arguments.StartsWith("new "))
 					{
@@ -2326,7 +2326,7 @@ internal static class JavaTargetConversion
 					else if ((arguments.Length == 0) && (typeArguments.Length > 0) && (z_a649.z_a731(line, closeIndex + 1) == '{'))
 					{
 						int braceIndex = line.IndexOf('{', closeIndex);
-						int closeBraceIndex = z_a649.z_a710(line, braceIndex, z_a648.Curly);
+						int closeBraceIndex = z_a649.z_a710(line, braceIndex, BracketType.Curly);
 						if (closeBraceIndex == -1)
 						{
 							return;
@@ -2363,7 +2363,7 @@ internal static class JavaTargetConversion
 							case "java.util.HashMap":
 							case "java.util.Hashtable":
 							case "java.util.TreeMap":
-								string initializer = z_a649.z_a742(line, braceIndex, z_a648.Curly).Trim();
+								string initializer = z_a649.z_a742(line, braceIndex, BracketType.Curly).Trim();
 								if (initializer.Length > 0)
 								{
 									if (line.Substring(0, newIndex).TrimEnd().EndsWith("="))
@@ -2477,11 +2477,11 @@ internal static class JavaTargetConversion
 		int openIndex = -1;
 		while ((openIndex = z_a649.z_a701(line, "(", openIndex + 1, false, true)) > -1)
 		{
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 			if (closeIndex > -1)
 			{
-				string enumName = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string enumName = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (z_a779.z_a827(enumName) && z_a989.z_a888(enumName))
 				{
@@ -2492,10 +2492,10 @@ internal static class JavaTargetConversion
 					if (z_a649.z_a731(line, afterCastIndex) == '(')
 					{
 						int innerOpenIndex = line.IndexOf('(', afterCastIndex);
-						int innerCloseIndex = z_a649.z_a710(line, innerOpenIndex, z_a648.Round);
+						int innerCloseIndex = z_a649.z_a710(line, innerOpenIndex, BracketType.Round);
 						if (innerCloseIndex > -1)
 						{
-							string innerCast = z_a649.z_a742(line, innerOpenIndex, z_a648.Round).Trim();
+							string innerCast = z_a649.z_a742(line, innerOpenIndex, BracketType.Round).Trim();
 							if ((innerCast == "int") || (innerCast == "short") || (innerCast == "long"))
 							{
 								string operand = z_a649.z_a679(line, innerCloseIndex, true, false);
@@ -2517,7 +2517,7 @@ internal static class JavaTargetConversion
 
 					if (value.StartsWith("("))
 					{
-						int valueCloseIndex = z_a649.z_a710(value, 0, z_a648.Round);
+						int valueCloseIndex = z_a649.z_a710(value, 0, BracketType.Round);
 
 						if (valueCloseIndex == (value.Length - 1))
 						{
@@ -2568,10 +2568,10 @@ internal static class JavaTargetConversion
 						hasOuterParentheses = false;
 					}
 
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 					if (closeIndex > -1)
 					{
-						string enumName = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+						string enumName = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 						if (z_a779.z_a827(enumName) && z_a989.z_a888(enumName))
 						{
@@ -2620,11 +2620,11 @@ internal static class JavaTargetConversion
 								if (hasOuterParentheses && (z_a649.z_a731(line, castIndex) == '('))
 								{
 									int outerOpenIndex = line.IndexOf('(', castIndex);
-									int outerCloseIndex = z_a649.z_a710(line, outerOpenIndex, z_a648.Round);
+									int outerCloseIndex = z_a649.z_a710(line, outerOpenIndex, BracketType.Round);
 
 									//if the '(' is the last char. (ignoring semicolon if any):
 									//(int)((ScreenReaderRuleAction)(int)(status.getValue()))
-									if (((z_a989.z_a1007 == z_a0.CSharpCode) && (outerCloseIndex == (line.Length - 2))) || ((z_a989.z_a1007 == z_a0.VBCode) && (outerCloseIndex == (line.Length - 1))))
+									if (((z_a989.z_a1007 == CodeLanguage.CSharpCode) && (outerCloseIndex == (line.Length - 2))) || ((z_a989.z_a1007 == CodeLanguage.VBCode) && (outerCloseIndex == (line.Length - 1))))
 									{
 										line = line.Remove(outerCloseIndex, 1);
 										line = line.Remove(outerOpenIndex, 1);
@@ -2672,7 +2672,7 @@ internal static class JavaTargetConversion
 								}
 								converted = true;
 							}
-							else if (z_a989.z_a1007 == z_a0.VBCode)
+							else if (z_a989.z_a1007 == CodeLanguage.VBCode)
 							{
 								// In VB a method name at the very end of the line is an implied
 								// parameterless call, so getValue() is appended to the line.
@@ -2684,7 +2684,7 @@ internal static class JavaTargetConversion
 						{
 							if ((identifierIndex + identifier.Length < line.Length) && (line[identifierIndex + identifier.Length] == '('))
 							{
-								int callCloseIndex = z_a649.z_a710(line, identifierIndex + identifier.Length, z_a648.Round);
+								int callCloseIndex = z_a649.z_a710(line, identifierIndex + identifier.Length, BracketType.Round);
 								if (callCloseIndex > -1)
 								{
 									line = line.Insert(callCloseIndex + 1, ".getValue()");
@@ -2693,10 +2693,10 @@ internal static class JavaTargetConversion
 							}
 						}
 					}
-					else if (identifier.Contains(".") || ((z_a989.z_a1007 == z_a0.CPlusCode) && identifier.Contains("::")))
+					else if (identifier.Contains(".") || ((z_a989.z_a1007 == CodeLanguage.CPlusCode) && identifier.Contains("::")))
 					{
 						int separatorIndex = identifier.LastIndexOf('.');
-						if ((separatorIndex == -1) && (z_a989.z_a1007 == z_a0.CPlusCode))
+						if ((separatorIndex == -1) && (z_a989.z_a1007 == CodeLanguage.CPlusCode))
 						{
 							separatorIndex = identifier.LastIndexOf("::");
 						}
@@ -2730,7 +2730,7 @@ internal static class JavaTargetConversion
 		int outerOpenIndex = -1;
 		while ((outerOpenIndex = z_a649.z_a701(line, "((", outerOpenIndex + 1)) > -1)
 		{
-			int outerCloseIndex = z_a649.z_a710(line, outerOpenIndex, z_a648.Round);
+			int outerCloseIndex = z_a649.z_a710(line, outerOpenIndex, BracketType.Round);
 			if (outerCloseIndex == -1)
 			{
 				return;
@@ -2742,13 +2742,13 @@ internal static class JavaTargetConversion
 			{
 				int castOpenIndex = outerOpenIndex + 1;
 
-				int castCloseIndex = z_a649.z_a710(line, castOpenIndex, z_a648.Round);
+				int castCloseIndex = z_a649.z_a710(line, castOpenIndex, BracketType.Round);
 				if (castCloseIndex == -1)
 				{
 					return;
 				}
 
-				string castType = z_a649.z_a742(line, castOpenIndex, z_a648.Round).Trim();
+				string castType = z_a649.z_a742(line, castOpenIndex, BracketType.Round).Trim();
 
 				if (z_a392.z_a422(castType))
 				{
@@ -2757,7 +2757,7 @@ internal static class JavaTargetConversion
 					string operand = line.Substring(castCloseIndex + 1, (outerCloseIndex - castCloseIndex) - 1).Trim();
 					if (operand.StartsWith("("))
 					{
-						int operandCloseIndex = z_a649.z_a710(operand, 0, z_a648.Round);
+						int operandCloseIndex = z_a649.z_a710(operand, 0, BracketType.Round);
 						if (operandCloseIndex == (operand.Length - 1))
 						{
 							operand = operand.Substring(1, operand.Length - 2).Trim();
@@ -2781,11 +2781,11 @@ internal static class JavaTargetConversion
 			if (z_a649.z_a731(line, equalsIndex + "Object.Equals".Length) == '(')
 			{
 				int openIndex = line.IndexOf('(', equalsIndex);
-				int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+				int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 				if (closeIndex > -1)
 				{
-					string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+					string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 					if (arguments.Length > 0)
 					{
@@ -2820,11 +2820,11 @@ internal static class JavaTargetConversion
 		while ((isNullOrEmptyIndex = z_a649.z_a702(line, "String.IsNullOrEmpty(", isNullOrEmptyIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('(', isNullOrEmptyIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if ((arguments.Length > 0) && (z_a649.z_a699(arguments, ',').Length == 1))
 				{
@@ -2845,11 +2845,11 @@ internal static class JavaTargetConversion
 		while ((joinIndex = z_a649.z_a702(line, "String.Join(", joinIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('(', joinIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if ((arguments.Length > 0) && (z_a649.z_a699(arguments, ',').Length == 2))
 				{
@@ -2867,7 +2867,7 @@ internal static class JavaTargetConversion
 		z_a649.z_a692(ref line, "System.Threading.Thread.Sleep", "Thread.sleep", true, false, true);
 		z_a649.z_a692(ref line, "Thread.Sleep", "Thread.sleep", true, false, true);
 
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			z_a649.z_a690(ref line, "System.Threading.Thread.CurrentThread.Sleep", "Thread.sleep", false);
 			z_a649.z_a690(ref line, "Thread.CurrentThread.Sleep", "Thread.sleep", false);
@@ -2897,7 +2897,7 @@ internal static class JavaTargetConversion
 			{
 				int openIndex = line.IndexOf("(", arrayCopyIndex);
 
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -2922,7 +2922,7 @@ internal static class JavaTargetConversion
 							}
 						}
 
-						int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+						int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 						z_a649.z_a689(ref line, openIndex + 1, (closeIndex - openIndex) - 1, newArguments);
 					}
@@ -2942,11 +2942,11 @@ internal static class JavaTargetConversion
 		while ((getNameIndex = z_a649.z_a702(line, "Enum.GetName(", getNameIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('(', getNameIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -2994,7 +2994,7 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf('(', parseIndex);
 
-			string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+			string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 			if (arguments.Length > 0)
 			{
@@ -3020,13 +3020,13 @@ internal static class JavaTargetConversion
 
 						int castCloseIndex = line.LastIndexOf(')', parseIndex);
 
-						int castOpenIndex = z_a649.z_a711(line, castCloseIndex, z_a648.Round);
+						int castOpenIndex = z_a649.z_a711(line, castCloseIndex, BracketType.Round);
 						if (castOpenIndex <= -1)
 						{
 							continue;
 						}
 
-						string castType = z_a649.z_a742(line, castOpenIndex, z_a648.Round).Trim();
+						string castType = z_a649.z_a742(line, castOpenIndex, BracketType.Round).Trim();
 
 						if ((castType != "Enum") && (castType != "System.Enum") && z_a989.z_a888(castType))
 						{
@@ -3039,7 +3039,7 @@ internal static class JavaTargetConversion
 					}
 					string value = argumentList[1].Trim();
 
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 					// A quoted numeric literal is passed to forValue without the quotes. Any other
 					// value goes through valueOf, which looks the constant up by name.
@@ -3058,7 +3058,7 @@ internal static class JavaTargetConversion
 					if ((line.Substring(0, parseIndex).Replace(" ", "").EndsWith("(" + enumName + ")")) || (line.Substring(0, parseIndex).Replace(" ", "").EndsWith("(" + enumName + ")(")))
 					{
 						int castCloseIndex = line.LastIndexOf(')', parseIndex - 1);
-						int castOpenIndex = z_a649.z_a711(line, castCloseIndex, z_a648.Round);
+						int castOpenIndex = z_a649.z_a711(line, castCloseIndex, BracketType.Round);
 						if (castOpenIndex > -1)
 						{
 							line = line.Remove(castOpenIndex, 1 + castCloseIndex - castOpenIndex);
@@ -3068,7 +3068,7 @@ internal static class JavaTargetConversion
 					if (argumentList.Length == 3)
 					{
 						z_a513.z_a532();
-						z_a513.z_a526(z_a512.Warning, "Java does not have a 'ignoreCase' parameter for the static 'valueOf' method of enum types:");
+						z_a513.z_a526(CommentKind.Warning, "Java does not have a 'ignoreCase' parameter for the static 'valueOf' method of enum types:");
 					}
 				}
 			}
@@ -3090,11 +3090,11 @@ internal static class JavaTargetConversion
 		while ((attributesIndex = z_a649.z_a701(line, ".GetCustomAttributes(", attributesIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('(', attributesIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3135,12 +3135,12 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			// The call must end the line, with only one trailing character (normally ';') after
 			// the ')'. Lines where the call is embedded in something longer are left as they are.
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3159,10 +3159,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3180,10 +3180,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3201,10 +3201,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3222,10 +3222,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3243,10 +3243,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3264,10 +3264,10 @@ internal static class JavaTargetConversion
 		{
 			int openIndex = line.IndexOf("(");
 
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 			if ((closeIndex > -1) && (closeIndex == (line.Length - 2)))
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (arguments.Length > 0)
 				{
@@ -3284,7 +3284,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertConvertMethods(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a692(ref line, "System::Convert::", "Convert::", true, false, true);
 			z_a649.z_a692(ref line, "Convert::", "Convert.", true, false, true);
@@ -3307,7 +3307,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertParseMethods(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a692(ref line, "bool::Parse", "bool.Parse", true, false, true);
 			z_a649.z_a692(ref line, "byte::Parse", "byte.Parse", true, false, true);
@@ -3337,7 +3337,7 @@ internal static class JavaTargetConversion
 		z_a649.z_a692(ref line, "int.Parse", "Integer.parseInt", true, false, true);
 		z_a649.z_a692(ref line, "Int32.Parse", "Integer.parseInt", true, false, true);
 		z_a649.z_a692(ref line, "System.Int32.Parse", "Integer.parseInt", true, false, true);
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			z_a649.z_a692(ref line, "Integer.Parse", "Integer.parseInt", true, false, true);
 		}
@@ -3345,7 +3345,7 @@ internal static class JavaTargetConversion
 		z_a649.z_a692(ref line, "long.Parse", "Long.parseLong", true, false, true);
 		z_a649.z_a692(ref line, "Int64.Parse", "Long.parseLong", true, false, true);
 		z_a649.z_a692(ref line, "System.Int64.Parse", "Long.parseLong", true, false, true);
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			z_a649.z_a692(ref line, "Long.Parse", "Long.parseLong", true, false, true);
 		}
@@ -3353,7 +3353,7 @@ internal static class JavaTargetConversion
 		z_a649.z_a692(ref line, "short.Parse", "Short.parseShort", true, false, true);
 		z_a649.z_a692(ref line, "Int16.Parse", "Short.parseShort", true, false, true);
 		z_a649.z_a692(ref line, "System.Int16.Parse", "Short.parseShort", true, false, true);
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			z_a649.z_a692(ref line, "Short.Parse", "Short.parseShort", true, false, true);
 		}
@@ -3364,7 +3364,7 @@ internal static class JavaTargetConversion
 
 		z_a649.z_a692(ref line, "java.util.Date.Parse", "DateTime.Parse", true, false, true);
 		z_a649.z_a692(ref line, "System.DateTime.Parse", "DateTime.Parse", true, false, true);
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			z_a649.z_a692(ref line, "Date.Parse", "DateTime.Parse", true, false, true);
 		}
@@ -3374,9 +3374,9 @@ internal static class JavaTargetConversion
 		while ((parseIndex = z_a649.z_a702(line, "DateTime.Parse(", parseIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('(', parseIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
-			string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+			string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 			if (arguments.Length > 0)
 			{
@@ -3392,7 +3392,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertMathMethods(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a692(ref line, "System::Math", "Math", true, false, true);
 			z_a649.z_a692(ref line, "Math::", "Math.", true, false, true);
@@ -3429,7 +3429,7 @@ internal static class JavaTargetConversion
 			{
 				int openIndex = line.IndexOf("(", roundIndex);
 
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if ((arguments.Length > 0) && (z_a649.z_a699(arguments, ',').Length == 1))
 				{
@@ -3437,7 +3437,7 @@ internal static class JavaTargetConversion
 				}
 				else
 				{
-					z_a513.z_a526(z_a512.ToDo, "Math.Round can only be converted to Java's Math.round if just one argument is used:");
+					z_a513.z_a526(CommentKind.ToDo, "Math.Round can only be converted to Java's Math.round if just one argument is used:");
 				}
 			}
 		}
@@ -3445,7 +3445,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertStringMethods(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.CPlusCode)
+		if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
 		{
 			z_a649.z_a690(ref line, "->CompareTo", ".compareTo", true, false, true);
 			z_a649.z_a690(ref line, "->EndsWith", ".endsWith", true, false, true);
@@ -3469,7 +3469,7 @@ internal static class JavaTargetConversion
 			z_a649.z_a690(ref line, ".StartsWith", ".startsWith", true, false, true);
 			z_a649.z_a690(ref line, ".Substring", ".substring", true, false, true);
 
-			if (z_a989.z_a1007 == z_a0.VBCode)
+			if (z_a989.z_a1007 == CodeLanguage.VBCode)
 			{
 				ConvertParameterlessMethod(ref line, "ToCharArray", "toCharArray", true);
 				ConvertParameterlessMethod(ref line, "ToLower", "toLowerCase", true);
@@ -3489,16 +3489,16 @@ internal static class JavaTargetConversion
 
 		// VB lines that mention VisualBasic are skipped, because Split there may refer to a
 		// different Split function.
-		if (z_a989.z_a1007 != z_a0.VBCode || !line.Contains("VisualBasic"))
+		if (z_a989.z_a1007 != CodeLanguage.VBCode || !line.Contains("VisualBasic"))
 		{
 			int splitIndex = -1;
 			while ((splitIndex = z_a649.z_a701(line, ".split(", splitIndex + 1, false, true)) > -1)
 			{
 				int openIndex = line.IndexOf('(', splitIndex);
-				int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+				int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 				if (closeIndex > -1)
 				{
-					string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+					string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 					if (arguments.Length > 0)
 					{
@@ -3542,7 +3542,7 @@ internal static class JavaTargetConversion
 										string argument = argumentList[i].Trim();
 
 										//get rid of VB Char suffix
-										if (z_a989.z_a1007 == z_a0.VBCode)
+										if (z_a989.z_a1007 == CodeLanguage.VBCode)
 										{
 											if (z_a649.z_a666(argument))
 											{
@@ -3578,10 +3578,10 @@ internal static class JavaTargetConversion
 										int braceIndex = z_a649.z_a701(singleArgument, "{", 0);
 										if (braceIndex > -1)
 										{
-											int closeBraceIndex = z_a649.z_a710(singleArgument, braceIndex, z_a648.Curly);
+											int closeBraceIndex = z_a649.z_a710(singleArgument, braceIndex, BracketType.Curly);
 											if (closeBraceIndex > -1)
 											{
-												string elements = z_a649.z_a742(singleArgument, braceIndex, z_a648.Curly).Trim();
+												string elements = z_a649.z_a742(singleArgument, braceIndex, BracketType.Curly).Trim();
 												if (elements.Length > 0)
 												{
 													charClass = "\"[";
@@ -3624,10 +3624,10 @@ internal static class JavaTargetConversion
 									else if (singleArgument.StartsWith("Convert.ToChar("))
 									{
 										int convertOpenIndex = singleArgument.IndexOf('(');
-										int convertCloseIndex = z_a649.z_a710(singleArgument, convertOpenIndex, z_a648.Round);
+										int convertCloseIndex = z_a649.z_a710(singleArgument, convertOpenIndex, BracketType.Round);
 										if ((convertCloseIndex > -1) && (convertCloseIndex == (singleArgument.Length - 1)))
 										{
-											separator = z_a649.z_a742(singleArgument, convertOpenIndex, z_a648.Round).Trim();
+											separator = z_a649.z_a742(singleArgument, convertOpenIndex, BracketType.Round).Trim();
 										}
 									}
 									else if (singleArgument.StartsWith("\""))
@@ -3749,7 +3749,7 @@ internal static class JavaTargetConversion
 				string replacement;
 				// The helper is used only for strings outside C++ and when z_a316.z_a321 is set.
 				// Otherwise .equals is used, which does not accept a null receiver.
-				if (isString && (z_a989.z_a1007 != z_a0.CPlusCode) && z_a316.z_a321)
+				if (isString && (z_a989.z_a1007 != CodeLanguage.CPlusCode) && z_a316.z_a321)
 				{
 					//use the helper's stringsEqual method, which also handles nulls:
 					replacement = JavaTargetHelperClasses.DotNetToJavaStringHelperClassName + ".stringsEqual(" + expression + ", " + operand + ")";
@@ -3824,7 +3824,7 @@ internal static class JavaTargetConversion
 				int operandIndex = line.LastIndexOf(operand, operatorIndex);
 
 				string replacement;
-				if (isString && (z_a989.z_a1007 != z_a0.CPlusCode) && z_a316.z_a321)
+				if (isString && (z_a989.z_a1007 != CodeLanguage.CPlusCode) && z_a316.z_a321)
 				{
 					//use the helper's stringsEqual method, which also handles nulls:
 					replacement = JavaTargetHelperClasses.DotNetToJavaStringHelperClassName + ".stringsEqual(" + operand + ", " + expression + ")";
@@ -4007,7 +4007,7 @@ internal static class JavaTargetConversion
 			if (helperMethod.Length > 0)
 			{
 				int openIndex = line.IndexOf('(', endIndex);
-				int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+				int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 				if (closeIndex == -1)
 				{
 					return;
@@ -4017,7 +4017,7 @@ internal static class JavaTargetConversion
 
 				if (hasArguments)
 				{
-					string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+					string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 					z_a649.z_a689(ref line, startIndex, (1 + closeIndex) - startIndex, JavaTargetHelperClasses.DotNetToJavaStringHelperClassName + "." + helperMethod + "(" + expression + ", " + arguments + ")");
 				}
@@ -4047,7 +4047,7 @@ internal static class JavaTargetConversion
 		//guarantee we're dealing with a StringBuilder instance
 		if ((endIndex < line.Length) && line.Substring(endIndex).StartsWith(".Length"))
 		{
-			z_a546.z_a551(ref line, "Length", "setLength", "length", z_a989.z_a1007 == z_a0.CSharpCode, endIndex + 1);
+			z_a546.z_a551(ref line, "Length", "setLength", "length", z_a989.z_a1007 == CodeLanguage.CSharpCode, endIndex + 1);
 			return;
 		}
 
@@ -4077,20 +4077,20 @@ internal static class JavaTargetConversion
 
 		if (nextChar == '(')
 		{
-			if (z_a989.z_a1007 == z_a0.VBCode)
+			if (z_a989.z_a1007 == CodeLanguage.VBCode)
 			{
 				line = line.Insert(endIndex, ".charAt");
 			}
 		}
 		else if (nextChar == '[')
 		{
-			if (z_a989.z_a1007 == z_a0.CSharpCode)
+			if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
 			{
 				// C# string indexing s[i] becomes s.charAt(i). The brackets are swapped before
 				// ".charAt" is inserted at endIndex, which lies to their left.
 				int openIndex = line.IndexOf("[", endIndex);
 
-				int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Square);
+				int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Square);
 
 				if (closeIndex > -1)
 				{
@@ -4105,7 +4105,7 @@ internal static class JavaTargetConversion
 		//assignment of array of chars to a string substitutes a String conversion:
 		else if (nextChar == '=')
 		{
-			if (z_a989.z_a1007 == z_a0.VBCode)
+			if (z_a989.z_a1007 == CodeLanguage.VBCode)
 			{
 				int equalsIndex = line.IndexOf(nextChar, endIndex);
 
@@ -4136,12 +4136,12 @@ internal static class JavaTargetConversion
 					bool hasParentheses = z_a649.z_a731(line, methodIndex + methodName.Length) == '(';
 
 					//.NET parameter-less methods are implied in Java by omitting parentheses
-					if (z_a989.z_a1007 == z_a0.VBCode)
+					if (z_a989.z_a1007 == CodeLanguage.VBCode)
 					{
 						if (hasParentheses)
 						{
 							int openIndex = line.IndexOf('(', methodIndex);
-							int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+							int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 							if (closeIndex == -1)
 							{
 								return;
@@ -4161,7 +4161,7 @@ internal static class JavaTargetConversion
 						}
 
 						int openIndex = line.IndexOf('(', methodIndex);
-						int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+						int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 						if (closeIndex == -1)
 						{
 							return;
@@ -4221,7 +4221,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertCommonMembers(ref string line, StringBuilder output, ref bool usesStringHelper, bool isDeclaredString)
 	{
-		if (z_a989.z_a1007 != z_a0.CPlusCode)
+		if (z_a989.z_a1007 != CodeLanguage.CPlusCode)
 		{
 			//fixes member references on quoted string literals
 			int quoteIndex = -1;
@@ -4267,11 +4267,11 @@ internal static class JavaTargetConversion
 		int lengthIndex = -1;
 		while ((lengthIndex = z_a649.z_a701(line, ").Length", lengthIndex + 1, false, true)) > -1)
 		{
-			int openIndex = z_a649.z_a711(line, lengthIndex, z_a648.Round);
+			int openIndex = z_a649.z_a711(line, lengthIndex, BracketType.Round);
 
 			if (openIndex > -1)
 			{
-				string contents = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string contents = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (contents.StartsWith("(String)"))
 				{
@@ -4289,7 +4289,7 @@ internal static class JavaTargetConversion
 		z_a649.z_a690(ref line, "GetHashCode(", "hashCode(", true, false, true);
 		z_a649.z_a690(ref line, "Invoke(", "invoke(", true, false, true);
 
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			ConvertParameterlessMethod(ref line, "ToArray", "toArray", true);
 			ConvertParameterlessMethod(ref line, "ToString", "toString", true);
@@ -4316,11 +4316,11 @@ internal static class JavaTargetConversion
 		int valueIndex = -1;
 		while ((valueIndex = z_a649.z_a701(line, ").Value", valueIndex + 1, false, true)) > -1)
 		{
-			int openIndex = z_a649.z_a711(line, valueIndex, z_a648.Round);
+			int openIndex = z_a649.z_a711(line, valueIndex, BracketType.Round);
 
 			if (openIndex > -1)
 			{
-				string contents = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string contents = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (contents.StartsWith("(Nullable<"))
 				{
@@ -4340,7 +4340,7 @@ internal static class JavaTargetConversion
 		{
 			// Each listed property becomes a getter call, or a setter call when it is assigned.
 			// The two prefixes come from z_a1125.
-			z_a546.z_a550(ref line, "<any>", propertyName, z_a1125.z_a1184 + propertyName, z_a1125.z_a1154 + propertyName, z_a989.z_a1007 == z_a0.CSharpCode);
+			z_a546.z_a550(ref line, "<any>", propertyName, z_a1125.z_a1184 + propertyName, z_a1125.z_a1154 + propertyName, z_a989.z_a1007 == CodeLanguage.CSharpCode);
 		}
 
 		// Repairs "System.Text", which the Text property rewrite above turned into a getter.
@@ -4353,11 +4353,11 @@ internal static class JavaTargetConversion
 		while ((toStringIndex = z_a649.z_a701(line, ".ToString(", toStringIndex + 1, false, true)) > -1)
 		{
 			int openIndex = line.IndexOf('(', toStringIndex);
-			int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+			int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 
 			if (closeIndex > -1)
 			{
-				string arguments = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+				string arguments = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 
 				if (IsNumericFormatArgument(arguments))
 				{
@@ -4369,7 +4369,7 @@ internal static class JavaTargetConversion
 					string target = z_a649.z_a678(line, toStringIndex, false);
 					int targetIndex = line.LastIndexOf(target, toStringIndex);
 
-					if (target.StartsWith("(") && (z_a649.z_a710(target, 0, z_a648.Round) == (target.Length - 1)))
+					if (target.StartsWith("(") && (z_a649.z_a710(target, 0, BracketType.Round) == (target.Length - 1)))
 					{
 						target = target.Substring(1, target.Length - 2);
 					}
@@ -4457,7 +4457,7 @@ internal static class JavaTargetConversion
 
 	internal static void ConvertDocComments(ref string line)
 	{
-		if (z_a989.z_a1007 == z_a0.VBCode)
+		if (z_a989.z_a1007 == CodeLanguage.VBCode)
 		{
 			z_a649.z_a690(ref line, "'''", "///", false, false, true);
 		}
@@ -4483,7 +4483,7 @@ internal static class JavaTargetConversion
 			int elementIndex = -1;
 			while ((elementIndex = z_a649.z_a701(line, "<" + elementName, elementIndex + 1, false, true)) > -1)
 			{
-				int closeAngleIndex = z_a649.z_a710(line, elementIndex, z_a648.Angle);
+				int closeAngleIndex = z_a649.z_a710(line, elementIndex, BracketType.Angle);
 				if (closeAngleIndex > -1)
 				{
 					//if is a closing atom with attributes:

@@ -16,8 +16,8 @@ internal static class LanguageInfo
     #region Misc.
     internal const string CommentPrefix = "//";
 
-    internal static _g1 TargetCodeKind { get { return _g1.JavaCode; } }
-    internal static _g1 SourceCodeKind { get { return _g1.CSharpCode; } }
+    internal static CodeLanguage TargetCodeKind { get { return CodeLanguage.JavaCode; } }
+    internal static CodeLanguage SourceCodeKind { get { return CodeLanguage.CSharpCode; } }
     internal static string TargetLanguageName { get { return "Java"; } }
     internal static string SourceExtension { get { return ".cs"; } }
     internal static string TargetExtension { get { return ".java"; } }

@@ -7,8 +7,8 @@ internal static class LanguageSettings
 
 	internal static readonly string CommentMarkerText = LanguageSettings.LineCommentMarker;
 	internal static bool TargetFlag { get { return false; } }
-	internal static _g2 TargetCodeType { get { return _g2.JavaCode; } }
-	internal static _g2 SourceCodeType { get { return _g2.CSharpCode; } }
+	internal static CodeLanguage TargetCodeType { get { return CodeLanguage.JavaCode; } }
+	internal static CodeLanguage SourceCodeType { get { return CodeLanguage.CSharpCode; } }
 	internal static string TargetLanguageId { get { return "Java"; } }
 	internal static string SourceExtension { get { return ".cs"; } }
 	internal static string TargetExtension { get { return ".java"; } }
@@ -253,13 +253,13 @@ internal static class LanguageSettings
 	}
 
 	// The names the other files use for the members above; the keyword checks are TargetLanguage's.
-	internal static _g2 outputLanguage => TargetCodeType;
-	internal static _g2 LanguageOut => TargetCodeType;
-	internal static _g2 TargetLanguage => TargetCodeType;
-	internal static _g2 inputLanguage => SourceCodeType;
-	internal static _g2 LanguageIn => SourceCodeType;
-	internal static _g2 SourceLanguage => SourceCodeType;
-	internal static _g2 CurrentCode => SourceCodeType;
+	internal static CodeLanguage outputLanguage => TargetCodeType;
+	internal static CodeLanguage LanguageOut => TargetCodeType;
+	internal static CodeLanguage TargetLanguage => TargetCodeType;
+	internal static CodeLanguage inputLanguage => SourceCodeType;
+	internal static CodeLanguage LanguageIn => SourceCodeType;
+	internal static CodeLanguage SourceLanguage => SourceCodeType;
+	internal static CodeLanguage CurrentCode => SourceCodeType;
 	internal static string TargetLanguageName => TargetLanguageId;
 	internal const string CommentStart = LanguageSettings.LineCommentMarker;
 	internal static TextParser.IsLanguageKeywordFunction IsKeyword => global::TargetLanguage.KeywordCheck;

@@ -62,8 +62,8 @@ internal class GroupedList<T>
 internal class NamedEntry
 {
 	internal String Name;
-	internal _g1702 Value;
-	internal NamedEntry(String name, _g1702 value)
+	internal PrimitiveType Value;
+	internal NamedEntry(String name, PrimitiveType value)
 	{
 		Name = name;
 		Value = value;

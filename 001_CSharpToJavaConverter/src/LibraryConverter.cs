@@ -28,7 +28,7 @@ internal static partial class LibraryConverter
             return;
 
         int startPar = _g1353._g1361(code, '(', showPos);
-        int close99 = _g102._g107(code, startPar, _g101.Round);
+        int close99 = _g102._g107(code, startPar, BracketType.Round);
         if (close99 == -1)
             return;
 
@@ -230,16 +230,16 @@ internal static partial class LibraryConverter
 
     private static bool ConvertConsoleWrite(ref string code, string method, string javaStream)
     {
-        int writePos = _g1363.Copyright_LorriVik_g1400(code, method, 0, false, _g1698._g1704 != _g1552.VBCode);
+        int writePos = _g1363.Copyright_LorriVik_g1400(code, method, 0, false, _g1698._g1704 != CodeLanguage.VBCode);
         if (writePos > -1)
         {
-            if (_g1363.Copyright_LorriVik_g1375(code.TrimStart(), method, false, _g1698._g1704 != _g1552.VBCode) == false)
+            if (_g1363.Copyright_LorriVik_g1375(code.TrimStart(), method, false, _g1698._g1704 != CodeLanguage.VBCode) == false)
                 return false;
 
             if (_g1363._g1413(code, writePos + method.Length) == '(' )
             {
                 int openPar = _g1353._g1361(code, '(', writePos);
-                string writeParams = _g102._g103(code, openPar, _g101.Round).Trim();
+                string writeParams = _g102._g103(code, openPar, BracketType.Round).Trim();
                 if (writeParams.Length == 0)
                     return false;
 
@@ -259,7 +259,7 @@ internal static partial class LibraryConverter
 
                 string javaFormat = ConvertFormatString(formatLiteral);
 
-                int closePar = _g102._g107(code, openPar, _g101.Round);
+                int closePar = _g102._g107(code, openPar, BracketType.Round);
                 if (closePar == -1)
                     return false;
 
@@ -274,7 +274,7 @@ internal static partial class LibraryConverter
 
     private static bool ConvertConsoleWriteLine(ref string code, string method, string javaStream)
     {
-        int writePos = _g1363.Copyright_LorriVik_g1400(code, method, 0, false, _g1698._g1704 != _g1552.VBCode);
+        int writePos = _g1363.Copyright_LorriVik_g1400(code, method, 0, false, _g1698._g1704 != CodeLanguage.VBCode);
         if (writePos > -1)
         {
             if (_g1363.Copyright_LorriVik_g1375(code.TrimStart(), method, false, true) == false)
@@ -283,7 +283,7 @@ internal static partial class LibraryConverter
             if (_g1363._g1413(code, writePos + method.Length) == '(' )
             {
                 int openPar = _g1353._g1361(code, '(', writePos);
-                string writeParams = _g102._g103(code, openPar, _g101.Round).Trim();
+                string writeParams = _g102._g103(code, openPar, BracketType.Round).Trim();
 
                 // An empty argument list prints only a line ending in both languages.
                 if (writeParams.Length == 0)
@@ -305,7 +305,7 @@ internal static partial class LibraryConverter
 
                 string javaFormat = ConvertFormatString(formatLiteral);
 
-                int closePar = _g102._g107(code, openPar, _g101.Round);
+                int closePar = _g102._g107(code, openPar, BracketType.Round);
                 if (closePar == -1)
                     return false;
 
@@ -327,7 +327,7 @@ internal static partial class LibraryConverter
         // The qualified and keyword forms are folded into "String.Compare" first so the loop needs
         // only one pattern.
         _g1363._g1393(ref code, "System.String.Compare", "String.Compare", true, false, true);
-        if (_g1698._g1704 == _g1552.CSharpCode)
+        if (_g1698._g1704 == CodeLanguage.CSharpCode)
             _g1363._g1393(ref code, "string.Compare", "String.Compare", true, false, true);
 
         int comparePos = -1;
@@ -336,7 +336,7 @@ internal static partial class LibraryConverter
             if (_g1363._g1413(code, comparePos + "String.Compare".Length) == '(' )
             {
                 int openPar = _g1353._g1361(code, '(', comparePos);
-                int closePar = _g102._g107(code, openPar, _g101.Round);
+                int closePar = _g102._g107(code, openPar, BracketType.Round);
                 string compareParams = _g102._g103(code, openPar, closePar).Trim();
                 if (compareParams.Length == 0)
                     continue;
@@ -355,25 +355,25 @@ internal static partial class LibraryConverter
     private static void ConvertStringFormat(ref string code)
     {
         _g1363._g1393(ref code, "System.String.Format", "String.Format", true, false, true);
-        if (_g1698._g1704 == _g1552.CSharpCode)
+        if (_g1698._g1704 == CodeLanguage.CSharpCode)
             _g1363._g1393(ref code, "string.Format", "String.Format", true, false, true);
 
         int toStringPos = -1;
         while ((toStringPos = _g1363.Copyright_LorriVik_g1400(code, ".ToString(", toStringPos + 1, false, true)) > -1)
         {
             int openPar = _g1353._g1361(code, '(', toStringPos);
-            string toStringParams = _g102._g103(code, openPar, _g101.Round).Trim();
+            string toStringParams = _g102._g103(code, openPar, BracketType.Round).Trim();
             if (toStringParams.Length > 0)
             {
-                string neededText = _g1248._g1283(code, toStringPos, _g1247.None);
+                string neededText = _g1248._g1283(code, toStringPos, OperatorPrecedence.None);
                 if (neededText.Length > 0)
                 {
                     int exprStart = _g1353.Copyright_LorriVik_g1360(code, neededText, toStringPos);
                     // Outer parentheses are stripped only when the first '(' is matched by the
                     // last character, so "(a + b)" loses them but "(a) + (b)" keeps them.
-                    if (_g1353.Copyright_LorriVik_g1355(neededText, '(') && _g102._g107(neededText, 0, _g101.Round) == neededText.Length - 1)
+                    if (_g1353.Copyright_LorriVik_g1355(neededText, '(') && _g102._g107(neededText, 0, BracketType.Round) == neededText.Length - 1)
                         neededText = neededText.Substring(1, neededText.Length - 2);
-                    int closePar = _g102._g107(code, openPar, _g101.Round);
+                    int closePar = _g102._g107(code, openPar, BracketType.Round);
                     string formatArgs = "";
                     string[] paramsSplit = _g1363._g1397(toStringParams, ',');
                     string formatString = paramsSplit[0].Trim();
@@ -401,7 +401,7 @@ internal static partial class LibraryConverter
             if (_g1363._g1413(code, formatPos + "String.Format".Length) == '(' )
             {
                 int openPar = _g1353._g1361(code, '(', formatPos);
-                string formatParams = _g102._g103(code, openPar, _g101.Round).Trim();
+                string formatParams = _g102._g103(code, openPar, BracketType.Round).Trim();
                 if (formatParams.Length == 0)
                     continue;
 
@@ -425,7 +425,7 @@ internal static partial class LibraryConverter
                     }
 
                     string javaFormat = ConvertFormatString(formatLiteral);
-                    int closePar = _g102._g107(code, openPar, _g101.Round);
+                    int closePar = _g102._g107(code, openPar, BracketType.Round);
                     if (closePar == -1)
                         return;
 
@@ -463,7 +463,7 @@ internal static partial class LibraryConverter
                 continue;
             }
 
-            int closeCurly = _g102._g107(result, openCurly, _g101.Curly);
+            int closeCurly = _g102._g107(result, openCurly, BracketType.Curly);
             if (closeCurly == -1)
                 return result;
 
@@ -620,7 +620,7 @@ internal static partial class LibraryConverter
 
             // An unsupported specifier is reported and its placeholder is left in the .NET form.
             if (checkDefault)
-                _g921._g942(Copyright_LorriVik_g920.FormatSpecifierIsNotConverted, tempParams);
+                _g921._g942(ConversionIssue.FormatSpecifierIsNotConverted, tempParams);
             else
             {
                 // Java rejects a precision on the d, x and X conversions, so the digit count moves
@@ -719,7 +719,7 @@ internal static partial class LibraryConverter
         while ((categoryPos = _g1363.Copyright_LorriVik_g1400(code, "char.GetUnicodeCategory(", categoryPos + 1, false, true)) > -1)
         {
             int openPar = _g1353._g1361(code, '(', categoryPos);
-            int closePar = _g102._g107(code, openPar, _g101.Round);
+            int closePar = _g102._g107(code, openPar, BracketType.Round);
             if (closePar > -1)
             {
                 string categoryParams = _g102._g103(code, openPar, closePar).Trim();
@@ -734,7 +734,7 @@ internal static partial class LibraryConverter
         while ((convertPos = _g1363.Copyright_LorriVik_g1400(code, "char.ConvertToUtf32(", convertPos + 1, false, true)) > -1)
         {
             int openPar = _g1353._g1361(code, '(', convertPos);
-            int closePar = _g102._g107(code, openPar, _g101.Round);
+            int closePar = _g102._g107(code, openPar, BracketType.Round);
             if (closePar > -1)
             {
                 string convertParams = _g102._g103(code, openPar, closePar).Trim();

@@ -30,7 +30,7 @@ static class LineClassifier
 		{
 			string line = lines[lineIndex];
 			string trimmedLine, removedText;
-			_a84 lineType;
+			LineKind lineType;
 			trimmedLine = line.TrimEnd('\r').Trim();
 			// Lines of one character or less, such as lone braces, are skipped.
 			if (trimmedLine.Length > 1)
@@ -68,7 +68,7 @@ static class LineClassifier
 						lineType = GetLineType(trimmedLine, _a157._a167(trimmedLine, lines, lineIndex), "");
 						// A declaration line ends the scan only if it contains _a1459._a1519 or
 						// _a1459._a1513; other declarations are treated as locals.
-						if (lineType == _a84.FileLevelDeclaration)
+						if (lineType == LineKind.FileLevelDeclaration)
 						{
 							if (_a987._a1041(trimmedLine, _a1459._a1519, 0, false, true) > -1)
 							{
@@ -79,7 +79,7 @@ static class LineClassifier
 								return false;
 							}
 						}
-						else if (lineType != _a84.Other)
+						else if (lineType != LineKind.Other)
 						{
 							return false;
 						}
@@ -90,7 +90,7 @@ static class LineClassifier
 		return true;
 	}
 
-	internal static _a84 GetLineType(string line, bool isBlockStart, string typeName)
+	internal static LineKind GetLineType(string line, bool isBlockStart, string typeName)
 	{
 		// The order of the checks decides ties. In a block start, type keywords win over method
 		// headers, and "=>" endings are tested last.
@@ -98,101 +98,101 @@ static class LineClassifier
 		{
 			if (IsClassHeader(line))
 			{
-				return _a84.ClassHeader;
+				return LineKind.ClassHeader;
 			}
 			if (IsStructHeader(line))
 			{
-				return _a84.StructureHeader;
+				return LineKind.StructureHeader;
 			}
 			if (IsInterfaceHeader(line))
 			{
-				return _a84.InterfaceHeader;
+				return LineKind.InterfaceHeader;
 			}
 			if (IsEventDeclaration(line))
 			{
-				return _a84.ExplicitEventHeader;
+				return LineKind.ExplicitEventHeader;
 			}
 			if (IsEnumHeader(line))
 			{
-				return _a84.EnumHeader;
+				return LineKind.EnumHeader;
 			}
 			if (line.Trim().StartsWith(_a1459._a1500 + " ", StringComparison.Ordinal))
 			{
-				return _a84.NamespaceStatement;
+				return LineKind.NamespaceStatement;
 			}
 			if (IsMethodHeader(line, typeName))
 			{
-				return _a84.MethodHeader;
+				return LineKind.MethodHeader;
 			}
 			if (line.EndsWith("=>", StringComparison.Ordinal))
 			{
-				return _a84.FileLevelDeclaration;
+				return LineKind.FileLevelDeclaration;
 			}
 		}
 		else
 		{
 			if (IsAbstractMethodHeader(line))
 			{
-				return _a84.AbstractMethodHeader;
+				return LineKind.AbstractMethodHeader;
 			}
 			if (IsPartialMethodDefinition(line))
 			{
-				return _a84.PartialMethodDefinition;
+				return LineKind.PartialMethodDefinition;
 			}
 			if (IsShortHandProperty(line))
 			{
-				return _a84.ShortHandProperty;
+				return LineKind.ShortHandProperty;
 			}
 			if (IsApiDeclaration(line))
 			{
-				return _a84.APIDeclaration;
+				return LineKind.APIDeclaration;
 			}
 			if (IsEventDeclaration(line))
 			{
-				return _a84.EventDeclaration;
+				return LineKind.EventDeclaration;
 			}
 			if (IsDelegateDeclaration(line))
 			{
-				return _a84.DelegateDeclaration;
+				return LineKind.DelegateDeclaration;
 			}
 			if (line.Trim().StartsWith("using ", StringComparison.Ordinal))
 			{
-				return _a84.UsingStatement;
+				return LineKind.UsingStatement;
 			}
 			// When the text before the first '=' is unchanged by _a987._a1076, the line is treated
 			// as a statement.
 			int equalsIndex = _a987._a1039(line, "=", 0);
 			if (equalsIndex > -1 && _a987._a1076(line.Substring(0, equalsIndex).Trim()) == line.Substring(0, equalsIndex).Trim())
 			{
-				return _a84.Other;
+				return LineKind.Other;
 			}
 			int parenIndex = _a987._a1039(line, "(", 0);
 			// A line with no '(' that reached this point is taken as a declaration.
 			if (parenIndex == -1)
 			{
-				return _a84.FileLevelDeclaration;
+				return LineKind.FileLevelDeclaration;
 			}
 			// An '=' ahead of the first '(' marks a declaration with an initializer; in "int x =
 			// Foo();" the '=' at 6 precedes the '(' at 11.
 			if (equalsIndex > -1 && equalsIndex < parenIndex)
 			{
-				return _a84.FileLevelDeclaration;
+				return LineKind.FileLevelDeclaration;
 			}
 		}
-		return _a84.Other;
+		return LineKind.Other;
 	}
 
-	internal static bool IsTypeHeader(_a84 lineType)
+	internal static bool IsTypeHeader(LineKind lineType)
 	{
 		switch (lineType)
 		{
-			case _a84.ClassHeader:
+			case LineKind.ClassHeader:
 				return true;
-			case _a84.StructureHeader:
+			case LineKind.StructureHeader:
 				return true;
-			case _a84.InterfaceHeader:
+			case LineKind.InterfaceHeader:
 				return true;
-			case _a84.EnumHeader:
+			case LineKind.EnumHeader:
 				return true;
 			default:
 				return false;
@@ -512,7 +512,7 @@ static class LineClassifier
 			{
 				isGeneric = true;
 				int angleIndex = line.IndexOf('<', nameIndex + name.Length);
-				string typeParameterText = _a987._a1078(line, angleIndex, _a986.Angle).Trim();
+				string typeParameterText = _a987._a1078(line, angleIndex, BracketType.Angle).Trim();
 				if (typeParameterText.Length > 0)
 				{
 					string[] parts = _a987._a1037(typeParameterText, ',');
@@ -551,11 +551,11 @@ static class LineClassifier
 		}
 		// Uses the last ')' and its matching '('. A '<...>' list just before that '(' is skipped
 		// so the name before it is returned. With no ')', returns "".
-		int openIndex = _a987._a1048(line, closeIndex, _a986.Round);
+		int openIndex = _a987._a1048(line, closeIndex, BracketType.Round);
 		if (_a987._a1068(line, openIndex - 1) == '>')
 		{
 			int angleCloseIndex = line.LastIndexOf('>', openIndex - 1);
-			int angleOpenIndex = _a987._a1048(line, angleCloseIndex, _a986.Angle);
+			int angleOpenIndex = _a987._a1048(line, angleCloseIndex, BracketType.Angle);
 			return _a987._a1076(line.Substring(0, angleOpenIndex));
 		}
 		return _a987._a1076(line.Substring(0, openIndex));
@@ -587,7 +587,7 @@ static class LineClassifier
 		if (_a987._a1067(line, firstWord.Length) == '[')
 		{
 			int bracketIndex = line.IndexOf('[');
-			int bracketEndIndex = _a987._a1085(line, bracketIndex, _a986.Square);
+			int bracketEndIndex = _a987._a1085(line, bracketIndex, BracketType.Square);
 			if (bracketEndIndex > -1)
 			{
 				typeName = line.Substring(0, 1 + bracketEndIndex);
@@ -727,13 +727,13 @@ static class LineClassifier
 				// from the next '(' after it.
 				if (_a1352._a1369 == _a0.VBCode && line.Substring(parenIndex).StartsWith("(Of ", StringComparison.Ordinal))
 				{
-					int closeIndex = _a987._a1047(line, parenIndex, _a986.Round);
+					int closeIndex = _a987._a1047(line, parenIndex, BracketType.Round);
 					if (closeIndex > -1)
 					{
 						parenIndex = line.IndexOf('(', closeIndex + 1);
 					}
 				}
-				string arguments = _a987._a1078(line, parenIndex, _a986.Round);
+				string arguments = _a987._a1078(line, parenIndex, BracketType.Round);
 				string delegateType = _a987._a1072(line.Substring(newIndex + _a1459._a1502.Length));
 				// A delegate type recognised by _a1352._a1247 or ending in "EventHandler" accepts
 				// the arguments as the handler without further checks.
@@ -828,13 +828,13 @@ static class LineClassifier
 			{
 				if (_a1352._a1369 == _a0.VBCode && line.Substring(parenIndex).StartsWith("(Of ", StringComparison.Ordinal))
 				{
-					int closeIndex = _a987._a1047(line, parenIndex, _a986.Round);
+					int closeIndex = _a987._a1047(line, parenIndex, BracketType.Round);
 					if (closeIndex > -1)
 					{
 						parenIndex = line.IndexOf('(', closeIndex + 1);
 					}
 				}
-				string arguments = _a987._a1078(line, parenIndex, _a986.Round);
+				string arguments = _a987._a1078(line, parenIndex, BracketType.Round);
 				string delegateType = _a987._a1072(line.Substring(newIndex + _a1459._a1502.Length));
 				if (_a1352._a1247(delegateType) || delegateType.EndsWith("EventHandler", StringComparison.Ordinal))
 				{
@@ -893,7 +893,7 @@ static class LineClassifier
 			// paren.
 			if (_a1352._a1369 == _a0.VBCode && _a987._a1039(line, "(Of ", parenIndex) == parenIndex)
 			{
-				int closeIndex = _a987._a1047(line, parenIndex, _a986.Round);
+				int closeIndex = _a987._a1047(line, parenIndex, BracketType.Round);
 				if (closeIndex == -1)
 				{
 					return -1;
@@ -901,7 +901,7 @@ static class LineClassifier
 				parenIndex = closeIndex;
 				continue;
 			}
-			else if (!_a987._a1061(line, parenIndex, _a986.Curly))
+			else if (!_a987._a1061(line, parenIndex, BracketType.Curly))
 			{
 				break;
 			}
@@ -971,7 +971,7 @@ static class LineClassifier
 			}
 			if (nativeTarget)
 			{
-				_a741._a755(_a740.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0x lambdas is selected:");
+				_a741._a755(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0x lambdas is selected:");
 				return true;
 			}
 		}
@@ -988,11 +988,11 @@ static class LineClassifier
 					{
 						if (nativeTarget)
 						{
-							_a741._a755(_a740.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0x lambdas is selected:");
+							_a741._a755(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0x lambdas is selected:");
 						}
 						else
 						{
-							_a741._a755(_a740.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + " if local variables of the outer method are referenced within the anonymous method:");
+							_a741._a755(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + " if local variables of the outer method are referenced within the anonymous method:");
 						}
 					}
 					return true;
@@ -1048,7 +1048,7 @@ static class LineClassifier
 		if (_a987._a1067(line, position) == '<')
 		{
 			int angleIndex = line.IndexOf("<", nameIndex);
-			int angleEndIndex = _a987._a1047(line, angleIndex, _a986.Angle);
+			int angleEndIndex = _a987._a1047(line, angleIndex, BracketType.Angle);
 			// If an angle, "(Of" or bracket group is not closed, the name read so far is returned.
 			if (angleEndIndex > -1)
 			{
@@ -1062,7 +1062,7 @@ static class LineClassifier
 		if (_a1352._a1369 == _a0.VBCode && line.Substring(position).TrimStart().StartsWith("(Of ", StringComparison.Ordinal))
 		{
 			int ofIndex = line.IndexOf("(Of ", position);
-			int ofEndIndex = _a987._a1047(line, ofIndex, _a986.Round);
+			int ofEndIndex = _a987._a1047(line, ofIndex, BracketType.Round);
 			if (ofEndIndex > -1)
 			{
 				position = ofEndIndex + 1;
@@ -1079,7 +1079,7 @@ static class LineClassifier
 		if (line.Substring(position).TrimStart().StartsWith("[", StringComparison.Ordinal))
 		{
 			int bracketIndex = line.IndexOf('[', position);
-			int bracketEndIndex = _a987._a1085(line, bracketIndex, _a986.Square);
+			int bracketEndIndex = _a987._a1085(line, bracketIndex, BracketType.Square);
 			if (bracketEndIndex > -1)
 			{
 				position = bracketEndIndex + 1;
@@ -1098,7 +1098,7 @@ static class LineClassifier
 			// "Foo<T>".
 			while ((ofIndex = result.IndexOf("(Of ", ofIndex + 1)) > -1)
 			{
-				int closeIndex = _a987._a1047(result, ofIndex, _a986.Round);
+				int closeIndex = _a987._a1047(result, ofIndex, BracketType.Round);
 				if (closeIndex > -1)
 				{
 					_a987._a1026(ref result, closeIndex, 1, ">");
@@ -1153,7 +1153,7 @@ static class LineClassifier
 		int curlyOpenIndex;
 		if (line.EndsWith("}", StringComparison.Ordinal))
 		{
-			curlyOpenIndex = _a987._a1048(line, line.Length - 1, _a986.Curly);
+			curlyOpenIndex = _a987._a1048(line, line.Length - 1, BracketType.Curly);
 			isQualified = false;
 			// A '{...}' body after ']' is an indexer, named "get_Item" in VBCode and _a1459._a1523
 			// otherwise.
@@ -1199,13 +1199,13 @@ static class LineClassifier
 			{
 				switch (blockArray[i]._a1409)
 				{
-					case _a1401.DoWhileBlock:
+					case BlockType.DoWhileBlock:
 						return blockArray[i];
-					case _a1401.WhileBlock:
+					case BlockType.WhileBlock:
 						return blockArray[i];
-					case _a1401.ForBlock:
+					case BlockType.ForBlock:
 						return blockArray[i];
-					case _a1401.ForEachBlock:
+					case BlockType.ForEachBlock:
 						return blockArray[i];
 				}
 			}
@@ -1226,15 +1226,15 @@ static class LineClassifier
 			{
 				switch (blockArray[i]._a1409)
 				{
-					case _a1401.SwitchBlock:
+					case BlockType.SwitchBlock:
 						return blockArray[i];
-					case _a1401.DoWhileBlock:
+					case BlockType.DoWhileBlock:
 						return blockArray[i];
-					case _a1401.WhileBlock:
+					case BlockType.WhileBlock:
 						return blockArray[i];
-					case _a1401.ForBlock:
+					case BlockType.ForBlock:
 						return blockArray[i];
-					case _a1401.ForEachBlock:
+					case BlockType.ForEachBlock:
 						return blockArray[i];
 				}
 			}
@@ -1266,7 +1266,7 @@ static class LineClassifier
 			if (_a987._a1068(header, colonIndex - 1) == '>')
 			{
 				int angleEndIndex = header.LastIndexOf(">", colonIndex);
-				int angleStartIndex = _a987._a1048(header, angleEndIndex, _a986.Angle);
+				int angleStartIndex = _a987._a1048(header, angleEndIndex, BracketType.Angle);
 				if (angleStartIndex > -1)
 				{
 					typeParameters = header.Substring(angleStartIndex, 1 + angleEndIndex - angleStartIndex);
@@ -1286,7 +1286,7 @@ static class LineClassifier
 			if (angleIndex > -1)
 			{
 				// We need to skip nested references like <T, BarList<T>> etc.
-				int closeIndex = _a987._a1047(header, angleIndex, _a986.Angle);
+				int closeIndex = _a987._a1047(header, angleIndex, BracketType.Angle);
 				if (closeIndex > -1)
 				{
 					typeParameters = header.Substring(angleIndex, 1 + closeIndex - angleIndex);
@@ -1338,7 +1338,7 @@ static class LineClassifier
 			// is returned.
 			if (firstBase.EndsWith(">", StringComparison.Ordinal))
 			{
-				angleIndex = _a987._a1048(firstBase, firstBase.Length - 1, _a986.Angle);
+				angleIndex = _a987._a1048(firstBase, firstBase.Length - 1, BracketType.Angle);
 				if (angleIndex > -1)
 				{
 					firstBase = firstBase.Substring(0, angleIndex) + "`";
@@ -1409,7 +1409,7 @@ static class LineClassifier
 	internal static void ParseParameter(string parameter, out string name, out string typeArguments, out string typeName, out string arraySuffix, out string modifiers, out bool isVoidPointer, out string defaultValue, out bool isArgList)
 	{
 		int equalsIndex = parameter.IndexOf('=');
-		if (equalsIndex > -1 && !_a987._a1061(parameter, equalsIndex, _a986.Round))
+		if (equalsIndex > -1 && !_a987._a1061(parameter, equalsIndex, BracketType.Round))
 		{
 			// defaultValue keeps a leading space and the '='. For "int x = 5" it becomes " = 5"
 			// and the parameter becomes "int x".
@@ -1443,7 +1443,7 @@ static class LineClassifier
 			int ofIndex = _a987._a1039(typeText, "(Of ", 0);
 			if (ofIndex > -1)
 			{
-				int ofEndIndex = _a987._a1047(typeText, ofIndex, _a986.Round);
+				int ofEndIndex = _a987._a1047(typeText, ofIndex, BracketType.Round);
 				typeArguments = typeText.Substring(ofIndex, 1 + ofEndIndex - ofIndex);
 				if (ofEndIndex != typeText.Length - 1)
 				{
@@ -1466,7 +1466,7 @@ static class LineClassifier
 			int angleIndex = _a987._a1039(typeText, "<", 0);
 			if (angleIndex > -1)
 			{
-				int angleEndIndex = _a987._a1047(typeText, angleIndex, _a986.Angle);
+				int angleEndIndex = _a987._a1047(typeText, angleIndex, BracketType.Angle);
 				typeArguments = typeText.Substring(angleIndex, 1 + angleEndIndex - angleIndex);
 				if (angleEndIndex != typeText.Length - 1)
 				{
@@ -1524,7 +1524,7 @@ static class LineClassifier
 		{
 			return null;
 		}
-		int angleEndIndex = _a987._a1047(header, angleIndex, _a986.Angle);
+		int angleEndIndex = _a987._a1047(header, angleIndex, BracketType.Angle);
 		// An unmatched '<' yields null rather than a partial list.
 		if (angleEndIndex == -1)
 		    return null;
@@ -1591,7 +1591,7 @@ static class LineClassifier
 		{
 			return false;
 		}
-		int closeIndex = _a987._a1047(line, parenIndex, _a986.Round);
+		int closeIndex = _a987._a1047(line, parenIndex, BracketType.Round);
 		if (closeIndex == -1)
 		{
 			return false;
@@ -1645,7 +1645,7 @@ static class LineClassifier
 		}
 		if (statement.StartsWith("(", StringComparison.Ordinal))
 		{
-			int closeIndex = _a987._a1047(statement, 0, _a986.Round);
+			int closeIndex = _a987._a1047(statement, 0, BracketType.Round);
 			if (closeIndex > -1 && statement.Substring(closeIndex + 1).TrimStart().StartsWith("=", StringComparison.Ordinal) && !statement.Substring(closeIndex + 1).TrimStart().StartsWith("==", StringComparison.Ordinal))
 			{
 				Warnings.Add(Warning.DeconstructionAssignments);

@@ -29,7 +29,7 @@ internal static class MemberReferenceFinder
 		string text = _a987._a1015(line, position - 1, false).Trim();
 		if (text.StartsWith("(", System.StringComparison.Ordinal))
 		{
-			int closeIndex = _a987._a1047(text, 0, _a986.Round);
+			int closeIndex = _a987._a1047(text, 0, BracketType.Round);
 			if (closeIndex == text.Length - 1)
 			{
 				return text;
@@ -44,7 +44,7 @@ internal static class MemberReferenceFinder
 	/// found. Pass -1 to search from the start. The out values are reset for each candidate, so a
 	/// rejected candidate leaves "" and -1.
 	/// </summary>
-	internal static int FindMemberReference(string line, string memberName, _a1099 scope, int startIndex, bool isStaticMember, string declaringTypeName, string declaringNamespace, bool isVariable, out string qualifier, string ownerTypeName, string currentTypeName, List<List<string>> typeHierarchy, out int matchStart, out int matchEnd, MemberMatchOptions options, bool allowCall, bool onlyAfterAssignment, _a690 codeKind)
+	internal static int FindMemberReference(string line, string memberName, VariableScope scope, int startIndex, bool isStaticMember, string declaringTypeName, string declaringNamespace, bool isVariable, out string qualifier, string ownerTypeName, string currentTypeName, List<List<string>> typeHierarchy, out int matchStart, out int matchEnd, MemberMatchOptions options, bool allowCall, bool onlyAfterAssignment, CodeOrigin codeKind)
 	{
 		qualifier = "";
 		matchStart = -1;
@@ -69,13 +69,13 @@ internal static class MemberReferenceFinder
 			else if (_a987._a1067(line, position + memberName.Length) == '(')
 			{
 				int openIndex = line.IndexOf('(', position + memberName.Length);
-				matchEnd = 1 + _a987._a1047(line, openIndex, _a986.Round);
+				matchEnd = 1 + _a987._a1047(line, openIndex, BracketType.Round);
 			}
 			// Unlike FindVariableReference, a qualified match at local scope is accepted without
 			// looking at its qualifier.
 			if (isQualified)
 			{
-				if (scope == _a1099.ClassLevel || scope == _a1099.Global)
+				if (scope == VariableScope.ClassLevel || scope == VariableScope.Global)
 				{
 					qualifier = GetQualifier(line, position);
 					if (qualifier.Length == 0)
@@ -89,7 +89,7 @@ internal static class MemberReferenceFinder
 					}
 				}
 			}
-			else if (scope == _a1099.Global)
+			else if (scope == VariableScope.Global)
 			{
 				continue;
 			}
@@ -110,7 +110,7 @@ internal static class MemberReferenceFinder
 	/// Same scan as FindMemberReference, except that a qualified match at local scope is rejected.
 	/// matchEnd always ends right after the name.
 	/// </summary>
-	internal static int FindVariableReference(string line, string variableName, _a1099 scope, int startIndex, bool isStaticMember, string declaringTypeName, string declaringNamespace, out string qualifier, string ownerTypeName, string currentTypeName, List<List<string>> typeHierarchy, out int matchStart, out int matchEnd, bool allowCall, bool onlyAfterAssignment, _a690 codeKind)
+	internal static int FindVariableReference(string line, string variableName, VariableScope scope, int startIndex, bool isStaticMember, string declaringTypeName, string declaringNamespace, out string qualifier, string ownerTypeName, string currentTypeName, List<List<string>> typeHierarchy, out int matchStart, out int matchEnd, bool allowCall, bool onlyAfterAssignment, CodeOrigin codeKind)
 	{
 		qualifier = "";
 		matchStart = -1;
@@ -129,11 +129,11 @@ internal static class MemberReferenceFinder
 			bool isQualified = _a987._a1010(line, position);
 			if (isQualified)
 			{
-				if (scope == _a1099.Local)
+				if (scope == VariableScope.Local)
 				{
 					continue;
 				}
-				if (scope == _a1099.ClassLevel || scope == _a1099.Global)
+				if (scope == VariableScope.ClassLevel || scope == VariableScope.Global)
 				{
 					if ((qualifier = GetQualifier(line, position)).Length == 0)
 					{
@@ -145,7 +145,7 @@ internal static class MemberReferenceFinder
 					}
 				}
 			}
-			else if (scope == _a1099.Global)
+			else if (scope == VariableScope.Global)
 			{
 				continue;
 			}
@@ -167,7 +167,7 @@ internal static class MemberReferenceFinder
 	/// Returns true to reject a candidate. Variable searches pass null options, so every
 	/// options-based check below is skipped for them.
 	/// </summary>
-	internal static bool IsExcludedMatch(string line, int position, string name, bool isVariableSearch, bool allowCall, bool onlyAfterAssignment, string ownerTypeName, _a690 codeKind, _a1099 scope, MemberMatchOptions options)
+	internal static bool IsExcludedMatch(string line, int position, string name, bool isVariableSearch, bool allowCall, bool onlyAfterAssignment, string ownerTypeName, CodeOrigin codeKind, VariableScope scope, MemberMatchOptions options)
 	{
 		// Member searches limited to after an assignment reject a line with no '=', or a name
 		// before the first '='.
@@ -217,7 +217,7 @@ internal static class MemberReferenceFinder
 					previousWord = _a987._a1076(line.Substring(0, qualifierStart));
 					// For these code kinds a name qualified by System or System.* is rejected
 					// outright.
-					if (codeKind == _a690.UserCode || codeKind == _a690.CustomAssemblyCode)
+					if (codeKind == CodeOrigin.UserCode || codeKind == CodeOrigin.CustomAssemblyCode)
 					{
 						if (qualifierText == "System")
 						{
@@ -328,7 +328,7 @@ internal static class MemberReferenceFinder
 			{
 				// A name between '<' or ',' and '>', ',' or '<' inside angle brackets is a type
 				// argument, not a variable.
-				if (_a987._a1061(line, position, _a986.Angle) && (nextChar == '>' || nextChar == ',' || nextChar == '<'))
+				if (_a987._a1061(line, position, BracketType.Angle) && (nextChar == '>' || nextChar == ',' || nextChar == '<'))
 				{
 					char previousChar = _a987._a1068(line, position - 1);
 					if (previousChar == '<' || previousChar == ',')
@@ -440,9 +440,9 @@ internal static class MemberReferenceFinder
 				}
 				else
 				{
-					// When _a1352._a1370 is _a1.Default, a preceding "Of" rejects, compared
+					// When _a1352._a1370 is CodeLanguage.Default, a preceding "Of" rejects, compared
 					// through _a987._a995.
-					if (_a1352._a1370 == _a1.Default && _a987._a995(previousWord, "Of"))
+					if (_a1352._a1370 == CodeLanguage.Default && _a987._a995(previousWord, "Of"))
 					{
 						return true;
 					}
@@ -522,7 +522,7 @@ internal static class MemberReferenceFinder
 			}
 			// An unqualified class-level variable is rejected when a local of the same name
 			// shadows it.
-			if (!isQualified && scope == _a1099.ClassLevel && isLocalVariable != null && isLocalVariable(name))
+			if (!isQualified && scope == VariableScope.ClassLevel && isLocalVariable != null && isLocalVariable(name))
 			{
 				return true;
 			}
@@ -540,7 +540,7 @@ internal static class MemberReferenceFinder
 						return true;
 					}
 					int openIndex = line.IndexOf('(', position);
-					if (_a987._a1078(line, openIndex, _a986.Round).Trim().Length > 0)
+					if (_a987._a1078(line, openIndex, BracketType.Round).Trim().Length > 0)
 					{
 						return true;
 					}
@@ -609,7 +609,7 @@ internal static class MemberReferenceFinder
 						return true;
 					}
 					int openIndex = line.IndexOf('(', position);
-					int closeIndex = _a987._a1047(line, openIndex, _a986.Round);
+					int closeIndex = _a987._a1047(line, openIndex, BracketType.Round);
 					if (options.MaxArguments > 0)
 					{
 						string arguments = _a987._a1078(line, openIndex, closeIndex).Trim();
@@ -644,7 +644,7 @@ internal static class MemberReferenceFinder
 		int position = startIndex;
 		while ((position = _a987._a1039(line, "(Of", position + 1)) > startIndex)
 		{
-			int closeIndex = _a987._a1047(line, position, _a986.Round);
+			int closeIndex = _a987._a1047(line, position, BracketType.Round);
 			if (closeIndex > -1)
 			{
 				line = line.Remove(position, 1 + closeIndex - position);
@@ -677,12 +677,12 @@ internal static class MemberReferenceFinder
 			}
 			// Finds the "(" that matches the final ")"; if none is found, the expression counts as
 			// a mismatch.
-			int openIndex = _a987._a1048(expression, expression.Length - 1, _a986.Round);
+			int openIndex = _a987._a1048(expression, expression.Length - 1, BracketType.Round);
 			if (openIndex == -1)
 			{
 				return true;
 			}
-			string arguments = _a987._a1078(expression, openIndex, _a986.Round).Trim();
+			string arguments = _a987._a1078(expression, openIndex, BracketType.Round).Trim();
 			if (arguments.Length == 0)
 			{
 				if (minArguments > 0)

@@ -34,12 +34,12 @@ internal static class MethodConversion
         {
             return;
         }
-        string content = z_a649.z_a742(code, pos, z_a648.Square);
+        string content = z_a649.z_a742(code, pos, BracketType.Square);
         // The indexer is only rewritten when the bracket is not empty and holds exactly argCount
         // comma-separated arguments.
         if (content.Trim().Length > 0 && argCount == z_a649.z_a699(content, ',').Length)
         {
-            int closePos = z_a649.z_a710(code, pos, z_a648.Square);
+            int closePos = z_a649.z_a710(code, pos, BracketType.Square);
             if (closePos > -1)
             {
                 string justification;
@@ -202,8 +202,8 @@ internal static class MethodConversion
         if (code[code.Length - 1] == ')')
         {
             int j = code.Length - 1;
-            int i = z_a649.z_a711(code, j, z_a648.Round);
-            fa = z_a649.z_a742(code, i, z_a648.Round).Trim();
+            int i = z_a649.z_a711(code, j, BracketType.Round);
+            fa = z_a649.z_a742(code, i, BracketType.Round).Trim();
             if (fa.Length > 0) args = fa + ", "; else args = "";
             code = code.Remove(i, 1 + j - i);
         }
@@ -246,7 +246,7 @@ internal static class MethodConversion
         string usage = z_a649.z_a678(code, pos + methodName.Length, false);
         // For Java input, a call is only treated as an assignment target when nothing but the
         // receiver stands before it.
-        if (z_a989.z_a1007 == z_a0.JavaCode && code.Substring(0, pos - (usage.Length - methodName.Length)).Trim().Length != 0)
+        if (z_a989.z_a1007 == CodeLanguage.JavaCode && code.Substring(0, pos - (usage.Length - methodName.Length)).Trim().Length != 0)
         {
             return false;
         }
@@ -280,10 +280,10 @@ internal static class MethodConversion
         {
             assignOp = op;
             int p = code.IndexOf(op, pos + methodName.Length);
-            if (z_a989.z_a1007 == z_a0.CSharpCode)
+            if (z_a989.z_a1007 == CodeLanguage.CSharpCode)
             {
                 //statement like "x[5] = " 
-                if (op == "=" && z_a649.z_a726(code, p, z_a648.Curly))
+                if (op == "=" && z_a649.z_a726(code, p, BracketType.Curly))
                 {
                     value = "";
                 }
@@ -313,11 +313,11 @@ internal static class MethodConversion
         string usage = z_a649.z_a678(code, pos, false);
         // For Java input, an indexer is only treated as an assignment when nothing but its
         // receiver stands before it.
-        if (z_a989.z_a1007 == z_a0.JavaCode && code.Substring(0, pos).Trim() != usage.Trim())
+        if (z_a989.z_a1007 == CodeLanguage.JavaCode && code.Substring(0, pos).Trim() != usage.Trim())
         {
             return false;
         }
-        int p = z_a649.z_a710(code, pos, z_a648.Square);
+        int p = z_a649.z_a710(code, pos, BracketType.Square);
         if (p > -1)
         {
             if (code.Substring(p + 1).Trim().StartsWith("=", System.StringComparison.Ordinal) && !code.Substring(p + 1).Trim().StartsWith("==", System.StringComparison.Ordinal))
@@ -371,7 +371,7 @@ internal static class MethodConversion
             // bracket is removed first so index k is not shifted.
             if (z_a649.z_a731(code, k + 1) == ')')
             {
-                int j = z_a649.z_a710(code, k, z_a648.Round);
+                int j = z_a649.z_a710(code, k, BracketType.Round);
                 if (j > -1)
                 {
                     code = code.Remove(j, 1);
@@ -391,13 +391,13 @@ internal static class MethodConversion
             if (z_a649.z_a731(code, p + methodName.Length) == '(')
             {
                 int k = z_a649.z_a701(code, "(", p);
-                string fa = z_a649.z_a742(code, k, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, k, BracketType.Round).Trim();
                 if (fa.Length > 0)
                 {
                     string[] args = z_a649.z_a699(fa, ',');
                     if (args.Length == 1)
                     {
-                        int m = z_a649.z_a710(code, k, z_a648.Round);
+                        int m = z_a649.z_a710(code, k, BracketType.Round);
                         // When z_a779.z_a827 accepts the single argument it is used directly as
                         // the receiver; otherwise it is wrapped in castMethod, e.g.
                         // "Color.GetSaturation(c)" becomes "castMethod(c).member".
@@ -436,7 +436,7 @@ internal static class MethodConversion
             if (z_a649.z_a731(code, p + oldName.Length) == '(')
             {
                 int k = code.IndexOf('(', p);
-                string fa = z_a649.z_a742(code, k, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, k, BracketType.Round).Trim();
                 // A call is renamed only when its argument count matches; "f()" counts as zero
                 // arguments, while splitting an empty string would not give zero.
                 if (fa.Length == 0 && argCount > 0) continue;
@@ -456,7 +456,7 @@ internal static class MethodConversion
         if (z_a649.z_a731(code, pos + oldName.Length) == '(')
         {
             int k = code.IndexOf('(', pos);
-            string fa = z_a649.z_a742(code, k, z_a648.Round).Trim();
+            string fa = z_a649.z_a742(code, k, BracketType.Round).Trim();
             if (fa.Length == 0 && argCount > 0) return;
             if (fa.Length > 0 && argCount == 0) return;
             if (fa.Length == 0 && argCount == 0 || z_a649.z_a699(fa, ',').Length == argCount)
@@ -466,7 +466,7 @@ internal static class MethodConversion
         }
     }
 
-    internal static void ConvertPropertyToStaticMethod(ref string code, string typeName, string propertyName, string methodName, z_a771 access)
+    internal static void ConvertPropertyToStaticMethod(ref string code, string typeName, string propertyName, string methodName, VariableScope access)
     {
         string method;
         if (typeName == AnyObject)
@@ -486,13 +486,13 @@ internal static class MethodConversion
         {
             int p2 = code.IndexOf('.', pos);
             // only setters and getter no other methodes with that name
-            if (z_a989.z_a1007 != z_a0.JavaCode && z_a649.z_a731(code, p2 + 1 + propertyName.Length) == '(') continue;
+            if (z_a989.z_a1007 != CodeLanguage.JavaCode && z_a649.z_a731(code, p2 + 1 + propertyName.Length) == '(') continue;
             string name = z_a649.z_a678(code, p2, false).Trim();
             if (name.Length > 0)
             {
                 // With StaticOnly access the receiver must be the type name itself, so instance
                 // uses of the property are not rewritten.
-                if (access != z_a771.StaticOnly || typeName == AnyObject || name == typeName)
+                if (access != VariableScope.StaticOnly || typeName == AnyObject || name == typeName)
                 {
                     // The replaced range runs from the receiver to the end of the property name,
                     // so "obj.Prop" turns into "method(obj)".
@@ -507,16 +507,16 @@ internal static class MethodConversion
     // getting the value, so a lot of methods are to convert to properties
     // e.g.: g.pagegraphicunit -> g.getPageUnit()
 
-    internal static void ConvertPropertyToGetter(ref string code, string typeName, string propertyName, string methodName, z_a771 access)
+    internal static void ConvertPropertyToGetter(ref string code, string typeName, string propertyName, string methodName, VariableScope access)
     {
         int pos = -1;
         while ((pos = z_a649.z_a701(code, typeName + "." + propertyName, pos + 1, false, true)) > -1)
         {
             int p2 = code.IndexOf('.', pos);
             string name = z_a649.z_a678(code, p2, false).Trim();
-            if (access == z_a771.StaticOnly && name != typeName) continue;
+            if (access == VariableScope.StaticOnly && name != typeName) continue;
             //don't convert methodes: p1.Width.GetHashCode() -> getWidth().GetHasCode()
-            if (z_a989.z_a1007 != z_a0.JavaCode && z_a649.z_a731(code, p2 + 1 + propertyName.Length) == '(') continue;
+            if (z_a989.z_a1007 != CodeLanguage.JavaCode && z_a649.z_a731(code, p2 + 1 + propertyName.Length) == '(') continue;
             z_a649.z_a689(ref code, p2 + 1, propertyName.Length, methodName + "()");
         }
     }
@@ -539,7 +539,7 @@ internal static class MethodConversion
             }
         }
         // For C++ output, "->" member calls are rewritten in the same way as "." calls.
-        if (z_a989.z_a1006 == z_a0.CPlusCode)
+        if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             pos = -1;
             while ((pos = z_a649.z_a701(code, "->" + methodName + "()", pos + 1, false, true)) > -1)
@@ -567,10 +567,10 @@ internal static class MethodConversion
             if (z_a649.z_a731(code, p + oldName.Length) == '(')
             {
                 int k = code.IndexOf('(', p);
-                string fa = z_a649.z_a742(code, k, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, k, BracketType.Round).Trim();
                 if (fa.Length == 0)
                 {
-                    int l = z_a649.z_a710(code, k, z_a648.Round);
+                    int l = z_a649.z_a710(code, k, BracketType.Round);
                     if (l > -1)
                     { // earse bracket
                         // The closing bracket is removed before the opening one, so index k is
@@ -593,16 +593,16 @@ internal static class MethodConversion
             // The argument is moved into brackets: Java output keeps round brackets, other targets
             // get square ones, e.g. "arr.Get(i)" becomes "arr[i]".
             int k = code.IndexOf('(', pos + arrayName.Length + 1 + methodName.Length);
-            int j = z_a649.z_a710(code, k, z_a648.Round);
+            int j = z_a649.z_a710(code, k, BracketType.Round);
             if (j > -1)
             {
-                string fa = z_a649.z_a742(code, k, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, k, BracketType.Round).Trim();
                 if (fa.Length > 0)
                 {
                     string[] args = z_a649.z_a699(fa, ',');
                     if (args.Length == 1)
                     {
-                        if (z_a989.z_a1006 == z_a0.JavaCode)
+                        if (z_a989.z_a1006 == CodeLanguage.JavaCode)
                             z_a649.z_a689(ref code, pos, 1 + j - pos, arrayName + "(" + args[0].Trim() + ")");
                         else
                             z_a649.z_a689(ref code, pos, 1 + j - pos, arrayName + "[" + args[0].Trim() + "]");
@@ -644,10 +644,10 @@ internal static class MethodConversion
                 op = code.IndexOf('(', pos + methodName.Length);
             }
 
-            int cp = z_a649.z_a710(code, op, z_a648.Round);
+            int cp = z_a649.z_a710(code, op, BracketType.Round);
             if (cp > -1)
             {
-                string fa = z_a649.z_a742(code, op, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, op, BracketType.Round).Trim();
                 if (fa.Length > 0)
                 {
                     string[] args = z_a649.z_a699(fa, ',');
@@ -657,7 +657,7 @@ internal static class MethodConversion
                         // The rewrite only runs when the call ends the line: for Java output the
                         // last character may be ")", otherwise one trailing character such as ";"
                         // is allowed.
-                        if (z_a989.z_a1006 == z_a0.JavaCode && cp == code.Length - 1)
+                        if (z_a989.z_a1006 == CodeLanguage.JavaCode && cp == code.Length - 1)
                         {
                             hack = true;
                         }
@@ -697,10 +697,10 @@ internal static class MethodConversion
         if (pos > -1)
         {
             int op = code.IndexOf('(', pos + arrayName.Length + 1 + methodName.Length);
-            int cp = z_a649.z_a710(code, op, z_a648.Round);
+            int cp = z_a649.z_a710(code, op, BracketType.Round);
             if (cp > -1)
             {
-                string fa = z_a649.z_a742(code, op, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, op, BracketType.Round).Trim();
                 if (fa.Length > 0)
                 {
                     string[] args = z_a649.z_a699(fa, ',');
@@ -709,7 +709,7 @@ internal static class MethodConversion
                     if (args.Length == 2)
                     {
                         bool hack;
-                        if (z_a989.z_a1006 == z_a0.JavaCode && cp == code.Length - 1)
+                        if (z_a989.z_a1006 == CodeLanguage.JavaCode && cp == code.Length - 1)
                         {
                             hack = true;
                         }
@@ -723,7 +723,7 @@ internal static class MethodConversion
                         }
                         if (hack)
                         {
-                            if (z_a989.z_a1006 == z_a0.JavaCode)
+                            if (z_a989.z_a1006 == CodeLanguage.JavaCode)
                             {
                                 z_a649.z_a689(ref code, pos, 1 + cp - pos, arrayName + "(" + args[0].Trim() + ") = " + (args[1].Trim()));
                             }
@@ -747,10 +747,10 @@ internal static class MethodConversion
         while ((pos = z_a649.z_a702(code, methodName + "(", pos + 1, false, strict)) > -1)
         {
             int p2 = code.IndexOf('(', pos);
-            int p3 = z_a649.z_a710(code, p2, z_a648.Round);
+            int p3 = z_a649.z_a710(code, p2, BracketType.Round);
             if (p3 > -1)
             {
-                string fa = z_a649.z_a742(code, p2, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, p2, BracketType.Round).Trim();
                 if (fa.Length == 0 && argCount == 0 || z_a649.z_a699(fa, ',').Length == argCount)
                 {
                     // The whole call is replaced by its argument text, so "f(x)" leaves "x".
@@ -770,7 +770,7 @@ internal static class MethodConversion
         while ((pos = z_a649.z_a714(code, methodName + "(", pos - 1)) > -1)
         {
             int openPos = code.IndexOf('(', pos);
-            int closePos = z_a649.z_a710(code, openPos, z_a648.Round);
+            int closePos = z_a649.z_a710(code, openPos, BracketType.Round);
             // When a member follows the call, an extra pair of brackets is added so the cast
             // covers the whole call, e.g. "(T)(x).m" instead of "(T)x.m".
             if (closePos > -1 && code.Length > closePos + 1 && code[closePos + 1] == '.')
@@ -781,9 +781,9 @@ internal static class MethodConversion
                 // The inserted "(" moves the call one place to the right.
                 pos++;
             }
-            else if (closePos > -1 && z_a989.z_a1006 != z_a0.CPlusCode)
+            else if (closePos > -1 && z_a989.z_a1006 != CodeLanguage.CPlusCode)
             {
-                string fa = z_a649.z_a742(code, openPos, z_a648.Round).Trim();
+                string fa = z_a649.z_a742(code, openPos, BracketType.Round).Trim();
                 // The brackets around the argument are dropped only when z_a779.z_a827 or
                 // z_a779.z_a804 accepts it, e.g. "(T)x" instead of "(T)(x)".
                 if (z_a779.z_a827(fa) || z_a779.z_a804(fa))
@@ -792,7 +792,7 @@ internal static class MethodConversion
                     code = code.Remove(openPos, 1);
                 }
             }
-            if (z_a989.z_a1006 == z_a0.CPlusCode)
+            if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
             {
                 z_a649.z_a689(ref code, pos, methodName.Length, "safe_cast<" + typeName + ">");
             }

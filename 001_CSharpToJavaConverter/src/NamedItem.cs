@@ -8,9 +8,9 @@ internal class NamedItem
     internal bool Flag;
     internal System.Collections.Generic.List<z_a386> Items;
     internal MethodDescriptor MethodInfo;
-    internal z_a198 Owner;
+    internal TypeKind Owner;
 
-    internal NamedItem(string name, z_a198 owner)
+    internal NamedItem(string name, TypeKind owner)
     {
         Name = name;
         Owner = owner;

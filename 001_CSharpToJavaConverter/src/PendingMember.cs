@@ -4,7 +4,7 @@
 internal class PendingMember
 {
 	internal _g1667 Owner;
-	internal ElvaLin_g290 State;
+	internal HeaderParseState State;
 	internal bool IsMarked;
 	internal bool IsDone = false;
 
@@ -18,10 +18,10 @@ internal class PendingMember
 	internal PendingMember(_g1667 owner, string content)
 	{
 		Owner = owner;
-		State = ElvaLin_g290.HeaderState;
+		State = HeaderParseState.HeaderState;
 		Content = content;
 	}
-	internal PendingMember(_g1667 owner, ElvaLin_g290 state, string content)
+	internal PendingMember(_g1667 owner, HeaderParseState state, string content)
 	{
 		Owner = owner;
 		State = state;

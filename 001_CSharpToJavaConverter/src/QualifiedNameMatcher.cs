@@ -79,9 +79,9 @@ internal static class QualifiedNameMatcher
                 return true;
             }
         }
-        _g1702 kind = _g1707._g1742(name);
+        PrimitiveType kind = _g1707._g1742(name);
         // Two names of the same valid kind match even if their text differs.
-        if (kind != _g1702.None && _g1707._g1742(qualifiedName) == kind)
+        if (kind != PrimitiveType.None && _g1707._g1742(qualifiedName) == kind)
         {
             return true;
         }

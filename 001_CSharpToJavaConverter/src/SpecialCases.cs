@@ -14,7 +14,7 @@ internal static class SpecialCases
 
     private static string _multilineIndent = "";
 
-    internal static void HandleTrailingBlock(ref string line, ref _g192 lineType, System.Collections.Generic.List<string> typeDeclarations)
+    internal static void HandleTrailingBlock(ref string line, ref LineType lineType, System.Collections.Generic.List<string> typeDeclarations)
     {
         // Only lines ending in '}' are considered. The block is cut off and the head becomes a
         // declaration ending in ';'.
@@ -50,15 +50,15 @@ internal static class SpecialCases
                     }
                 }
                 line = line.Substring(0, blockStart).TrimEnd() + ";";
-                lineType = _g192.FieldDeclaration;
+                lineType = LineType.FieldDeclaration;
             }
         }
     }
 
     //Exception: await keyword has no equivalent
-    internal static void CheckAwait(ref string line, _g192 lineType)
+    internal static void CheckAwait(ref string line, LineType lineType)
     {
-        if (lineType != _g192.Other)
+        if (lineType != LineType.Other)
             return;
         int awaitIndex = -1;
         // Each "await" found is checked. Only the first one that g243 accepts raises the warning,
@@ -67,7 +67,7 @@ internal static class SpecialCases
         {
             if (_g193._g243(line, awaitIndex))
             {
-                _g979._g999(_g978.NoEquivalentToAwait);
+                _g979._g999(ConversionIssue.NoEquivalentToAwait);
                 return;
             }
         }
@@ -329,8 +329,8 @@ internal static class SpecialCases
         // characters past the previous "??", skipping the operator just handled.
         while ((operatorIndex = _g1378._g1413(line, "??", operatorIndex + 2, true, true)) > -1)
         {
-            string leftOperand = ElvaLin_g1270._g1303(line, operatorIndex, _g1269.None).Trim();
-            string rightOperand = ElvaLin_g1270._g1304(line, operatorIndex + 1, _g1269.None).Trim();
+            string leftOperand = ElvaLin_g1270._g1303(line, operatorIndex, OperatorPrecedence.None).Trim();
+            string rightOperand = ElvaLin_g1270._g1304(line, operatorIndex + 1, OperatorPrecedence.None).Trim();
             if (rightOperand.Length > 0)
             {
                 // Padding the operator with spaces lets the later replacement match the text
@@ -436,7 +436,7 @@ internal static class SpecialCases
             {
                 // A "??" with no right operand cannot be turned into a conditional, so the warning
                 // is raised and any later operators on the line are left unconverted.
-                _g979._g999(_g978.CoalesceOperator); //not supported: missing right operand
+                _g979._g999(ConversionIssue.CoalesceOperator); //not supported: missing right operand
                 return;
             }
         }

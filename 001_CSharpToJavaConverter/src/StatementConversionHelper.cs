@@ -43,7 +43,7 @@ internal static class StatementConversionHelper
                         char charBeforePrevious = line[previousEquals - 1];
                         if (charBeforePrevious != '=' && charBeforePrevious != '!' && charBeforePrevious != '<' && charBeforePrevious != '>')
                         {
-                            string middleTarget = _g1341._g1379(line, lastEquals, _g1338.None).Trim();
+                            string middleTarget = _g1341._g1379(line, lastEquals, OperatorPrecedence.None).Trim();
                             if (middleTarget.Length > 0)
                             {
                                 bool isProperty;
@@ -355,9 +355,9 @@ internal static class StatementConversionHelper
         {
             foreach (var overload in operatorOverloads)
             {
-                if (overload._g794 == _g792.OpIncrement)
+                if (overload._g794 == OperatorKind.OpIncrement)
                     convertIncrement = false;
-                else if (overload._g794 == _g792.OpDecrement)
+                else if (overload._g794 == OperatorKind.OpDecrement)
                     convertDecrement = false;
             }
         }
@@ -462,12 +462,12 @@ internal static class StatementConversionHelper
                     _g996._g1012(_g994.MultipleUsesOfIncrementOrDecrementOperatorsOnProperties);
                     return;
                 }
-                _g1337 blockType = _g1341._g1393(line, blockContext);
+                ControlBlockType blockType = _g1341._g1393(line, blockContext);
                 // Post operators in do-while or switch headers, and any operator in other control
                 // statements, have no place to put the setter call, so the line is left unchanged.
-                if ((blockType == _g1337.DoWhileBlock && (postIncrement || postDecrement)) ||
-                        (blockType == _g1337.SwitchBlock && (postIncrement || postDecrement)) ||
-                        blockType == _g1337.OtherBlock)
+                if ((blockType == ControlBlockType.DoWhileBlock && (postIncrement || postDecrement)) ||
+                        (blockType == ControlBlockType.SwitchBlock && (postIncrement || postDecrement)) ||
+                        blockType == ControlBlockType.OtherBlock)
                 {
                     _g996._g1012(_g994.IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements);
                     return;
@@ -815,7 +815,7 @@ internal static class StatementConversionHelper
                         couldNotResolve = true;
                         break;
                     }
-                    string targetExpression = _g1341._g1379(line, dotIndex, _g1338.None);
+                    string targetExpression = _g1341._g1379(line, dotIndex, OperatorPrecedence.None);
                     if (targetExpression.Length == 0)
                     {
                         couldNotResolve = true;
@@ -941,7 +941,7 @@ internal static class StatementConversionHelper
                             if (typeName == "var") declaration = "Object " + variableName + ";";
                             else declaration = typeName + " " + variableName +
                                         ";";
-                            _g1337 blockType = _g1341._g1393(line, blockContext);
+                            ControlBlockType blockType = _g1341._g1393(line, blockContext);
                             bool inserted = false;
                             _g1341._g1394(ref line, blockType, output, declaration,
                                 lines, lineIndex, ref inserted, "");

@@ -54,11 +54,11 @@ internal static class StringFunctions
         }
     }
 
-    internal static void SetDelimiters(z_a0 language)
+    internal static void SetDelimiters(CodeLanguage language)
     {
         switch (language)
         {
-            case z_a0.VBCode:
+            case CodeLanguage.VBCode:
                 wordDelimiters = "\n\r\t {}[]().=,/<>+*-;:\"~^|?'";
                 break;
             default:
@@ -249,13 +249,13 @@ internal static class StringFunctions
         {
             // VB only accepts an upper-case E followed directly by a sign as an exponent; the pair
             // is stepped over together.
-            if (z_a989.z_a1007 == z_a0.VBCode && index > 0 && text[index - 1] == 'E' && (text[index] == '+' || text[index] == '-'))
+            if (z_a989.z_a1007 == CodeLanguage.VBCode && index > 0 && text[index - 1] == 'E' && (text[index] == '+' || text[index] == '-'))
             {
                 index--;
             }
             else
             {
-                if(z_a989.z_a1007 != z_a0.VBCode)
+                if(z_a989.z_a1007 != CodeLanguage.VBCode)
                 {
                     if (index > 0)
                     {
@@ -313,7 +313,7 @@ internal static class StringFunctions
         {
             return true;
         }
-        if (z_a989.z_a1007 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode)
         {
             if (text.Trim().Length == 3 && IsSimpleStringLiteral(text.Trim().Substring(0, 3)))
             {
@@ -346,7 +346,7 @@ internal static class StringFunctions
     /// </summary>
     internal static bool IsSpecialLiteralKeyword(string word)
     {
-        if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode)
         {
             if (word.ToUpper() == z_a1125.z_a1191.ToUpper())
             {
@@ -400,7 +400,7 @@ internal static class StringFunctions
     /// </summary>
     internal static bool IsWhollyParenthesized(string text)
     {
-        if (text.TrimStart().StartsWith("(", System.StringComparison.Ordinal) && FindClosingBracket(text.Trim(), 0, z_a648.Round) == text.Trim().Length - 1)
+        if (text.TrimStart().StartsWith("(", System.StringComparison.Ordinal) && FindClosingBracket(text.Trim(), 0, BracketType.Round) == text.Trim().Length - 1)
         {
             return true;
         }
@@ -431,7 +431,7 @@ internal static class StringFunctions
         {
             memberOperator = ".";
         }
-        else if (z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode)
+        else if (z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             operatorIndex = IndexOfWord(text, "::", startIndex, true, true);
             if (operatorIndex > -1)
@@ -490,7 +490,7 @@ internal static class StringFunctions
         {
             return true;
         }
-        if (z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode)
+        if (z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             if (index > 1)
             {
@@ -517,7 +517,7 @@ internal static class StringFunctions
                 operatorIndex = index - 1;
                 return true;
             }
-            if (z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode)
+            if (z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode)
             {
                 if (text[index - 1] == ':')
                 {
@@ -601,7 +601,7 @@ internal static class StringFunctions
         }
 
         // Language rules apply when either setting is C++.
-        bool isCPlus = z_a989.z_a1006 == z_a0.CPlusCode || z_a989.z_a1007 == z_a0.CPlusCode;
+        bool isCPlus = z_a989.z_a1006 == CodeLanguage.CPlusCode || z_a989.z_a1007 == CodeLanguage.CPlusCode;
         char current = PreviousNonWhitespaceChar(code, position - 1);
 
         switch (current)
@@ -633,7 +633,7 @@ internal static class StringFunctions
             index = code.LastIndexOf(current, index - 1);
             if (current == ')')
             {
-                index = FindOpeningBracket(code, index, z_a648.Round);
+                index = FindOpeningBracket(code, index, BracketType.Round);
                 if (index == -1)
                 {
                     return "";
@@ -644,7 +644,7 @@ internal static class StringFunctions
             else if (current == ']')
             {
                 // Consecutive index groups such as a[1][2] are consumed back to the first '['.
-                index = FindFirstOpeningBracketInChain(code, index, z_a648.Square);
+                index = FindFirstOpeningBracketInChain(code, index, BracketType.Square);
                 if (index == -1)
                 {
                     return "";
@@ -761,12 +761,12 @@ internal static class StringFunctions
                 }
                 // With VB as the target, a word after the parameter list of a Function or Sub
                 // lambda header starts a new expression.
-                if (current == ')' && z_a989.z_a1006 == z_a0.VBCode && z_a989.z_a1007 != z_a0.JavaCode)
+                if (current == ')' && z_a989.z_a1006 == CodeLanguage.VBCode && z_a989.z_a1007 != CodeLanguage.JavaCode)
                 {
                     int closing = code.LastIndexOf(')', index - 1);
                     if(closing > -1)
                     {
-                        int opening = FindOpeningBracket(code, closing, z_a648.Round);
+                        int opening = FindOpeningBracket(code, closing, BracketType.Round);
                         if(opening > -1)
                         {
                             if(code.Substring(0, opening).TrimEnd().EndsWith("Function") || code.Substring(0, opening).TrimEnd().EndsWith("Sub"))
@@ -812,8 +812,8 @@ internal static class StringFunctions
             return "";
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
         // After '=', '<', '>' or VB's "<>", the operand may continue with + - * /, so arithmetic
         // is kept with the compared value.
         bool afterComparison = position > -1 && (code[position] == '=' || code[position] == '<' || code[position] == '>');
@@ -870,7 +870,7 @@ internal static class StringFunctions
                     typeArgumentsHere = true;
                 }
 
-                index = FindClosingBracket(code, index, z_a648.Round);
+                index = FindClosingBracket(code, index, BracketType.Round);
                 if (index == -1)
                 {
                     return "";
@@ -880,7 +880,7 @@ internal static class StringFunctions
             }
             else if (current == '[')
             {
-                index = FindLastClosingBracketInChain(code, index, z_a648.Square);
+                index = FindLastClosingBracketInChain(code, index, BracketType.Square);
                 if (index == -1)
                 {
                     return "";
@@ -1298,7 +1298,7 @@ internal static class StringFunctions
                 {
                     // The literal is measured with the VB rules only when z_a989.z_a1006 is VB, so
                     // the prefix that is expected follows that setting.
-                    if (z_a989.z_a1006 == z_a0.VBCode)
+                    if (z_a989.z_a1006 == CodeLanguage.VBCode)
                     {
                         length = GetVBHexLiteralLength(text.Substring(position));
                     }
@@ -1361,7 +1361,7 @@ internal static class StringFunctions
                         {
                             // VB exponents need an upper-case E plus a sign; any other letter ends
                             // the number and is kept as a type suffix.
-                            if (z_a989.z_a1007 == z_a0.VBCode)
+                            if (z_a989.z_a1007 == CodeLanguage.VBCode)
                             { 
                                 if (i + 1 < text.Length)
                                 {
@@ -1471,7 +1471,7 @@ internal static class StringFunctions
         }
 
         int quoteIndex;
-        if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode)
         {
             quoteIndex = 0;
             while ((quoteIndex = text.IndexOf('"', quoteIndex + 1)) > -1)
@@ -1533,7 +1533,7 @@ internal static class StringFunctions
         }
 
         int quoteIndex;
-        if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode)
         {
             quoteIndex = text.Length - 1;
             while ((quoteIndex = text.LastIndexOf('"', quoteIndex - 1)) > -1)
@@ -1575,7 +1575,7 @@ internal static class StringFunctions
         }
 
         int quoteIndex;
-        if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode)
         {
             quoteIndex = text.Length - 1;
             while ((quoteIndex = text.LastIndexOf('"', quoteIndex - 1)) > -1)
@@ -1786,7 +1786,7 @@ internal static class StringFunctions
         int index = -1;
         int lastSeparator = -1;
         int partStart;
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
 
         while (true)
         {
@@ -1823,27 +1823,27 @@ internal static class StringFunctions
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Round))
+            else if (IsInsideBrackets(text, index, BracketType.Round))
             {
-                index = FindClosingBracket(text, index, z_a648.Round);
+                index = FindClosingBracket(text, index, BracketType.Round);
                 if (index != -1)
                 {
                     continue;
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Square))
+            else if (IsInsideBrackets(text, index, BracketType.Square))
             {
-                index = FindClosingBracket(text, index, z_a648.Square);
+                index = FindClosingBracket(text, index, BracketType.Square);
                 if (index != -1)
                 {
                     continue;
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Curly))
+            else if (IsInsideBrackets(text, index, BracketType.Curly))
             {
-                index = FindClosingBracket(text, index, z_a648.Curly);
+                index = FindClosingBracket(text, index, BracketType.Curly);
                 if (index != -1)
                 {
                     continue;
@@ -1895,7 +1895,7 @@ internal static class StringFunctions
         int partStart;
         int index = -1;
         int lastSeparator = -1;
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
 
         while (true)
         {
@@ -1928,36 +1928,36 @@ internal static class StringFunctions
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Angle))
+            else if (IsInsideBrackets(text, index, BracketType.Angle))
             {
-                index = FindClosingBracket(text, index, z_a648.Angle);
+                index = FindClosingBracket(text, index, BracketType.Angle);
                 if (index != -1)
                 {
                     continue;
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Round))
+            else if (IsInsideBrackets(text, index, BracketType.Round))
             {
-                index = FindClosingBracket(text, index, z_a648.Round);
+                index = FindClosingBracket(text, index, BracketType.Round);
                 if (index != -1)
                 {
                     continue;
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Square))
+            else if (IsInsideBrackets(text, index, BracketType.Square))
             {
-                index = FindClosingBracket(text, index, z_a648.Square);
+                index = FindClosingBracket(text, index, BracketType.Square);
                 if (index != -1)
                 {
                     continue;
                 }
                 break;
             }
-            else if (IsInsideBrackets(text, index, z_a648.Curly))
+            else if (IsInsideBrackets(text, index, BracketType.Curly))
             {
-                index = FindClosingBracket(text, index, z_a648.Curly);
+                index = FindClosingBracket(text, index, BracketType.Curly);
                 if (index != -1)
                 {
                     continue;
@@ -2010,7 +2010,7 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index;
         if(caseSensitive)
         {
@@ -2064,8 +2064,8 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index;
         if (caseSensitive)
         {
@@ -2132,7 +2132,7 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index = text.IndexOf(word, startIndex, System.StringComparison.OrdinalIgnoreCase);
         while (true)
         {
@@ -2243,8 +2243,8 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
         int index = text.IndexOf(word, startIndex, System.StringComparison.OrdinalIgnoreCase);
         while (true)
         {
@@ -2265,7 +2265,7 @@ internal static class StringFunctions
     /// Scans back from before index for an opening bracket that is not balanced by a closing one in
     /// between, which is the bracket enclosing index. Literals are not skipped here.
     /// </summary>
-    internal static int FindEnclosingOpeningBracket(string text, int index, z_a648 bracket)
+    internal static int FindEnclosingOpeningBracket(string text, int index, BracketType bracket)
     {
         if (index < 1)
         {
@@ -2273,7 +2273,7 @@ internal static class StringFunctions
         }
         int openingCount = 0;
         int closingCount = 0;
-        if (bracket == z_a648.Round)
+        if (bracket == BracketType.Round)
         {
             for (int i = index - 1; i > 0; i--)
             {
@@ -2291,7 +2291,7 @@ internal static class StringFunctions
                 }
             }
         }
-        else if (bracket == z_a648.Curly)
+        else if (bracket == BracketType.Curly)
         {
             for (int i = index - 1; i > 0; i--)
             {
@@ -2309,7 +2309,7 @@ internal static class StringFunctions
                 }
             }
         }
-        else if (bracket == z_a648.Square)
+        else if (bracket == BracketType.Square)
         {
             for (int i = index - 1; i > 0; i--)
             {
@@ -2337,7 +2337,7 @@ internal static class StringFunctions
     /// literals; it is called with ignoreWordBoundary set so brackets match anywhere. Returns -1
     /// when the group is not closed.
     /// </summary>
-    internal static int FindClosingBracket(string text, int openingIndex, z_a648 bracket)
+    internal static int FindClosingBracket(string text, int openingIndex, BracketType bracket)
     {
         bool done = false;
         int depth = 1;
@@ -2348,19 +2348,19 @@ internal static class StringFunctions
         {
             switch (bracket)
             {
-                case z_a648.Round:
+                case BracketType.Round:
                     opening = IndexOfWord(text, "(", searchFrom + 1, true, true);
                     closing = IndexOfWord(text, ")", searchFrom + 1, true, true);
                     break;
-                case z_a648.Square:
+                case BracketType.Square:
                     opening = IndexOfWord(text, "[", searchFrom + 1, true, true);
                     closing = IndexOfWord(text, "]", searchFrom + 1, true, true);
                     break;
-                case z_a648.Curly:
+                case BracketType.Curly:
                     opening = IndexOfWord(text, "{", searchFrom + 1, true, true);
                     closing = IndexOfWord(text, "}", searchFrom + 1, true, true);
                     break;
-                case z_a648.Angle:
+                case BracketType.Angle:
                     opening = IndexOfWord(text, "<", searchFrom + 1, true, true);
                     closing = IndexOfWord(text, ">", searchFrom + 1, true, true);
                     break;
@@ -2406,7 +2406,7 @@ internal static class StringFunctions
     /// Mirror of FindClosingBracket scanning backwards from the closing bracket at closingIndex.
     /// Returns -1 when no matching opening bracket exists.
     /// </summary>
-    internal static int FindOpeningBracket(string text, int closingIndex, z_a648 bracket)
+    internal static int FindOpeningBracket(string text, int closingIndex, BracketType bracket)
     {
         bool done = false;
         int depth = 1;
@@ -2417,19 +2417,19 @@ internal static class StringFunctions
         {
             switch (bracket)
             {
-                case z_a648.Round:
+                case BracketType.Round:
                     opening = LastIndexOfWord(text, "(", searchFrom - 1, true);
                     closing = LastIndexOfWord(text, ")", searchFrom - 1, true);
                     break;
-                case z_a648.Square:
+                case BracketType.Square:
                     opening = LastIndexOfWord(text, "[", searchFrom - 1, true);
                     closing = LastIndexOfWord(text, "]", searchFrom - 1, true);
                     break;
-                case z_a648.Curly:
+                case BracketType.Curly:
                     opening = LastIndexOfWord(text, "{", searchFrom - 1, true);
                     closing = LastIndexOfWord(text, "}", searchFrom - 1, true);
                     break;
-                case z_a648.Angle:
+                case BracketType.Angle:
                     opening = LastIndexOfWord(text, "<", searchFrom - 1, true);
                     closing = LastIndexOfWord(text, ">", searchFrom - 1, true);
                     break;
@@ -2544,7 +2544,7 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index = text.LastIndexOf(word, startIndex, System.StringComparison.OrdinalIgnoreCase);
         while (true)
         {
@@ -2584,7 +2584,7 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index = text.LastIndexOf(word, startIndex, System.StringComparison.OrdinalIgnoreCase);
         while (true)
         {
@@ -2620,8 +2620,8 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
         int index;
         if(caseSensitive)
         {
@@ -2675,7 +2675,7 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index = text.LastIndexOf(word, startIndex, System.StringComparison.OrdinalIgnoreCase);
         while (true)
         {
@@ -2714,7 +2714,7 @@ internal static class StringFunctions
             return -1;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int index;
         if (caseSensitive)
         {
@@ -2829,7 +2829,7 @@ internal static class StringFunctions
 
             // In VB a doubled quote "" inside a literal flips the state twice, so it correctly
             // leaves the result unchanged without special handling.
-            if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode)
+            if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode)
             {
                 int quoteIndex = -1;
                 while ((quoteIndex = text.IndexOf("\"", quoteIndex + 1, System.StringComparison.Ordinal)) < index && quoteIndex > -1)
@@ -2941,7 +2941,7 @@ internal static class StringFunctions
     internal static int FindStringLiteralEnd(string text, int index)
     {
         int quoteIndex;
-        if (z_a989.z_a1006 == z_a0.VBCode || z_a989.z_a1007 == z_a0.VBCode)
+        if (z_a989.z_a1006 == CodeLanguage.VBCode || z_a989.z_a1007 == CodeLanguage.VBCode)
         {
             quoteIndex = index;
             while ((quoteIndex = text.IndexOf('"', quoteIndex + 1)) > -1)
@@ -2976,7 +2976,7 @@ internal static class StringFunctions
     /// counted before index and closings up to and including index, so a closing bracket at index
     /// counts as outside. Example: in "f(a)" index 3 gives false.
     /// </summary>
-    internal static bool IsInsideBrackets(string text, int index, z_a648 bracket, int startIndex)
+    internal static bool IsInsideBrackets(string text, int index, BracketType bracket, int startIndex)
     {
         if (text.Length <= startIndex)
         {
@@ -2986,19 +2986,19 @@ internal static class StringFunctions
         int closingCount = 0;
         switch (bracket)
         {
-            case z_a648.Round:
+            case BracketType.Round:
                 openingCount = CountOccurrences(text.Substring(startIndex, index - startIndex), "(", false);
                 closingCount = CountOccurrences(text.Substring(startIndex, 1 + index - startIndex), ")", false);
                 break;
-            case z_a648.Square:
+            case BracketType.Square:
                 openingCount = CountOccurrences(text.Substring(startIndex, index - startIndex), "[", false);
                 closingCount = CountOccurrences(text.Substring(startIndex, 1 + index - startIndex), "]", false);
                 break;
-            case z_a648.Curly:
+            case BracketType.Curly:
                 openingCount = CountOccurrences(text.Substring(startIndex, index - startIndex), "{", false);
                 closingCount = CountOccurrences(text.Substring(startIndex, 1 + index - startIndex), "}", false);
                 break;
-            case z_a648.Angle:
+            case BracketType.Angle:
                 {
                     // Angle brackets are too ambiguous to count, so each earlier '<' is tried as a
                     // group and its match is checked to extend past index.
@@ -3009,7 +3009,7 @@ internal static class StringFunctions
                         {
                             return false;
                         }
-                        int closing = FindClosingBracket(text, opening, z_a648.Angle);
+                        int closing = FindClosingBracket(text, opening, BracketType.Angle);
                         if (closing > index)
                         {
                             return true;
@@ -3024,7 +3024,7 @@ internal static class StringFunctions
     /// <summary>
     /// As the overload above, counting from the start of text. Index 0 is never inside.
     /// </summary>
-    internal static bool IsInsideBrackets(string text, int index, z_a648 bracket)
+    internal static bool IsInsideBrackets(string text, int index, BracketType bracket)
     {
         if (index < 1)
         {
@@ -3034,24 +3034,24 @@ internal static class StringFunctions
         int closingCount = 0;
         switch (bracket)
         {
-            case z_a648.Round:
+            case BracketType.Round:
                 openingCount = CountOccurrences(text.Substring(0, index), "(", false);
                 closingCount = CountOccurrences(text.Substring(0, index + 1), ")", false);
                 break;
-            case z_a648.Square:
+            case BracketType.Square:
                 openingCount = CountOccurrences(text.Substring(0, index), "[", false);
                 closingCount = CountOccurrences(text.Substring(0, index + 1), "]", false);
                 break;
-            case z_a648.Curly:
+            case BracketType.Curly:
                 openingCount = CountOccurrences(text.Substring(0, index), "{", false);
                 closingCount = CountOccurrences(text.Substring(0, index + 1), "}", false);
                 break;
-            case z_a648.Angle:
+            case BracketType.Angle:
                 {
                     int opening = index;
                     while (opening > 0 && (opening = LastIndexOfWord(text, "<", opening - 1, true)) > -1)
                     {
-                        int closing = FindClosingBracket(text, opening, z_a648.Angle);
+                        int closing = FindClosingBracket(text, opening, BracketType.Angle);
                         if (closing > index)
                         {
                             return true;
@@ -3067,23 +3067,23 @@ internal static class StringFunctions
     /// Counts the top-level groups of the given bracket kind, jumping past each group's match. An
     /// unclosed group stops the count.
     /// </summary>
-    internal static int CountBracketGroups(string text, z_a648 bracket)
+    internal static int CountBracketGroups(string text, BracketType bracket)
     {
         int count = 0;
         int index = -1;
         char opening;
         switch (bracket)
         {
-            case z_a648.Round:
+            case BracketType.Round:
                 opening = '(';
                 break;
-            case z_a648.Square:
+            case BracketType.Square:
                 opening = '[';
                 break;
-            case z_a648.Angle:
+            case BracketType.Angle:
                 opening = '<';
                 break;
-            case z_a648.Curly:
+            case BracketType.Curly:
                 opening = '{';
                 break;
             default:
@@ -3106,21 +3106,21 @@ internal static class StringFunctions
     /// Returns each top-level group including its brackets. Example: "(a)(b(c))" gives "(a)" and
     /// "(b(c))". An unsupported bracket kind gives null.
     /// </summary>
-    internal static List<string> GetBracketGroups(string text, z_a648 bracket)
+    internal static List<string> GetBracketGroups(string text, BracketType bracket)
     {
         char opening;
         switch (bracket)
         {
-            case z_a648.Round:
+            case BracketType.Round:
                 opening = '(';
                 break;
-            case z_a648.Square:
+            case BracketType.Square:
                 opening = '[';
                 break;
-            case z_a648.Angle:
+            case BracketType.Angle:
                 opening = '<';
                 break;
-            case z_a648.Curly:
+            case BracketType.Curly:
                 opening = '{';
                 break;
             default:
@@ -3154,7 +3154,7 @@ internal static class StringFunctions
             return 0;
         }
 
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
         int count = 0;
         int index = -1;
         while (true)
@@ -3279,7 +3279,7 @@ internal static class StringFunctions
                 // other branch.
                 if (i == 0 && text[i] == '[')
                 {
-                    int closing = FindClosingBracket(text, i, z_a648.Square);
+                    int closing = FindClosingBracket(text, i, BracketType.Square);
                     if (closing > -1)
                     {
                         i = closing;
@@ -3324,7 +3324,7 @@ internal static class StringFunctions
             return "";
         }
 
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
         bool afterSeparator = false;
 
         for (int i = 1; i < text.Length; i++)
@@ -3333,7 +3333,7 @@ internal static class StringFunctions
             // yields "".
             if (isClearVB && ((i == 0 || afterSeparator) && text[i] == '['))
             {
-                int closing = FindClosingBracket(text, i, z_a648.Square);
+                int closing = FindClosingBracket(text, i, BracketType.Square);
                 if (closing > -1)
                 {
                     i = closing;
@@ -3423,7 +3423,7 @@ internal static class StringFunctions
         }
         // In C++ a trailing '-' or ':' left from a partial "->" or "::" is trimmed first, unless a
         // space precedes it.
-        if(z_a989.z_a1006 == z_a0.CPlusCode)
+        if(z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             if (text.EndsWith("-") || text.EndsWith(":"))
             {
@@ -3442,7 +3442,7 @@ internal static class StringFunctions
                 // In Clear VB a final [bracketed] name is taken whole.
                 if (i == text.Length - 1 && text[i] == ']')
                 {
-                    int opening = FindOpeningBracket(text, i, z_a648.Square);
+                    int opening = FindOpeningBracket(text, i, BracketType.Square);
                     if (opening > -1)
                     {
                         i = opening;
@@ -3496,7 +3496,7 @@ internal static class StringFunctions
         }
 
         bool isCPlus;
-        if (z_a989.z_a1006 == z_a0.CPlusCode)
+        if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             isCPlus = true;
             if ((text.EndsWith("-") || text.EndsWith(":")) && (text.Length - 2 > 0 && text[text.Length - 2] != ' '))
@@ -3504,7 +3504,7 @@ internal static class StringFunctions
                 text = text.TrimEnd('-', ':');
             }
         }
-        else if (z_a989.z_a1007 == z_a0.CPlusCode)
+        else if (z_a989.z_a1007 == CodeLanguage.CPlusCode)
         {
             isCPlus = true;
         }
@@ -3519,7 +3519,7 @@ internal static class StringFunctions
         {
             if (isClearVB && ((index == text.Length - 1 || beforeSeparator) && text[index] == ']'))
             {
-                int opening = FindOpeningBracket(text, index, z_a648.Square);
+                int opening = FindOpeningBracket(text, index, BracketType.Square);
                 if (opening > -1)
                 {
                     index = opening;
@@ -3594,7 +3594,7 @@ internal static class StringFunctions
     /// Text between the bracket at openingIndex and its match, without the brackets; "" when
     /// unmatched.
     /// </summary>
-    internal static string GetBracketContents(string text, int openingIndex, z_a648 bracket)
+    internal static string GetBracketContents(string text, int openingIndex, BracketType bracket)
     {
         int closing = FindClosingBracket(text, openingIndex, bracket);
         if (closing > -1)
@@ -3704,7 +3704,7 @@ internal static class StringFunctions
             }
         }
 
-        int closing = FindClosingBracket(text, openingIndex, z_a648.Angle);
+        int closing = FindClosingBracket(text, openingIndex, BracketType.Angle);
         if (closing == -1)
         {
             return -1;
@@ -3726,7 +3726,7 @@ internal static class StringFunctions
         {
             return -1;
         }
-        int opening = FindOpeningBracket(text, closingIndex, z_a648.Angle);
+        int opening = FindOpeningBracket(text, closingIndex, BracketType.Angle);
         if (opening == -1)
         {
             return -1;
@@ -3746,9 +3746,9 @@ internal static class StringFunctions
     /// </summary>
     private static bool IsTypeArgumentList(string text)
     {
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
-        bool isVB = z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1006 == z_a0.VBCode;
-        bool isJava = z_a989.z_a1007 == z_a0.JavaCode || z_a989.z_a1006 == z_a0.JavaCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
+        bool isVB = z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1006 == CodeLanguage.VBCode;
+        bool isJava = z_a989.z_a1007 == CodeLanguage.JavaCode || z_a989.z_a1006 == CodeLanguage.JavaCode;
 
         for (int i = 0; i < text.Length; i++)
         {
@@ -3786,7 +3786,7 @@ internal static class StringFunctions
     /// Follows adjacent groups such as a[1][2] to the last closing bracket. Whitespace between the
     /// groups is allowed.
     /// </summary>
-    internal static int FindLastClosingBracketInChain(string text, int openingIndex, z_a648 bracket)
+    internal static int FindLastClosingBracketInChain(string text, int openingIndex, BracketType bracket)
     {
         if (openingIndex == -1)
         {
@@ -3796,13 +3796,13 @@ internal static class StringFunctions
         string opening = "";
         switch (bracket)
         {
-            case z_a648.Round:
+            case BracketType.Round:
                 opening = "(";
                 break;
-            case z_a648.Square:
+            case BracketType.Square:
                 opening = "[";
                 break;
-            case z_a648.Angle:
+            case BracketType.Angle:
                 opening = "<";
                 break;
             default:
@@ -3839,7 +3839,7 @@ internal static class StringFunctions
     /// Backward mirror of FindLastClosingBracketInChain. Groups must touch directly, with no
     /// whitespace between them.
     /// </summary>
-    internal static int FindFirstOpeningBracketInChain(string text, int closingIndex, z_a648 bracket)
+    internal static int FindFirstOpeningBracketInChain(string text, int closingIndex, BracketType bracket)
     {
         if (closingIndex == -1)
         {
@@ -3849,13 +3849,13 @@ internal static class StringFunctions
         string closing = "";
         switch (bracket)
         {
-            case z_a648.Round:
+            case BracketType.Round:
                 closing = ")";
                 break;
-            case z_a648.Square:
+            case BracketType.Square:
                 closing = "]";
                 break;
-            case z_a648.Angle:
+            case BracketType.Angle:
                 closing = ">";
                 break;
             default:
@@ -3955,7 +3955,7 @@ internal static class StringFunctions
     internal static void SplitMemberAccess(string expression, out string memberName, out string qualifier, out bool isMemberAccess)
     {
         expression = expression.Trim();
-        if (z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode)
+        if (z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             // C++ operators are normalised to '.' so a single search finds the last member access.
             expression = expression.Replace("::", ".").Replace("->", ".");
@@ -3963,7 +3963,7 @@ internal static class StringFunctions
         // A trailing call or index is stripped so the member name is the last identifier.
         if (expression.EndsWith(")"))
         {
-            int opening = FindOpeningBracket(expression, expression.Length - 1, z_a648.Round);
+            int opening = FindOpeningBracket(expression, expression.Length - 1, BracketType.Round);
             if (opening > -1)
             {
                 expression = expression.Substring(0, opening).TrimEnd();
@@ -3972,7 +3972,7 @@ internal static class StringFunctions
 
         if (expression.EndsWith("]"))
         {
-            int squareOpening = FindOpeningBracket(expression, expression.Length - 1, z_a648.Square);
+            int squareOpening = FindOpeningBracket(expression, expression.Length - 1, BracketType.Square);
             if (squareOpening > -1)
             {
                 expression = expression.Substring(0, squareOpening).TrimEnd();
@@ -3993,7 +3993,7 @@ internal static class StringFunctions
                 // follows the cast.
                 if (qualifier.StartsWith("(", System.StringComparison.Ordinal))
                 {
-                    int closing = FindClosingBracket(qualifier, 0, z_a648.Round);
+                    int closing = FindClosingBracket(qualifier, 0, BracketType.Round);
                     if (closing > -1 && closing != qualifier.Length - 1 && closing + 1 < qualifier.Length)
                     {
                         qualifier = qualifier.Substring(closing + 1).Trim();

@@ -293,7 +293,7 @@ internal class TypeInfo
 			ArrayText = brackets;
 			// The rank is derived from the processed brackets, so "[,]" gives a different rank
 			// from "[]".
-			ArrayRank = z_a649.z_a728(ArrayText, z_a648.Square);
+			ArrayRank = z_a649.z_a728(ArrayText, BracketType.Square);
 		}
 
 		// The numeric check comes first, so numeric types never get the char or float flags even
@@ -483,8 +483,8 @@ internal class TypeInfo
 							if (hasEquality)
 							{
 								OperatorOverloads = new List<z_a386>();
-								OperatorOverloads.Add(new z_a386(z_a385.OpEquality));
-								OperatorOverloads.Add(new z_a386(z_a385.OpInequality));
+								OperatorOverloads.Add(new z_a386(OperatorKind.OpEquality));
+								OperatorOverloads.Add(new z_a386(OperatorKind.OpInequality));
 							}
 						}
 					}
@@ -599,7 +599,7 @@ internal class TypeInfo
 				{
 					// include any Map.get() accessor in the variable name
 					int openIndex = line.IndexOf('(', end);
-					int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+					int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 					if (closeIndex > -1)
 					{
 						variableName += line.Substring(end, 1 + closeIndex - end);
@@ -635,7 +635,7 @@ internal class TypeInfo
 					}
 					// The closing bracket is found with the array rank, so an access spanning the
 					// rank is taken as one unit before moving to the element type.
-					int closeIndex = z_a779.z_a856(line, openIndex, z_a648.Square, current.ArrayRank);
+					int closeIndex = z_a779.z_a856(line, openIndex, BracketType.Square, current.ArrayRank);
 					if (closeIndex > -1)
 					{
 						end = closeIndex + 1;
@@ -820,12 +820,12 @@ internal class TypeInfo
 				if (z_a649.z_a731(line, end + ".".Length + method.Length) == '(')
 				{
 					int openIndex = line.IndexOf("(", end);
-					string argument = z_a649.z_a742(line, openIndex, z_a648.Round).Trim();
+					string argument = z_a649.z_a742(line, openIndex, BracketType.Round).Trim();
 					// Only a single non-empty argument is handled; a multi-argument call is left
 					// as it is.
 					if (argument.Length > 0 && z_a649.z_a699(argument, ',').Length == 1)
 					{
-						int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+						int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
 						if (closeIndex > -1)
 						{
 							string replacement = "";
@@ -855,7 +855,7 @@ internal class TypeInfo
 							if (replacement.Length > 0)
 								z_a649.z_a689(ref line, end, 1 + closeIndex - end, replacement);
 							else
-								z_a513.z_a526(z_a512.ToDo, "The .NET '" + method + "' method can only be converted when the argument is an integer literal:");
+								z_a513.z_a526(CommentKind.ToDo, "The .NET '" + method + "' method can only be converted when the argument is an integer literal:");
 						}
 					}
 				}
@@ -867,7 +867,7 @@ internal class TypeInfo
 
 		if (end < line.Length && line.Substring(end).StartsWith(".GetLowerBound"))
 		{
-			z_a513.z_a526(z_a512.ToDo, "There is no equivalent to 'GetLowerBound' in Java:");
+			z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to 'GetLowerBound' in Java:");
 			return;
 		}
 
@@ -876,13 +876,13 @@ internal class TypeInfo
 			if (line.Contains("].Length") && z_a649.z_a731(line, end) == '[')
 			{
 				int openIndex = line.IndexOf('[', end);
-				int closeIndex = z_a649.z_a748(line, openIndex, z_a648.Square);
+				int closeIndex = z_a649.z_a748(line, openIndex, BracketType.Square);
 				if (closeIndex > -1 && closeIndex + 1 < line.Length && z_a649.z_a659(line.Substring(closeIndex + 1), ".Length", false, true))
 				{
 					string indexer = line.Substring(openIndex, 1 + closeIndex - openIndex);
 					// ".Length" is only lowered when the indexer has fewer dimensions than the
 					// array, so the result is still an array.
-					if (z_a649.z_a728(indexer, z_a648.Square) < rank)
+					if (z_a649.z_a728(indexer, BracketType.Square) < rank)
 						z_a649.z_a689(ref line, closeIndex + 1, ".Length".Length, ".length");
 				}
 			}

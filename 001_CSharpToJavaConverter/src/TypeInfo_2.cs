@@ -50,7 +50,7 @@ static class TypeInfo_2
 
             // For this output mode only one package is kept: a new name replaces the whole stack
             // instead of nesting under it.
-            if (z_a989.z_a1007 == z_a0.JavaCode)
+            if (z_a989.z_a1007 == CodeLanguage.JavaCode)
             {
                 namespaces.Clear();
                 namespaces.Push(name);

@@ -35,7 +35,7 @@ static class TypeMatching
     {
         // C++ scope and member separators become dots so both names compare in the same dotted
         // form.
-        if (z_a989.z_a1006 == z_a0.CPlusCode)
+        if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
         {
             typeName = typeName.Replace("::", ".");
             typeName = typeName.Replace("->", ".");
@@ -48,7 +48,7 @@ static class TypeMatching
         {
             return false;
         }
-        if (z_a989.z_a1007 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode)
         {
             if (z_a649.z_a658(typeName, fullTypeName))
             {
@@ -99,7 +99,7 @@ static class TypeMatching
         // namespace "A.B.C" against parent "A.B".
         if (typeName.Length == 0)
         {
-            if (z_a989.z_a1007 == z_a0.VBCode)
+            if (z_a989.z_a1007 == CodeLanguage.VBCode)
             {
                 if (z_a649.z_a658(namespaceName, parentName) || z_a649.z_a659(namespaceName, parentName + "."))
                 {
@@ -119,7 +119,7 @@ static class TypeMatching
             if (namespaceName.Length > 0)
             {
                 bool endsWithName = false;
-                if (z_a989.z_a1007 == z_a0.VBCode)
+                if (z_a989.z_a1007 == CodeLanguage.VBCode)
                 {
                     endsWithName = z_a649.z_a661(fullTypeName, "." + typeName);
                 }
@@ -129,7 +129,7 @@ static class TypeMatching
                 }
                 if (endsWithName)
                 {
-                    if (z_a989.z_a1007 == z_a0.VBCode)
+                    if (z_a989.z_a1007 == CodeLanguage.VBCode)
                     {
                         if (z_a649.z_a659(namespaceName, parentName + ".") || z_a649.z_a658(namespaceName, parentName))
                         {
@@ -163,14 +163,14 @@ static class TypeMatching
     }
     private static bool CastTargetMatches(string expression, string fullTypeName, string currentNamespace, System.Collections.Generic.List<System.Collections.Generic.List<string>> importedNamespaces)
     {
-        if (z_a989.z_a1007 == z_a0.VBCode)
+        if (z_a989.z_a1007 == CodeLanguage.VBCode)
         {
             // VB cast forms take the type as the second of exactly two arguments; any other
             // argument count means no match.
             if (expression.StartsWith("CType(") || expression.StartsWith("DirectCast(") || expression.StartsWith("TryCast("))
             {
                 int openIndex = expression.IndexOf('(');
-                string inner = z_a649.z_a742(expression, openIndex, z_a648.Round).Trim();
+                string inner = z_a649.z_a742(expression, openIndex, BracketType.Round).Trim();
                 string[] arguments = z_a649.z_a699(inner, ',');
                 // Only the two-argument form is read; anything else returns false without trying
                 // the parenthesised form below.
@@ -199,7 +199,7 @@ static class TypeMatching
             {
                 startIndex = 0;
             }
-            string castType = z_a649.z_a742(expression, startIndex, z_a648.Round).Trim();
+            string castType = z_a649.z_a742(expression, startIndex, BracketType.Round).Trim();
             if (TypeNamesMatch(castType, fullTypeName, currentNamespace, importedNamespaces))
             {
                 return true;
@@ -207,12 +207,12 @@ static class TypeMatching
         }
         return false;
     }
-    internal static bool IsTypeMismatch(z_a771 scope, string targetType, bool isTypeName, string expression, string contextType, string currentNamespace, System.Collections.Generic.List<System.Collections.Generic.List<string>> importedNamespaces, z_a463 assemblyKind)
+    internal static bool IsTypeMismatch(VariableScope scope, string targetType, bool isTypeName, string expression, string contextType, string currentNamespace, System.Collections.Generic.List<System.Collections.Generic.List<string>> importedNamespaces, CodeOrigin assemblyKind)
     {
         // At class level only the plain name match, the two values checked below, or the value's
         // mapped type against the context type can clear a mismatch; no inference of the value's
         // type is tried.
-        if (scope == z_a771.ClassLevel)
+        if (scope == VariableScope.ClassLevel)
         {
             if (isTypeName)
             {
@@ -220,7 +220,7 @@ static class TypeMatching
                 {
                     return false;
                 }
-                if (z_a989.z_a1007 == z_a0.VBCode)
+                if (z_a989.z_a1007 == CodeLanguage.VBCode)
                 {
                     if (expression == z_a1125.z_a1201 || expression == z_a1125.z_a1200)
                     {
@@ -248,7 +248,7 @@ static class TypeMatching
         if (isTypeName)
         {
             expressionTypeName = z_a649.z_a739(expression);
-            if (z_a989.z_a1007 == z_a0.VBCode)
+            if (z_a989.z_a1007 == CodeLanguage.VBCode)
             {
                 if (z_a649.z_a658(expressionTypeName, targetName))
                 {
@@ -263,12 +263,12 @@ static class TypeMatching
                 }
             }
             // Only C# and VB targets compare against the alias, so "int" satisfies "Int32" there.
-            if (z_a989.z_a1007 == z_a0.CSharpCode || z_a989.z_a1007 == z_a0.VBCode)
+            if (z_a989.z_a1007 == CodeLanguage.CSharpCode || z_a989.z_a1007 == CodeLanguage.VBCode)
             {
                 alias = GetTypeAlias(targetName);
                 if (alias.Length > 0 && alias != targetName)
                 {
-                    if (z_a989.z_a1007 == z_a0.VBCode)
+                    if (z_a989.z_a1007 == CodeLanguage.VBCode)
                     {
                         if (z_a649.z_a658(expressionTypeName, alias))
                         {
@@ -294,19 +294,19 @@ static class TypeMatching
             }
             // For non-VB targets a type name that failed every check above is a mismatch; VB falls
             // through to the cast and value checks.
-            if (z_a989.z_a1007 != z_a0.VBCode)
+            if (z_a989.z_a1007 != CodeLanguage.VBCode)
             {
                 return true;
             }
         }
-        if (!isTypeName || z_a989.z_a1007 == z_a0.VBCode)
+        if (!isTypeName || z_a989.z_a1007 == CodeLanguage.VBCode)
         {
             if (CastTargetMatches(expression, targetType, currentNamespace, importedNamespaces))
             {
                 return false;
             }
             string valueExpression;
-            if (expression.StartsWith("(") && z_a649.z_a710(expression, 0, z_a648.Round) == expression.Length - 1)
+            if (expression.StartsWith("(") && z_a649.z_a710(expression, 0, BracketType.Round) == expression.Length - 1)
             {
                 // A whole-expression paren pair is stripped first, so "((T)x)" is treated like
                 // "(T)x" by the cast split below.
@@ -316,7 +316,7 @@ static class TypeMatching
             {
                 // For "(T)value" the value part starts after the first balanced group; if that
                 // group runs to the end, the whole expression is kept as the value.
-                int closeIndex = z_a649.z_a710(expression, 0, z_a648.Round);
+                int closeIndex = z_a649.z_a710(expression, 0, BracketType.Round);
                 if (closeIndex > -1 && closeIndex < expression.Length - 1)
                 {
                     valueExpression = expression.Substring(closeIndex + 1).TrimStart(new char[0]);
@@ -325,7 +325,7 @@ static class TypeMatching
                 {
                     valueExpression = expression;
                 }
-                if (valueExpression.StartsWith("(") && z_a649.z_a710(valueExpression, 0, z_a648.Round) == valueExpression.Length - 1)
+                if (valueExpression.StartsWith("(") && z_a649.z_a710(valueExpression, 0, BracketType.Round) == valueExpression.Length - 1)
                 {
                     valueExpression = valueExpression.Substring(1, valueExpression.Length - 2).Trim();
                 }
@@ -335,7 +335,7 @@ static class TypeMatching
                 valueExpression = expression;
             }
             bool endsWithCall;
-            if (z_a989.z_a1006 == z_a0.JavaCode)
+            if (z_a989.z_a1006 == CodeLanguage.JavaCode)
             {
                 endsWithCall = valueExpression.EndsWith(")", System.StringComparison.Ordinal) && !expression.StartsWith(z_a1125.z_a1154);
             }
@@ -347,7 +347,7 @@ static class TypeMatching
             // list, so no conversion is added.
             if (endsWithCall)
             {
-                if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1007 == z_a0.CSharpCode)
+                if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1007 == CodeLanguage.CSharpCode)
                 {
                     if (valueExpression.EndsWith("()"))
                     {
@@ -364,7 +364,7 @@ static class TypeMatching
                     }
                 }
             }
-            if (z_a989.z_a1006 == z_a0.JavaCode)
+            if (z_a989.z_a1006 == CodeLanguage.JavaCode)
             {
                 // Java by-reference wrappers end in ".argvalue"; the suffix is dropped so the
                 // underlying expression is typed.
@@ -375,7 +375,7 @@ static class TypeMatching
                 }
             }
             string expressionType;
-            if (assemblyKind == z_a463.SystemAssemblyCode)
+            if (assemblyKind == CodeOrigin.SystemAssemblyCode)
             {
                 expressionType = z_a989.z_a264(valueExpression);
             }
@@ -391,7 +391,7 @@ static class TypeMatching
                 {
                     return false;
                 }
-                if (z_a989.z_a1007 == z_a0.VBCode || z_a989.z_a1007 == z_a0.CSharpCode)
+                if (z_a989.z_a1007 == CodeLanguage.VBCode || z_a989.z_a1007 == CodeLanguage.CSharpCode)
                 {
                     if (z_a649.z_a739(GetTypeAlias(expressionType)) == targetName)
                     {
@@ -407,7 +407,7 @@ static class TypeMatching
                 if (memberReturnsType != null)
                 {
                     string memberName = GetLastMemberName(valueExpression);
-                    if (z_a989.z_a1006 == z_a0.JavaCode)
+                    if (z_a989.z_a1006 == CodeLanguage.JavaCode)
                     {
                         if (memberName.EndsWith("()"))
                         {
@@ -422,7 +422,7 @@ static class TypeMatching
                     }
                     if (memberName.EndsWith(")"))
                     {
-                        int openIndex = z_a649.z_a711(memberName, memberName.Length - 1, z_a648.Round);
+                        int openIndex = z_a649.z_a711(memberName, memberName.Length - 1, BracketType.Round);
                         if (openIndex > -1)
                         {
                             memberName = memberName.Substring(0, openIndex).TrimEnd(new char[0]);
@@ -446,7 +446,7 @@ static class TypeMatching
     /// </summary>
     private static string GetTypeAlias(string typeName)
     {
-        if (z_a989.z_a1006 == z_a0.VBCode)
+        if (z_a989.z_a1006 == CodeLanguage.VBCode)
         {
             string vbName = typeName;
             switch (vbName)
@@ -483,7 +483,7 @@ static class TypeMatching
         }
         else
         {
-            if (z_a989.z_a1006 == z_a0.CSharpCode)
+            if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
             {
                 string csName = typeName;
                 switch (csName)
@@ -552,7 +552,7 @@ static class TypeMatching
             }
             else
             {
-                if (z_a989.z_a1006 == z_a0.JavaCode)
+                if (z_a989.z_a1006 == CodeLanguage.JavaCode)
                 {
                     string javaName = typeName;
                     switch (javaName)
@@ -611,7 +611,7 @@ static class TypeMatching
                 }
                 else
                 {
-                    if (z_a989.z_a1006 == z_a0.CPlusCode)
+                    if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
                     {
                         string cppName = typeName;
                         switch (cppName)
@@ -653,19 +653,19 @@ static class TypeMatching
         {
             return "";
         }
-        bool isCPlus = z_a989.z_a1007 == z_a0.CPlusCode || z_a989.z_a1006 == z_a0.CPlusCode;
+        bool isCPlus = z_a989.z_a1007 == CodeLanguage.CPlusCode || z_a989.z_a1006 == CodeLanguage.CPlusCode;
         int index;
         for (index = expression.Length - 1; index >= 0; index--)
         {
             if (expression[index] == ')')
             {
-                index = z_a649.z_a711(expression, index, z_a648.Round);
+                index = z_a649.z_a711(expression, index, BracketType.Round);
             }
             else
             {
                 if (expression[index] == ']')
                 {
-                    index = z_a649.z_a711(expression, index, z_a648.Square);
+                    index = z_a649.z_a711(expression, index, BracketType.Square);
                 }
                 else
                 {

@@ -120,7 +120,7 @@ internal static class TypeReplacements
             {
                 // In C++ output a dotted name is written with "::", so every pattern is rewritten
                 // that way.
-                if (z_a989.z_a1006 == z_a0.CPlusCode)
+                if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
                 {
                     z_a649.z_a692(ref code, key, replacements[key].Replace(".", "::"), true, false, true);
                     z_a649.z_a692(ref code, key.Replace(".", "::"), replacements[key].Replace(".", "::"), true, false, true);
@@ -137,7 +137,7 @@ internal static class TypeReplacements
                 {
                     z_a649.z_a692(ref code, key, replacements[key], true, false, true);
 
-                    if (z_a989.z_a1006 == z_a0.VBCode)
+                    if (z_a989.z_a1006 == CodeLanguage.VBCode)
                     {
                         // VB declares name before type, so the first of the two names is restored
                         // here.
@@ -162,7 +162,7 @@ internal static class TypeReplacements
                         // so a replacement that contains the short name cannot cause an endless loop.
                         while ((position = z_a649.z_a702(code, shortName, position + 1, false, true)) > -1)
                         {
-                            if (z_a989.z_a1006 == z_a0.CPlusCode)
+                            if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
                             {
                                 z_a649.z_a689(ref code, position, shortName.Length, replacements[key].Replace(".", "::"));
                                 position += replacements[key].Replace(".", "::").Length - 1;
@@ -176,7 +176,7 @@ internal static class TypeReplacements
 
                         // After the short-name pass, declared names get the short name back,
                         // matching the full-key pass above.
-                        if (z_a989.z_a1006 == z_a0.CPlusCode)
+                        if (z_a989.z_a1006 == CodeLanguage.CPlusCode)
                         {
                             z_a649.z_a692(ref code, replacements[key].Replace(".", "::") + " " + replacements[key].Replace(".", "::"), replacements[key].Replace(".", "::") + " " + shortName, true, false, true);
                             z_a649.z_a692(ref code, replacements[key].Replace(".", "::") + " ^" + replacements[key].Replace(".", "::"), replacements[key].Replace(".", "::") + " ^" + shortName, true, false, true);
@@ -184,7 +184,7 @@ internal static class TypeReplacements
                             z_a649.z_a692(ref code, replacements[key].Replace(".", "::") + " *" + replacements[key].Replace(".", "::"), replacements[key].Replace(".", "::") + " *" + shortName, true, false, true);
                             z_a649.z_a692(ref code, replacements[key].Replace(".", "::") + "* " + replacements[key].Replace(".", "::"), replacements[key].Replace(".", "::") + "* " + shortName, true, false, true);
                         }
-                        else if (z_a989.z_a1006 == z_a0.VBCode)
+                        else if (z_a989.z_a1006 == CodeLanguage.VBCode)
                         {
                             z_a649.z_a692(ref code, replacements[key] + " As " + replacements[key], shortName + " As " + replacements[key], true, false, true);
                         }

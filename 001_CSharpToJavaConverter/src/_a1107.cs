@@ -38,7 +38,7 @@ internal static class _a1107
 	internal static void _a1188(ref string line, string name) => ConversionUtilities.RemoveSpaceBeforeParenthesis(ref line, name);
 	internal static string _a1189(string typeArguments) => ConversionUtilities.GetGenericTypeArgument(typeArguments);
 	internal static void _a1190(string typeName, out string baseType, out string genericPart, out string arrayPart) => ConversionUtilities.SplitCppTypeName(typeName, out baseType, out genericPart, out arrayPart);
-	internal static int _a1192(string line, int openIndex, _a986 bracketType, int dimension) => ConversionUtilities.FindClosingBracketOfDimension(line, openIndex, bracketType, dimension);
+	internal static int _a1192(string line, int openIndex, BracketType bracketType, int dimension) => ConversionUtilities.FindClosingBracketOfDimension(line, openIndex, bracketType, dimension);
 	internal static string _a1193 => ConversionUtilities.NextTempVariableName;
 	internal static void _a1195(ref string line) => ConversionUtilities.ReplaceSmartQuotes(ref line);
 }

@@ -951,7 +951,7 @@ internal class NamespaceResolver
 
         // Method, field and property lookups each keep their own cache; the WithParameters
         // variants take no cache.
-        return _a397._a445(expression, _allNamespaces, _methodCache, _pauseWithoutNamespaces, _a861.Methods);
+        return _a397._a445(expression, _allNamespaces, _methodCache, _pauseWithoutNamespaces, MemberKind.Methods);
     }
 
     /// <summary>
@@ -970,7 +970,7 @@ internal class NamespaceResolver
             return false;
         }
 
-        return _a397._a446(fullName, _allNamespaces, _a861.Methods, out resolved, out parameterTypes);
+        return _a397._a446(fullName, _allNamespaces, MemberKind.Methods, out resolved, out parameterTypes);
     }
 
     /// <summary>
@@ -989,17 +989,17 @@ internal class NamespaceResolver
 
         // Methods are tried before properties, then fields, all through one cache; the first kind
         // that matches decides the result.
-        if (_a397._a447(expression, _allNamespaces, _memberNamespaceCache, _pauseWithoutNamespaces, _a861.Methods) == true)
+        if (_a397._a447(expression, _allNamespaces, _memberNamespaceCache, _pauseWithoutNamespaces, MemberKind.Methods) == true)
         {
             return true;
         }
 
-        if (_a397._a447(expression, _allNamespaces, _memberNamespaceCache, _pauseWithoutNamespaces, _a861.Properties) == true)
+        if (_a397._a447(expression, _allNamespaces, _memberNamespaceCache, _pauseWithoutNamespaces, MemberKind.Properties) == true)
         {
             return true;
         }
 
-        if (_a397._a447(expression, _allNamespaces, _memberNamespaceCache, _pauseWithoutNamespaces, _a861.Fields) == true)
+        if (_a397._a447(expression, _allNamespaces, _memberNamespaceCache, _pauseWithoutNamespaces, MemberKind.Fields) == true)
         {
             return true;
         }
@@ -1018,17 +1018,17 @@ internal class NamespaceResolver
         }
 
         // This uses the same order as ResolveMemberNamespace, but with its own ignore-case cache.
-        if (_a397._a448(expression, _allNamespaces, _memberNamespaceIgnoreCaseCache, _pauseWithoutNamespaces, _a861.Methods) == true)
+        if (_a397._a448(expression, _allNamespaces, _memberNamespaceIgnoreCaseCache, _pauseWithoutNamespaces, MemberKind.Methods) == true)
         {
             return true;
         }
 
-        if (_a397._a448(expression, _allNamespaces, _memberNamespaceIgnoreCaseCache, _pauseWithoutNamespaces, _a861.Properties) == true)
+        if (_a397._a448(expression, _allNamespaces, _memberNamespaceIgnoreCaseCache, _pauseWithoutNamespaces, MemberKind.Properties) == true)
         {
             return true;
         }
 
-        if (_a397._a448(expression, _allNamespaces, _memberNamespaceIgnoreCaseCache, _pauseWithoutNamespaces, _a861.Fields) == true)
+        if (_a397._a448(expression, _allNamespaces, _memberNamespaceIgnoreCaseCache, _pauseWithoutNamespaces, MemberKind.Fields) == true)
         {
             return true;
         }
@@ -1047,7 +1047,7 @@ internal class NamespaceResolver
             return "";
         }
 
-        return _a397._a445(expression, _allNamespaces, _fieldCache, _pauseWithoutNamespaces, _a861.Fields);
+        return _a397._a445(expression, _allNamespaces, _fieldCache, _pauseWithoutNamespaces, MemberKind.Fields);
     }
 
     /// <summary>
@@ -1062,7 +1062,7 @@ internal class NamespaceResolver
             return false;
         }
 
-        return _a397._a446(fullName, _allNamespaces, _a861.Fields, out resolved, out parameterTypes);
+        return _a397._a446(fullName, _allNamespaces, MemberKind.Fields, out resolved, out parameterTypes);
     }    
 
     /// <summary>
@@ -1074,7 +1074,7 @@ internal class NamespaceResolver
         {
             return "";
         }
-        return _a397._a445(expression, _allNamespaces, _propertyCache, _pauseWithoutNamespaces, _a861.Properties);
+        return _a397._a445(expression, _allNamespaces, _propertyCache, _pauseWithoutNamespaces, MemberKind.Properties);
     }
 
     internal bool ResolvePropertyWithParameters(string fullName, out string resolved, out string parameterTypes)
@@ -1085,7 +1085,7 @@ internal class NamespaceResolver
             parameterTypes = "";
             return false;
         }
-        return _a397._a446(fullName, _allNamespaces, _a861.Properties, out resolved, out parameterTypes);
+        return _a397._a446(fullName, _allNamespaces, MemberKind.Properties, out resolved, out parameterTypes);
     }
 
     /// <summary>

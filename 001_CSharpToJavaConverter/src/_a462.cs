@@ -408,7 +408,7 @@ internal static class _a462
         string[] keyValueCollectionTypes = new string[] { "KeyCollection", "ValueCollection", };
         string startOfGenericType;
         string endOfGenericType;
-        _a986 genericBracket;
+        BracketType genericBracket;
 
         // VB writes type arguments as '(Of T)' and closes them with ')'. The opening text, the
         // closing text and the bracket kind are therefore chosen per language, and every search
@@ -417,13 +417,13 @@ internal static class _a462
         {
             startOfGenericType = "(Of ";
             endOfGenericType = ")";
-            genericBracket = _a986.Round;
+            genericBracket = BracketType.Round;
         }
         else
         {
             startOfGenericType = "<";
             endOfGenericType = ">";
-            genericBracket = _a986.Angle;
+            genericBracket = BracketType.Angle;
         }
 
         // The separator before 'Enumerator', 'KeyCollection' and 'ValueCollection' is '::' in
@@ -698,7 +698,7 @@ internal static class _a462
         if (nIndex < strCode.Length && strCode.Substring(nIndex).StartsWith(".AppendFormat(", StringComparison.Ordinal))
         {
             int nDotAppendFormat = strCode.IndexOf('(', nIndex);
-            int nDotAppendFormatRP = _a987._a1047(strCode, nDotAppendFormat, _a986.Round);
+            int nDotAppendFormatRP = _a987._a1047(strCode, nDotAppendFormat, BracketType.Round);
             if (nDotAppendFormatRP > -1)
             {
                 string strArgList = _a987._a1078(strCode, nDotAppendFormat, nDotAppendFormatRP);
@@ -767,7 +767,7 @@ internal static class _a462
         if (nIndex < strCode.Length && strCode.Substring(nIndex).StartsWith(".Remove(", StringComparison.Ordinal))
         {
             int nDotRemove = strCode.IndexOf("(", nIndex);
-            int nDotRemoveRP = _a987._a1047(strCode, nDotRemove, _a986.Round);
+            int nDotRemoveRP = _a987._a1047(strCode, nDotRemove, BracketType.Round);
             if (nDotRemoveRP > -1)
             {
                 string strArgList = _a987._a1078(strCode, nDotRemove, nDotRemoveRP);
@@ -928,7 +928,7 @@ internal static class _a462
         if (nIndex < strCode.Length && strCode.Substring(nIndex).StartsWith(".TryGetValue(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strParams = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -1004,12 +1004,12 @@ internal static class _a462
             if (bCastAfter)
             {
                 nBegin = strCode.IndexOf('(', nStart);
-                nEnd = _a987._a1047(strCode, nBegin, _a986.Round);
+                nEnd = _a987._a1047(strCode, nBegin, BracketType.Round);
             }
             else
             {
                 nEnd = strCode.LastIndexOf(')', nStart);
-                nBegin = _a987._a1048(strCode, nEnd, _a986.Round);
+                nBegin = _a987._a1048(strCode, nEnd, BracketType.Round);
             }
             string strEnumName = strCode.Substring(nBegin + 1, nEnd - nBegin - 1).Trim();
             string strTempObj;
@@ -1032,12 +1032,12 @@ internal static class _a462
 
         // A Monitor call is converted only when _a987._a1061 holds at nStart and the call is the
         // whole statement. Its ')' must be the last character or be followed only by ';'.
-        if (strCode.Contains("Monitor.") && !bSkipMonitor && _a987._a1061(strCode, nStart, _a986.Round))
+        if (strCode.Contains("Monitor.") && !bSkipMonitor && _a987._a1061(strCode, nStart, BracketType.Round))
         {
-            int nLP = _a987._a1046(strCode, nStart, _a986.Round);
+            int nLP = _a987._a1046(strCode, nStart, BracketType.Round);
             if (nLP > -1)
             {
-                int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                 if (nRP == strCode.Length - 1 || (nRP == strCode.Length - 2 && strCode[strCode.Length - 1] == ';'))
                 {
                     string strObj = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -1092,7 +1092,7 @@ internal static class _a462
             // and only argument of the Java 'nextInt' method call.
             //
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strRangeArgs = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -1111,7 +1111,7 @@ internal static class _a462
                         }
                         else
                         {
-                            _a741._a755(_a740.ToDo, "There is no two-argument version of 'nextInt' in Java:");
+                            _a741._a755(CommentKind.ToDo, "There is no two-argument version of 'nextInt' in Java:");
                         }
                     }
                 }
@@ -1143,7 +1143,7 @@ internal static class _a462
             // In the throw case, the value is the content of the last parenthesized group on the
             // line.
             int nRP = strCode.LastIndexOf(')');
-            int nLP = _a987._a1048(strCode, nRP, _a986.Round);
+            int nLP = _a987._a1048(strCode, nRP, BracketType.Round);
             if (nLP > -1)
             {
                 strStringAssign = _a987._a1078(strCode, nLP, nRP);
@@ -1235,7 +1235,7 @@ internal static class _a462
         if (inThrow)
         {
             int nRP = strCode.LastIndexOf(')');
-            int nLP = _a987._a1048(strCode, nRP, _a986.Round);
+            int nLP = _a987._a1048(strCode, nRP, BracketType.Round);
             if (nLP > -1)
             {
                 strStringAssign = _a987._a1078(strCode, nLP, nRP);
@@ -1308,7 +1308,7 @@ internal static class _a462
                     if (strCode.TrimStart().Replace(" ", "").StartsWith(strTarget + "=" + strTarget + "." + strToken + "(", StringComparison.Ordinal))
                     {
                         int nLP = strCode.IndexOf('(', nIndex);
-                        string strArg = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                        string strArg = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
                         if (strArg.Length > 0)
                         {
                             string[] strArgs = _a987._a1036(strArg, ',');
@@ -1346,7 +1346,7 @@ internal static class _a462
                 case "Set":
                 {
                     int nLP = strCode.IndexOf('(', nIndex);
-                    string strArgList = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                    string strArgList = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
                     if (strArgList.Length > 0)
                     {
                         string[] astrArgs = _a987._a1036(strArgList, ',');
@@ -1363,13 +1363,13 @@ internal static class _a462
                 case "SetAll":
                 {
                     int nLP = strCode.IndexOf('(', nIndex);
-                    string strArgList = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                    string strArgList = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
                     if (strArgList.Length > 0)
                     {
                         string[] astrArgs = _a987._a1036(strArgList, ',');
                         if (astrArgs.Length == 1)
                         {
-                            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                             // 'SetAll(false)' becomes 'clear()'. Any other single argument v
                             // becomes 'set(0, x.size(), v)'.
                             if (strArgList == "false")
@@ -1503,7 +1503,7 @@ internal static class _a462
                     // read as a comparison only when its matching '<' is not preceded by
                     // 'Nullable'.
                     int nGT = strCode.LastIndexOf(">", nStart);
-                    int nLT = _a987._a1048(strCode, nGT, _a986.Angle);
+                    int nLT = _a987._a1048(strCode, nGT, BracketType.Angle);
                     bool bNullableDeclaration = false;
                     if (nLT > -1)
                     {
@@ -1569,13 +1569,13 @@ internal static class _a462
                     }
                 }
                 if (bComparison)
-                    _a741._a755(_a740.ToDo,
+                    _a741._a755(CommentKind.ToDo,
                         "Comparisons involving nullable type instances are not converted to null-value logic:");
                 else if (arithOp)
-                    _a741._a755(_a740.ToDo,
+                    _a741._a755(CommentKind.ToDo,
                         "Arithmetic operations involving nullable type instances are not converted to null-value logic:");
                 else if (bBitwiseOp)
-                    _a741._a755(_a740.ToDo,
+                    _a741._a755(CommentKind.ToDo,
                         "Bitwise operations involving nullable type instances are not converted to null-value logic:");
             }
         }
@@ -1626,7 +1626,7 @@ internal static class _a462
             // then that value is used instead.  In Java, this equates to an if-then-else inline expression:
             //
             int nLeft = strCode.IndexOf('(', nEnd);
-            int nRight = _a987._a1047(strCode, nLeft, _a986.Round);
+            int nRight = _a987._a1047(strCode, nLeft, BracketType.Round);
             if (nRight == -1)
                 return;
             string strTernary = _a987._a1078(strCode, nLeft, nRight).Trim();
@@ -1736,7 +1736,7 @@ internal static class _a462
         if (nIndex < strCode.Length && strCode.Substring(nIndex).StartsWith(".RemoveRange(", StringComparison.Ordinal))
         {
             int nDotRemoveRange = strCode.IndexOf("(", nIndex);
-            string strArgList = _a987._a1078(strCode, nDotRemoveRange, _a986.Round);
+            string strArgList = _a987._a1078(strCode, nDotRemoveRange, BracketType.Round);
             if (strArgList.Length > 0)
             {
                 string[] astrArgs = _a987._a1036(strArgList, ',');
@@ -1761,7 +1761,7 @@ internal static class _a462
 
                     string strCodeReplace = strArg1 + ", " + strArgResult;
 
-                    int nEndOfParams = _a987._a1047(strCode, nDotRemoveRange, _a986.Round);
+                    int nEndOfParams = _a987._a1047(strCode, nDotRemoveRange, BracketType.Round);
                     // The argument list is replaced before the name. The rename keeps the same
                     // length, so no index shifts.
                     _a987._a1026(ref strCode, nDotRemoveRange + 1, nEndOfParams - nDotRemoveRange - 1, strCodeReplace);
@@ -1799,7 +1799,7 @@ internal static class _a462
         if (nIndex == -1 || _a987._a1067(strCode, nIndex + "MessageBox.Show".Length) != '(')
             return;
         int nLP = strCode.IndexOf("(", nIndex);
-        int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+        int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
         if (nRP == -1) return;
         string strParams = _a987._a1078(strCode, nLP, nRP).Trim();
         if (strParams.Length == 0) return;
@@ -1967,7 +1967,7 @@ internal static class _a462
             if (_a987._a1067(strCode, nIndex + "Console.Write".Length) == '(')
             {
                 int nLP = strCode.IndexOf("(", nIndex);
-                string strArgList = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                string strArgList = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
                 if (strArgList.Length == 0)
                     return false;
                 string[] astrArgs = _a987._a1036(strArgList, ',');
@@ -1987,7 +1987,7 @@ internal static class _a462
                         return false;
 
                     string strFinal = ConvertFormatString(strFirstArg);
-                    int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                    int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                     if (nRP == -1)
                         return false;
 
@@ -2020,7 +2020,7 @@ internal static class _a462
             if (_a987._a1067(strCode, nIndex + "String.Compare".Length) == '(')
             {
                 int nLP = strCode.IndexOf("(", nIndex);
-                int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
                 if (strArgList.Length != 0)
                 {
@@ -2058,7 +2058,7 @@ internal static class _a462
         while ((nIndex = _a987._a1041(strCode, ".ToString(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            string strParams = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+            string strParams = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
             if (strParams.Length <= 0)
                 continue;
 
@@ -2070,10 +2070,10 @@ internal static class _a462
 
             // A fully parenthesized receiver loses its outer pair before it is used as an
             // argument.
-            if (strObj.StartsWith("(", StringComparison.Ordinal) && _a987._a1047(strObj, 0, _a986.Round) == strObj.Length - 1)
+            if (strObj.StartsWith("(", StringComparison.Ordinal) && _a987._a1047(strObj, 0, BracketType.Round) == strObj.Length - 1)
                 strObj = strObj.Substring(1, strObj.Length - 2);
 
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             string strFinal = "";
             string[] astrParams = _a987._a1036(strParams, ',');
             string strFormat = astrParams[0].Trim();
@@ -2100,7 +2100,7 @@ internal static class _a462
             if (_a987._a1067(strCode, nIndex + "String.Format".Length) == '(')
             {
                 int nLP = strCode.IndexOf("(", nIndex);
-                string strArgList = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                string strArgList = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
                 if (strArgList.Length == 0)
                     continue;
                 string[] astrArgs = _a987._a1036(strArgList, ',');
@@ -2128,7 +2128,7 @@ internal static class _a462
                     }
 
                     string strFinal = ConvertFormatString(strFirstArg);
-                    int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                    int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                     // An unmatched parenthesis stops the whole method, including the final rename
                     // below.
                     if (nRP == -1)
@@ -2168,7 +2168,7 @@ internal static class _a462
             }
             else
             {
-                int nRC = _a987._a1047(strFinal, nLC, _a986.Curly);
+                int nRC = _a987._a1047(strFinal, nLC, BracketType.Curly);
                 if (nRC == -1) return strFinal;
                 string strInterpItem = _a987._a1078(strFinal, nLC, nRC);
                 if (strInterpItem.Length == 0) return strFinal;
@@ -2327,7 +2327,7 @@ internal static class _a462
                 // The scan then goes on after its '{'.
                 if (bUnsupported)
                 {
-                    _a741._a755(_a740.ToDo, "The '" + strInterpItem + "' format specifier is not converted to Java:");
+                    _a741._a755(CommentKind.ToDo, "The '" + strInterpItem + "' format specifier is not converted to Java:");
                     continue;
                 }
                 if (type == 'd' || type == 'x' || type == 'X')      // Java does not support different number format for zero
@@ -2397,7 +2397,7 @@ internal static class _a462
         while ((nIndex = _a987._a1041(strCode, "Nullable<", nIndex + 1, false, true)) > -1)
         {
             int nLT = strCode.IndexOf('<', nIndex);
-            int nGT = _a987._a1047(strCode, nLT, _a986.Angle);
+            int nGT = _a987._a1047(strCode, nLT, BracketType.Angle);
             // The closing '>' is removed before the 'Nullable<' prefix because it lies further
             // right, so nIndex still points at the prefix. 'Nullable<int> x' becomes 'int x'.
             strCode = strCode.Remove(nGT, 1);
@@ -2445,7 +2445,7 @@ internal static class _a462
                 if (_a987._a1067(strCode, nIndex + strLookForColl.Length) == '<')
                 {
                     int nLT = strCode.IndexOf('<', nIndex);
-                    int nGT = _a987._a1047(strCode, nLT, _a986.Angle);
+                    int nGT = _a987._a1047(strCode, nLT, BracketType.Angle);
                     // An unmatched '<' ends the whole method, not just this search.
                     if (nGT == -1) return;
                     nAfterType = nGT + 1;
@@ -2465,7 +2465,7 @@ internal static class _a462
                 if (_a987._a1067(strCode, nAfterType) == '(')
                 {
                     int nLPInner = strCode.IndexOf('(', nAfterType);
-                    int nRPInner = _a987._a1047(strCode, nLPInner, _a986.Round);
+                    int nRPInner = _a987._a1047(strCode, nLPInner, BracketType.Round);
                     if (nRPInner == -1) return;
                     string strInnerParams = _a987._a1078(strCode, nLPInner, nRPInner).Trim();
                     if (strInnerParams.StartsWith("new ", StringComparison.Ordinal))
@@ -2502,7 +2502,7 @@ internal static class _a462
                         if (curlyFollows)
                         {
                             int nLC = strCode.IndexOf('{', nRPInner);
-                            int nRC = _a987._a1047(strCode, nLC, _a986.Curly);
+                            int nRC = _a987._a1047(strCode, nLC, BracketType.Curly);
                             if (nRC == -1) return;
 
                             switch (collectionName)
@@ -2536,7 +2536,7 @@ internal static class _a462
                                 case "java.util.Hashtable":
                                 case "java.util.TreeMap":
                                     {
-                                        string strInitializer = _a987._a1078(strCode, nLC, _a986.Curly).Trim();
+                                        string strInitializer = _a987._a1078(strCode, nLC, BracketType.Curly).Trim();
                                         // 'continue' here leaves the switch and goes on to the
                                         // next occurrence of the same collection name, leaving
                                         // this one unchanged.
@@ -2640,7 +2640,7 @@ internal static class _a462
         int nLP = -1;
         while ((nLP = _a987._a1039(strCode, "(", nLP + 1, false, true)) > -1)
         {
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strObj = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -2652,7 +2652,7 @@ internal static class _a462
                     if (_a987._a1067(strCode, nAfterCurParen) == '(')
                     {
                         int nLPParen = strCode.IndexOf('(', nAfterCurParen);
-                        int nRPParen = _a987._a1047(strCode, nLPParen, _a986.Round);
+                        int nRPParen = _a987._a1047(strCode, nLPParen, BracketType.Round);
                         if (nRPParen > -1)
                         {
                             string strType = _a987._a1078(strCode, nLPParen, nRPParen).Trim();
@@ -2679,7 +2679,7 @@ internal static class _a462
                         // becomes 'E.forValue(a + b)' once _a1352._a1398 accepts 'a + b'.
                         if (strRight.StartsWith("(", StringComparison.Ordinal))
                         {
-                            int nPos = _a987._a1047(strRight, 0, _a986.Round);
+                            int nPos = _a987._a1047(strRight, 0, BracketType.Round);
                             if (nPos == strRight.Length - 1)
                                 strRight = strRight.Substring(1, nPos - 1).Trim();
                         }
@@ -2728,7 +2728,7 @@ internal static class _a462
                     }
                     else
                         bDoubleParen = false;
-                    nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                    nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                     if (nRP > -1)
                     {
                         string strInstance = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -2773,7 +2773,7 @@ internal static class _a462
                                 if (_a987._a1067(strCode, nCast) != '(')
                                     continue;
                                 int nLP2 = strCode.IndexOf('(', nCast);
-                                int nRP2 = _a987._a1047(strCode, nLP2, _a986.Round);
+                                int nRP2 = _a987._a1047(strCode, nLP2, BracketType.Round);
                                 // With double parentheses, the pair starting at the cast position
                                 // is removed when it spans the rest of the statement. In C# it
                                 // must reach the last character before ';'; in VB it must reach
@@ -2832,7 +2832,7 @@ internal static class _a462
                         }
                         else if (((nStart + strInstance1.Length) < strCode.Length) && (strCode[nStart + strInstance1.Length] == '('))
                         {
-                            nRP = _a987._a1047(strCode, nStart + strInstance1.Length, _a986.Round);
+                            nRP = _a987._a1047(strCode, nStart + strInstance1.Length, BracketType.Round);
                             if (nRP > -1)
                             {
                                 strCode = strCode.Insert(nRP + 1, ".getValue()");
@@ -2879,7 +2879,7 @@ internal static class _a462
         int nIndex = -1;
         while ((nIndex = _a987._a1039(strCode, "((", nIndex + 1)) > -1)
         {
-            int nMatch = _a987._a1047(strCode, nIndex, _a986.Round);
+            int nMatch = _a987._a1047(strCode, nIndex, BracketType.Round);
             if (nMatch == -1) return; // Most likely a misconverted VB.NET expression
 
 
@@ -2892,7 +2892,7 @@ internal static class _a462
                 // runs from the inner '(' to just before the outer ')', so the outer pair and the
                 // member access remain.
                 int nLP = nIndex + 1;
-                int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                 if (nRP == -1) return;
                 string strType = _a987._a1078(strCode, nLP, nRP).Trim();
                 if (_a601._a634(strType))
@@ -2903,7 +2903,7 @@ internal static class _a462
                     // '(new R(a + b)).m'.
                     if (strArg.StartsWith("(", StringComparison.Ordinal))
                     {
-                        int nPos = _a987._a1047(strArg, 0, _a986.Round);
+                        int nPos = _a987._a1047(strArg, 0, BracketType.Round);
                         if (nPos == strArg.Length - 1)
                             strArg = strArg.Substring(1, nPos - 1).Trim();
                     }
@@ -2935,7 +2935,7 @@ internal static class _a462
             if (_a987._a1067(strCode, nEqualsIndex + "Object.Equals".Length) == '(')
             {
                 int nEqualsLP = strCode.IndexOf('(', nEqualsIndex);
-                int nRP = _a987._a1047(strCode, nEqualsLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nEqualsLP, BracketType.Round);
                 if (nRP > -1)
                 {
                     string strParams = _a987._a1078(strCode, nEqualsLP, nRP).Trim();
@@ -2976,7 +2976,7 @@ internal static class _a462
         while ((nIndex = _a987._a1041(strCode, "String.IsNullOrEmpty(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -2997,7 +2997,7 @@ internal static class _a462
         while ((nIndex = _a987._a1041(strCode, "String.Join(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3054,7 +3054,7 @@ internal static class _a462
             if (_a987._a1067(strCode, nIndex + "System.arraycopy".Length) == '(')
             {
                 int nLP = strCode.IndexOf("(", nIndex);
-                string strParamList = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                string strParamList = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
                 if (strParamList.Length > 0)
                 {
                     string[] astrParams = _a987._a1036(strParamList, ',');
@@ -3071,7 +3071,7 @@ internal static class _a462
                             if (i == 0 || i == 1)
                                 strNewParams = strNewParams + ", 0";
                         }
-                        int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                        int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                         _a987._a1026(ref strCode, nLP + 1, nRP - nLP - 1, strNewParams);
                     }
                 }
@@ -3089,7 +3089,7 @@ internal static class _a462
         if (nIndex < strCode.Length && strCode.Substring(nIndex).StartsWith(".CopyTo("))
         {
             int nDotCopyTo = strCode.IndexOf('(', nIndex);
-            int nDotCopyToRP = _a987._a1047(strCode, nDotCopyTo, _a986.Round);
+            int nDotCopyToRP = _a987._a1047(strCode, nDotCopyTo, BracketType.Round);
             string strParams = _a987._a1078(strCode, nDotCopyTo, nDotCopyToRP).Trim();
             string[] astrParams = _a987._a1037(strParams, ',');
             // 'a.CopyTo(b, i)' becomes 'System.arraycopy(a, 0, b, i, a.length)'. A CopyTo with any
@@ -3116,7 +3116,7 @@ internal static class _a462
                 if (_a987._a1067(strCode, nIndex + ".".Length + method.Length) == '(')
                 {
                     int nDotMethod = strCode.IndexOf("(", nIndex);
-                    int nDotMethodRP = _a987._a1047(strCode, nDotMethod, _a986.Round);
+                    int nDotMethodRP = _a987._a1047(strCode, nDotMethod, BracketType.Round);
                     if (nDotMethodRP > -1)
                     {
                         string strParams = _a987._a1078(strCode, nDotMethod, nDotMethodRP).Trim();
@@ -3151,7 +3151,7 @@ internal static class _a462
                             }
                             else
                             {
-                                _a741._a755(_a740.ToDo, "The .NET '" + method
+                                _a741._a755(CommentKind.ToDo, "The .NET '" + method
                                     + "' method can only be converted when the argument is an integer literal:");
                             }
                         }
@@ -3166,7 +3166,7 @@ internal static class _a462
 
         if (nIndex < strCode.Length && strCode.Substring(nIndex).StartsWith(".GetLowerBound"))
         {
-            _a741._a755(_a740.ToDo,
+            _a741._a755(CommentKind.ToDo,
                 "There is no equivalent to 'GetLowerBound' in Java:");
             return;
         }
@@ -3179,7 +3179,7 @@ internal static class _a462
             char chLeft, chRight;
             chLeft = '[';
             chRight = ']';
-            _a986 bracket = _a986.Square;
+            BracketType bracket = BracketType.Square;
 
             if (strCode.Contains(chRight.ToString() + ".Length") &&
                 (_a987._a1067(strCode, nIndex) == chLeft))
@@ -3214,7 +3214,7 @@ internal static class _a462
         while ((nGetName = _a987._a1041(strCode, "Enum.GetName(", nGetName + 1, false, true)) > -1)
         {
             int nGetNameLP = strCode.IndexOf('(', nGetName);
-            int nRP = _a987._a1047(strCode, nGetNameLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nGetNameLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strArgList = _a987._a1078(strCode, nGetNameLP, nRP).Trim();
@@ -3253,7 +3253,7 @@ internal static class _a462
         while ((nIndex = _a987._a1041(strCode, "Enum.Parse(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            string strParams = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+            string strParams = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
             if (strParams.Length > 0)
             {
                 string[] astrParams = _a987._a1036(strParams, ',');
@@ -3273,7 +3273,7 @@ internal static class _a462
                         if (_a987._a1068(strCode, nIndex - 1) != ')')
                             continue;
                         int nPrevRP = strCode.LastIndexOf(')', nIndex);
-                        int nPrevLP = _a987._a1048(strCode, nPrevRP, _a986.Round);
+                        int nPrevLP = _a987._a1048(strCode, nPrevRP, BracketType.Round);
                         if (nPrevLP > -1)
                         {
                             string strPotential = _a987._a1078(strCode, nPrevLP, nPrevRP).Trim();
@@ -3286,7 +3286,7 @@ internal static class _a462
                             continue;
                     }
                     string strEnumeration = astrParams[1].Trim();
-                    int nEndOfParams = _a987._a1047(strCode, nLP, _a986.Round);
+                    int nEndOfParams = _a987._a1047(strCode, nLP, BracketType.Round);
                     // A quoted integer becomes a value lookup, so 'Enum.Parse(Color.class, "2")'
                     // gives 'Color.forValue(2)'. Any other text goes to 'Color.valueOf(text)'.
                     if (_a987._a1005(strEnumeration) && _a1107._a1141(strEnumeration.Substring(1, strEnumeration.Length - 2)))
@@ -3301,7 +3301,7 @@ internal static class _a462
                         strCode.Substring(0, nIndex).Replace(" ", "").EndsWith("(" + strClassName + ")(", StringComparison.Ordinal))
                     {
                         int nCastRP = strCode.LastIndexOf(')', nIndex - 1);
-                        int nCastLP = _a987._a1048(strCode, nCastRP, _a986.Round);
+                        int nCastLP = _a987._a1048(strCode, nCastRP, BracketType.Round);
                         if (nCastLP > -1)
                             strCode = strCode.Remove(nCastLP, 1 + nCastRP - nCastLP);
                     }
@@ -3310,7 +3310,7 @@ internal static class _a462
                     if (astrParams.Length == 3)
                     {
                         _a741._a761();
-                        _a741._a755(_a740.Warning,
+                        _a741._a755(CommentKind.Warning,
                             "Java does not have a 'ignoreCase' parameter for the static 'valueOf' method of enum types:");
                     }
                 }
@@ -3338,7 +3338,7 @@ internal static class _a462
         while ((nIndex = _a987._a1039(strCode, ".IsSubclassOf(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strArg = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3353,7 +3353,7 @@ internal static class _a462
         while ((nIndex = _a987._a1039(strCode, ".GetCustomAttributes(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strArg = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3394,7 +3394,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Debug.Assert(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3417,7 +3417,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Assert.AreEqual(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3434,7 +3434,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Assert.AreNotEqual(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3451,7 +3451,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Assert.IsTrue(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3464,7 +3464,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Assert.IsFalse(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3477,7 +3477,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Assert.IsNull(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3490,7 +3490,7 @@ internal static class _a462
         if (strCode.TrimStart().StartsWith("Assert.IsNotNull(", StringComparison.Ordinal))
         {
             int nLP = strCode.IndexOf("(");
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1 && nRP == strCode.Length - 2)
             {
                 string strArgList = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3528,7 +3528,7 @@ internal static class _a462
         while ((nGetIndex = _a987._a1041(strCode, "Directory.GetParent(", nGetIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nGetIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
 
             if (nRP != -1 && nRP + 1 < strCode.Length && strCode.Substring(nRP + 1).StartsWith(".FullName", StringComparison.Ordinal))
             {
@@ -3545,7 +3545,7 @@ internal static class _a462
         while ((nIndex = _a987._a1041(strCode, pattern + "(", nIndex + 1, false, true)) > -1)
         {
             int nLP = strCode.IndexOf('(', nIndex);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
 
             if (nRP != -1)
             {
@@ -3560,7 +3560,7 @@ internal static class _a462
                     {
                         _a987._a1026(ref strCode, nIndex, 1 + nRP - nIndex, "(new java.io.File(" + astrParams[0].Trim() + ")).delete()");
                         if (astrParams.Length == 2)
-                            _a741._a755(_a740.ToDo, "Java's 'delete' does not remove the contents of a directory:");
+                            _a741._a755(CommentKind.ToDo, "Java's 'delete' does not remove the contents of a directory:");
                     }
                 }
             }
@@ -3591,7 +3591,7 @@ internal static class _a462
                 while ((nIndex = _a987._a1041(strCode, conv.DotNetMethod + "(", nIndex + 1, false, convertMethodFound)) > -1)
                 {
                     int nLP = strCode.IndexOf('(', nIndex);
-                    string strParams = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                    string strParams = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
 
                     // A string argument takes the parse method, so 'Convert.ToInt32("42")' becomes
                     // 'Integer.parseInt("42")'. Other arguments become a cast.
@@ -3601,7 +3601,7 @@ internal static class _a462
                     }
                     else
                     {
-                        int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                        int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
 
                         // When the result is used with '.', the whole cast is wrapped so the
                         // member applies to the converted value: 'Convert.ToInt32(x).ToString()'
@@ -3678,7 +3678,7 @@ internal static class _a462
             while ((nIndex = _a987._a1041(strCode, convertType + "(", nIndex + 1, false, true)) > -1)
             {
                 int nLP = strCode.IndexOf('(', nIndex);
-                int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                 if (nRP > -1)
                 {
                     string strParams = _a987._a1078(strCode, nLP, nRP).Trim();
@@ -3719,7 +3719,7 @@ internal static class _a462
             while ((nParse = _a987._a1041(strCode, "DateTime.Parse(", nParse + 1, false, true)) > -1)
             {
                 int nLParen = strCode.IndexOf('(', nParse);
-                int nRParen = _a987._a1047(strCode, nLParen, _a986.Round);
+                int nRParen = _a987._a1047(strCode, nLParen, BracketType.Round);
                 if (nRParen > -1)
                 {
                     string strParmList = _a987._a1078(strCode, nLParen, nRParen).Trim();
@@ -3774,7 +3774,7 @@ internal static class _a462
             if (_a987._a1067(strCode, nIndex + "Math.Round".Length) == '(')
             {
                 int nLP = strCode.IndexOf("(", nIndex);
-                string strParams = _a987._a1078(strCode, nLP, _a986.Round).Trim();
+                string strParams = _a987._a1078(strCode, nLP, BracketType.Round).Trim();
 
                 if (strParams.Length > 0)
                 {
@@ -3792,14 +3792,14 @@ internal static class _a462
 
                     else if (strParams.Contains("MidpointRounding"))
                     {
-                        _a741._a755(_a740.ToDo,
+                        _a741._a755(CommentKind.ToDo,
                             "There is no equivalent in Java to Math.Round used with MidpointRounding:");
                     }
                     else if (astrParams.Length == 2)
                     {
                         // The digits argument becomes a scale factor: 'Math.Round(v, 2)' becomes
                         // 'Math.round(v * Math.pow(10, 2)) / Math.pow(10, 2)'.
-                        int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                        int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                         string FPDigits = "Math.pow(10, " + astrParams[1].Trim() + ")";
                         const string strOps = "(-+*/^%&|";
                         bool bNeedsParens = false;
@@ -3811,7 +3811,7 @@ internal static class _a462
                         // in strOps, a value containing a call is wrapped too.
                         if ((astrParams[0].Trim()).StartsWith("(", StringComparison.Ordinal))
                         {
-                            nPos = _a987._a1047(astrParams[0].Trim(), 0, _a986.Round);
+                            nPos = _a987._a1047(astrParams[0].Trim(), 0, BracketType.Round);
                             if (nPos != astrParams[0].Trim().Length - 1)
                                 bNeedsParens = true;
                         }
@@ -3869,7 +3869,7 @@ internal static class _a462
             while ((nIndex = _a987._a1039(strCode, ".split(", nIndex + 1, false, true)) > -1)
             {
                 int nLP = strCode.IndexOf('(', nIndex);
-                int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
 
                 if (nRP > -1)
                 {
@@ -3963,7 +3963,7 @@ internal static class _a462
                                     int nLC = _a987._a1039(strArg, "{", 0);
                                     if (nLC > -1)
                                     {
-                                        int nRC = _a987._a1047(strArg, nLC, _a986.Curly);
+                                        int nRC = _a987._a1047(strArg, nLC, BracketType.Curly);
                                         if (nRC > -1)
                                         {
                                             string strArgs = _a987._a1078(strArg, nLC, nRC).Trim();
@@ -4024,7 +4024,7 @@ internal static class _a462
                                 else if (strArg.StartsWith("Convert.ToChar(", StringComparison.Ordinal))
                                 {
                                     int nLP1 = strArg.IndexOf('(');
-                                    int nRP1 = _a987._a1047(strArg, nLP1, _a986.Round);
+                                    int nRP1 = _a987._a1047(strArg, nLP1, BracketType.Round);
 
                                     if ((nRP1 > -1) && (nRP1 == strArg.Length - 1))
                                     {
@@ -4468,7 +4468,7 @@ internal static class _a462
             if (strMethodType.Length > 0)
             {
                 nLP = strCode.IndexOf('(', nIndex);
-                int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                 if (nRP == -1)
                     return;
                 bStringHelperUsed = true;
@@ -4523,7 +4523,7 @@ internal static class _a462
             if (_a1352._a1370 == _a0.CSharpCode)
             {
                 int nLBracket = strCode.IndexOf("[", nIndex);
-                int nRBracket = _a987._a1047(strCode, nLBracket, _a986.Square);
+                int nRBracket = _a987._a1047(strCode, nLBracket, BracketType.Square);
                 if (nRBracket > -1)
                 {
                     // The brackets become parentheses first, which keeps the length, and '.charAt'
@@ -4588,7 +4588,7 @@ internal static class _a462
                     if (bHasParens)
                     {
                         nLP = strCode.IndexOf('(', nIndex);
-                        int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                        int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                         if (nRP == -1) return;
                         nEnd = nRP + 1;
                     }
@@ -4600,7 +4600,7 @@ internal static class _a462
                     if (!bHasParens) continue;
 
                     nLP = strCode.IndexOf('(', nIndex);
-                    int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                    int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                     if (nRP == -1) return;
                     nEnd = nRP + 1;
                 }
@@ -4706,10 +4706,10 @@ internal static class _a462
         int nIndex2 = -1;
         while ((nIndex2 = _a987._a1039(strCode, ").Length", nIndex2 + 1, false, true)) > -1)
         {
-            int nMatchLP = _a987._a1048(strCode, nIndex2, _a986.Round);
+            int nMatchLP = _a987._a1048(strCode, nIndex2, BracketType.Round);
             if (nMatchLP > -1)
             {
-                string strParamList = _a987._a1078(strCode, nMatchLP, _a986.Round).Trim();
+                string strParamList = _a987._a1078(strCode, nMatchLP, BracketType.Round).Trim();
                 // '((String)x).Length' becomes '((String)x).length()'; nIndex2 + 2 skips the ').'
                 // before 'Length'.
                 if (strParamList.StartsWith("(String)", StringComparison.Ordinal))
@@ -4754,10 +4754,10 @@ internal static class _a462
         int nValue = -1;
         while ((nValue = _a987._a1039(strCode, ").Value", nValue + 1, false, true)) > -1)
         {
-            int nMatch = _a987._a1048(strCode, nValue, _a986.Round);
+            int nMatch = _a987._a1048(strCode, nValue, BracketType.Round);
             if (nMatch > -1)
             {
-                string strParams = _a987._a1078(strCode, nMatch, _a986.Round).Trim();
+                string strParams = _a987._a1078(strCode, nMatch, BracketType.Round).Trim();
                 // For the listed primitive types, '((Nullable<int>)x).Value' becomes
                 // '(Nullable<int>)x'. The '.Value' text is removed first, then the '(' that
                 // matched it, which lies to its left.
@@ -4849,7 +4849,7 @@ internal static class _a462
             {
                 int nEqual = strCode.LastIndexOf('=', nTargetIndex);
 
-                if (strCode[nEqual - 1] != '=' && strCode[nEqual - 1] != '!' && !_a987._a1061(strCode, nEqual, _a986.Round))
+                if (strCode[nEqual - 1] != '=' && strCode[nEqual - 1] != '!' && !_a987._a1061(strCode, nEqual, BracketType.Round))
                 {
                     string reference = strCode.Substring(0, nTargetIndex) + strTarget + ".size() - 1";
 
@@ -4924,7 +4924,7 @@ internal static class _a462
             while ((nIndex = _a987._a1039(strCode, "<" + strTag, nIndex + 1, false, true)) > -1)
             {
 
-                int nRT = _a987._a1047(strCode, nIndex, _a986.Angle);
+                int nRT = _a987._a1047(strCode, nIndex, BracketType.Angle);
 
                 if (nRT > -1)
                 {
@@ -5199,7 +5199,7 @@ internal static class _a462
 
         bool bUnused1, bUnused2;
         string strUnused;
-        _a1401 unusedInfo;
+        BlockType unusedInfo;
         _a1315._a1321(ref strSignature, strMethodName, "", true, false, false, false, extraLines,
             out unusedInfo, lines, nLine, false, false, out bUnused1, false, out bUnused2, out strUnused);
 
@@ -5210,7 +5210,7 @@ internal static class _a462
         signature._a1657 = strSignature.TrimEnd(';');
 
         int nLP = strSignature.IndexOf('(');
-        string strArgList = _a987._a1078(strSignature, nLP, _a986.Round);
+        string strArgList = _a987._a1078(strSignature, nLP, BracketType.Round);
         string[] astrArgs = _a987._a1037(strArgList, ',');
         string strSigValTypes = "";
         for (int i = 0; i < astrArgs.Length; i++)
@@ -5313,7 +5313,7 @@ internal static class _a462
                     if (_a987._a1067(strCode, nEq + 1) == '(')
                     {
                         int nLP2 = strCode.IndexOf('(', nEq + 1);
-                        int nRP2 = _a987._a1047(strCode, nLP2, _a986.Round);
+                        int nRP2 = _a987._a1047(strCode, nLP2, BracketType.Round);
                         if (nRP2 > -1 && nRP2 < strCode.Length - 1)
                         {
                             if (strCode.Substring(nRP2 + 1).TrimStart().StartsWith("=>"))
@@ -5426,10 +5426,10 @@ internal static class _a462
         // When _a987._a1061 holds at the arrow, the body runs from after '=>' to the ')' matching
         // the '(' given by _a987._a1046. Only its first comma-separated part is kept, so 'new
         // H((s, e) => Go(s))' yields 'Go(s);'.
-        if (_a987._a1061(strCode, nArrow, _a986.Round))
+        if (_a987._a1061(strCode, nArrow, BracketType.Round))
         {
-            int nLP = _a987._a1046(strCode, nArrow, _a986.Round);
-            int nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            int nLP = _a987._a1046(strCode, nArrow, BracketType.Round);
+            int nRP = _a987._a1047(strCode, nLP, BracketType.Round);
             if (nRP > -1)
             {
                 string strParams = strCode.Substring(nStart, nRP - nStart).Trim();
@@ -5516,7 +5516,7 @@ internal static class _a462
 
         while (nRP < strCode.Length - 1 && (nPos = _a987._a1039(strCode, '(', nRP + 1, false)) > -1)
         {
-            nRP = _a987._a1047(strCode, nPos, _a986.Round);
+            nRP = _a987._a1047(strCode, nPos, BracketType.Round);
 
             if (nRP == -1)
             {
@@ -5525,7 +5525,7 @@ internal static class _a462
                 {
                     strCode = strCode + _a987._a992 + lines[nSkipOne].TrimEnd();
                     lines.RemoveAt(nSkipOne);
-                    nRP = _a987._a1047(strCode, nPos, _a986.Round);
+                    nRP = _a987._a1047(strCode, nPos, BracketType.Round);
                 }
                 while (nRP <= -1);
             }
@@ -5611,7 +5611,7 @@ internal static class _a462
         {
             // Possibility: new EventHandler<X>((sender, e) => ...)
             int nStart = strCode.IndexOf('<', nEnd);
-            int nMatch = _a987._a1047(strCode, nStart, _a986.Angle);
+            int nMatch = _a987._a1047(strCode, nStart, BracketType.Angle);
             if (nMatch == -1 || nMatch == strCode.Length - 1) return;
             char ch2 = _a987._a1067(strCode, nMatch + 1);
             if (ch2 == '(')
@@ -5629,7 +5629,7 @@ internal static class _a462
         #region Parenthesis Parsing/Checking
         if (nLP > -1)
         {
-            nRP = _a987._a1047(strCode, nLP, _a986.Round);
+            nRP = _a987._a1047(strCode, nLP, BracketType.Round);
 
             // Checks for an anonymous delegate or a lambda continuing on the next lines
             if (nRP == -1)
@@ -5800,7 +5800,7 @@ internal static class _a462
                         if (nLF > -1)
                         {
                             strCode = strCode + lines[nLF];
-                            nRP = _a987._a1047(strCode, nLP, _a986.Round);
+                            nRP = _a987._a1047(strCode, nLP, BracketType.Round);
                             if (nRP > -1)
                             {
                                 strCode = strCode.Remove(nRP, 1);

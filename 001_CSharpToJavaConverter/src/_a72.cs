@@ -355,7 +355,7 @@ internal static class _a72
 									if (aspConversion && line.TrimEnd().EndsWith("{", System.StringComparison.Ordinal) && nextLine.TrimStart().StartsWith("%>", System.StringComparison.Ordinal) && line.TrimEnd().Replace(" ", "").EndsWith("=>{", System.StringComparison.Ordinal))
 									{
 										string message = "";
-										_a741._a759(ref message, _a740.ToDo, "There is no VB equivalent to the MVC C# approach of placing html within C# lambda's - see the original ASP.NET page.");
+										_a741._a759(ref message, CommentKind.ToDo, "There is no VB equivalent to the MVC C# approach of placing html within C# lambda's - see the original ASP.NET page.");
 										return message;
 									}
 
@@ -700,7 +700,7 @@ internal static class _a72
 			catch
 			{
 				_a741._a748 = false;
-				_a741._a756(output, _a740.ToDo, "The following line could not be converted:");
+				_a741._a756(output, CommentKind.ToDo, "The following line could not be converted:");
 				output.Append(_a987._a992 + _a741._a760);
 			}
 		}
@@ -885,7 +885,7 @@ internal static class _a72
 			// unless it starts with "[" and _a987._a1061 accepts its last position.
 			if (trimmed.EndsWith(",", System.StringComparison.Ordinal))
 			{
-				if (!trimmed.StartsWith("[", System.StringComparison.Ordinal) || !_a987._a1061(trimmed, trimmed.Length - 1, _a986.Square))
+				if (!trimmed.StartsWith("[", System.StringComparison.Ordinal) || !_a987._a1061(trimmed, trimmed.Length - 1, BracketType.Square))
 				{
 					return;
 				}
@@ -986,7 +986,7 @@ internal static class _a72
 			int conditionStart = line.IndexOf('(');
 			if (conditionStart > -1)
 			{
-				int conditionEnd = _a987._a1047(line, conditionStart, _a986.Round);
+				int conditionEnd = _a987._a1047(line, conditionStart, BracketType.Round);
 				if (conditionEnd > -1 && conditionEnd < line.Length)
 				{
 					splitIndex = conditionEnd;
@@ -1071,7 +1071,7 @@ internal static class _a72
 						if (previousChar == ']')
 						{
 							int closeBracketIndex = line.LastIndexOf(']', position);
-							int openBracketIndex = _a987._a1048(line, closeBracketIndex, _a986.Square);
+							int openBracketIndex = _a987._a1048(line, closeBracketIndex, BracketType.Square);
 
 							if (openBracketIndex > -1 && _a987._a1075(line.Substring(0, openBracketIndex)) == _a1459._a1523)
 							{
@@ -1101,7 +1101,7 @@ internal static class _a72
 
 									if (typeName.EndsWith(")", System.StringComparison.Ordinal))
 									{
-										int argumentsStart = _a987._a1048(typeName, typeName.Length - 1, _a986.Round);
+										int argumentsStart = _a987._a1048(typeName, typeName.Length - 1, BracketType.Round);
 										if (argumentsStart > -1)
 										{
 											typeName = typeName.Substring(0, argumentsStart).TrimEnd();
@@ -1110,7 +1110,7 @@ internal static class _a72
 
 									if (typeName.EndsWith(">", System.StringComparison.Ordinal))
 									{
-										int genericStart = _a987._a1048(typeName, typeName.Length - 1, _a986.Angle);
+										int genericStart = _a987._a1048(typeName, typeName.Length - 1, BracketType.Angle);
 										if (genericStart > -1)
 										{
 											typeName = typeName.Substring(0, genericStart).TrimEnd();
@@ -1134,7 +1134,7 @@ internal static class _a72
 						// brace position is reported so the caller can gather the rest of the
 						// initializer.
 						int braceStart = position;
-						position = _a987._a1047(line, position, _a986.Curly);
+						position = _a987._a1047(line, position, BracketType.Curly);
 						if (position == -1)
 						{
 							openBraceIndex = braceStart;
@@ -1144,7 +1144,7 @@ internal static class _a72
 					}
 					else if (line[position] == '[')
 					{
-						position = _a987._a1085(line, position, _a986.Square);
+						position = _a987._a1085(line, position, BracketType.Square);
 						if (position == -1)
 						{
 							continuesOnNextLine = true;
@@ -1161,7 +1161,7 @@ internal static class _a72
 					else if (line[position] == '(')
 					{
 						int parenStart = position;
-						position = _a987._a1047(line, position, _a986.Round);
+						position = _a987._a1047(line, position, BracketType.Round);
 						if (position == -1)
 						{
 							continuesOnNextLine = true;
@@ -1178,7 +1178,7 @@ internal static class _a72
 							if (afterKeyword == '(')
 							{
 								int innerStart = line.IndexOf('(', keywordIndex);
-								int innerEnd = _a987._a1047(line, innerStart, _a986.Round);
+								int innerEnd = _a987._a1047(line, innerStart, BracketType.Round);
 								if (innerEnd > -1 && _a987._a1067(line, innerEnd + 1) == '{')
 								{
 									splitIndex = innerEnd;
@@ -1203,7 +1203,7 @@ internal static class _a72
 							if (afterArrow == '(')
 							{
 								int lambdaStart = line.IndexOf('(', arrowIndex);
-								int lambdaEnd = _a987._a1047(line, lambdaStart, _a986.Round);
+								int lambdaEnd = _a987._a1047(line, lambdaStart, BracketType.Round);
 								if (lambdaEnd > -1 && _a987._a1067(line, lambdaEnd + 1) == '{')
 								{
 									splitIndex = lambdaEnd;
@@ -1257,7 +1257,7 @@ internal static class _a72
 					string createdType = line.Substring(lastNewIndex + _a1459._a1502.Length).Trim();
 					if (createdType.EndsWith(")", System.StringComparison.Ordinal))
 					{
-						int createdArgumentsStart = _a987._a1048(createdType, createdType.Length - 1, _a986.Round);
+						int createdArgumentsStart = _a987._a1048(createdType, createdType.Length - 1, BracketType.Round);
 						if (createdArgumentsStart > -1)
 						{
 							createdType = createdType.Substring(0, createdArgumentsStart).TrimEnd();
@@ -1265,7 +1265,7 @@ internal static class _a72
 					}
 					if (createdType.EndsWith(">", System.StringComparison.Ordinal))
 					{
-						int createdGenericStart = _a987._a1048(createdType, createdType.Length - 1, _a986.Angle);
+						int createdGenericStart = _a987._a1048(createdType, createdType.Length - 1, BracketType.Angle);
 						if (createdGenericStart > -1)
 						{
 							createdType = createdType.Substring(0, createdGenericStart).TrimEnd();
@@ -1552,7 +1552,7 @@ internal static class _a72
 				return;
 			}
 
-			int openParenIndex = _a987._a1046(line, colonIndex, _a986.Round);
+			int openParenIndex = _a987._a1046(line, colonIndex, BracketType.Round);
 			if (openParenIndex == -1)
 			{
 				return;
@@ -1691,21 +1691,21 @@ internal static class _a72
 							{
 								string namespaceName = _a849._a850(namespaceStack);
 								string typeName;
-								_a370 typeKind;
+								TypeKind typeKind;
 								if (isClass)
 								{
 									typeName = _a85._a103(line);
-									typeKind = _a370.ClassType;
+									typeKind = TypeKind.ClassType;
 								}
 								else if (isStruct)
 								{
 									typeName = _a85._a104(line);
-									typeKind = _a370.StructType;
+									typeKind = TypeKind.StructType;
 								}
 								else
 								{
 									typeName = _a85._a105(line);
-									typeKind = _a370.InterfaceType;
+									typeKind = TypeKind.InterfaceType;
 								}
 								_a85._a129(line, out string declarationPrefix, out string genericParameters, out string declarationModifiers, out string declarationSuffix);
 								string typeKey;
@@ -1719,7 +1719,7 @@ internal static class _a72
 								}
 								if (genericParameters.Length > 0)
 								{
-									string genericList = _a987._a1078(genericParameters, 0, _a986.Angle);
+									string genericList = _a987._a1078(genericParameters, 0, BracketType.Angle);
 									int genericCount = _a987._a1037(genericList, ',').Length;
 									if (genericCount == 1)
 									{

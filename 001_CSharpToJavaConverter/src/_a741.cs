@@ -11,9 +11,9 @@ internal static class _a741
 	internal static bool _a748 { set => ConversionNotes.Suppress = value; }
 	internal static void _a750() => ConversionNotes.ClearPending();
 	internal static void _a751(StringBuilder output) => ConversionNotes.AppendPending(output);
-	internal static void _a755(_a740 kind, string text) => ConversionNotes.AddComment(kind, text);
-	internal static void _a756(StringBuilder output, _a740 kind, string text) => ConversionNotes.AppendComment(output, kind, text);
-	internal static void _a759(ref string line, _a740 kind, string text) => ConversionNotes.AppendCommentTo(ref line, kind, text);
+	internal static void _a755(CommentKind kind, string text) => ConversionNotes.AddComment(kind, text);
+	internal static void _a756(StringBuilder output, CommentKind kind, string text) => ConversionNotes.AppendComment(output, kind, text);
+	internal static void _a759(ref string line, CommentKind kind, string text) => ConversionNotes.AppendCommentTo(ref line, kind, text);
 	internal static string _a760 { get => ConversionNotes.OriginalLine; set => ConversionNotes.OriginalLine = value; }
 	internal static void _a761() => ConversionNotes.AddOriginalLine();
 	internal static string _a764 => ConversionNotes.HiddenMessage1;

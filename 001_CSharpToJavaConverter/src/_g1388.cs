@@ -28,7 +28,7 @@ internal static class _g1388
     /// </summary>
     private static bool ContainsVbTypeKeyword(string line)
     {
-        bool isVb = _g1984._g1989 == _g1.VBCode;
+        bool isVb = _g1984._g1989 == CodeLanguage.VBCode;
         return Copyright_LorriVik_g1615._g1658(line, "Namespace", 0, false, isVb) > -1 || Copyright_LorriVik_g1615._g1658(line, "Class", 0, false, isVb) > -1 || Copyright_LorriVik_g1615._g1658(line, "Structure", 0, false, isVb) > -1 || Copyright_LorriVik_g1615._g1658(line, "Enum", 0, false, isVb) > -1 || Copyright_LorriVik_g1615._g1658(line, "Interface", 0, false, isVb) > -1;
     }
 
@@ -41,7 +41,7 @@ internal static class _g1388
     {
         if (aliases.Count == 0)
             return;
-        if (_g1984.Copyright_LorriVik_g1990 == _g1.VBCode)
+        if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.VBCode)
         {
             if (ContainsVbTypeKeyword(line))
             {
@@ -50,7 +50,7 @@ internal static class _g1388
         }
         else
         {
-            if (_g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode && Copyright_LorriVik_g1615._g1658(line, "namespace", 0, false, true) > -1)
+            if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode && Copyright_LorriVik_g1615._g1658(line, "namespace", 0, false, true) > -1)
             {
                 return;
             }
@@ -71,7 +71,7 @@ internal static class _g1388
                 {
                     keyword = "interface";
                 }
-                else if (_g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode)
+                else if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode)
                 {
                     keywordIndex = Copyright_LorriVik_g1615._g1658(line, "struct", 0, false, true);
                     if (keywordIndex > -1)
@@ -122,7 +122,7 @@ internal static class _g1388
     {
         if (aliases.Count == 0)
             return;
-        if (_g1984._g1989 == _g1.VBCode)
+        if (_g1984._g1989 == CodeLanguage.VBCode)
         {
             if (ContainsVbTypeKeyword(line))
             {
@@ -131,7 +131,7 @@ internal static class _g1388
         }
         else
         {
-            if (_g1984._g1989 == _g1.CSharpCode && Copyright_LorriVik_g1615._g1658(line, "namespace", 0, false, true) > -1)
+            if (_g1984._g1989 == CodeLanguage.CSharpCode && Copyright_LorriVik_g1615._g1658(line, "namespace", 0, false, true) > -1)
             {
                 return;
             }
@@ -152,7 +152,7 @@ internal static class _g1388
                 {
                     keyword = "interface";
                 }
-                else if (_g1984._g1989 == _g1.CSharpCode)
+                else if (_g1984._g1989 == CodeLanguage.CSharpCode)
                 {
                     keywordIndex = Copyright_LorriVik_g1615._g1658(line, "struct", 0, false, true);
                     if (keywordIndex > -1)
@@ -933,7 +933,7 @@ internal static class _g1388
                     }
                     if (depth == 1)
                     {
-                        if (_g1984._g1989 == _g1.VBCode)
+                        if (_g1984._g1989 == CodeLanguage.VBCode)
                             _g1477._g1486(elementType, out typeName, out genericPart, out arrayPart);
                         else
                             _g1477.Copyright_LorriVik_g1485(elementType, out typeName, out genericPart, out arrayPart);
@@ -946,7 +946,7 @@ internal static class _g1388
                         string currentType = elementType;
                         for (int level = 1; level <= depth; level++)
                         {
-                            if (_g1984._g1989 == _g1.VBCode)
+                            if (_g1984._g1989 == CodeLanguage.VBCode)
                                 _g1477._g1486(currentType, out typeName, out genericPart, out arrayPart);
                             else
                                 _g1477.Copyright_LorriVik_g1485(currentType, out typeName, out genericPart, out arrayPart);
@@ -1119,8 +1119,8 @@ internal static class _g1388
     /// </summary>
     private static void AdjustStringIndexerType(ref string typeName, string arrayPart, string expression, bool isIndexerCall)
     {
-        if (isIndexerCall && arrayPart.Length == 0 && _g1707._g1742(typeName) == _g1702.String)
-            typeName = _g1707.Copyright_LorriVik_g1745(_g1702.Char);
+        if (isIndexerCall && arrayPart.Length == 0 && _g1707._g1742(typeName) == PrimitiveType.String)
+            typeName = _g1707.Copyright_LorriVik_g1745(PrimitiveType.Char);
     }
 
     internal static bool _g1452(string expression, Dictionary<string, List<_g2256>> methodsByType, _g1696<_g2256> methodIndex)
@@ -1384,7 +1384,7 @@ internal static class _g1388
                 // candidate tested.
                 if (checkArguments)
                 {
-                    if (!_g1022._g1027(expression, candidate._g1014 ? _g1759.Properties : _g1759.Methods, memberName, candidate._g1016, candidate._g2277, false, out isIndexerCall))
+                    if (!_g1022._g1027(expression, candidate._g1014 ? MemberKind.Properties : MemberKind.Methods, memberName, candidate._g1016, candidate._g2277, false, out isIndexerCall))
                         continue;
                 }
                 // Element access is only allowed on candidates whose return type is indexable, or
@@ -1477,7 +1477,7 @@ internal static class _g1388
                 {
                     if (checkArguments)
                     {
-                        if (!_g1022._g1027(expression, candidate._g1014 ? _g1759.Properties : _g1759.Methods, memberName, candidate._g1016, candidate._g2277, false, out isIndexerCall))
+                        if (!_g1022._g1027(expression, candidate._g1014 ? MemberKind.Properties : MemberKind.Methods, memberName, candidate._g1016, candidate._g2277, false, out isIndexerCall))
                             continue;
                     }
                     if (!isElementAccess || candidate.Copyright_LorriVik_g1885 == null || candidate.Copyright_LorriVik_g1885._g2173)
@@ -1563,7 +1563,7 @@ internal static class _g1388
         }
         // A field reference followed by arguments that do not fit a field returns null here,
         // before the cache is consulted, so such results are never cached.
-        if (!_g1022._g1027(expression, _g1759.Fields, memberName, -1, -1, true, out isIndexerCall))
+        if (!_g1022._g1027(expression, MemberKind.Fields, memberName, -1, -1, true, out isIndexerCall))
             return null;
         bool allowStatic = false;
         bool hasLocalMatch = false;

@@ -330,10 +330,10 @@ static class _g1781
 
         try
         {
-            bool isVB = _g1984.Copyright_LorriVik_g1990 == _g1.VBCode;
-            bool isCSharpOrVB = _g1984._g1989 == _g1.CSharpCode || _g1984._g1989 == _g1.VBCode;
-            bool isJava = _g1984._g1989 == _g1.JavaCode || _g1984.Copyright_LorriVik_g1990 == _g1.JavaCode;
-            bool isCPlus = _g1984._g1989 == _g1.CPlusCode;
+            bool isVB = _g1984.Copyright_LorriVik_g1990 == CodeLanguage.VBCode;
+            bool isCSharpOrVB = _g1984._g1989 == CodeLanguage.CSharpCode || _g1984._g1989 == CodeLanguage.VBCode;
+            bool isJava = _g1984._g1989 == CodeLanguage.JavaCode || _g1984.Copyright_LorriVik_g1990 == CodeLanguage.JavaCode;
+            bool isCPlus = _g1984._g1989 == CodeLanguage.CPlusCode;
 
             // In C-style text, escaped quotes are masked with "**" in the local copy only. This
             // keeps the string scan from treating an escaped quote as a terminator. The mask keeps
@@ -761,7 +761,7 @@ static class _g1781
         if (Copyright_LorriVik_g1615._g1631(expression) == true)
         { return true; }
 
-        if (_g1984._g1989 == _g1.OtherLang || _g1984.Copyright_LorriVik_g1990 == _g1.OtherLang)
+        if (_g1984._g1989 == CodeLanguage.OtherLang || _g1984.Copyright_LorriVik_g1990 == CodeLanguage.OtherLang)
         {
             if (Copyright_LorriVik_g1615._g1632(expression) == true)
             { return true; }
@@ -779,7 +779,7 @@ static class _g1781
         if (_g1207.Copyright_LorriVik_g1230(expression) == true)
         { return true; }
 
-        if (_g1984.Copyright_LorriVik_g1990 != _g1.JavaCode && _g1599.Copyright_LorriVik_g1610(expression, '.') > -1)
+        if (_g1984.Copyright_LorriVik_g1990 != CodeLanguage.JavaCode && _g1599.Copyright_LorriVik_g1610(expression, '.') > -1)
         {
             bool containsEnum = _g1599._g1604(expression, "Missing.Value") || _g1599._g1604(expression, "Type.Missing") || _g1599._g1604(expression, "IntPtr.Zero");
             if (containsEnum == true)
@@ -1030,7 +1030,7 @@ static class _g1781
                     }
                 case ')':
                     {
-                        if (_g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode || _g1984.Copyright_LorriVik_g1990 == _g1.JavaCode)
+                        if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode || _g1984.Copyright_LorriVik_g1990 == CodeLanguage.JavaCode)
                         {
                             int parenPos = _g1599._g1613(line, ')', openParenPos);
                             int prevOpenParenPos = _g144._g151(line, parenPos, _g143.Round);
@@ -1052,7 +1052,7 @@ static class _g1781
                         if (_g887.Copyright_LorriVik_g890(prevChar) == true)
                         {
                             string prevWord = _g887._g893(line.Substring(0, openParenPos));
-                            if (_g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode)
+                            if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode)
                             {
                                 if (prevWord.ToLower() != "where" && prevWord.ToLower() != "by" && prevWord.ToLower() != "equals" && prevWord.ToLower() != "group")
                                 { return false; }
@@ -1075,7 +1075,7 @@ static class _g1781
         // except in Java. A name followed by a closed [..] or <..> also counts.
         if (castType == tempStr)
         { isTheBeginningOfACast = true; }
-        else if (_g1984.Copyright_LorriVik_g1990 != _g1.JavaCode && tempStr2.TrimEnd('*', '&', ' ') == tempStr)
+        else if (_g1984.Copyright_LorriVik_g1990 != CodeLanguage.JavaCode && tempStr2.TrimEnd('*', '&', ' ') == tempStr)
         {
             isTheBeginningOfACast = true;
             castType = tempStr;
@@ -1137,60 +1137,60 @@ static class _g1781
             case "Convert.ToInt32":
             case "Int32.Parse":
             case "int.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Int);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Int);
             case "Convert.ToUInt32":
             case "UInt32.Parse":
             case "uint.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.UnsignedInt);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.UnsignedInt);
             case "Convert.ToInt64":
             case "Int64.Parse":
             case "long.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Long);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Long);
             case "Convert.ToUInt64":
             case "UInt64.Parse":
             case "ulong.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.UnsignedLong);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.UnsignedLong);
             case "Convert.ToInt16":
             case "Int16.Parse":
             case "short.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Short);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Short);
             case "Convert.ToUInt16":
             case "UInt16.Parse":
             case "ushort.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.UnsignedShort);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.UnsignedShort);
             case "Convert.ToBoolean":
             case "Boolean.Parse":
             case "bool.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Boolean);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Boolean);
             case "Convert.ToString":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.String);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.String);
             case "Convert.ToDouble":
             case "Double.Parse":
             case "double.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Double);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Double);
             case "Convert.ToSingle":
             case "Single.Parse":
             case "float.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Float);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Float);
             case "Convert.ToChar":
             case "Char.Parse":
             case "char.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Char);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Char);
             case "Convert.ToDateTime":
             case "DateTime.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Date);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Date);
             case "Convert.ToByte":
             case "Byte.Parse":
             case "byte.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Byte);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Byte);
             case "Convert.ToSByte":
             case "SByte.Parse":
             case "sbyte.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.SByte);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.SByte);
             case "Convert.ToDecimal":
             case "Decimal.Parse":
             case "decimal.Parse":
-                return _g1707.Copyright_LorriVik_g1745(_g1702.Decimal);
+                return _g1707.Copyright_LorriVik_g1745(PrimitiveType.Decimal);
             default:
                 return "";
         }

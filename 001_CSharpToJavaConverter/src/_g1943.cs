@@ -227,7 +227,7 @@ internal static class _g1943
 
             if (unresolved)
             {
-                _g1104._g1126(ElvaLin_g1095.ToDo, "The following method call contained an unresolved '" + keywords[k] + "' keyword - these cannot be converted using the 'RefObject' helper class unless the method is within the code being modified:");
+                _g1104._g1126(CommentKind.ToDo, "The following method call contained an unresolved '" + keywords[k] + "' keyword - these cannot be converted using the 'RefObject' helper class unless the method is within the code being modified:");
             }
         }
 

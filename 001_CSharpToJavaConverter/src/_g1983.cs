@@ -126,7 +126,7 @@ class _g1983
 					_g1994 = true;
 					Copyright_LorriVik_g1995 = _g797._g838(Copyright_LorriVik_g1890);
 					// Set only for the Long and UnsignedLong numeric kinds.
-					_g2034 = _g2033 == _g1539.Long || _g2033 == _g1539.UnsignedLong;
+					_g2034 = _g2033 == PrimitiveType.Long || _g2033 == PrimitiveType.UnsignedLong;
 			 }
 			 else if (_g1543.Copyright_LorriVik_g1585(Copyright_LorriVik_g1890))
 			 {
@@ -145,7 +145,7 @@ class _g1983
 			 {
 					_g2006 = true;
 			 }
-			 else if (isKnownType && knownType._g2084 == _g1266.EnumType)
+			 else if (isKnownType && knownType._g2084 == TypeKind.EnumType)
 			 {
 					_g2006 = true;
 			 }
@@ -536,8 +536,8 @@ class _g1983
 				// A new list replaces the existing one here, so it holds only the equality and
 				// inequality entries.
 				this._g1996 = new System.Collections.Generic.List<_g793>();
-				this._g1996.Add(new _g793(_g792.OpEquality));
-				this._g1996.Add(new _g793(_g792.OpInequality));
+				this._g1996.Add(new _g793(OperatorKind.OpEquality));
+				this._g1996.Add(new _g793(OperatorKind.OpInequality));
 			}
 		}
 	}
@@ -573,129 +573,129 @@ class _g1983
 				case "operator+":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpAddition, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpAddition, method._g963, flag));
 					}
 					else if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(_g792.OpUnaryPlus, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpUnaryPlus, method._g963, flag));
 					}
 					break;
 				case "operator-":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpSubtraction, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpSubtraction, method._g963, flag));
 					}
 					else if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(_g792.OpUnaryNegation, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpUnaryNegation, method._g963, flag));
 					}
 					break;
 				case "operator*":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpMultiply, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpMultiply, method._g963, flag));
 					}
 					break;
 				case "operator/":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpDivision, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpDivision, method._g963, flag));
 					}
 					break;
 				case "operator&":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpBitwiseAnd, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpBitwiseAnd, method._g963, flag));
 					}
 					break;
 				case "operator|":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpBitwiseOr, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpBitwiseOr, method._g963, flag));
 					}
 					break;
 				case "operator^":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpExclusiveOr, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpExclusiveOr, method._g963, flag));
 					}
 					break;
 				case "operator++":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(_g792.OpIncrement, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpIncrement, method._g963, flag));
 					}
 					break;
 				case "operator--":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(_g792.OpDecrement, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpDecrement, method._g963, flag));
 					}
 					break;
 				case "operator==":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpEquality, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpEquality, method._g963, flag));
 					}
 					break;
 				case "operator!=":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpInequality, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpInequality, method._g963, flag));
 					}
 					break;
 				case "operator>":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpGreaterThan, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpGreaterThan, method._g963, flag));
 					}
 					break;
 				case "operator>=":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpGreaterThanOrEqual, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpGreaterThanOrEqual, method._g963, flag));
 					}
 					break;
 				case "operator<":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpLessThan, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpLessThan, method._g963, flag));
 					}
 					break;
 				case "operator<=":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpLessThanOrEqual, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpLessThanOrEqual, method._g963, flag));
 					}
 					break;
 				case "operator<<":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpLeftShift, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpLeftShift, method._g963, flag));
 					}
 					break;
 				case "operator>>":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpRightShift, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpRightShift, method._g963, flag));
 					}
 					break;
 				case "operator!":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(_g792.OpLogicalNot, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpLogicalNot, method._g963, flag));
 					}
 					break;
 				case "operator%":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(_g792.OpModulus, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpModulus, method._g963, flag));
 					}
 					break;
 				case "operator~":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(_g792.OpOnesComplement, method._g963, flag));
+						_g1996.Add(new _g793(OperatorKind.OpOnesComplement, method._g963, flag));
 					}
 					break;
 			}
@@ -761,7 +761,7 @@ class _g1983
 	internal bool _g2031;
 	internal bool _g2032;
 	internal bool _g1892 = false;
-	internal _g1539 _g2033;
+	internal PrimitiveType _g2033;
 	internal bool _g1893;
 	internal _g791 _g1894;
 	internal bool _g2034;

@@ -48,7 +48,7 @@ using System.Text;
 			}
 			else if (_g1353._g1356(expression, ')'))
 			{
-				int i = _g102._g108(expression, expression.Length - 1, _g101.Round);
+				int i = _g102._g108(expression, expression.Length - 1, BracketType.Round);
 				if (i > -1)
 				{
 					string s2 = expression.Substring(0, i);
@@ -395,7 +395,7 @@ using System.Text;
 						{
 							return;
 						}
-						int l = _g102._g107(line, i, _g101.Round);
+						int l = _g102._g107(line, i, BracketType.Round);
 						if (l == -1)
 						{
 							return;
@@ -424,7 +424,7 @@ using System.Text;
 									return;
 								}
 								i = _g1248._g1254(line, position, name, out argList);
-								end = _g102._g107(line, i, _g101.Round) + 1;
+								end = _g102._g107(line, i, BracketType.Round) + 1;
 							}
 
 							_g1363._g1391(ref line, i + 1, originalLength, convertedArguments);
@@ -510,14 +510,14 @@ using System.Text;
 							// call itself.
 							if (_g709._g716(line, callIndex))
 							{
-								target = _g1248._g1283(line, callIndex - 1, _g1247.None).Trim();
+								target = _g1248._g1283(line, callIndex - 1, OperatorPrecedence.None).Trim();
 							}
 							else
 							{
 								target = "";
 							}
 							int openIndex = _g1353._g1361(line, '(', callIndex);
-							int closeIndex = _g102._g107(line, openIndex, _g101.Round);
+							int closeIndex = _g102._g107(line, openIndex, BracketType.Round);
 							if (closeIndex > -1)
 							{
 								int i;
@@ -543,14 +543,14 @@ using System.Text;
 							string target;
 							if (_g709._g716(line, callIndex))
 							{
-								target = _g1248._g1283(line, callIndex - 1, _g1247.None).Trim();
+								target = _g1248._g1283(line, callIndex - 1, OperatorPrecedence.None).Trim();
 							}
 							else
 							{
 								target = "";
 							}
 							int openIndex = _g1353._g1361(line, '(', callIndex);
-							int closeIndex = _g102._g107(line, openIndex, _g101.Round);
+							int closeIndex = _g102._g107(line, openIndex, BracketType.Round);
 							if (closeIndex > -1)
 							{
 								int i;
@@ -665,7 +665,7 @@ using System.Text;
 							}
 							string name = parseArg[2].Trim();
 							s[i] = _g1806._g1852 + " " + name;
-							_g1648 scopedDeclarations = _g1248._g1296(line, block);
+							ControlBlockType scopedDeclarations = _g1248._g1296(line, block);
 							_g1248._g1297(ref line, scopedDeclarations, insertedLines, type + " " + name + ";", lines, insertCount, ref declarationsAdded, "");
 						}
 					}
@@ -691,7 +691,7 @@ using System.Text;
 						string genericArguments = parameters[i].Copyright_LorriVik_g1115;
 						string arraySuffix = parameters[i]._g1556;
 						_g667.Copyright_LorriVik_g670(false, arguments, parameters[i].Copyright_LorriVik_g1645, qualifier, ref typeName, ref genericArguments, ref arraySuffix);
-						_g1648._g1651(ref s[i], s2, typeName + genericArguments + arraySuffix, ref line, block, insertedLines, lines, ref insertCount, tempCounters, ref declarationsAdded, ref tempsAdded);
+						ControlBlockType._g1651(ref s[i], s2, typeName + genericArguments + arraySuffix, ref line, block, insertedLines, lines, ref insertCount, tempCounters, ref declarationsAdded, ref tempsAdded);
 					}
 				}
 				else
@@ -833,7 +833,7 @@ using System.Text;
 					int bracketIndex = i + "this".Length;
 					if (bracketIndex > -1)
 					{
-						s = _g102._g103(declaration, bracketIndex, _g101.Square).Trim();
+						s = _g102._g103(declaration, bracketIndex, BracketType.Square).Trim();
 					}
 				}
 			}
@@ -842,7 +842,7 @@ using System.Text;
 				int i = _g1353._g1361(declaration, '(');
 				if (i > -1)
 				{
-					s = _g102._g103(declaration, i, _g101.Round).Trim();
+					s = _g102._g103(declaration, i, BracketType.Round).Trim();
 				}
 			}
 			if (s.Length > 0)
@@ -910,15 +910,15 @@ using System.Text;
 			_g1179.Copyright_LorriVik_g1245(line, className, baseClassName, fieldsByScope, fieldsByName, methodsByScope, methodsByName, eventsByScope, globalEvents);
 		}
 
-		internal static void Copyright_LorriVik_g2010(string line, bool inInterface, string interfaceName, List<string> lines, int lineIndex, Copyright_LorriVik_g170 lineKind)
+		internal static void Copyright_LorriVik_g2010(string line, bool inInterface, string interfaceName, List<string> lines, int lineIndex, LineKind lineKind)
 		{
 			if (_g171._g189(line))
 			{
 				Copyright_LorriVik_g1980 typeInfo = _g1179._g1188;
 				if (typeInfo != null)
 				{
-					_g726 operation = _g731._g744(line);
-					if (operation != _g726.OpNotConverted)
+					OperatorKind operation = _g731._g744(line);
+					if (operation != OperatorKind.OpNotConverted)
 					{
 						if (typeInfo._g1984 == null)
 						{
@@ -942,7 +942,7 @@ using System.Text;
 				else
 				{
 					string className = _g1054._g1088();
-					if (lineKind == Copyright_LorriVik_g170.AbstractMethodHeader)
+					if (lineKind == LineKind.AbstractMethodHeader)
 					{
 						AddMethod(_g171.Copyright_LorriVik_g190(line), methodName, className, line, false, isIndexer, lines, lineIndex, true, signature);
 					}
@@ -1010,7 +1010,7 @@ using System.Text;
 			int typeArgumentCount;
 			if (typeArguments.Length > 0)
 			{
-				_ = _g102._g103(typeArguments, 0, _g101.Angle).Trim();
+				_ = _g102._g103(typeArguments, 0, BracketType.Angle).Trim();
 				typeArgumentCount = _g667._g677(typeArguments);
 			}
 			else
@@ -1058,7 +1058,7 @@ using System.Text;
 			}
 		}
 
-		internal static void _g2014(ref string line, Copyright_LorriVik_g170 lineKind, Copyright_LorriVik_g1750 block, List<string> lines, int lineIndex, string className, StringBuilder insertedLines)
+		internal static void _g2014(ref string line, LineKind lineKind, Copyright_LorriVik_g1750 block, List<string> lines, int lineIndex, string className, StringBuilder insertedLines)
 		{
 			if (!_g1686._g1687)
 			{
@@ -1078,7 +1078,7 @@ using System.Text;
 			}
 		}
 
-		private static void ConvertEventReferences(ref string line, Copyright_LorriVik_g170 lineKind, _g1992 eventInfo, _g1554 scope, List<string> lines, int lineIndex, Copyright_LorriVik_g1750 block, string className, StringBuilder insertedLines)
+		private static void ConvertEventReferences(ref string line, LineKind lineKind, _g1992 eventInfo, _g1554 scope, List<string> lines, int lineIndex, Copyright_LorriVik_g1750 block, string className, StringBuilder insertedLines)
 		{
 			int i = -1;
 			int start, end;
@@ -1091,7 +1091,7 @@ using System.Text;
 				if ((i = _g856._g859(line, eventInfo._g371, scope, i, eventInfo._g1103, eventInfo._g1951, false, "", false, out qualifier, out arguments, className, out start, out end, null, false, Copyright_LorriVik_g855.UserCode)) > -1 && line[end - 1] == ')')
 				{
 					int closeIndex = end - 1;
-					int l = _g102._g108(line, closeIndex, _g101.Round);
+					int l = _g102._g108(line, closeIndex, BracketType.Round);
 					if (l > -1)
 					{
 						string eventArgs = _g102._g103(line, l, closeIndex).Trim();
@@ -1180,7 +1180,7 @@ using System.Text;
 							// Assumes the line ends in ");", so the last ')' sits two from the end
 							// and the text inside is the target method.
 							int closeIndex = line.Length - 2;
-							int l = _g102._g108(line, closeIndex, _g101.Round);
+							int l = _g102._g108(line, closeIndex, BracketType.Round);
 							if (l > -1)
 							{
 								string target = _g102._g103(line, l, closeIndex).Trim();
@@ -1190,7 +1190,7 @@ using System.Text;
 					}
 					else if (_g1363.Copyright_LorriVik_g1375(handler, "(", false, true))
 					{   // example: eventHandler += (param1, param1) => this.method(param1, param2);
-						int closeIndex = _g102._g107(handler, 0, _g101.Round);
+						int closeIndex = _g102._g107(handler, 0, BracketType.Round);
 						if (closeIndex > -1 && closeIndex < handler.Length - 1)
 						{
 							string temp2 = handler.Substring(closeIndex + 1);
@@ -1221,7 +1221,7 @@ using System.Text;
 						if (_g1353._g1358(line, ");"))
 						{
 							int closeIndex = line.Length - 2;
-							int l = _g102._g108(line, closeIndex, _g101.Round);
+							int l = _g102._g108(line, closeIndex, BracketType.Round);
 							if (l > -1)
 							{
 								string target = _g102._g103(line, l, closeIndex).Trim();
@@ -1231,7 +1231,7 @@ using System.Text;
 					}
 					else if (_g1363.Copyright_LorriVik_g1375(handler, "(", false, true) && !_g1353._g1358(line, "=>"))
 					{
-						int closeIndex = _g102._g107(handler, 0, _g101.Round);
+						int closeIndex = _g102._g107(handler, 0, BracketType.Round);
 						if (closeIndex > -1 && closeIndex < handler.Length - 1)
 						{
 							string temp2 = handler.Substring(closeIndex + 1);
@@ -1481,10 +1481,10 @@ using System.Text;
 			{
 				// A declaration given in one piece has its last brace pair scanned as the body to
 				// find declared exceptions.
-				int l2 = _g102._g108(declaration, declaration.Length - 1, _g101.Curly);
+				int l2 = _g102._g108(declaration, declaration.Length - 1, BracketType.Curly);
 				if (l2 > -1)
 				{
-					int closeIndex = _g102._g107(declaration, l2, _g101.Curly);
+					int closeIndex = _g102._g107(declaration, l2, BracketType.Curly);
 					string body = declaration.Substring(l2, 1 + closeIndex - l2);
 					_g171.Copyright_LorriVik_g210(body, out throwsChecked, out throwsUnchecked);
 				}
@@ -1804,7 +1804,7 @@ using System.Text;
 						if (l > -1)
 						{
 							int i2 = _g1353._g1361(line, '[', l);
-							int closeIndex = _g102._g118(line, i2, _g101.Square);
+							int closeIndex = _g102._g118(line, i2, BracketType.Square);
 							if (closeIndex > -1)
 							{   // don't disturb what is in the array dimensions
 								// The indexed expression is swapped for a single name so the

@@ -7,13 +7,13 @@ using System.Collections.Generic;
 /// </summary>
 internal static class _g206
 {
-	internal static void _g207(ref string line, ref _g213 kind, List<string> typeDeclarations)
+	internal static void _g207(ref string line, ref LineKind kind, List<string> typeDeclarations)
 	{
 		LineType lineType = LineType.ShortHandProperty;
 		SpecialCases.HandleTrailingBlock(ref line, ref lineType, typeDeclarations);
 		if (lineType == LineType.FieldDeclaration)
 		{
-			kind = _g213.FileLevelDeclaration;
+			kind = LineKind.FileLevelDeclaration;
 		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 internal static class _g2274
 {
 	internal static void _g2286(string line, string baseClass, List<string> lines, int lineIndex) => Method_AST.AddAbstractMember(line, lines, lineIndex);
-	internal static void Copyright_LorriVik_g2285(string line, bool isInterface, string interfaceName, string baseClass, List<string> lines, int lineIndex, _g213 kind, Dictionary<string, Copyright_LorriVik_g2255> typeInfos) => Method_AST.AddMethodDeclaration(line, isInterface, interfaceName, lines, lineIndex, kind);
+	internal static void Copyright_LorriVik_g2285(string line, bool isInterface, string interfaceName, string baseClass, List<string> lines, int lineIndex, LineKind kind, Dictionary<string, Copyright_LorriVik_g2255> typeInfos) => Method_AST.AddMethodDeclaration(line, isInterface, interfaceName, lines, lineIndex, kind);
 	internal static void _g1448(string typeName, string baseTypeName, string simpleBaseTypeName, string baseTypeArguments) => Method_AST.InheritMembers(typeName, baseTypeName, _g1228.Copyright_LorriVik_g1265);
 	internal static void _g2289(string name, string className, bool isClassMember, string accessModifier, string genericArguments, bool isStatic, string arraySuffix, bool holdsDelegate, bool isProtected, string typeName, bool isConstant, int scopeDepth, bool isTypeParameter) => Method_AST.AddField(name, className, isClassMember, accessModifier, genericArguments, isStatic, arraySuffix, holdsDelegate, isProtected, typeName, isConstant, scopeDepth, isTypeParameter, SpecialType.None);
 

@@ -495,20 +495,20 @@ internal static class CodeDetails
 						}
 
 						bool isExpressionBodied = false;
-						_g213 kind;
+						LineKind kind;
 						// Lines inside a method or accessor body are marked Other, so a local
 						// declaration there is never recorded as a type member.
 						if (skippingBody)
 						{
-							kind = _g213.Other;
+							kind = LineKind.Other;
 						}
 						else if (isInterfaceMethod)
 						{
-							kind = _g213.MethodHeader;
+							kind = LineKind.MethodHeader;
 						}
 						else if (isInterfaceEvent)
 						{
-							kind = _g213.EventDeclaration;
+							kind = LineKind.EventDeclaration;
 						}
 						else
 						{
@@ -522,11 +522,11 @@ internal static class CodeDetails
 							{
 								if (_g214._g223(statement))
 								{
-									kind = _g213.EventDeclaration;
+									kind = LineKind.EventDeclaration;
 								}
 								else
 								{
-									kind = _g213.FileLevelDeclaration;
+									kind = LineKind.FileLevelDeclaration;
 								}
 
 								skippingBody = true;
@@ -538,7 +538,7 @@ internal static class CodeDetails
 
 								// Shorthand properties with a private accessor keep their kind;
 								// the others are rewritten before the switch.
-								if (kind == _g213.ShortHandProperty && _g1944.Copyright_LorriVik_g1945 && _g1567._g1573(statement, "private set") == -1 && _g1567._g1573(statement, "private get") == -1)
+								if (kind == LineKind.ShortHandProperty && _g1944.Copyright_LorriVik_g1945 && _g1567._g1573(statement, "private set") == -1 && _g1567._g1573(statement, "private get") == -1)
 								{
 									_g206._g207(ref statement, ref kind, null);
 								}
@@ -547,7 +547,7 @@ internal static class CodeDetails
 
 						switch (kind)
 						{
-							case _g213.ShortHandProperty:
+							case LineKind.ShortHandProperty:
 							{
 								if (pass == Copyright_LorriVik_g1750.Members)
 								{
@@ -556,7 +556,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.DelegateDeclaration:
+							case LineKind.DelegateDeclaration:
 							{
 								string delegateTypeName = _g214._g238(statement);
 
@@ -569,12 +569,12 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.AbstractMethodHeader:
-							case _g213.MethodHeader:
+							case LineKind.AbstractMethodHeader:
+							case LineKind.MethodHeader:
 							{
 								// Interface method headers have no body, so body skipping is
 								// turned on only for methods outside an interface.
-								if (kind == _g213.MethodHeader && !foundInterfaceHeader)
+								if (kind == LineKind.MethodHeader && !foundInterfaceHeader)
 								{
 									skippingBody = true;
 									bodyDepth = 0;
@@ -627,7 +627,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.ClassHeader:
+							case LineKind.ClassHeader:
 							{
 								string typeName = _g214._g232(statement);
 
@@ -749,7 +749,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.StructureHeader:
+							case LineKind.StructureHeader:
 							{
 								string typeName = _g214._g233(statement);
 
@@ -796,7 +796,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.InterfaceHeader:
+							case LineKind.InterfaceHeader:
 							{
 								// The interface flag is set before the name check, so its braces
 								// are counted even when no name is found.
@@ -862,7 +862,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.EnumHeader:
+							case LineKind.EnumHeader:
 							{
 								// Set in every pass, so the enum body is skipped in each pass even
 								// though it is recorded only in pass 0.
@@ -911,17 +911,17 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.EventDeclaration:
-							case _g213.ExplicitEventHeader:
+							case LineKind.EventDeclaration:
+							case LineKind.ExplicitEventHeader:
 							{
-								if (kind == _g213.ExplicitEventHeader)
+								if (kind == LineKind.ExplicitEventHeader)
 								{
 									skippingBody = true;
 									bodyDepth = 0;
 								}
 								// Field-like events outside interfaces go to Method_AST, whose event
 								// conversion (raising, subscribing) reads them.
-								if (pass == Copyright_LorriVik_g1750.Members && !foundInterfaceHeader && kind == _g213.EventDeclaration)
+								if (pass == Copyright_LorriVik_g1750.Members && !foundInterfaceHeader && kind == LineKind.EventDeclaration)
 								{
 									LineClassifier.ParseEventDeclaration(statement, out string eventName, out string eventType);
 									if (eventName.Length > 0)
@@ -930,7 +930,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.FileLevelDeclaration:
+							case LineKind.FileLevelDeclaration:
 							{
 								if (pass == Copyright_LorriVik_g1750.Members)
 								{
@@ -939,7 +939,7 @@ internal static class CodeDetails
 
 								break;
 							}
-							case _g213.UsingStatement:
+							case LineKind.UsingStatement:
 							{
 								DeclarationConverter.ParseUsingDirective(ref statement, out _, out string reference, out string usingAlias, out _);
 								if (usingAlias.Length > 0)
@@ -956,7 +956,7 @@ internal static class CodeDetails
 								}
 								break;
 							}
-							case _g213.NamespaceStatement:
+							case LineKind.NamespaceStatement:
 							{
 								string namespaceName = _g214._g253(statement);
 
@@ -966,7 +966,7 @@ internal static class CodeDetails
 								_g396.Copyright_LorriVik_g400(_g1228.Copyright_LorriVik_g1265);
 								break;
 							}
-							case _g213.Other:
+							case LineKind.Other:
 							{
 								break;
 							}

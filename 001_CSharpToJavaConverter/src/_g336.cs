@@ -930,7 +930,7 @@ internal static class _g336
                         bool flag = false;
                         // In C# a closing line such as "})" or "}," still holds the rest of an
                         // enclosing expression, so it is kept rather than blanked.
-                        if (_g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode && str.Length > 1 && (str[1] == ')' || str[1] == ','))
+                        if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode && str.Length > 1 && (str[1] == ')' || str[1] == ','))
                             flag = true;
                         if (!flag)
                             lines[i] = "ignore";
@@ -1104,7 +1104,7 @@ internal static class _g336
         while (line.Length > limit + 1 && (pos = line.IndexOfAny(delimiters, limit + 1)) > limit)
         {
             char ch = line[pos];
-            if (ch != '(' && ch != '[' && ch != '"' && (ch != '{' || _g1984.Copyright_LorriVik_g1990 != _g1.CSharpCode))
+            if (ch != '(' && ch != '[' && ch != '"' && (ch != '{' || _g1984.Copyright_LorriVik_g1990 != CodeLanguage.CSharpCode))
             {
                 end = pos - 1;
                 return;
@@ -1250,9 +1250,9 @@ internal static class _g336
                         variable = left.Substring(startIndex + 1).Trim();
                         // In C++ and C# a '*' written next to the name also marks a pointer, and
                         // it is trimmed off the name.
-                        if ((_g1984.Copyright_LorriVik_g1990 == _g1.CPlusCode || _g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode) && _g1599._g1601(variable, '*'))
+                        if ((_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CPlusCode || _g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode) && _g1599._g1601(variable, '*'))
                             isPointer = true;
-                        if (_g1984.Copyright_LorriVik_g1990 == _g1.CPlusCode || _g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode)
+                        if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CPlusCode || _g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode)
                             variable = variable.TrimStart('*', '^', ' ');
                     }
                     else
@@ -1560,7 +1560,7 @@ internal static class _g336
                     }
                 }
             }
-            else if (_g1984.Copyright_LorriVik_g1990 == _g1.CSharpCode && line[index + word.Length] == '?' && _g1599._g1604(line.Substring(0, index), " as "))
+            else if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CSharpCode && line[index + word.Length] == '?' && _g1599._g1604(line.Substring(0, index), " as "))
                 return true;
         }
         return false;
@@ -2076,7 +2076,7 @@ internal static class _g336
                     line = Copyright_LorriVik_g1615._g1622(line) + target + " " + line.Substring(compoundIndex);
             }
         }
-        if (_g1984.Copyright_LorriVik_g1990 == _g1.CPlusCode || _g1984.Copyright_LorriVik_g1990 == _g1.JavaCode)
+        if (_g1984.Copyright_LorriVik_g1990 == CodeLanguage.CPlusCode || _g1984.Copyright_LorriVik_g1990 == CodeLanguage.JavaCode)
         {
             foreach (char digit in Digits)
             {

@@ -51,7 +51,7 @@ internal static partial class _g462
             // character before the '&'; for other inputs the expression is left as is.
             if (precedingChar == '&')
             {
-                if (_g1698._g1704 == _g1552.CPlusCode)
+                if (_g1698._g1704 == CodeLanguage.CPlusCode)
                 {
                     ampersandIndex = _g1353._g1362(line, '&', start - 1);
                     precedingChar = _g1363.Copyright_LorriVik_g1415(line, ampersandIndex - 1);
@@ -82,7 +82,7 @@ internal static partial class _g462
             }
             else
             {
-                bool insideParens = _g102.Copyright_LorriVik_g110(line, start, _g101.Round);
+                bool insideParens = _g102.Copyright_LorriVik_g110(line, start, BracketType.Round);
                 if (insideParens)
                 {
                     if (precedingChar == ',' || precedingChar == '(')
@@ -92,7 +92,7 @@ internal static partial class _g462
                             char followingChar = _g1363._g1413(line, end);
                             if (followingChar == ',' || followingChar == ')')
                             {
-                                int openParenIndex = _g102._g104(line, start, _g101.Round);
+                                int openParenIndex = _g102._g104(line, start, BracketType.Round);
                                 if (openParenIndex > -1)
                                 {
                                     isArgument = true;
@@ -104,7 +104,7 @@ internal static partial class _g462
                                     if (_g1363.Copyright_LorriVik_g1415(line, openParenIndex - 1) == '>')
                                     {
                                         int angleIndex = _g1353._g1362(line, '>', openParenIndex);
-                                        int genericStart = _g102._g108(line, angleIndex, _g101.Angle);
+                                        int genericStart = _g102._g108(line, angleIndex, BracketType.Angle);
                                         if (genericStart > -1 && _g1353._g1358(line.Substring(0, genericStart).TrimEnd(new char[0]), JavaTargetHelperClasses.RefObjectClassNamePackageQualified))
                                             isArgument = false;
                                     }
@@ -193,7 +193,7 @@ internal static partial class _g462
             int openParen = _g1353._g1361(line, '(', start);
             if (openParen > -1)
             {
-                int closeParen = _g102._g107(line, openParen, _g101.Round);
+                int closeParen = _g102._g107(line, openParen, BracketType.Round);
                 // The parenthesized group must end exactly at end, so only an expression that is
                 // wholly enclosed is cast.
                 if (closeParen > -1 && closeParen + 1 == end)
@@ -238,53 +238,53 @@ internal static partial class _g462
     /// collection and a generic enumerable. Both bare and System-qualified names are accepted, and
     /// unknown names add nothing.
     /// </summary>
-    internal static void AddInterfaceKinds(string interfaceName, int genericArgumentCount, HashSet<_g459> kinds)
+    internal static void AddInterfaceKinds(string interfaceName, int genericArgumentCount, HashSet<InterfaceKind> kinds)
     {
         if (interfaceName == "IDictionary" || interfaceName == "System.Collections.Generic.IDictionary")
         {
-            kinds.Add(_g459.Dictionary);
-            kinds.Add(_g459.Collection);
-            kinds.Add(_g459.GenericEnumerable);
+            kinds.Add(InterfaceKind.Dictionary);
+            kinds.Add(InterfaceKind.Collection);
+            kinds.Add(InterfaceKind.GenericEnumerable);
         }
         else if (interfaceName == "IList" || interfaceName == "System.Collections.Generic.IList")
         {
-            kinds.Add(_g459.List);
-            kinds.Add(_g459.Collection);
-            kinds.Add(_g459.GenericEnumerable);
+            kinds.Add(InterfaceKind.List);
+            kinds.Add(InterfaceKind.Collection);
+            kinds.Add(InterfaceKind.GenericEnumerable);
         }
         else if (interfaceName == "ICollection" || interfaceName == "System.Collections.Generic.ICollection")
         {
-            kinds.Add(_g459.Collection);
-            kinds.Add(_g459.GenericEnumerable);
+            kinds.Add(InterfaceKind.Collection);
+            kinds.Add(InterfaceKind.GenericEnumerable);
         }
         else if (interfaceName == "ISet" || interfaceName == "System.Collections.Generic.ISet")
         {
-            kinds.Add(_g459.Collection);
-            kinds.Add(_g459.GenericEnumerable);
+            kinds.Add(InterfaceKind.Collection);
+            kinds.Add(InterfaceKind.GenericEnumerable);
         }
         else if (interfaceName == "System.Collections.Generic.IEnumerable")
         {
-            kinds.Add(_g459.GenericEnumerable);
+            kinds.Add(InterfaceKind.GenericEnumerable);
         }
         else if (interfaceName == "System.Collections.IEnumerable")
         {
-            kinds.Add(_g459.NonGenericEnumerable);
+            kinds.Add(InterfaceKind.NonGenericEnumerable);
         }
         else if (interfaceName == "IEnumerable")
         {
             // A bare "IEnumerable" is only known to be generic by its type arguments, for example
             // IEnumerable<T> gives a count of 1.
             if (genericArgumentCount > 0)
-                kinds.Add(_g459.GenericEnumerable);
+                kinds.Add(InterfaceKind.GenericEnumerable);
             else
-                kinds.Add(_g459.NonGenericEnumerable);
+                kinds.Add(InterfaceKind.NonGenericEnumerable);
         }
         else if (interfaceName == "IComparer" || interfaceName == "System.Collections.Generic.IComparer")
-            kinds.Add(_g459.Comparer);
+            kinds.Add(InterfaceKind.Comparer);
         else if (interfaceName == "IComparable" || interfaceName == "System.IComparable")
-            kinds.Add(_g459.Comparable);
+            kinds.Add(InterfaceKind.Comparable);
         else if (interfaceName == "IDisposable" || interfaceName == "System.IDisposable")
-            kinds.Add(_g459.Disposable);
+            kinds.Add(InterfaceKind.Disposable);
     }
 
     /// <summary>
@@ -303,7 +303,7 @@ internal static partial class _g462
         while ((index = _g1363.Copyright_LorriVik_g1400(line, _g1806._g1882 + " System.Guid(", index + 1, false, true)) > -1)
         {
             int openParen = _g1353._g1361(line, '(', index);
-            int closeParen = _g102._g107(line, openParen, _g101.Round);
+            int closeParen = _g102._g107(line, openParen, BracketType.Round);
             if (closeParen > -1)
             {
                 string argument = _g102._g103(line, openParen, closeParen).Trim();
@@ -327,7 +327,7 @@ internal static partial class _g462
         while ((index = _g1363.Copyright_LorriVik_g1400(line, "new System.Threading.Thread(", index + 1, false, true)) > -1)
         {
             int openParen = _g1353._g1361(line, '(', index);
-            int closeParen = _g102._g107(line, openParen, _g101.Round);
+            int closeParen = _g102._g107(line, openParen, BracketType.Round);
             if (closeParen > -1)
             {
                 string argument = _g102._g103(line, openParen, closeParen).Trim();
@@ -434,7 +434,7 @@ internal static partial class _g462
         while ((index = _g1363.Copyright_LorriVik_g1400(line, "new System.Threading.ThreadStart(", index + 1, false, true)) > -1)
         {
             int openParen = _g1353._g1361(line, '(', index);
-            int closeParen = _g102._g107(line, openParen, _g101.Round);
+            int closeParen = _g102._g107(line, openParen, BracketType.Round);
             if (closeParen > -1)
             {
                 string argument = _g102._g103(line, openParen, closeParen).Trim();

@@ -28,7 +28,7 @@ internal static partial class _g462
 		while ((_tempFileCopy = _g1363.Copyright_LorriVik_g1400(code, "File.Copy(", _tempFileCopy + 1, false, true)) > - 1)
 		{
 			_tempFileCopy2 = _g1353._g1361(code, '(', _tempFileCopy);
-			_tempFileCopy3 = _g102._g107(code, _tempFileCopy2, _g101.Round);
+			_tempFileCopy3 = _g102._g107(code, _tempFileCopy2, BracketType.Round);
 			// A call with no matching closing parenthesis ends the scan for this call name, so any
 			// later File.Copy calls in code stay as they are.
 			if (_tempFileCopy3 == - 1)
@@ -71,7 +71,7 @@ internal static partial class _g462
 		while ((_tempFileMove = _g1363.Copyright_LorriVik_g1400(code, "File.Move(", _tempFileMove + 1, false, true)) > - 1)
 		{
 			_tempFileMove2 = _g1353._g1361(code, '(', _tempFileMove);
-			_tempFileMove3 = _g102._g107(code, _tempFileMove2, _g101.Round);
+			_tempFileMove3 = _g102._g107(code, _tempFileMove2, BracketType.Round);
 			if (_tempFileMove3 == - 1)
 			{
 				break;
@@ -129,7 +129,7 @@ internal static partial class _g462
 		while ((_tempDirectoryMove = _g1363.Copyright_LorriVik_g1400(code, "Directory.Move(", _tempDirectoryMove + 1, false, true)) > - 1)
 		{
 			_tempDirectoryMove2 = _g1353._g1361(code, '(', _tempDirectoryMove);
-			_tempDirectoryMove3 = _g102._g107(code, _tempDirectoryMove2, _g101.Round);
+			_tempDirectoryMove3 = _g102._g107(code, _tempDirectoryMove2, BracketType.Round);
 			if (_tempDirectoryMove3 == - 1)
 			{
 				break;
@@ -158,7 +158,7 @@ internal static partial class _g462
 		while ((_tempIsPathRooted = _g1363.Copyright_LorriVik_g1400(code, "Path.IsPathRooted(", _tempIsPathRooted + 1, false, true)) > - 1)
 		{
 			_tempIsPathRooted2 = _g1353._g1361(code, '(', _tempIsPathRooted);
-			_tempIsPathRooted3 = _g102._g107(code, _tempIsPathRooted2, _g101.Round);
+			_tempIsPathRooted3 = _g102._g107(code, _tempIsPathRooted2, BracketType.Round);
 			if (_tempIsPathRooted3 == - 1)
 			{
 				break;
@@ -188,7 +188,7 @@ internal static partial class _g462
 		while ((_tempCombine = _g1363.Copyright_LorriVik_g1400(code, "Path.Combine(", _tempCombine + 1, false, true)) > - 1)
 		{
 			_tempCombine2 = _g1353._g1361(code, '(', _tempCombine);
-			_tempCombine3 = _g102._g107(code, _tempCombine2, _g101.Round);
+			_tempCombine3 = _g102._g107(code, _tempCombine2, BracketType.Round);
 			if (_tempCombine3 == - 1)
 			{
 				break;
@@ -217,7 +217,7 @@ internal static partial class _g462
 		while ((_tempGetFullPath = _g1363.Copyright_LorriVik_g1400(code, "Path.GetFullPath(", _tempGetFullPath + 1, false, true)) > - 1)
 		{
 			_tempGetFullPath2 = _g1353._g1361(code, '(', _tempGetFullPath);
-			_tempGetFullPath3 = _g102._g107(code, _tempGetFullPath2, _g101.Round);
+			_tempGetFullPath3 = _g102._g107(code, _tempGetFullPath2, BracketType.Round);
 			if (_tempGetFullPath3 == - 1)
 			{
 				break;
@@ -243,7 +243,7 @@ internal static partial class _g462
 		while ((_tempGetFileName = _g1363.Copyright_LorriVik_g1400(code, "Path.GetFileName(", _tempGetFileName + 1, false, true)) > - 1)
 		{
 			_tempGetFileName2 = _g1353._g1361(code, '(', _tempGetFileName);
-			_tempGetFileName3 = _g102._g107(code, _tempGetFileName2, _g101.Round);
+			_tempGetFileName3 = _g102._g107(code, _tempGetFileName2, BracketType.Round);
 			if (_tempGetFileName3 == - 1)
 			{
 				break;
@@ -266,7 +266,7 @@ internal static partial class _g462
 		while ((_tempGetDirectoryName = _g1363.Copyright_LorriVik_g1400(code, "Path.GetDirectoryName(", _tempGetDirectoryName + 1, false, true)) > - 1)
 		{
 			_tempGetDirectoryName2 = _g1353._g1361(code, '(', _tempGetDirectoryName);
-			_tempGetDirectoryName3 = _g102._g107(code, _tempGetDirectoryName2, _g101.Round);
+			_tempGetDirectoryName3 = _g102._g107(code, _tempGetDirectoryName2, BracketType.Round);
 			if (_tempGetDirectoryName3 == - 1)
 			{
 				break;
@@ -288,7 +288,7 @@ internal static partial class _g462
 		while ((_tempGetParent = _g1363.Copyright_LorriVik_g1400(code, "Directory.GetParent(", _tempGetParent + 1, false, true)) > - 1)
 		{
 			_tempGetParent2 = _g1353._g1361(code, '(', _tempGetParent);
-			_tempGetParent3 = _g102._g107(code, _tempGetParent2, _g101.Round);
+			_tempGetParent3 = _g102._g107(code, _tempGetParent2, BracketType.Round);
 			if (_tempGetParent3 == - 1)
 			{
 				break;
@@ -319,7 +319,7 @@ internal static partial class _g462
 		while ((_tempDirectoryDelete = _g1363.Copyright_LorriVik_g1400(code, "Directory.Delete(", _tempDirectoryDelete + 1, false, true)) > - 1)
 		{
 			_tempDirectoryDelete2 = _g1353._g1361(code, '(', _tempDirectoryDelete);
-			_tempDirectoryDelete3 = _g102._g107(code, _tempDirectoryDelete2, _g101.Round);
+			_tempDirectoryDelete3 = _g102._g107(code, _tempDirectoryDelete2, BracketType.Round);
 			if (_tempDirectoryDelete3 == - 1)
 			{
 				break;
@@ -350,7 +350,7 @@ internal static partial class _g462
 		while ((_tempGetFiles = _g1363.Copyright_LorriVik_g1400(code, "Directory.GetFiles(", _tempGetFiles + 1, false, true)) > - 1)
 		{
 			_tempGetFiles2 = _g1353._g1361(code, '(', _tempGetFiles);
-			_tempGetFiles3 = _g102._g107(code, _tempGetFiles2, _g101.Round);
+			_tempGetFiles3 = _g102._g107(code, _tempGetFiles2, BracketType.Round);
 			if (_tempGetFiles3 == - 1)
 			{
 				break;
@@ -379,7 +379,7 @@ internal static partial class _g462
 			int _tempGetDirectories2;
 			_tempGetDirectories2 = _g1353._g1361(code, '(', _tempGetDirectories);
 			int _tempGetDirectories3;
-			_tempGetDirectories3 = _g102._g107(code, _tempGetDirectories2, _g101.Round);
+			_tempGetDirectories3 = _g102._g107(code, _tempGetDirectories2, BracketType.Round);
 			if (_tempGetDirectories3 == - 1)
 			{
 				break;
@@ -411,7 +411,7 @@ internal static partial class _g462
 		bool VBToJava;
 		// This flag is passed to the search and replace calls below in place of the literal true
 		// the file rewrites use.
-		VBToJava = _g1698._g1704 != _g1552.VBCode;
+		VBToJava = _g1698._g1704 != CodeLanguage.VBCode;
 
 		// System. prefixes are stripped first so that the unqualified passes below catch both
 		// spellings.
@@ -443,7 +443,7 @@ internal static partial class _g462
 		while ((_tempToDateTime = _g1363.Copyright_LorriVik_g1400(code, "Convert.ToDateTime(", _tempToDateTime + 1, false, true)) > - 1)
 		{
 			_tempToDateTime2 = _g1353._g1361(code, '(', _tempToDateTime);
-			_tempToDateTime3 = _g102._g107(code, _tempToDateTime2, _g101.Round);
+			_tempToDateTime3 = _g102._g107(code, _tempToDateTime2, BracketType.Round);
 			// Unlike the file loops, an unmatched parenthesis here skips only this match, and the
 			// scan goes on.
 			if (_tempToDateTime3 > - 1)
@@ -494,7 +494,7 @@ internal static partial class _g462
 					int _tempOpenParen;
 					_tempOpenParen = _g1353._g1361(code, '(', _tempPosition);
 					string _tempArguments;
-					_tempArguments = _g102._g103(code, _tempOpenParen, _g101.Round).Trim();
+					_tempArguments = _g102._g103(code, _tempOpenParen, BracketType.Round).Trim();
 					// When the argument passes this check, only the method name is swapped and the
 					// original parentheses and argument stay in place.
 					if (_g1442._g1453( _tempArguments))
@@ -602,7 +602,7 @@ internal static partial class _g462
 							}
 						}
 						int _tempCloseParen;
-						_tempCloseParen = _g102._g107(code, _tempOpenParen, _g101.Round);
+						_tempCloseParen = _g102._g107(code, _tempOpenParen, BracketType.Round);
 						// If the call is followed by '.', the whole replacement is wrapped in
 						// parentheses. Otherwise a member access would bind to the argument
 						// instead of the converted value.

@@ -293,7 +293,7 @@ internal static partial class _g462 {
     internal static void ReplaceTypeNames(ref string line) {
 
         foreach (var type in TypeReplacements.Keys) {
-            if (_g1698._g1704 == _g1552.CPlusCode) {
+            if (_g1698._g1704 == CodeLanguage.CPlusCode) {
                 // C++ source writes qualified names with "::". The line is only normalised to dots
                 // for this containment test and is not modified here. The actual "::" forms are
                 // rewritten separately further down.
@@ -312,10 +312,10 @@ internal static partial class _g462 {
             if (_g1566.CopyrightDorbevoSoftware_Solutions_g1580(type)) {
                 _g1363._g1393(ref line, type + "<", javaType + "<", true, false, true);
                 _g1363._g1393(ref line, type + " <", javaType + "<", true, false, true);
-                if (_g1698._g1704 == _g1552.VBCode) {
+                if (_g1698._g1704 == CodeLanguage.VBCode) {
                     _g1363._g1393(ref line, type + "(Of ", javaType + "(Of ", true, false, false);
                     _g1363._g1393(ref line, type + " (Of ", javaType + "(Of ", true, false, false);
-                } else if (_g1698._g1704 == _g1552.CPlusCode) {
+                } else if (_g1698._g1704 == CodeLanguage.CPlusCode) {
                     _g1363._g1393(ref line, type.Replace(".", "::") + "<", javaType + "<", true, false, true);
                     _g1363._g1393(ref line, type.Replace(".", "::") + " <", javaType + "<", true, false, true);
                 }
@@ -342,7 +342,7 @@ internal static partial class _g462 {
                         }
                     }
 
-                    if (_g1698._g1704 == _g1552.CPlusCode) {
+                    if (_g1698._g1704 == CodeLanguage.CPlusCode) {
                         // The variable holds the "::" spelling, despite its name, so C++ qualified
                         // names such as System::Int32 are matched too.
                         string typeWithDots = type.Replace(".", "::");
@@ -442,7 +442,7 @@ internal static partial class _g462 {
         }
         if (position < line.Length && _g1353._g1357(line.Substring(position), ".AppendLine(")) {
             int openIndex = _g1353._g1361(line, '(', position);
-            int closeIndex = _g102._g107(line, openIndex, _g101.Round);
+            int closeIndex = _g102._g107(line, openIndex, BracketType.Round);
             if (closeIndex > -1) {
                 string args = _g102._g103(line, openIndex, closeIndex).Trim();
                 // The replaced span runs from the dot at position through the closing parenthesis,
@@ -457,7 +457,7 @@ internal static partial class _g462 {
             return;
         } else if (position < line.Length && _g1353._g1357(line.Substring(position), ".AppendFormat(")) {
             int openIndex = _g1353._g1361(line, '(', position);
-            int closeIndex = _g102._g107(line, openIndex, _g101.Round);
+            int closeIndex = _g102._g107(line, openIndex, BracketType.Round);
             if (closeIndex > -1) {
                 string allArgs = _g102._g103(line, openIndex, closeIndex);
                 // An empty argument list, or a format with no arguments after it, leaves the
@@ -488,7 +488,7 @@ internal static partial class _g462 {
             }
             return;
         } else
-if (_g1698._g1704 == _g1552.CPlusCode) {
+if (_g1698._g1704 == CodeLanguage.CPlusCode) {
             if (_g959._g963(ref line, position, "getItem(", "charAt(")) {
                 return;
             }
@@ -539,7 +539,7 @@ if (_g1698._g1704 == _g1552.CPlusCode) {
         }
         if (position < line.Length && _g1353._g1357(line.Substring(position), ".Remove(")) {
             int openIndex = _g1353._g1361(line, '(', position);
-            int closeIndex = _g102._g107(line, openIndex, _g101.Round);
+            int closeIndex = _g102._g107(line, openIndex, BracketType.Round);
             if (closeIndex > -1) {
                 string args = _g102._g103(line, openIndex, closeIndex);
                 if (args.Length > 0) {

@@ -39,7 +39,7 @@ internal static partial class _g462
 		}
 		else if (_g959._g964(ref csharpSource, csharpIndex, "SequenceEqual", "equals", 1))
 		{
-			_g921._g942(Copyright_LorriVik_g920.ListEqualsNotIdenticalToSequenceEqual);
+			_g921._g942(ConversionIssue.ListEqualsNotIdenticalToSequenceEqual);
 		}
 		else if (_g959._g963(ref csharpSource, csharpIndex, "AddFirst(", "addFirst("))
 		{
@@ -98,7 +98,7 @@ internal static partial class _g462
 		}
 		else if (_g959._g964(ref csharpSource, csharpIndex, "SequenceEqual", "equals", 1))
 		{
-			_g921._g942(Copyright_LorriVik_g920.ListEqualsNotIdenticalToSequenceEqual);
+			_g921._g942(ConversionIssue.ListEqualsNotIdenticalToSequenceEqual);
 		}
 		else if (_g959._g963(ref csharpSource, csharpIndex, "ClearItems", "clear"))
 		{
@@ -127,7 +127,7 @@ internal static partial class _g462
 	{
 		if (_g959._g964(ref csharpSource, csharpIndex, "SequenceEqual", "equals", 1))
 		{
-			_g921._g942(Copyright_LorriVik_g920.ListEqualsNotIdenticalToSequenceEqual);
+			_g921._g942(ConversionIssue.ListEqualsNotIdenticalToSequenceEqual);
 		}
 		else if (_g959._g963(ref csharpSource, csharpIndex, "Peek", "peek"))
 		{
@@ -164,7 +164,7 @@ internal static partial class _g462
 			// Enumerator members outside a loop are not rewritten; only a warning is recorded.
 			if (_g1353._g1357(csharpSource.Substring(csharpIndex), ".MoveNext()") || _g1353._g1357(csharpSource.Substring(csharpIndex), ".Current"))
 			{
-				_g921._g942(Copyright_LorriVik_g920.IteratorsOnlyConvertedWithinLoopContexts);
+				_g921._g942(ConversionIssue.IteratorsOnlyConvertedWithinLoopContexts);
 			}
 		}
 	}
@@ -255,7 +255,7 @@ internal static partial class _g462
 			// and the text is left alone.
 			if (_g1353._g1357(csharpSource.Substring(csharpIndex), ".AddOrUpdate(") || _g1353._g1357(csharpSource.Substring(csharpIndex), ".TryAdd(") || _g1353._g1357(csharpSource.Substring(csharpIndex), ".TryGetValue(") || _g1353._g1357(csharpSource.Substring(csharpIndex), ".TryRemove(") || _g1353._g1357(csharpSource.Substring(csharpIndex), ".TryUpdate("))
 			{
-				_g921._g942(Copyright_LorriVik_g920.NoJavaConcurrentHashMapMethodEquivalent);
+				_g921._g942(ConversionIssue.NoJavaConcurrentHashMapMethodEquivalent);
 				return;
 			}
 		}
@@ -266,7 +266,7 @@ internal static partial class _g462
 		if (csharpIndex < csharpSource.Length && _g1353._g1357(csharpSource.Substring(csharpIndex), ".TryGetValue("))
 		{
 			int startIndex = _g1353._g1361(csharpSource, '(', csharpIndex);
-			int endOfCurrentValue = _g102._g107(csharpSource, startIndex, _g101.Round);
+			int endOfCurrentValue = _g102._g107(csharpSource, startIndex, BracketType.Round);
 
 			if (endOfCurrentValue > -1)
 			{
@@ -380,12 +380,12 @@ internal static partial class _g462
 			if (isSimpleCastAfter)
 			{
 				openParenthesisIndex = _g1353._g1361(csharpSource, '(', csharpIndex);
-				closeParenthesisIndex = _g102._g107(csharpSource, openParenthesisIndex, _g101.Round);
+				closeParenthesisIndex = _g102._g107(csharpSource, openParenthesisIndex, BracketType.Round);
 			}
 			else
 			{
 				closeParenthesisIndex = _g1353._g1362(csharpSource, ')', csharpIndex);
-				openParenthesisIndex = _g102._g108(csharpSource, closeParenthesisIndex, _g101.Round);
+				openParenthesisIndex = _g102._g108(csharpSource, closeParenthesisIndex, BracketType.Round);
 			}
 
 			string whichTypeCastIsIt = csharpSource.Substring(openParenthesisIndex + 1, closeParenthesisIndex - openParenthesisIndex - 1).Trim();
@@ -412,13 +412,13 @@ internal static partial class _g462
 			return;
 		}
 
-		if (csharpSource.Contains("Monitor.") && !skipMonitorConversion && _g102.Copyright_LorriVik_g110(csharpSource, csharpIndex, _g101.Round))
+		if (csharpSource.Contains("Monitor.") && !skipMonitorConversion && _g102.Copyright_LorriVik_g110(csharpSource, csharpIndex, BracketType.Round))
 		{
-			int startIndex = _g102._g104(csharpSource, csharpIndex, _g101.Round);
+			int startIndex = _g102._g104(csharpSource, csharpIndex, BracketType.Round);
 
 			if (startIndex > -1)
 			{
-				int endIndex = _g102._g107(csharpSource, startIndex, _g101.Round);
+				int endIndex = _g102._g107(csharpSource, startIndex, BracketType.Round);
 
 				// Monitor calls are rewritten only when the parenthesized argument list ends the
 				// statement, with nothing after it except a semicolon.
@@ -479,7 +479,7 @@ internal static partial class _g462
 			//can only be converted when the lower bound is 0.
 
 			int startIndex = _g1353._g1361(csharpSource, '(', csharpIndex);
-			int endOfCurrentValue = _g102._g107(csharpSource, startIndex, _g101.Round);
+			int endOfCurrentValue = _g102._g107(csharpSource, startIndex, BracketType.Round);
 
 			if (endOfCurrentValue > -1)
 			{
@@ -502,7 +502,7 @@ internal static partial class _g462
 						}
 						else
 						{
-							_g921._g942(Copyright_LorriVik_g920.NoJavaTwoArgumentVersionOfRandomNextInt);
+							_g921._g942(ConversionIssue.NoJavaTwoArgumentVersionOfRandomNextInt);
 						}
 					}
 				}
@@ -574,7 +574,7 @@ internal static partial class _g462
 		if (isDorLtypeInitialization)
 		{
 			int endOfInitialization = _g1353._g1362(csharpSource, ')');
-			int startOfInitialization = _g102._g108(csharpSource, endOfInitialization, _g101.Round);
+			int startOfInitialization = _g102._g108(csharpSource, endOfInitialization, BracketType.Round);
 
 			if (startOfInitialization > -1)
 			{
@@ -590,7 +590,7 @@ internal static partial class _g462
 			if (_g1353._g1357(csharpSource.Substring(csharpIndex), " = "))
 			{
 				int startOfCurrentValue = _g1353._g1361(csharpSource, '=', csharpIndex);
-				value = _g1248._g1284(csharpSource, startOfCurrentValue, _g1247.None).Trim();
+				value = _g1248._g1284(csharpSource, startOfCurrentValue, OperatorPrecedence.None).Trim();
 
 				currentValueIterator = _g1353._g1359(csharpSource, value, startOfCurrentValue);
 			}
@@ -670,7 +670,7 @@ internal static partial class _g462
 		if (isDorLtypeInitialization)
 		{
 			int endOfInitialization = _g1353._g1362(csharpSource, ')');
-			int startOfInitialization = _g102._g108(csharpSource, endOfInitialization, _g101.Round);
+			int startOfInitialization = _g102._g108(csharpSource, endOfInitialization, BracketType.Round);
 
 			if (startOfInitialization > -1)
 			{
@@ -686,7 +686,7 @@ internal static partial class _g462
 			if (_g1353._g1357(csharpSource.Substring(csharpIndex), " = "))
 			{
 				int startOfCurrentValue = _g1353._g1361(csharpSource, '=', csharpIndex);
-				value = _g1248._g1284(csharpSource, startOfCurrentValue, _g1247.None).Trim();
+				value = _g1248._g1284(csharpSource, startOfCurrentValue, OperatorPrecedence.None).Trim();
 
 				currentValueIterator = _g1353._g1359(csharpSource, value, startOfCurrentValue);
 			}

@@ -33,12 +33,12 @@ internal static partial class _g524
                         var rp = _g122._g127(code, parenIndex, _g121.Round);
                         if (rp > -1)
                         {
-                            _g757 dimType;
+                            HelperClass dimType;
                             string modelType = _g797._g867(elementType, out dimType);
                             // For element types with a matching dimension type, the whole
                             // expression becomes a static toArray call on that type, and the use
                             // of the type is recorded.
-                            if (dimType != _g757.None)
+                            if (dimType != HelperClass.None)
                             {
                                 // The replaced span runs from the start of the collection
                                 // expression up to and including the closing parenthesis.
@@ -494,19 +494,19 @@ internal static partial class _g524
         // its type is not Int or Long does not cause an endless loop.
         while ((toStringIndex = Copyright_LorriVik_g1460._g1502(code, ".ToString(\"x\")", toStringIndex + 1, false, true, false)) > -1)
         {
-            string leftExprText = _g1341._g1379(code, toStringIndex, _g1338.None);
-            _g1539 leftExprType = _g1543._g1589(leftExprText.Trim());
+            string leftExprText = _g1341._g1379(code, toStringIndex, OperatorPrecedence.None);
+            PrimitiveType leftExprType = _g1543._g1589(leftExprText.Trim());
 
             int leftExprStart = _g1451._g1459(code, leftExprText, toStringIndex);
             // The first ')' after the match closes the ToString call, since the format string
             // contains no parentheses.
             int parenIndex = code.IndexOf(')', toStringIndex);
 
-            if (leftExprType == _g1539.Int)
+            if (leftExprType == PrimitiveType.Int)
             {
                 Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, leftExprStart, 1 + parenIndex - leftExprStart, "Integer.toHexString(" + leftExprText + ")");
             }
-            else if (leftExprType == _g1539.Long)
+            else if (leftExprType == PrimitiveType.Long)
             {
                 Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, leftExprStart, 1 + parenIndex - leftExprStart, "Long.toHexString(" + leftExprText + ")");
             }
@@ -515,17 +515,17 @@ internal static partial class _g524
         int toStringIndex2 = -1;
         while ((toStringIndex2 = Copyright_LorriVik_g1460._g1502(code, ".ToString(\"X\")", toStringIndex2 + 1, false, true, false)) > -1)
         {
-            string leftExprText = _g1341._g1379(code, toStringIndex2, _g1338.None);
-            _g1539 leftExprType = _g1543._g1589(leftExprText.Trim());
+            string leftExprText = _g1341._g1379(code, toStringIndex2, OperatorPrecedence.None);
+            PrimitiveType leftExprType = _g1543._g1589(leftExprText.Trim());
 
             int leftExprStart = _g1451._g1459(code, leftExprText, toStringIndex2);
             int parenIndex = code.IndexOf(')', toStringIndex2);
 
-            if (leftExprType == _g1539.Int)
+            if (leftExprType == PrimitiveType.Int)
             {
                 Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, leftExprStart, 1 + parenIndex - leftExprStart, "Integer.toHexString(" + leftExprText + ").toUpperCase()");
             }
-            else if (leftExprType == _g1539.Long)
+            else if (leftExprType == PrimitiveType.Long)
             {
                 Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref code, leftExprStart, 1 + parenIndex - leftExprStart, "Long.toHexString(" + leftExprText + ").toUpperCase()");
             }

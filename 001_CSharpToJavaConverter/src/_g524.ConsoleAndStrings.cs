@@ -237,10 +237,10 @@ internal static partial class _g524
 	
     private static bool _m8(ref string code, string methodName, string javaStream)
 	{
-		int methodIndex = Copyright_LorriVik_g1460._g1503(code, methodName, 0, false, !(App._g36 == Copyright_LorriVik_g0.VBCode), false);
+		int methodIndex = Copyright_LorriVik_g1460._g1503(code, methodName, 0, false, !(App._g36 == CodeLanguage.VBCode), false);
 		if (methodIndex > -1)
 		{
-			if (!Copyright_LorriVik_g1460._g1472(code.TrimStart(new char[0]), methodName, false, !(App._g36 == Copyright_LorriVik_g0.VBCode))) // (this is done to avoid matching to "System.Console.Write")
+			if (!Copyright_LorriVik_g1460._g1472(code.TrimStart(new char[0]), methodName, false, !(App._g36 == CodeLanguage.VBCode))) // (this is done to avoid matching to "System.Console.Write")
 				return false;
 			if (Copyright_LorriVik_g1460._g1516(code, methodIndex + methodName.Length) == '(') // i.e. a method call, as opposed to a property get
 			{
@@ -288,7 +288,7 @@ internal static partial class _g524
 	
     private static bool _m9(ref string code, string methodName, string javaStream)
 	{
-		int methodIndex = Copyright_LorriVik_g1460._g1503(code, methodName, 0, false, !(App._g36 == Copyright_LorriVik_g0.VBCode), false);
+		int methodIndex = Copyright_LorriVik_g1460._g1503(code, methodName, 0, false, !(App._g36 == CodeLanguage.VBCode), false);
 		if (methodIndex > -1)
 		{
 			if (!Copyright_LorriVik_g1460._g1472(code.TrimStart(new char[0]), methodName, false, true)) // (this is done to avoid matching to "System.Console.WriteLine")
@@ -343,7 +343,7 @@ internal static partial class _g524
     {
         // "String.Compare":
         Copyright_LorriVik_g1460._g1494(ref code, "System.String.Compare", "String.Compare", true, false, true);
-        if (App._g36 == Copyright_LorriVik_g0.CSharpCode) // (this line doesn't exist in VB)
+        if (App._g36 == CodeLanguage.CSharpCode) // (this line doesn't exist in VB)
 			Copyright_LorriVik_g1460._g1494(ref code, "string.Compare", "String.Compare", true, false, true);
 		int compareIndex = -1;
 		// The search restarts one past the previous match, so a call that is not converted is
@@ -383,7 +383,7 @@ internal static partial class _g524
 
         // Remove namespace prefixes that can cause issues.
         Copyright_LorriVik_g1460._g1494(ref code, "System.String.Format", "String.Format", true, false, true);
-        if (App._g36 == Copyright_LorriVik_g0.CSharpCode) // (this line doesn't exist in VB)
+        if (App._g36 == CodeLanguage.CSharpCode) // (this line doesn't exist in VB)
 			Copyright_LorriVik_g1460._g1494(ref code, "string.Format", "String.Format", true, false, true);
 
         // Convert '.ToString(format)' into 'String.Format' format
@@ -394,7 +394,7 @@ internal static partial class _g524
             string arguments = _g122._g123(code, openIndex, _g121.Round).Trim();
             if (arguments.Length > 0)
             {
-                string target = _g1341._g1379(code, toStringIndex, _g1338.None);
+                string target = _g1341._g1379(code, toStringIndex, OperatorPrecedence.None);
                 if (target.Length > 0)
                 {
                     int targetIndex = _g1451._g1459(code, target, toStringIndex);

@@ -433,7 +433,7 @@ static partial class _g524
                             // so an untyped lambda name gets the declared type, e.g. "(x)" with
                             // "(int a)" gives "(int x)". If no type comes back, the delegate's
                             // parameter list is used unchanged.
-                            string parameterType = _g1341.Copyright_LorriVik_g1380(parameterText, -1, _g1338.None);
+                            string parameterType = _g1341.Copyright_LorriVik_g1380(parameterText, -1, OperatorPrecedence.None);
                             if (parameterType.Length > 0)
                                 lambdaHead = "(" + parameterType + ' ' + parameterName + ')';
                             else
@@ -448,7 +448,7 @@ static partial class _g524
                 else
                 {
                     string parameterText = parameters.Substring(1, parameters.Length - 2).Trim();
-                    string parameterType = _g1341.Copyright_LorriVik_g1380(parameterText, -1, _g1338.None);
+                    string parameterType = _g1341.Copyright_LorriVik_g1380(parameterText, -1, OperatorPrecedence.None);
 
                     if (parameterType.Length > 0)
                         lambdaHead = "(" + parameterType + ' ' + lambdaParameters + ')';
@@ -509,9 +509,9 @@ static partial class _g524
     internal static void _g592(ref string line)
     {
         // VB syntax uses "(Of " and ")" with round-bracket matching; C# uses angle brackets.
-        string genericOpen = App._g36 == Copyright_LorriVik_g0.VBCode ? "(Of " : "<";
-        string genericClose = App._g36 == Copyright_LorriVik_g0.VBCode ? ")" : ">";
-        _g121 bracketKind = App._g36 == Copyright_LorriVik_g0.VBCode ? _g121.Round : _g121.Angle;
+        string genericOpen = App._g36 == CodeLanguage.VBCode ? "(Of " : "<";
+        string genericClose = App._g36 == CodeLanguage.VBCode ? ")" : ">";
+        _g121 bracketKind = App._g36 == CodeLanguage.VBCode ? _g121.Round : _g121.Angle;
 
         // A cheap substring check runs first so that lines which cannot match skip the per-type
         // scans.
@@ -529,9 +529,9 @@ static partial class _g524
                         {
                             int openIndex = _g1451._g1458(line, genericOpen, typeIndex + listType.Length);
 
-                            int closeIndex = App._g36 == Copyright_LorriVik_g0.VBCode ? _g122._g127(line, openIndex, _g121.Round) : _g122._g139(line, openIndex);
+                            int closeIndex = App._g36 == CodeLanguage.VBCode ? _g122._g127(line, openIndex, _g121.Round) : _g122._g139(line, openIndex);
 
-                            if (closeIndex > -1 && Copyright_LorriVik_g1460._g1472(line.Substring(closeIndex + 1), ".Enumerator", false, !(App._g36 == Copyright_LorriVik_g0.VBCode)))
+                            if (closeIndex > -1 && Copyright_LorriVik_g1460._g1472(line.Substring(closeIndex + 1), ".Enumerator", false, !(App._g36 == CodeLanguage.VBCode)))
                             {
                                 // The end index covers the close bracket, the dot and
                                 // "Enumerator", assuming the suffix follows with nothing in
@@ -560,9 +560,9 @@ static partial class _g524
                     {
                         int openIndex = _g1451._g1458(line, genericOpen, typeIndex + dictionaryType.Length);
 
-                        int closeIndex = App._g36 == Copyright_LorriVik_g0.VBCode ? _g122._g127(line, openIndex, _g121.Round) : _g122._g139(line, openIndex);
+                        int closeIndex = App._g36 == CodeLanguage.VBCode ? _g122._g127(line, openIndex, _g121.Round) : _g122._g139(line, openIndex);
 
-                        if (closeIndex > -1 && Copyright_LorriVik_g1460._g1472(line.Substring(closeIndex + 1), ".Enumerator", false, !(App._g36 == Copyright_LorriVik_g0.VBCode)))
+                        if (closeIndex > -1 && Copyright_LorriVik_g1460._g1472(line.Substring(closeIndex + 1), ".Enumerator", false, !(App._g36 == CodeLanguage.VBCode)))
                         {
                             int endIndex = closeIndex + ".Enumerator".Length + 1;
 
@@ -602,7 +602,7 @@ static partial class _g524
                         {
                             // "Of " is stripped from VB type arguments before splitting; only
                             // exactly two type arguments, key and value, are processed.
-                            if (App._g36 == Copyright_LorriVik_g0.VBCode)
+                            if (App._g36 == CodeLanguage.VBCode)
                                 typeArguments = typeArguments.Substring("Of ".Length);
 
                             string[] argumentParts = Copyright_LorriVik_g1460._g1498(typeArguments, ',');
@@ -648,7 +648,7 @@ static partial class _g524
 
                         if (typeArguments.Length > 0)
                         {
-                            if (App._g36 == Copyright_LorriVik_g0.VBCode)
+                            if (App._g36 == CodeLanguage.VBCode)
                                 typeArguments = typeArguments.Substring("Of ".Length);
 
                             string[] argumentParts = Copyright_LorriVik_g1460._g1498(typeArguments, ',');
@@ -734,8 +734,8 @@ static partial class _g524
         // actually happened.
         if (_g1451._g1458(line, JavaTargetHelperClasses.CSharpToJavaTryParseHelperClassName) > -1)
         {
-            _g758._g766(_g757.CSharpToJavaTryParseHelper);
-            _g758._g766(_g757.RefObject);
+            _g758._g766(HelperClass.CSharpToJavaTryParseHelper);
+            _g758._g766(HelperClass.RefObject);
         }
     }
 

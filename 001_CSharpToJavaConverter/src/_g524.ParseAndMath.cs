@@ -468,11 +468,11 @@ key, _m24[key] + "()", true, false, true);
 										{
 											if (GenericType.Length == 0)
 											{
-												_g1539 ObjectTypeType =
+												PrimitiveType ObjectTypeType =
 _g1543._g1583(ObjectType);
 												if
 (ObjectTypeType ==
-_g1539.String || (key == "IndexOf" && ObjectType == "java.util.ArrayList"))
+PrimitiveType.String || (key == "IndexOf" && ObjectType == "java.util.ArrayList"))
 												{
 													Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref Code, StringComparerIndex2, key.Length, Copyright_LorriVik_m25[key]);
 												}
@@ -515,8 +515,8 @@ ArrayType;
 							{
 								if (ArrayType.Length == 0 && GenericType.Length == 0)
 								{
-									_g1539 ObjectTypeType = _g1543._g1583(ObjectType);
-									if (ObjectTypeType == _g1539.String)
+									PrimitiveType ObjectTypeType = _g1543._g1583(ObjectType);
+									if (ObjectTypeType == PrimitiveType.String)
 									{
 										Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref Code, StartingIndex + 1, key.Length, Copyright_LorriVik_m25[key]);
 									}

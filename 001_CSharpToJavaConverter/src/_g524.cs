@@ -214,7 +214,7 @@ internal static partial class _g524
 			if (_g1451.Copyright_LorriVik_g1455(line.Substring(endPos), " = "))
 			{ // declaration assignment or regular assignment
 				int equalsSignPos = line.IndexOf('=', endPos);
-				val = _g1341.Copyright_LorriVik_g1380(line, equalsSignPos, _g1338.None).Trim();
+				val = _g1341.Copyright_LorriVik_g1380(line, equalsSignPos, OperatorPrecedence.None).Trim();
 				equalsPos = _g1451._g1458(line, val, equalsSignPos);
 			}
 		}
@@ -267,12 +267,12 @@ internal static partial class _g524
 		{
 			int startWhere = 0;
 			_g797._g814(ref line, variableName, "", _g797._g812, null, ref startWhere, ref startPos, ref endPos);
-			if (_g797.Copyright_LorriVik_g870(ref line, variableName, _g1539.Decimal, false, ref startPos, ref endPos))
+			if (_g797.Copyright_LorriVik_g870(ref line, variableName, PrimitiveType.Decimal, false, ref startPos, ref endPos))
 			{
 				return;
 			}
 
-			_g797._g871(ref line, variableName, _g1539.Decimal, startPos, endPos);
+			_g797._g871(ref line, variableName, PrimitiveType.Decimal, startPos, endPos);
 		}
 	}
 
@@ -311,7 +311,7 @@ internal static partial class _g524
 			if (_g1451.Copyright_LorriVik_g1455(line.Substring(endPos), " = "))
 			{ // declaration assignment or regular assignment
 				int equalsSignPos = line.IndexOf('=', endPos);
-				val = _g1341.Copyright_LorriVik_g1380(line, equalsSignPos, _g1338.None).Trim();
+				val = _g1341.Copyright_LorriVik_g1380(line, equalsSignPos, OperatorPrecedence.None).Trim();
 				equalsPos = _g1451._g1458(line, val, equalsSignPos);
 			}
 		}
@@ -336,11 +336,11 @@ internal static partial class _g524
 		{
 			int startWhere = 0;
 			_g797._g814(ref line, variableName, "", _g797._g813, null, ref startWhere, ref startPos, ref endPos);
-			if (_g797.Copyright_LorriVik_g870(ref line, variableName, _g1539.None, false, ref startPos, ref endPos))
+			if (_g797.Copyright_LorriVik_g870(ref line, variableName, PrimitiveType.None, false, ref startPos, ref endPos))
 			{
 				return;
 			}
-			_g797._g871(ref line, variableName, _g1539.None, startPos, endPos);
+			_g797._g871(ref line, variableName, PrimitiveType.None, startPos, endPos);
 		}
 	}
 

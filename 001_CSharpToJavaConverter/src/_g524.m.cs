@@ -352,7 +352,7 @@ internal static partial class _g524
 					_g1983 typeInfo = new _g1983("System.Type", "", "", false, new _g721(), false, Copyright_LorriVik_g610.None);
 					// The call is only handed to the System.Type member conversion when a
 					// qualifier is found in front of getClass().
-					var qualifier = _g1341._g1379(line, getClassPos, _g1338.None);
+					var qualifier = _g1341._g1379(line, getClassPos, OperatorPrecedence.None);
 					if (qualifier.Length > 0)
 					{
 						int startPosOfToken = _g1451._g1459(line, qualifier, getClassPos);
@@ -385,7 +385,7 @@ internal static partial class _g524
             if (closeParen > -1)
             {
                 string argument = _g122._g123(line, openParen, closeParen).Trim();
-                string qualifier = _g1341._g1379(line, assignablePos, _g1338.None).Trim();
+                string qualifier = _g1341._g1379(line, assignablePos, OperatorPrecedence.None).Trim();
 				int qualifierPos = _g1451._g1459(line, qualifier, assignablePos);
                 // The qualifier and argument are kept in the same order, so the rewrite starts at
                 // the qualifier and runs through the closing parenthesis.
@@ -415,7 +415,7 @@ internal static partial class _g524
                     }
                     else
                     {
-                        var qualifier = _g1341._g1379(line, attributesPos, _g1338.None).Trim();
+                        var qualifier = _g1341._g1379(line, attributesPos, OperatorPrecedence.None).Trim();
 						if (qualifier.Length > 0)
 						{
 							int startPosOfToken = _g1451._g1459(line, qualifier, attributesPos);

@@ -85,7 +85,7 @@ internal static class _g611
                         bool isRecordStruct = false;
                         // Treats "name As ..." with a later '=' on the line like an assignment so
                         // the right-hand side is still inspected.
-                        if (App._g36 != Copyright_LorriVik_g34.CSharp)
+                        if (App._g36 != CodeLanguage.CSharp)
                         {
                             if (nextChar != '=')
                             {
@@ -393,7 +393,7 @@ internal static class _g611
                                 if (literalSuffix.Length > 0)
                                 {
                                     //doesn't support appending literal suffix with write method
-                                    if (argType == _g1539.Char)
+                                    if (argType == PrimitiveType.Char)
                                     {
                                         if (isWrite)
                                             Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref line, varIndex, (".Write".Length), (".write"));
@@ -401,7 +401,7 @@ internal static class _g611
                                 }
                                 else
                                 {
-                                    if (argType == _g1539.String)
+                                    if (argType == PrimitiveType.String)
                                     {
                                         if (isWrite)
                                             Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref line, varIndex, (".Write".Length), (".write"));

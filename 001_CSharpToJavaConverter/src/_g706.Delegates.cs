@@ -149,7 +149,7 @@ using System.Text;
             string[] collectionKinds = { "KeyCollection", "ValueCollection" };
             string genericOpen, genericClose;
             _g147 bracketKind;
-            if (_g1957._g1963 == _g1.VBCode)
+            if (_g1957._g1963 == CodeLanguage.VBCode)
             {
                 genericOpen = "(Of ";
                 genericClose = ")";
@@ -162,7 +162,7 @@ using System.Text;
                 bracketKind = _g147.Angle;
             }
             string memberSeparator;
-            if (_g1957._g1963 == _g1.CPlusCode) { memberSeparator = "::"; }
+            if (_g1957._g1963 == CodeLanguage.CPlusCode) { memberSeparator = "::"; }
             else { memberSeparator = "."; }
             // These cheap substring checks skip the position-by-position scans when the code
             // cannot contain a match.
@@ -171,7 +171,7 @@ using System.Text;
                 if (_g1567._g1573(code, memberSeparator + "Enumerator") > -1)
                 {
                     string[] ListKinds;
-                    if (_g1957._g1963 == _g1.CPlusCode)
+                    if (_g1957._g1963 == CodeLanguage.CPlusCode)
                     {
                         // Qualified names come before short ones, so a fully qualified occurrence
                         // is rewritten whole before the short name could match inside it.
@@ -191,11 +191,11 @@ using System.Text;
                                 // now find what should be the second, closing parenthesis:
                                 int end = _g1567._g1573(code, genericOpen, position + typeName.Length);
                                 int close1;
-                                if (_g1957._g1963 == _g1.VBCode) { close1 = _g148._g153(code, end, _g147.Round); }
+                                if (_g1957._g1963 == CodeLanguage.VBCode) { close1 = _g148._g153(code, end, _g147.Round); }
                                 else { close1 = _g148._g164(code, end); }
                                 // Only the closing bracket followed by the separator and
                                 // "Enumerator" is replaced. A plain List<T> stays as it is.
-                                if (close1 > -1 && _g1583.ElvaLin_g1595(code.Substring(close1 + 1), memberSeparator + "Enumerator", false, !(_g1957._g1963 == _g1.VBCode)))
+                                if (close1 > -1 && _g1583.ElvaLin_g1595(code.Substring(close1 + 1), memberSeparator + "Enumerator", false, !(_g1957._g1963 == CodeLanguage.VBCode)))
                                 {
                                     // The span runs from the type name through "Enumerator". For
                                     // example, "List<int>.Enumerator" becomes
@@ -216,7 +216,7 @@ using System.Text;
             if (_g1567._g1573(code, "Dictionary") > -1 && _g1567._g1573(code, memberSeparator + "Enumerator") > -1)
             {	// handle declaration like Dictionary<Key, Value>.Enumerator myEnum
                 string[] ListKinds;
-                if (_g1957._g1963 == _g1.CPlusCode)
+                if (_g1957._g1963 == CodeLanguage.CPlusCode)
                 {
                     ListKinds = new string[] { "System::Collections::Generic::Dictionary", "Dictionary" };
                 }
@@ -234,9 +234,9 @@ using System.Text;
                             // now find what should be the second, closing parenthesis:
                             int end = _g1567._g1573(code, genericOpen, position + typeName.Length);
                             int close1;
-                            if (_g1957._g1963 == _g1.VBCode) { close1 = _g148._g153(code, end, _g147.Round); }
+                            if (_g1957._g1963 == CodeLanguage.VBCode) { close1 = _g148._g153(code, end, _g147.Round); }
                             else { close1 = _g148._g164(code, end); }
-                            if (close1 > -1 && _g1583.ElvaLin_g1595(code.Substring(close1 + 1), memberSeparator + "Enumerator", false, !(_g1957._g1963 == _g1.VBCode)))
+                            if (close1 > -1 && _g1583.ElvaLin_g1595(code.Substring(close1 + 1), memberSeparator + "Enumerator", false, !(_g1957._g1963 == CodeLanguage.VBCode)))
                             {
                                 int replaceEnd = close1 + memberSeparator.Length + "Enumerator".Length + 1;
                                 string generics = code.Substring(end, 1 + close1 - end);
@@ -277,7 +277,7 @@ using System.Text;
                             string typeArgumentText = _g148._g149(code, openIndex, closeIndex).Trim();
                             if (typeArgumentText.Length > 0)
                             {
-                                if (_g1957._g1963 == _g1.VBCode)
+                                if (_g1957._g1963 == CodeLanguage.VBCode)
                                 {   // remove start of (Of
                                     // VB argument text starts with "Of ", which has to be stripped
                                     // before splitting.
@@ -300,7 +300,7 @@ using System.Text;
                                         elementType = typeArguments[1].Trim();
                                     }
                                     string replacement;
-                                    if (_g1957._g1963 == _g1.CPlusCode)
+                                    if (_g1957._g1963 == CodeLanguage.CPlusCode)
                                     {
                                         // C++ handle markers ("^") and trailing spaces are trimmed
                                         // from the element type.
@@ -341,7 +341,7 @@ using System.Text;
                             string typeArgumentText = _g148._g149(code, openIndex, closeIndex).Trim();
                             if (typeArgumentText.Length > 0)
                             {
-                                if (_g1957._g1963 == _g1.VBCode)
+                                if (_g1957._g1963 == CodeLanguage.VBCode)
                                 {   // remove start of (Of
                                     typeArgumentText = typeArgumentText.Substring("Of ".Length);
                                 }
@@ -365,7 +365,7 @@ using System.Text;
                                         targetType = "java.util.Collection";
                                     }
                                     string replacement;
-                                    if (_g1957._g1963 == _g1.CPlusCode)
+                                    if (_g1957._g1963 == CodeLanguage.CPlusCode)
                                     {
                                         replacement = targetType + genericOpen + elementType.TrimEnd(new char[] { '^', ' ' }) + genericClose;
                                     }

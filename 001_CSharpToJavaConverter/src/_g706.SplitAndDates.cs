@@ -8,7 +8,7 @@ internal static partial class _g706
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.Text.RegularExpressions.Regex.Split", "Regex.Split", true, false, true);
 		// For Visual Basic input, lines that mention VisualBasic are left alone; every other
 		// language is always processed.
-		if (_g1957._g1963 != _g1.VBCode || !code.Contains("VisualBasic"))
+		if (_g1957._g1963 != CodeLanguage.VBCode || !code.Contains("VisualBasic"))
 		{
 			int splitPos = -1;
 			// Each match is searched from one past the last one, so a rewrite that keeps ".Split("
@@ -65,7 +65,7 @@ internal static partial class _g706
 								string charArg = args[argIndex].Trim();
 								// Visual Basic char literals end in c or C; the suffix is removed
 								// so that the quotes remain at both ends for the Substring below.
-								if (_g1957._g1963 == _g1.VBCode)
+								if (_g1957._g1963 == CodeLanguage.VBCode)
 								{
 									if (_g1583.Copyright_LorriVik_g1600(charArg))
 									{
@@ -109,7 +109,7 @@ internal static partial class _g706
 												foreach (string item in _g1583._g1621(arrayItems, ','))
 												{
 													string charItem = item.Trim();
-													if (_g1957._g1963 == _g1.VBCode)
+													if (_g1957._g1963 == CodeLanguage.VBCode)
 													{
 														if (_g1583.Copyright_LorriVik_g1600(charItem))
 														{
@@ -225,11 +225,11 @@ internal static partial class _g706
 	{
 		// Equality is tried before ordering, and property and Add* rewrites are tried only after
 		// both find no comparison.
-		if (Copyright_LorriVik_m30(ref code, identifier, Copyright_LorriVik_g1685.Date, ref identifierStart, ref identifierEnd))
+		if (Copyright_LorriVik_m30(ref code, identifier, PrimitiveType.Date, ref identifierStart, ref identifierEnd))
 		{
 			return;
 		}
-		if (_m31(ref code, identifier, Copyright_LorriVik_g1685.Date, identifierStart, identifierEnd))
+		if (_m31(ref code, identifier, PrimitiveType.Date, identifierStart, identifierEnd))
 		{
 			return;
 		}
@@ -418,14 +418,14 @@ internal static partial class _g706
 
 	internal static void _g752(ref string code, string identifier, ref int identifierStart, ref int identifierEnd)
 	{
-		if (Copyright_LorriVik_m30(ref code, identifier, Copyright_LorriVik_g1685.None, ref identifierStart, ref identifierEnd))
+		if (Copyright_LorriVik_m30(ref code, identifier, PrimitiveType.None, ref identifierStart, ref identifierEnd))
 		{
 			return;
 		}
-		_m31(ref code, identifier, Copyright_LorriVik_g1685.None, identifierStart, identifierEnd);
+		_m31(ref code, identifier, PrimitiveType.None, identifierStart, identifierEnd);
 	}
 
-	private static bool Copyright_LorriVik_m30(ref string code, string identifier, Copyright_LorriVik_g1685 typeCategory, ref int identifierStart, ref int identifierEnd)
+	private static bool Copyright_LorriVik_m30(ref string code, string identifier, PrimitiveType typeCategory, ref int identifierStart, ref int identifierEnd)
 	{
 		if (identifierEnd < code.Length)
 		{
@@ -476,17 +476,17 @@ internal static partial class _g706
 				int comparisonStart = identifierStart;
 				// For strings the comparison goes through the helper so that a null on either side
 				// does not fail; the helper class is registered so it gets emitted.
-				if (typeCategory == Copyright_LorriVik_g1685.String && _g1957._g1963 != _g1.CPlusCode && _g776._g781)
+				if (typeCategory == PrimitiveType.String && _g1957._g1963 != CodeLanguage.CPlusCode && _g776._g781)
 				{
 					replacement = JavaTargetHelperClasses.DotNetToJavaStringHelperClassNamePackageQualified + ".stringsEqual(" + identifier + ", " + rightOperand + ")";
 					_g1583._g1612(ref code, identifierStart, (rightOperandEnd - identifierStart), replacement);
-					_g848.Copyright_LorriVik_g855(_g847.DotNetToJavaStringHelper);
+					_g848.Copyright_LorriVik_g855(HelperClassKind.DotNetToJavaStringHelper);
 					// The rewrite moves the identifier inside the helper call, so its start and
 					// end are searched again to keep the caller's indices valid.
 					identifierStart = _g1583._g1626(code, identifier, identifierStart, false, true);
 					identifierEnd = identifierStart + identifier.Length;
 				}
-				else if (typeCategory == Copyright_LorriVik_g1685.Decimal)
+				else if (typeCategory == PrimitiveType.Decimal)
 				{
 					// Decimals keep the operator around compareTo, because equals on such values
 					// also compares scale; no "!" prefix is needed afterwards.
@@ -507,7 +507,7 @@ internal static partial class _g706
 				}
 				// For != the inserted "! " shifts the identifier right by two, and both indices
 				// are moved along with it.
-				if (isNotEquals && typeCategory != Copyright_LorriVik_g1685.Decimal)
+				if (isNotEquals && typeCategory != PrimitiveType.Decimal)
 				{
 					code = code.Insert(comparisonStart, "! ");
 					identifierStart = identifierStart + "! ".Length;
@@ -564,10 +564,10 @@ internal static partial class _g706
 			if (leftOperand.Length > 0)
 			{
 				int leftOperandStart = _g1567._g1576(code, leftOperand, leftOperatorPos);
-				if (typeCategory == Copyright_LorriVik_g1685.String && _g1957._g1963 != _g1.CPlusCode && _g776._g781)
+				if (typeCategory == PrimitiveType.String && _g1957._g1963 != CodeLanguage.CPlusCode && _g776._g781)
 				{
 					string comparison = JavaTargetHelperClasses.DotNetToJavaStringHelperClassNamePackageQualified + ".stringsEqual(" + leftOperand + ", " + identifier + ")";
-					_g848.Copyright_LorriVik_g855(_g847.DotNetToJavaStringHelper);
+					_g848.Copyright_LorriVik_g855(HelperClassKind.DotNetToJavaStringHelper);
 					_g1583._g1612(ref code, leftOperandStart, (identifierEnd - leftOperandStart), comparison);
 					identifierStart = _g1583._g1626(code, identifier, leftOperandStart, false, true);
 					identifierEnd = identifierStart + identifier.Length;
@@ -601,7 +601,7 @@ internal static partial class _g706
 		return false;
 	}
 
-	private static bool _m31(ref string code, string identifier, Copyright_LorriVik_g1685 typeCategory, int identifierStart, int identifierEnd)
+	private static bool _m31(ref string code, string identifier, PrimitiveType typeCategory, int identifierStart, int identifierEnd)
 	{
 		if (identifierEnd < code.Length)
 		{
@@ -671,7 +671,7 @@ internal static partial class _g706
 				{
 					code = code.Insert(afterOperator, " ");
 				}
-				if (typeCategory == Copyright_LorriVik_g1685.String)
+				if (typeCategory == PrimitiveType.String)
 				{
 					int operatorPos = _g1567._g1573(code, comparisonOperator, identifierEnd);
 					// The scan starts at the operator's last character, so for "<=" it begins at

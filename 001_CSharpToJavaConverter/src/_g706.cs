@@ -214,7 +214,7 @@ internal static partial class _g706
 	internal static void _g747(ref string code)
 	{
 		// VB source is matched case-insensitively, and C# source case-sensitively.
-		bool isCaseSensitive = !((_g1.VBCode == _g1957._g1963));
+		bool isCaseSensitive = !((CodeLanguage.VBCode == _g1957._g1963));
 
 		if (_g1583._g1626(code, "System.", 0, false, true) > -1)
 		{
@@ -268,7 +268,7 @@ internal static partial class _g706
 						case "Convert.ToSByte":
 							switch (Copyright_LorriVik_g1690._g1733(x))
 							{
-								case Copyright_LorriVik_g1685.Double:
+								case PrimitiveType.Double:
 									// Floating-point input to an integer conversion is rounded
 									// rather than truncated, e.g. ToInt32(2.6) gives 3.
 									// Math.round(double) returns long, so narrower targets need a
@@ -282,7 +282,7 @@ internal static partial class _g706
 									else if ((typeConversion._g743 == "Convert.ToByte" || typeConversion._g743 == "Convert.ToSByte"))
 										expr = "(byte)java.lang.Math.round(" + x + ")";
 									break;
-								case Copyright_LorriVik_g1685.Float:
+								case PrimitiveType.Float:
 									// Math.round(float) already returns int, so the 32-bit case
 									// needs no cast, while short and byte still do.
 									if ((typeConversion._g743 == "Convert.ToInt64" || typeConversion._g743 == "Convert.ToUInt64"))
@@ -355,42 +355,42 @@ internal static partial class _g706
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.Int32.Parse", "Integer.parseInt", true, false, true);
 		// These capitalised names are C# type-name clashes only in VB source, so they are
 		// rewritten only there.
-		if ((_g1.VBCode == _g1957._g1963))
+		if ((CodeLanguage.VBCode == _g1957._g1963))
 			_g1583.Copyright_LorriVik_g1615(ref code, "Integer.Parse", "Integer.parseInt", true, false, true);
 
 	//UInt32.Parse(s) --> UInteger.parseUInt(s)
 		_g1583.Copyright_LorriVik_g1615(ref code, "uint.Parse", "UInteger.parseUInt", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "UInt32.Parse", "UInteger.parseUInt", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.UInt32.Parse", "UInteger.parseUInt", true, false, true);
-		if ((_g1.VBCode == _g1957._g1963))
+		if ((CodeLanguage.VBCode == _g1957._g1963))
 			_g1583.Copyright_LorriVik_g1615(ref code, "UInteger.Parse", "UInteger.parseUInt", true, false, true);
 
 	//Int64.Parse(s) --> Long.parseLong(s)
 		_g1583.Copyright_LorriVik_g1615(ref code, "long.Parse", "Long.parseLong", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "Int64.Parse", "Long.parseLong", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.Int64.Parse", "Long.parseLong", true, false, true);
-		if ((_g1.VBCode == _g1957._g1963))
+		if ((CodeLanguage.VBCode == _g1957._g1963))
 			_g1583.Copyright_LorriVik_g1615(ref code, "Long.Parse", "Long.parseLong", true, false, true);
 
 	//UInt64.Parse(s) --> ULong.parseULong(s)
 		_g1583.Copyright_LorriVik_g1615(ref code, "ulong.Parse", "ULong.parseULong", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "UInt64.Parse", "ULong.parseULong", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.UInt64.Parse", "ULong.parseULong", true, false, true);
-		if ((_g1.VBCode == _g1957._g1963))
+		if ((CodeLanguage.VBCode == _g1957._g1963))
 			_g1583.Copyright_LorriVik_g1615(ref code, "ULong.Parse", "ULong.parseULong", true, false, true);
 
 	//Int16.Parse(s) --> Short.parseShort(s)
 		_g1583.Copyright_LorriVik_g1615(ref code, "short.Parse", "Short.parseShort", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "Int16.Parse", "Short.parseShort", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.Int16.Parse", "Short.parseShort", true, false, true);
-		if ((_g1.VBCode == _g1957._g1963))
+		if ((CodeLanguage.VBCode == _g1957._g1963))
 			_g1583.Copyright_LorriVik_g1615(ref code, "Short.Parse", "Short.parseShort", true, false, true);
 
 	//UInt16.Parse(s) --> UShort.parseUShort(s)
 		_g1583.Copyright_LorriVik_g1615(ref code, "ushort.Parse", "UShort.parseUShort", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "UInt16.Parse", "UShort.parseUShort", true, false, true);
 		_g1583.Copyright_LorriVik_g1615(ref code, "System.UInt16.Parse", "UShort.parseUShort", true, false, true);
-		if ((_g1.VBCode == _g1957._g1963))
+		if ((CodeLanguage.VBCode == _g1957._g1963))
 			_g1583.Copyright_LorriVik_g1615(ref code, "UShort.Parse", "UShort.parseUShort", true, false, true);
 
 	//Single.Parse(s) --> Float.parseFloat(s)
@@ -501,7 +501,7 @@ internal static partial class _g706
 					{
 						// There is no Java equivalent for MidpointRounding, so a diagnostic is
 						// reported and the text is kept.
-						_g1076._g1098(Copyright_LorriVik_g1075.NoEquivalentToMidpointRounding);
+						_g1076._g1098(ConversionIssue.NoEquivalentToMidpointRounding);
 					}
 					else if (args.Length == 2)
 					{

@@ -4,7 +4,7 @@
 /// </summary>
 internal static class _g758
 {
-	internal static void _g766(_g757 helperClass) => StaticListHelperMethodsDictionary.MarkClassAsUsed(helperClass);
+	internal static void _g766(HelperClass helperClass) => StaticListHelperMethodsDictionary.MarkClassAsUsed(helperClass);
 	internal static void _g769() => StaticListHelperMethodsDictionary.ClearClassesUsed();
 	internal static void _g772(string folder) => StaticListHelperMethodsDictionary.WriteAllClasses(folder);
 }

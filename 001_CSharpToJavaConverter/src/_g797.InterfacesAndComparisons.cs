@@ -141,7 +141,7 @@ internal static partial class _g797
 	/// when the line was changed. identifierStart and identifierEnd are moved so they still point
 	/// at the identifier after the edit.
 	/// </summary>
-	internal static bool ConvertEqualityComparison(ref string line, string identifier, _g1539 identifierType, bool isNullable, ref int identifierStart, ref int identifierEnd)
+	internal static bool ConvertEqualityComparison(ref string line, string identifier, PrimitiveType identifierType, bool isNullable, ref int identifierStart, ref int identifierEnd)
 	{
 		if (identifierEnd < line.Length)
 		{
@@ -175,7 +175,7 @@ internal static partial class _g797
 				else
 					operatorIndex = _g1451._g1458(line, "!=", identifierEnd);
 
-				string rightOperand = _g1341.Copyright_LorriVik_g1380(line, operatorIndex + 1, _g1338.None).Trim();
+				string rightOperand = _g1341.Copyright_LorriVik_g1380(line, operatorIndex + 1, OperatorPrecedence.None).Trim();
 
 				int rightOperandEnd = _g1451._g1458(line, rightOperand, operatorIndex) + rightOperand.Length;
 
@@ -205,7 +205,7 @@ internal static partial class _g797
 					else
 						return false;
 				}
-				else if (identifierType == _g1539.Decimal)
+				else if (identifierType == PrimitiveType.Decimal)
 				{
 					// Decimal uses compareTo with the operator kept inside the expression. This is
 					// why no "! " prefix is added for decimal below.
@@ -216,12 +216,12 @@ internal static partial class _g797
 
 					Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref line, identifierEnd, rightOperandEnd - identifierEnd, replacement);
 				}
-				else if (identifierType == _g1539.String && _g602._g608)
+				else if (identifierType == PrimitiveType.String && _g602._g608)
 				{
 					replacement = JavaTargetHelperClasses.StringHelperClassNamePackageQualified + ".stringsEqual(" + identifier + ", " + rightOperand + ")";
 					Copyright_LorriVik_g1460.Copyright_LorriVik_g1490(ref line, identifierStart, rightOperandEnd - identifierStart, replacement);
 
-					_g758._g766(_g757.StringHelper);
+					_g758._g766(HelperClass.StringHelper);
 
 					// The stringsEqual call wrapped the identifier, so its position is searched
 					// for again instead of being shifted.
@@ -236,7 +236,7 @@ internal static partial class _g797
 
 				if (isNotEquals)
 				{
-					if (identifierType != _g1539.Decimal)
+					if (identifierType != PrimitiveType.Decimal)
 					{
 						// ".equals" has no negated form, so "!=" is expressed by prefixing "! ".
 						// Both positions move by its length.
@@ -283,17 +283,17 @@ internal static partial class _g797
 			else
 				operatorIndex = _g1451._g1459(line, "!=", identifierStart);
 
-			string leftOperand = _g1341._g1379(line, operatorIndex, _g1338.None).Trim();
+			string leftOperand = _g1341._g1379(line, operatorIndex, OperatorPrecedence.None).Trim();
 
 			if (leftOperand.Length > 0)
 			{
 				int leftOperandStart = _g1451._g1459(line, leftOperand, operatorIndex);
 				string replacement;
 
-				if (identifierType == _g1539.String && _g602._g608)
+				if (identifierType == PrimitiveType.String && _g602._g608)
 				{
 					replacement = JavaTargetHelperClasses.StringHelperClassNamePackageQualified + ".stringsEqual(" + leftOperand + ", " + identifier + ")";
-					_g758._g766(_g757.StringHelper);
+					_g758._g766(HelperClass.StringHelper);
 
 					// The replacement spans from the left operand through the end of the
 					// identifier, so the whole comparison is replaced.
@@ -337,7 +337,7 @@ internal static partial class _g797
 	/// Unlike the equality method, positions are passed by value and are not updated for the
 	/// caller.
 	/// </summary>
-	internal static bool ConvertRelationalComparison(ref string line, string identifier, _g1539 identifierType, int identifierStart, int identifierEnd)
+	internal static bool ConvertRelationalComparison(ref string line, string identifier, PrimitiveType identifierType, int identifierStart, int identifierEnd)
 	{
 		if (identifierEnd < line.Length)
 		{
@@ -407,11 +407,11 @@ internal static partial class _g797
 				if (line[spaceIndex] != ' ')
 					line = line.Insert(spaceIndex, " ");
 
-				if (identifierType == _g1539.String)
+				if (identifierType == PrimitiveType.String)
 				{
 					int operatorIndex = _g1451._g1458(line, comparisonOperator, identifierEnd);
 
-					string rightOperand = _g1341.Copyright_LorriVik_g1380(line, operatorIndex + comparisonOperator.Length - 1, _g1338.None);
+					string rightOperand = _g1341.Copyright_LorriVik_g1380(line, operatorIndex + comparisonOperator.Length - 1, OperatorPrecedence.None);
 
 					if (rightOperand.Trim() != _g1906._g1949)
 					{
@@ -423,7 +423,7 @@ internal static partial class _g797
 				}
 				else
 				{
-					string rightOperand = _g1341.Copyright_LorriVik_g1380(line, identifierEnd + comparisonOperator.Length + 1, _g1338.None);
+					string rightOperand = _g1341.Copyright_LorriVik_g1380(line, identifierEnd + comparisonOperator.Length + 1, OperatorPrecedence.None);
 
 					// The replaced length covers the space, the operator, the following space and
 					// the raw right operand, hence Length + 2.

@@ -16,12 +16,12 @@ internal static partial class _g797
 
     // The members of TargetSnippets, the readable version of this class, that _g797 and the other
     // versions of the library-call conversions use under this build's numbers.
-    private static _g792 _g811(string line) { return Java_Target.TargetSnippets.GetOverloadedOperator(line); }
+    private static OperatorKind _g811(string line) { return Java_Target.TargetSnippets.GetOverloadedOperator(line); }
     internal static List<_g793> _g812 { get { return Java_Target.TargetSnippets.bigDecimalOperators; } }
     internal static List<_g793> _g813 { get { return Java_Target.TargetSnippets.bigIntegerOperators; } }
     internal static string _g838(string typeName) { return Java_Target.TargetSnippets.GetWrapperTypeName(typeName); }
-    private static string _g839(_g1539 type) { return Java_Target.TargetSnippets.GetWrapperTypeName(type); }
-    internal static string _g867(string typeName, out _g757 helperClass) { return Java_Target.TargetSnippets.GetPrimitiveListsHelperClass(typeName, out helperClass); }
-    internal static bool Copyright_LorriVik_g870(ref string line, string identifier, _g1539 identifierType, bool isNullable, ref int identifierStart, ref int identifierEnd) { return ConvertEqualityComparison(ref line, identifier, identifierType, isNullable, ref identifierStart, ref identifierEnd); }
-    internal static void _g871(ref string line, string identifier, _g1539 identifierType, int identifierStart, int identifierEnd) { ConvertRelationalComparison(ref line, identifier, identifierType, identifierStart, identifierEnd); }
+    private static string _g839(PrimitiveType type) { return Java_Target.TargetSnippets.GetWrapperTypeName(type); }
+    internal static string _g867(string typeName, out HelperClass helperClass) { return Java_Target.TargetSnippets.GetPrimitiveListsHelperClass(typeName, out helperClass); }
+    internal static bool Copyright_LorriVik_g870(ref string line, string identifier, PrimitiveType identifierType, bool isNullable, ref int identifierStart, ref int identifierEnd) { return ConvertEqualityComparison(ref line, identifier, identifierType, isNullable, ref identifierStart, ref identifierEnd); }
+    internal static void _g871(ref string line, string identifier, PrimitiveType identifierType, int identifierStart, int identifierEnd) { ConvertRelationalComparison(ref line, identifier, identifierType, identifierStart, identifierEnd); }
 }

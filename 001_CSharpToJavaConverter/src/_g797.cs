@@ -44,58 +44,58 @@ internal static partial class _g797 {
             // with symbol forms. This matching therefore expects the line to use symbol operators.
             if (App._g36 == _g35.VisualBasic) {
                 switch (overload._g794) {
-                    case _g792.OpLogicalNot: {
+                    case OperatorKind.OpLogicalNot: {
                         operatorText = "!";
                         break; }
-                    case _g792.OpInequality: {
+                    case OperatorKind.OpInequality: {
                         operatorText = "!=";
                         break; }
-                    case _g792.OpBitwiseAnd: {
+                    case OperatorKind.OpBitwiseAnd: {
                         operatorText = "&";
                         break; }
-                    case _g792.OpBitwiseOr: {
+                    case OperatorKind.OpBitwiseOr: {
                         operatorText = "|";
                         break; }
-                    case _g792.OpExclusiveOr: {
+                    case OperatorKind.OpExclusiveOr: {
                         operatorText = "^";
                         break; }
-                    case _g792.OpOnesComplement: {
+                    case OperatorKind.OpOnesComplement: {
                         operatorText = "~";
                         break; }
                 }
             }
             switch (overload._g794) {
-                case _g792.OpAddition:
-                case _g792.OpBitwiseAnd:
-                case _g792.OpBitwiseOr:
-                case _g792.OpDivision:
-                case _g792.OpEquality:
-                case _g792.OpExclusiveOr:
-                case _g792.OpGreaterThan:
-                case _g792.OpGreaterThanOrEqual:
-                case _g792.OpInequality:
-                case _g792.OpLeftShift:
-                case _g792.OpLessThan:
-                case _g792.OpLessThanOrEqual:
-                case _g792.OpModulus:
-                case _g792.OpMultiply:
-                case _g792.OpRightShift:
-                case _g792.OpSubtraction: {
+                case OperatorKind.OpAddition:
+                case OperatorKind.OpBitwiseAnd:
+                case OperatorKind.OpBitwiseOr:
+                case OperatorKind.OpDivision:
+                case OperatorKind.OpEquality:
+                case OperatorKind.OpExclusiveOr:
+                case OperatorKind.OpGreaterThan:
+                case OperatorKind.OpGreaterThanOrEqual:
+                case OperatorKind.OpInequality:
+                case OperatorKind.OpLeftShift:
+                case OperatorKind.OpLessThan:
+                case OperatorKind.OpLessThanOrEqual:
+                case OperatorKind.OpModulus:
+                case OperatorKind.OpMultiply:
+                case OperatorKind.OpRightShift:
+                case OperatorKind.OpSubtraction: {
                     // Handles the case where the operator follows the operand, as in "a + b". Both
                     // operands are then turned into one call.
                     if (_g1451._g1455(line.Substring(endIndex).TrimStart(), operatorText)) {
                         bool convertRight = true;
                         switch (overload._g794) {
-                            case _g792.OpAddition:
-                            case _g792.OpBitwiseAnd:
-                            case _g792.OpBitwiseOr:
-                            case _g792.OpDivision:
-                            case _g792.OpExclusiveOr:
-                            case _g792.OpLeftShift:
-                            case _g792.OpModulus:
-                            case _g792.OpMultiply:
-                            case _g792.OpRightShift:
-                            case _g792.OpSubtraction: {
+                            case OperatorKind.OpAddition:
+                            case OperatorKind.OpBitwiseAnd:
+                            case OperatorKind.OpBitwiseOr:
+                            case OperatorKind.OpDivision:
+                            case OperatorKind.OpExclusiveOr:
+                            case OperatorKind.OpLeftShift:
+                            case OperatorKind.OpModulus:
+                            case OperatorKind.OpMultiply:
+                            case OperatorKind.OpRightShift:
+                            case OperatorKind.OpSubtraction: {
                                 // For arithmetic and bitwise operators, _g1354 may treat this as a
                                 // compound assignment and end the whole rewrite for this
                                 // occurrence.
@@ -106,19 +106,19 @@ internal static partial class _g797 {
                         }
                         // Stops a '>' overload from matching the start of ">>" or ">=". The '<',
                         // '+' and '-' branches below do the same for their longer tokens.
-                        if (convertRight && overload._g794 == _g792.OpGreaterThan) {
+                        if (convertRight && overload._g794 == OperatorKind.OpGreaterThan) {
                             if (_g1451._g1455(line.Substring(endIndex).TrimStart(), ">>") || _g1451._g1455(line.Substring(endIndex).TrimStart(), ">=")) {
                                 convertRight = false;
                             }
-                        } else if (convertRight && overload._g794 == _g792.OpLessThan) {
+                        } else if (convertRight && overload._g794 == OperatorKind.OpLessThan) {
                             if (_g1451._g1455(line.Substring(endIndex).TrimStart(), "<<") || _g1451._g1455(line.Substring(endIndex).TrimStart(), "<=") || _g1451._g1455(line.Substring(endIndex).TrimStart(), "<>")) {
                                 convertRight = false;
                             }
-                        } else if (convertRight && overload._g794 == _g792.OpAddition) {
+                        } else if (convertRight && overload._g794 == OperatorKind.OpAddition) {
                             if (_g1451._g1455(line.Substring(endIndex).TrimStart(), "++")) {
                                 convertRight = false;
                             }
-                        } else if (convertRight && overload._g794 == _g792.OpSubtraction) {
+                        } else if (convertRight && overload._g794 == OperatorKind.OpSubtraction) {
                             if (_g1451._g1455(line.Substring(endIndex).TrimStart(), "--")) {
                                 convertRight = false;
                             }
@@ -136,11 +136,11 @@ internal static partial class _g797 {
                             }
                             // The right operand is read starting just before the first character
                             // after the operator.
-                            string rightOperand = _g1341._g1380(line, afterOperator - 1, _g1338.None);
+                            string rightOperand = _g1341._g1380(line, afterOperator - 1, OperatorPrecedence.None);
                             // An addition whose right side passes _g1554 is left unchanged.
                             // Leaving the foreach with break keeps the line as it is for this
                             // overload.
-                            if (overload._g794 == _g792.OpAddition && _g1543._g1554(rightOperand.Trim())) {
+                            if (overload._g794 == OperatorKind.OpAddition && _g1543._g1554(rightOperand.Trim())) {
                                 break;
                             }
                             if (rightOperand.Length > 0) {
@@ -160,7 +160,7 @@ internal static partial class _g797 {
                                     }
                                 }
                                 // A comparison with the value in _g1906._g1979 is not rewritten.
-                                if ((overload._g794 == _g792.OpEquality || overload._g794 == _g792.OpInequality) && rightOperand.Trim() == _g1906._g1979) {
+                                if ((overload._g794 == OperatorKind.OpEquality || overload._g794 == OperatorKind.OpInequality) && rightOperand.Trim() == _g1906._g1979) {
                                     break;
                                 }
                                 int operandIndex = _g1451._g1458(line, rightOperand, afterOperator);
@@ -214,31 +214,31 @@ internal static partial class _g797 {
                                     break; }
                             }
                         }
-                        if (convertLeft && overload._g794 == _g792.OpGreaterThan) {
+                        if (convertLeft && overload._g794 == OperatorKind.OpGreaterThan) {
                             if (_g1451._g1456(line.Substring(0, startIndex).TrimEnd(), ">>") || _g1451._g1456(line.Substring(0, startIndex).TrimEnd(), ">=")) {
                                 convertLeft = false;
                             }
-                        } else if (convertLeft && overload._g794 == _g792.OpLessThan) {
+                        } else if (convertLeft && overload._g794 == OperatorKind.OpLessThan) {
                             if (_g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "<<") || _g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "<=") || _g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "<>")) {
                                 convertLeft = false;
                             }
-                        } else if (convertLeft && overload._g794 == _g792.OpAddition) {
+                        } else if (convertLeft && overload._g794 == OperatorKind.OpAddition) {
                             if (_g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "++")) {
                                 convertLeft = false;
                             }
-                        } else if (convertLeft && overload._g794 == _g792.OpSubtraction) {
+                        } else if (convertLeft && overload._g794 == OperatorKind.OpSubtraction) {
                             if (_g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "--")) {
                                 convertLeft = false;
                             }
                         }
                         if (convertLeft) {
                             int leftOperatorIndex = _g1451._g1459(line, operatorText, startIndex - 1);
-                            string leftOperand = _g1341._g1379(line, leftOperatorIndex, _g1338.None);
+                            string leftOperand = _g1341._g1379(line, leftOperatorIndex, OperatorPrecedence.None);
                             // As on the right side, an addition whose left operand passes _g1554
                             // is skipped.
-                            if (overload._g794 != _g792.OpAddition || !_g1543._g1554(leftOperand.Trim())) {
+                            if (overload._g794 != OperatorKind.OpAddition || !_g1543._g1554(leftOperand.Trim())) {
                                 if (leftOperand.Length > 0) {
-                                    if (overload._g794 == _g792.OpEquality || overload._g794 == _g792.OpInequality) {
+                                    if (overload._g794 == OperatorKind.OpEquality || overload._g794 == OperatorKind.OpInequality) {
                                         if (leftOperand.Trim() == _g1906._g1979) {
                                             // This break leaves the outer switch only. Other
                                             // overloads in the foreach are still tried.
@@ -270,12 +270,12 @@ internal static partial class _g797 {
                         }
                     }
                     break; }
-                case _g792.OpDecrement:
-                case _g792.OpIncrement:
-                case _g792.OpLogicalNot:
-                case _g792.OpOnesComplement:
-                case _g792.OpUnaryNegation:
-                case _g792.OpUnaryPlus: {
+                case OperatorKind.OpDecrement:
+                case OperatorKind.OpIncrement:
+                case OperatorKind.OpLogicalNot:
+                case OperatorKind.OpOnesComplement:
+                case OperatorKind.OpUnaryNegation:
+                case OperatorKind.OpUnaryPlus: {
                     // Prefix form, such as "-a" or "++a". A following '.' or '[' skips this
                     // overload entirely via continue, because the operator applies to the longer
                     // expression.
@@ -285,19 +285,19 @@ internal static partial class _g797 {
                             case '.': case '[':
                                 continue;
                         }
-                        if (overload._g794 == _g792.OpUnaryPlus) {
+                        if (overload._g794 == OperatorKind.OpUnaryPlus) {
                             // A unary '+' or '-' that is really the end of "++" or "--" belongs to
                             // the increment or decrement overload.
                             if (_g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "++")) {
                                 break;
                             }
-                        } else if (overload._g794 == _g792.OpUnaryNegation) {
+                        } else if (overload._g794 == OperatorKind.OpUnaryNegation) {
                             if (_g1451._g1456(line.Substring(0, startIndex).TrimEnd(), "--")) {
                                 break;
                             }
                         }
                         int unaryIndex = _g1451._g1459(line, operatorText, startIndex);
-                        if (overload._g794 == _g792.OpUnaryNegation || overload._g794 == _g792.OpUnaryPlus) {
+                        if (overload._g794 == OperatorKind.OpUnaryNegation || overload._g794 == OperatorKind.OpUnaryPlus) {
                             // A word, digit, ')' or ']' just before '+' or '-' makes it binary,
                             // not unary, so the unary rewrite is skipped.
                             if (unaryIndex > 0) {
@@ -314,7 +314,7 @@ internal static partial class _g797 {
                         }
                         startIndex = _g1460._g1503(line, operand, unaryIndex, false, true, false);
                         endIndex = startIndex + operand.Length;
-                    } else if (overload._g794 == _g792.OpIncrement || overload._g794 == _g792.OpDecrement) {
+                    } else if (overload._g794 == OperatorKind.OpIncrement || overload._g794 == OperatorKind.OpDecrement) {
                         if (_g1451._g1455(line.Substring(endIndex).TrimStart(), operatorText) && lines != null) {
                             int postfixIndex = _g1451._g1458(line, operatorText, endIndex);
                             // When the statement holds nothing but "a++", the line's leading
@@ -372,8 +372,8 @@ internal static partial class _g797 {
     /// other than OpNotConverted.
     /// </summary>
     internal static void _g816(ref string line) {
-        _g792 op = _g811(line);
-        if (op != _g792.OpNotConverted) {
+        OperatorKind op = _g811(line);
+        if (op != OperatorKind.OpNotConverted) {
             string opName = op.ToString();
             line = line.Replace(_g1906._g1951 + " " + _m10(op), opName);
         }
@@ -383,71 +383,71 @@ internal static partial class _g797 {
     /// Returns the source-language spelling of an operator. Visual Basic uses word forms for And,
     /// Or, Xor and Not, and "&lt;&gt;" for inequality. Unlisted values return an empty string.
     /// </summary>
-    private static string _m10(_g792 op) {
+    private static string _m10(OperatorKind op) {
         switch (op) {
-            case _g792.OpAddition: {
+            case OperatorKind.OpAddition: {
                 return "+"; }
-            case _g792.OpBitwiseAnd: {
+            case OperatorKind.OpBitwiseAnd: {
                 if (App._g36 == _g35.VisualBasic) {
                     return "And";
                 } else {
                     return "&";
                 } }
-            case _g792.OpBitwiseOr: {
+            case OperatorKind.OpBitwiseOr: {
                 if (App._g36 == _g35.VisualBasic) {
                     return "Or";
                 } else {
                     return "|";
                 } }
-            case _g792.OpDecrement: {
+            case OperatorKind.OpDecrement: {
                 return "--"; }
-            case _g792.OpDivision: {
+            case OperatorKind.OpDivision: {
                 return "/"; }
-            case _g792.OpEquality: {
+            case OperatorKind.OpEquality: {
                 return "=="; }
-            case _g792.OpExclusiveOr: {
+            case OperatorKind.OpExclusiveOr: {
                 if (App._g36 == _g35.VisualBasic) {
                     return "Xor";
                 } else {
                     return "^";
                 } }
-            case _g792.OpGreaterThan: {
+            case OperatorKind.OpGreaterThan: {
                 return ">"; }
-            case _g792.OpGreaterThanOrEqual: {
+            case OperatorKind.OpGreaterThanOrEqual: {
                 return ">="; }
-            case _g792.OpIncrement: {
+            case OperatorKind.OpIncrement: {
                 return "++"; }
-            case _g792.OpInequality: {
+            case OperatorKind.OpInequality: {
                 if (App._g36 == _g35.VisualBasic) {
                     return "<>";
                 } else {
                     return "!=";
                 } }
-            case _g792.OpLeftShift: {
+            case OperatorKind.OpLeftShift: {
                 return "<<"; }
-            case _g792.OpLessThan: {
+            case OperatorKind.OpLessThan: {
                 return "<"; }
-            case _g792.OpLessThanOrEqual: {
+            case OperatorKind.OpLessThanOrEqual: {
                 return "<="; }
-            case _g792.OpLogicalNot: {
+            case OperatorKind.OpLogicalNot: {
                 if (App._g36 == _g35.VisualBasic) {
                     return "Not";
                 } else {
                     return "!";
                 } }
-            case _g792.OpModulus: {
+            case OperatorKind.OpModulus: {
                 return "%"; }
-            case _g792.OpMultiply: {
+            case OperatorKind.OpMultiply: {
                 return "*"; }
-            case _g792.OpOnesComplement: {
+            case OperatorKind.OpOnesComplement: {
                 return "~"; }
-            case _g792.OpRightShift: {
+            case OperatorKind.OpRightShift: {
                 return ">>"; }
-            case _g792.OpSubtraction: {
+            case OperatorKind.OpSubtraction: {
                 return "-"; }
-            case _g792.OpUnaryNegation: {
+            case OperatorKind.OpUnaryNegation: {
                 return "-"; }
-            case _g792.OpUnaryPlus: {
+            case OperatorKind.OpUnaryPlus: {
                 return "+"; }
         }
         return "";
@@ -489,9 +489,9 @@ internal static partial class _g797 {
     /// size in bytes. For example, an int-like type gives "(Integer.SIZE / Byte.SIZE)", which is 32
     /// / 8 = 4.
     /// </summary>
-    internal static void _g819(ref string line, string typeName, _g1539 typeCode, int startIndex, int endIndex) {
+    internal static void _g819(ref string line, string typeName, PrimitiveType typeCode, int startIndex, int endIndex) {
         // Decimal is excluded from the types that pass _g1574; Char is added explicitly.
-        if (_g1543._g1574(typeCode) && typeCode != _g1539.Decimal || typeCode == _g1539.Char) {
+        if (_g1543._g1574(typeCode) && typeCode != PrimitiveType.Decimal || typeCode == PrimitiveType.Char) {
             string javaType = _g839(typeCode);
             if (javaType.Length > 0) {
                 // Byte gives the literal 1, because Byte.SIZE / Byte.SIZE is always 1.

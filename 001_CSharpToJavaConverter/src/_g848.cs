@@ -4,5 +4,5 @@
 /// </summary>
 internal static class _g848
 {
-	internal static void Copyright_LorriVik_g855(_g847 helperClass) { HelperClasses.AddRequired(helperClass); }
+	internal static void Copyright_LorriVik_g855(HelperClassKind helperClass) { HelperClasses.AddRequired(helperClass); }
 }

@@ -8,6 +8,6 @@ internal static class _g979
 {
 	internal static void _g994() => ConversionNotes.ClearPending();
 	internal static void _g997(List<string> lines, int insertIndex, out int insertedCount) => ConversionNotes.InsertPending(lines, insertIndex, out insertedCount);
-	internal static void _g999(_g978 type) => ConversionNotes.AddComment(type);
+	internal static void _g999(ConversionIssue type) => ConversionNotes.AddComment(type);
 	internal static string _g1003 { get { return ConversionNotes.OriginalLine; } set { ConversionNotes.OriginalLine = value; } }
 }

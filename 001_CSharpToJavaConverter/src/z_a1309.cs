@@ -269,10 +269,10 @@ internal static class z_a1309 {
     /// calls. The last loop lets the return type adjust each reference. Calls that are handled
     /// through a qualifier are recorded in handledCalls, so later lines skip them.
     /// </summary>
-    private static void ConvertMethodReferences(ref string line, z_a1281 method, z_a1257 kind, z_a771 scope, string className, string outerClassName, string currentMethod, bool skipSpecial, bool strictMatch, System.Collections.Generic.List<string> handledCalls, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, ref bool usedTempRef, ref bool declaredTemp, ref bool changed) {
+    private static void ConvertMethodReferences(ref string line, z_a1281 method, MethodTarget kind, VariableScope scope, string className, string outerClassName, string currentMethod, bool skipSpecial, bool strictMatch, System.Collections.Generic.List<string> handledCalls, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, ref bool usedTempRef, ref bool declaredTemp, ref bool changed) {
         // For the outer-class pass, only static members of the outer class can be reached from the
         // nested class, so instance members are ignored.
-        if (kind == z_a1257.OuterClassStaticMethods && !method.z_a874) {
+        if (kind == MethodTarget.OuterClassStaticMethods && !method.z_a874) {
             return;
         }
         string name = method.z_a1282;
@@ -297,7 +297,7 @@ internal static class z_a1309 {
         // Static method passes treat a member of the current class or of any enclosing class as
         // its own, so it needs no qualifier. The enclosing check also matches a qualified outer
         // name: "N.Outer" matches an owner of "Outer".
-        if (kind == z_a1257.ClassMethods || kind == z_a1257.OuterClassStaticMethods) {
+        if (kind == MethodTarget.ClassMethods || kind == MethodTarget.OuterClassStaticMethods) {
             bool sameClass = className == method.z_a1075;
             bool outerClass;
             if (sameClass) {
@@ -326,7 +326,7 @@ internal static class z_a1309 {
             int start;
             int end;
             string prefix;
-            while ((position = z_a464.z_a465(line, name, ownClass || method.z_a457 ? z_a771.ClassLevel : scope, position, method.z_a874, method.z_a1262, method.z_a458, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, method.z_a480, false, strictMatch, z_a463.UserCode)) > -1) {
+            while ((position = z_a464.z_a465(line, name, ownClass || method.z_a457 ? VariableScope.ClassLevel : scope, position, method.z_a874, method.z_a1262, method.z_a458, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, method.z_a480, false, strictMatch, CodeOrigin.UserCode)) > -1) {
                 if (qualified) {
                     // Qualified calls made through the z_a1189 prefix are left alone, and so is
                     // any prefix-plus-name that earlier lines have already handled. Keys are
@@ -364,7 +364,7 @@ internal static class z_a1309 {
                             qualifier = "";
                         }
                         int openIndex = line.IndexOf('(', callIndex);
-                        int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+                        int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
                         if (closeIndex > -1) {
                             int fromIndex;
                             if (qualifier.Length == 0) {
@@ -395,7 +395,7 @@ internal static class z_a1309 {
                 }
                 position = -1;
                 z_a455 options = new z_a455(method.z_a456 || method.z_a458, method.z_a457, false, (method.z_a460 > 0), method.z_a460, method.z_a1296);
-                while ((position = z_a464.z_a465(line, searchName, ownClass ? z_a771.ClassLevel : scope, position, method.z_a874, method.z_a1262, false, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, options, false, strictMatch, z_a463.UserCode)) > -1) {
+                while ((position = z_a464.z_a465(line, searchName, ownClass ? VariableScope.ClassLevel : scope, position, method.z_a874, method.z_a1262, false, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, options, false, strictMatch, CodeOrigin.UserCode)) > -1) {
                     string reference = line.Substring(start, end - start);
                     int oldStart = start;
                     method.z_a878.z_a1256(ref line, reference, true, ref start, ref end, method.z_a874, notes, ref changed);
@@ -426,7 +426,7 @@ internal static class z_a1309 {
         if (method.z_a456 && position + name.Length < line.Length && line[position + name.Length] == '(' && method.z_a878.z_a1220) {
             int openIndex = position + name.Length;
             if (openIndex > -1) {
-                int closeIndex = z_a649.z_a710(line, openIndex, z_a648.Round);
+                int closeIndex = z_a649.z_a710(line, openIndex, BracketType.Round);
                 if (closeIndex > -1 && line.Length > closeIndex + 1 && line[closeIndex + 1] == '.') {
                     bool replaced;
                     z_a1359(ref line, name, ref position, method.z_a878.z_a1219, method.z_a878.z_a1221, out replaced, openIndex, closeIndex);
@@ -455,7 +455,7 @@ internal static class z_a1309 {
             // inside a curly block, such as an object initializer, where the assignment has to
             // stay as written.
             if (z_a546.z_a553(line, name, position, out assignedValue, out assignmentOperator)) {
-                if (method.z_a1287 && !z_a649.z_a726(line, position, z_a648.Curly)) {
+                if (method.z_a1287 && !z_a649.z_a726(line, position, BracketType.Curly)) {
                     z_a546.z_a552(ref line, name, position, assignmentOperator, assignedValue, z_a1125.z_a1184 + name);
                     name = z_a1125.z_a1184 + name;
                     return;
@@ -481,7 +481,7 @@ internal static class z_a1309 {
             if (openIndex != position + name.Length) {
                 return;
             }
-            string arguments = z_a649.z_a742(line, openIndex, z_a648.Round);
+            string arguments = z_a649.z_a742(line, openIndex, BracketType.Round);
             if (arguments.Length > 0) {
                 int argumentsLength = arguments.Length;
                 int shift;
@@ -592,7 +592,7 @@ internal static class z_a1309 {
                 return;
             }
             if (value.EndsWith(")", System.StringComparison.Ordinal)) {
-                int openIndex = z_a649.z_a711(value, value.Length - 1, z_a648.Round);
+                int openIndex = z_a649.z_a711(value, value.Length - 1, BracketType.Round);
                 if (openIndex > -1) {
                     string callee = value.Substring(0, openIndex);
                     if (callee.IndexOf("Convert.To") > -1) {
@@ -619,20 +619,20 @@ internal static class z_a1309 {
     /// Runs ConvertMethodReferences over one method table on the line: the current class, the
     /// enclosing class, or the globals, chosen by kind. Does nothing when that table has no entry.
     /// </summary>
-    internal static void z_a1342(z_a1257 kind, ref string line, System.Text.StringBuilder notes, string outerClassName, string className, bool skipSpecial, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, bool strictMatch, System.Collections.Generic.List<string> handledCalls, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, out bool usedTempRef, string tempContext, ref bool changed, string currentMethod, string context) {
+    internal static void z_a1342(MethodTarget kind, ref string line, System.Text.StringBuilder notes, string outerClassName, string className, bool skipSpecial, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, bool strictMatch, System.Collections.Generic.List<string> handledCalls, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, out bool usedTempRef, string tempContext, ref bool changed, string currentMethod, string context) {
         usedTempRef = false;
         bool declaredTemp = false;
-        z_a771 scope = z_a771.Global;
+        VariableScope scope = VariableScope.Global;
         System.Collections.Generic.List<z_a1281> methods = null;
-        if (kind == z_a1257.ClassMethods) {
+        if (kind == MethodTarget.ClassMethods) {
             if (classMethods.Count > 0) {
                 string classKey = z_a577.z_a591;
                 if (classMethods.ContainsKey(classKey)) {
                     methods = classMethods[classKey];
-                    scope = z_a771.ClassLevel;
+                    scope = VariableScope.ClassLevel;
                 }
             }
-        } else if (kind == z_a1257.OuterClassStaticMethods) {
+        } else if (kind == MethodTarget.OuterClassStaticMethods) {
             // The enclosing class key is the current key up to its last dot. For example,
             // "N.Outer.Inner" gives "N.Outer". The contains-dot check on z_a587 guards this
             // Substring.
@@ -642,13 +642,13 @@ internal static class z_a1309 {
                 string outerKey = classKey.Substring(0, dotIndex);
                 if (classMethods.ContainsKey(outerKey)) {
                     methods = classMethods[outerKey];
-                    scope = z_a771.ClassLevel;
+                    scope = VariableScope.ClassLevel;
                     className = outerKey;
                 }
             }
-        } else if (kind == z_a1257.GlobalMethods) {
+        } else if (kind == MethodTarget.GlobalMethods) {
             methods = globalMethods;
-            scope = z_a771.Global;
+            scope = VariableScope.Global;
         }
         if (methods == null) {
             return;
@@ -735,7 +735,7 @@ internal static class z_a1309 {
         // accessors are read from the trailing brace block. For other properties, the following
         // lines are scanned for getter and setter bodies.
         if (isHeaderOnly) {
-            int blockIndex = z_a649.z_a711(declaration, declaration.Length - 1, z_a648.Curly);
+            int blockIndex = z_a649.z_a711(declaration, declaration.Length - 1, BracketType.Curly);
             if (blockIndex > -1) {
                 string accessorBlock = declaration.Substring(blockIndex);
                 z_a65.z_a104(accessorBlock, out hasSetter, out hasGetter);
@@ -771,7 +771,7 @@ internal static class z_a1309 {
     internal static void z_a1346(string declaration, bool option, ref int parameterCount, ref int requiredCount, ref z_a1272[] parameters) {
         int openIndex = declaration.IndexOf("(");
         if (openIndex > -1) {
-            string parameterList = z_a649.z_a742(declaration, openIndex, z_a648.Round).Trim();
+            string parameterList = z_a649.z_a742(declaration, openIndex, BracketType.Round).Trim();
             if (parameterList == "__arglist") {
                 parameterCount = 1;
                 requiredCount = 1;
@@ -827,7 +827,7 @@ internal static class z_a1309 {
             }
         }
     }
-    internal static void z_a1347(System.Collections.Generic.List<string> lines, z_a772 pass, bool startInsideMethod) {
+    internal static void z_a1347(System.Collections.Generic.List<string> lines, RegexContextType pass, bool startInsideMethod) {
         string logPath = "";
         if (z_a48.z_a52) {
             logPath = System.Windows.Forms.Application.ExecutablePath + " AcquireMembersPass (" + pass.ToString() + ").txt";
@@ -851,7 +851,7 @@ internal static class z_a1309 {
         z_a513.z_a520 = true;
         z_a1038.z_a1045();
         for (int i = 0; i < lineCount; i++) {
-            if (pass == z_a772.Members) {
+            if (pass == RegexContextType.Members) {
                 z_a513.z_a522();
             }
             try {
@@ -870,7 +870,7 @@ internal static class z_a1309 {
                 if (line.Trim().Length == 0 || line.Trim().StartsWith(z_a989.z_a992)) {
                     continue;
                 }
-                if (pass == z_a772.Members) {
+                if (pass == RegexContextType.Members) {
                     z_a513.z_a531 = line;
                 }
                 string comment;
@@ -975,22 +975,22 @@ internal static class z_a1309 {
                         z_a649.z_a690(ref line, z_a1125.z_a1135, z_a1125.z_a1176 + " " + z_a1125.z_a1135, false, false, true);
                         modifier = z_a1125.z_a1176;
                     }
-                    z_a64 lineType;
+                    LineKind lineType;
                     // Inside an interface there are no bodies, so every line that z_a75 does not
                     // reject counts as a member header.
                     if (inInterface) {
                         if (!z_a65.z_a75(line)) {
-                            lineType = z_a64.MethodHeader;
+                            lineType = LineKind.MethodHeader;
                         } else {
-                            lineType = z_a64.Other;
+                            lineType = LineKind.Other;
                         }
                     } else {
                         bool continuesOnNextLine = z_a145.z_a152(line, lines, i);
                         lineType = z_a65.z_a69(line, continuesOnNextLine, z_a577.z_a586);
                     }
                     switch (lineType) {
-                    case z_a64.ShortHandProperty:
-                        if (pass == z_a772.Members) {
+                    case LineKind.ShortHandProperty:
+                        if (pass == RegexContextType.Members) {
                             string name = z_a65.z_a106(line, z_a145.z_a184);
                             if (name.Length > 0) {
                                 string className = z_a577.z_a586;
@@ -999,8 +999,8 @@ internal static class z_a1309 {
                             }
                         }
                         break;
-                    case z_a64.DelegateDeclaration:
-                        if (pass == z_a772.Types) {
+                    case LineKind.DelegateDeclaration:
+                        if (pass == RegexContextType.Types) {
                             string delegateName = z_a65.z_a90(line);
                             if (delegateName.Length > 0) {
                                 DelegateInfo info = new DelegateInfo();
@@ -1022,21 +1022,21 @@ internal static class z_a1309 {
                             }
                         }
                         break;
-                    case z_a64.AbstractMethodHeader:
-                    case z_a64.MethodHeader:
+                    case LineKind.AbstractMethodHeader:
+                    case LineKind.MethodHeader:
                         // Interface and abstract headers have no body, so only concrete headers
                         // switch into method mode. Otherwise the next closing brace would be taken
                         // as the end of a method.
-                        if (!inInterface && lineType != z_a64.AbstractMethodHeader) {
+                        if (!inInterface && lineType != LineKind.AbstractMethodHeader) {
                             inMethod = true;
                         }
-                        if (pass != z_a772.BaseClassMembers) {
+                        if (pass != RegexContextType.BaseClassMembers) {
                             if (z_a65.z_a80(line)) {
                                 // Operator headers are recorded only in the Members pass, and only
                                 // for types the Types pass already declared.
-                                if (pass == z_a772.Members && declaredTypes.ContainsKey(z_a577.z_a591)) {
-                                    z_a385 operatorKind = z_a392.z_a402(line);
-                                    if (operatorKind != z_a385.OpNotConverted) {
+                                if (pass == RegexContextType.Members && declaredTypes.ContainsKey(z_a577.z_a591)) {
+                                    OperatorKind operatorKind = z_a392.z_a402(line);
+                                    if (operatorKind != OperatorKind.OpNotConverted) {
                                         if (declaredTypes[z_a577.z_a591].z_a1305 == null) {
                                             declaredTypes[z_a577.z_a591].z_a1305 = new System.Collections.Generic.List<z_a386>();
                                         }
@@ -1046,7 +1046,7 @@ internal static class z_a1309 {
                             } else {
                                 bool isIndexer = z_a65.z_a78(line);
                                 string name = z_a65.z_a106(line, z_a145.z_a184);
-                                if (pass == z_a772.Types) {
+                                if (pass == RegexContextType.Types) {
                                     if (modifier != z_a1125.z_a1176) {
                                         if (isIndexer) {
                                             // An indexer named with the special name z_a1189 is
@@ -1057,7 +1057,7 @@ internal static class z_a1309 {
                                                 name = z_a649.z_a672(z_a1125.z_a1164);
                                             }
                                             int bracketIndex = line.IndexOf("[");
-                                            string indexParameters = z_a649.z_a742(line, bracketIndex, z_a648.Square);
+                                            string indexParameters = z_a649.z_a742(line, bracketIndex, BracketType.Square);
                                             int indexCount = z_a649.z_a699(indexParameters, ',').Length;
                                             if (indexCount <= 2) {
                                                 if (interfaceName.Length > 0) {
@@ -1068,13 +1068,13 @@ internal static class z_a1309 {
                                             }
                                         }
                                     }
-                                } else if (pass == z_a772.Members && name.Length > 0) {
+                                } else if (pass == RegexContextType.Members && name.Length > 0) {
                                     string namespaceName = z_a577.z_a590;
                                     if (inInterface) {
                                         AddMethod(modifier, name, namespaceName, interfaceName, line, false, baseClass, isIndexer, lines, i, true);
                                     } else {
                                         string className = z_a577.z_a586;
-                                        if (lineType == z_a64.AbstractMethodHeader) {
+                                        if (lineType == LineKind.AbstractMethodHeader) {
                                             AddMethod(modifier, name, namespaceName, className, line, false, baseClass, isIndexer, lines, i, true);
                                         } else {
                                             // A header whose name matches the enclosing class
@@ -1088,7 +1088,7 @@ internal static class z_a1309 {
                             }
                         }
                         break;
-                    case z_a64.ClassHeader:
+                    case LineKind.ClassHeader:
                         string declaredClass = z_a65.z_a84(line);
                         typeStack.Push(new z_a135(declaredClass));
                         baseClass = z_a65.z_a111(line);
@@ -1099,7 +1099,7 @@ internal static class z_a1309 {
                                     baseClasses.Add(declaredClass, baseClass);
                                 }
                                 string baseName = z_a649.z_a739(baseClass);
-                                if (pass == z_a772.BaseClassMembers) {
+                                if (pass == RegexContextType.BaseClassMembers) {
                                     if (declaredClass != baseName) {
                                         // Errors while copying base members are ignored, so a
                                         // missing or unresolved base type does not stop the scan.
@@ -1110,7 +1110,7 @@ internal static class z_a1309 {
                                         } catch {
                                         }
                                     }
-                                } else if (pass == z_a772.Types) {
+                                } else if (pass == RegexContextType.Types) {
                                     try {
                                         z_a989.z_a994.z_a897(baseClass, baseName, declaredClass, z_a577.z_a590);
                                         z_a989.z_a993.z_a897(baseClass, baseName, declaredClass, z_a577.z_a590);
@@ -1118,10 +1118,10 @@ internal static class z_a1309 {
                                     }
                                 }
                             }
-                            if (pass == z_a772.Types) {
+                            if (pass == RegexContextType.Types) {
                                 string classKey = z_a577.z_a591;
                                 if (!declaredTypes.ContainsKey(classKey)) {
-                                    declaredTypes.Add(classKey, new z_a1302(declaredClass, z_a198.ClassType));
+                                    declaredTypes.Add(classKey, new z_a1302(declaredClass, TypeKind.ClassType));
                                 }
                                 // A header containing z_a1175 sets the type's z_a1304 flag, which
                                 // z_a1348 reads back.
@@ -1131,17 +1131,17 @@ internal static class z_a1309 {
                                 if (baseClass.Length > 0) {
                                     declaredTypes[classKey].z_a1306 = new z_a773(z_a649.z_a739(baseClass), baseClass, z_a577.z_a590, z_a1038.z_a1052);
                                 }
-                            } else if (pass == z_a772.Members && z_a577.z_a583 > 0) {
+                            } else if (pass == RegexContextType.Members && z_a577.z_a583 > 0) {
                                 string currentNamespace = z_a577.z_a590;
                                 z_a1038.z_a1047(currentNamespace, declaredClass, "");
                             }
                         }
                         break;
-                    case z_a64.StructureHeader:
+                    case LineKind.StructureHeader:
                         string structName = z_a65.z_a85(line);
                         typeStack.Push(new z_a135(structName));
                         if (structName.Length > 0) {
-                            if (pass == z_a772.Types) {
+                            if (pass == RegexContextType.Types) {
                                 // The struct is passed to z_a123 only when the header has no
                                 // z_a1176 modifier and either typeStack is empty or z_a92 accepts
                                 // the line. typeStack was pushed just above, so the count is at
@@ -1158,12 +1158,12 @@ internal static class z_a1309 {
                                 // "S".
                                 string structKey = (classKey.Length > 0 ? classKey + "." : "") + structName;
                                 if (!declaredTypes.ContainsKey(structKey)) {
-                                    declaredTypes.Add(structKey, new z_a1302(structName, z_a198.StructType));
+                                    declaredTypes.Add(structKey, new z_a1302(structName, TypeKind.StructType));
                                 }
                                 if (z_a649.z_a702(line, z_a1125.z_a1175, 0, false, true) > -1) {
                                     declaredTypes[structKey].z_a1304 = true;
                                 }
-                            } else if (pass == z_a772.Members && z_a577.z_a583 > 0) {
+                            } else if (pass == RegexContextType.Members && z_a577.z_a583 > 0) {
                                 string currentNamespace = z_a577.z_a590;
                                 z_a1038.z_a1047(currentNamespace, structName, "");
                             }
@@ -1171,11 +1171,11 @@ internal static class z_a1309 {
                             structCount++;
                         }
                         break;
-                    case z_a64.InterfaceHeader:
+                    case LineKind.InterfaceHeader:
                         inInterface = true;
                         interfaceName = z_a65.z_a86(line);
                         if (interfaceName.Length > 0) {
-                            if (pass == z_a772.Types) {
+                            if (pass == RegexContextType.Types) {
                                 string classKey = z_a577.z_a591;
                                 string interfaceKey = (classKey.Length > 0 ? classKey + "." : "") + interfaceName;
                                 if (modifier != z_a1125.z_a1176) {
@@ -1186,14 +1186,14 @@ internal static class z_a1309 {
                                 // Interfaces are added to declaredTypes even when private; the
                                 // public interface table holds only non-private ones.
                                 if (!declaredTypes.ContainsKey(interfaceKey)) {
-                                    declaredTypes.Add(interfaceKey, new z_a1302(interfaceName, z_a198.InterfaceType));
+                                    declaredTypes.Add(interfaceKey, new z_a1302(interfaceName, TypeKind.InterfaceType));
                                 }
                                 if (z_a649.z_a702(line, z_a1125.z_a1175, 0, false, true) > -1) {
                                     declaredTypes[interfaceKey].z_a1304 = true;
                                 }
                             }
                             z_a577.z_a581(interfaceName);
-                            if (pass == z_a772.BaseClassMembers || pass == z_a772.Types) {
+                            if (pass == RegexContextType.BaseClassMembers || pass == RegexContextType.Types) {
                                 string declaredName;
                                 string typeParameters;
                                 string baseList;
@@ -1205,14 +1205,14 @@ internal static class z_a1309 {
                                         string baseInterface = baseInterfaces[j].Trim();
                                         if (baseInterface.Length > 0) {
                                             string baseName = z_a649.z_a739(baseInterface);
-                                            if (pass == z_a772.BaseClassMembers) {
+                                            if (pass == RegexContextType.BaseClassMembers) {
                                                 if (interfaceName != baseName) {
                                                     try {
                                                         z_a218.z_a243(interfaceName, z_a577.z_a590, baseInterface, baseName, declaredTypes, globalVariables, classVariables, globalMethods, classMethods);
                                                     } catch {
                                                     }
                                                 }
-                                            } else if (pass == z_a772.Types) {
+                                            } else if (pass == RegexContextType.Types) {
                                                 try {
                                                     z_a989.z_a993.z_a897(baseInterface, baseName, interfaceName, z_a577.z_a590);
                                                 } catch {
@@ -1224,9 +1224,9 @@ internal static class z_a1309 {
                             }
                         }
                         break;
-                    case z_a64.EnumHeader:
+                    case LineKind.EnumHeader:
                         inEnum = true;
-                        if (pass == z_a772.Types) {
+                        if (pass == RegexContextType.Types) {
                             string enumName = z_a65.z_a89(line);
                             if (enumName.Length > 0) {
                                 // The enum is passed to z_a119 only when the header has no z_a1176
@@ -1240,12 +1240,12 @@ internal static class z_a1309 {
                             }
                         }
                         break;
-                    case z_a64.EventDeclaration:
-                    case z_a64.ExplicitEventHeader:
-                        if (lineType == z_a64.ExplicitEventHeader) {
+                    case LineKind.EventDeclaration:
+                    case LineKind.ExplicitEventHeader:
+                        if (lineType == LineKind.ExplicitEventHeader) {
                             inMethod = true;
                         }
-                        if (pass == z_a772.Types) {
+                        if (pass == RegexContextType.Types) {
                             string ownerName;
                             if (interfaceName.Length > 0) {
                                 ownerName = interfaceName;
@@ -1260,18 +1260,18 @@ internal static class z_a1309 {
                             z_a1349(eventName, z_a577.z_a590, ownerName, true, z_a989.z_a1025(modifier), "", z_a649.z_a702(line, z_a1125.z_a1185, 0, false, true) > -1, "", false, false, eventType, false, true, 0);
                         }
                         break;
-                    case z_a64.FileLevelDeclaration:
-                        if (pass == z_a772.Members) {
+                    case LineKind.FileLevelDeclaration:
+                        if (pass == RegexContextType.Members) {
                             // File-level declarations are handled only in the Members pass.
                             z_a949.z_a967(ref line, true, z_a577.z_a590, z_a577.z_a586, true, false, lines, i, 0);
                         }
                         break;
-                    case z_a64.NamespaceStatement:
+                    case LineKind.NamespaceStatement:
                         string newNamespace = z_a65.z_a105(line);
                         z_a577.z_a584(newNamespace);
                         namespaceStack.Push(new z_a142());
                         break;
-                    case z_a64.UsingStatement:
+                    case LineKind.UsingStatement:
                         string usingTarget;
                         string usingAlias;
                         z_a949.z_a956(ref line, out usingTarget, out usingAlias);
@@ -1308,19 +1308,19 @@ internal static class z_a1309 {
     internal static void z_a1349(string name, string namespaceName, string className, bool isMember, string access, string typeArguments, bool isStatic, string arraySuffix, bool isReadOnly, bool isProtected, string typeName, bool isConstant, bool isEvent, int depth) {
         bool isPrivate = access == z_a1125.z_a1176;
         z_a1258 variable = new z_a1258(name, namespaceName, className, isPrivate, typeName, typeArguments, arraySuffix, isStatic, isReadOnly, isProtected, isConstant, isEvent, depth);
-        z_a771 scope;
+        VariableScope scope;
         if (isMember) {
             if (isPrivate || isProtected) {
-                scope = z_a771.ClassLevel;
+                scope = VariableScope.ClassLevel;
             } else {
-                scope = z_a771.Global;
+                scope = VariableScope.Global;
             }
         } else {
-            scope = z_a771.Local;
+            scope = VariableScope.Local;
         }
         string classKey;
         switch (scope) {
-        case z_a771.Local:
+        case VariableScope.Local:
             // Only the first matching local is removed before adding, so a redeclared name
             // resolves to the newest declaration.
             if (z_a128(name)) {
@@ -1328,14 +1328,14 @@ internal static class z_a1309 {
             }
             localVariables.Add(variable);
             break;
-        case z_a771.ClassLevel:
+        case VariableScope.ClassLevel:
             classKey = z_a577.z_a591;
             if (!classVariables.ContainsKey(classKey)) {
                 classVariables.Add(classKey, new System.Collections.Generic.List<z_a1258>());
             }
             classVariables[classKey].Add(variable);
             break;
-        case z_a771.Global:
+        case VariableScope.Global:
             globalVariables.Add(variable);
             classKey = z_a577.z_a591;
             if (!classVariables.ContainsKey(classKey)) {
@@ -1357,7 +1357,7 @@ internal static class z_a1309 {
                 for (int i = 0; i < variables.Count; i++) {
                     if (z_a649.z_a701(line, variables[i].z_a200, 0) != -1) {
                         if (!skipSpecial || !(variables[i].z_a200 == z_a1125.z_a1194)) {
-                            ConvertVariableReferences(ref line, variables[i], z_a771.ClassLevel, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
+                            ConvertVariableReferences(ref line, variables[i], VariableScope.ClassLevel, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
                         }
                     }
                 }
@@ -1376,7 +1376,7 @@ internal static class z_a1309 {
                 for (int i = 0; i < variables.Count; i++) {
                     if (variables[i].z_a874 && z_a649.z_a701(line, variables[i].z_a200, 0) != -1) {
                         if (!skipSpecial || !(variables[i].z_a200 == z_a1125.z_a1194)) {
-                            ConvertVariableReferences(ref line, variables[i], z_a771.ClassLevel, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
+                            ConvertVariableReferences(ref line, variables[i], VariableScope.ClassLevel, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
                         }
                     }
                 }
@@ -1389,7 +1389,7 @@ internal static class z_a1309 {
     internal static void z_a1352(ref string line, bool skipSpecial, string className, string currentMethod, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, ref bool changed, bool strictMatch) {
         for (int i = 0; i < localVariables.Count; i++) {
             if (z_a649.z_a701(line, localVariables[i].z_a200, 0) != -1) {
-                ConvertVariableReferences(ref line, localVariables[i], z_a771.Local, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
+                ConvertVariableReferences(ref line, localVariables[i], VariableScope.Local, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
             }
         }
     }
@@ -1401,7 +1401,7 @@ internal static class z_a1309 {
         for (int i = 0; i < globalVariables.Count; i++) {
             if (z_a649.z_a701(line, globalVariables[i].z_a200, 0) != -1) {
                 if (!skipSpecial || !(globalVariables[i].z_a200 == z_a1125.z_a1194)) {
-                    ConvertVariableReferences(ref line, globalVariables[i], z_a771.Global, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
+                    ConvertVariableReferences(ref line, globalVariables[i], VariableScope.Global, notes, insertedLines, ref insertIndex, className, currentMethod, ref changed, strictMatch);
                 }
             }
         }
@@ -1410,13 +1410,13 @@ internal static class z_a1309 {
     /// Rewrites each reference to a variable. After each rewrite the search position is moved by
     /// how far the reference start moved, so the scan continues past the new text.
     /// </summary>
-    private static void ConvertVariableReferences(ref string line, z_a1258 variable, z_a771 scope, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, string className, string currentMethod, ref bool changed, bool strictMatch) {
+    private static void ConvertVariableReferences(ref string line, z_a1258 variable, VariableScope scope, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, string className, string currentMethod, ref bool changed, bool strictMatch) {
         string name = variable.z_a200;
         int position = -1;
         int start;
         int end;
         string prefix;
-        while ((position = z_a464.z_a466(line, name, scope, position, variable.z_a874, variable.z_a1262, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, false, strictMatch, z_a463.UserCode)) > -1) {
+        while ((position = z_a464.z_a466(line, name, scope, position, variable.z_a874, variable.z_a1262, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, false, strictMatch, CodeOrigin.UserCode)) > -1) {
             string reference = prefix + name;
             int oldStart = start;
             variable.z_a1269.z_a1256(ref line, reference, false, ref start, ref end, variable.z_a874, notes, ref changed);
@@ -1472,7 +1472,7 @@ internal static class z_a1309 {
             memberIndex = line.IndexOf(memberName + "(", position + name.Length + 1);
             if (memberIndex > -1) {
                 memberOpenIndex = line.IndexOf('(', memberIndex);
-                formatArguments = z_a649.z_a742(line, memberOpenIndex, z_a648.Round).Trim();
+                formatArguments = z_a649.z_a742(line, memberOpenIndex, BracketType.Round).Trim();
                 if (z_a265.z_a308(formatArguments)) {
                     return;
                 }
@@ -1602,7 +1602,7 @@ internal static class z_a1309 {
     internal static System.Collections.Generic.List<z_a386> z_a1368(string name, string namespaceName, out bool found) {
         if (declaredTypes != null) {
             foreach (string typeKey in declaredTypes.Keys) {
-                if (declaredTypes[typeKey].z_a1307 == z_a198.ClassType || declaredTypes[typeKey].z_a1307 == z_a198.StructType) {
+                if (declaredTypes[typeKey].z_a1307 == TypeKind.ClassType || declaredTypes[typeKey].z_a1307 == TypeKind.StructType) {
                     if (z_a592.z_a594(name, typeKey, namespaceName, z_a1038.z_a1051)) {
                         found = true;
                         return declaredTypes[typeKey].z_a1305;

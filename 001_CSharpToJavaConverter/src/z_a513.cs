@@ -12,10 +12,10 @@ internal static class z_a513
 	internal static bool z_a520 { set => ConversionNotes.Suppress = value; }
 	internal static void z_a522() => ConversionNotes.ClearPending();
 	internal static void z_a523(StringBuilder output) => ConversionNotes.AppendPending(output);
-	internal static void z_a526(z_a512 kind, string text) => ConversionNotes.AddComment(kind, text);
-	internal static void z_a527(StringBuilder output, z_a512 kind, string text) => ConversionNotes.AppendComment(output, kind, text);
-	internal static void z_a528(List<string> lines, z_a512 kind, string text) => ConversionNotes.AddCommentLine(lines, kind, text);
-	internal static void z_a530(ref string line, z_a512 kind, string text) => ConversionNotes.AppendCommentTo(ref line, kind, text);
+	internal static void z_a526(CommentKind kind, string text) => ConversionNotes.AddComment(kind, text);
+	internal static void z_a527(StringBuilder output, CommentKind kind, string text) => ConversionNotes.AppendComment(output, kind, text);
+	internal static void z_a528(List<string> lines, CommentKind kind, string text) => ConversionNotes.AddCommentLine(lines, kind, text);
+	internal static void z_a530(ref string line, CommentKind kind, string text) => ConversionNotes.AppendCommentTo(ref line, kind, text);
 	internal static string z_a531 { get => ConversionNotes.OriginalLine; set => ConversionNotes.OriginalLine = value; }
 	internal static void z_a532() => ConversionNotes.AddOriginalLine();
 	internal static string z_a541 => ConversionNotes.HiddenMessage5;

@@ -45,8 +45,8 @@ static class z_a65
 						// Leading comments are stripped before classification so z_a69 sees only
 						// code.
 						z_a779.z_a828(ref scl, out sLeadingComment);
-						z_a64 slt = z_a69(scl, z_a145.z_a152(scl, scLines, i), "");
-						if (slt == z_a64.FileLevelDeclaration)
+						LineKind slt = z_a69(scl, z_a145.z_a152(scl, scLines, i), "");
+						if (slt == LineKind.FileLevelDeclaration)
 						{
 							if (z_a649.z_a702(scl, z_a1125.z_a1185, 0, false, true) > -1)
 							{
@@ -57,7 +57,7 @@ static class z_a65
 								return false;
 							}
 						}
-						else if (slt != z_a64.Other)
+						else if (slt != LineKind.Other)
 						{
 							return false;
 						}
@@ -71,37 +71,37 @@ static class z_a65
 
 	}
 
-	internal static z_a64 z_a69(string line, bool opensBlock, string className)
+	internal static LineKind z_a69(string line, bool opensBlock, string className)
 	{
 		if (opensBlock)
 		{
 			if (z_a71(line))
 			{
-				return z_a64.ClassHeader;
+				return LineKind.ClassHeader;
 			}
 			if (z_a72(line))
 			{
-				return z_a64.StructureHeader;
+				return LineKind.StructureHeader;
 			}
 			if (z_a73(line))
 			{
-				return z_a64.InterfaceHeader;
+				return LineKind.InterfaceHeader;
 			}
 			if (z_a75(line))
 			{
-				return z_a64.ExplicitEventHeader;
+				return LineKind.ExplicitEventHeader;
 			}
 			if (z_a74(line))
 			{
-				return z_a64.EnumHeader;
+				return LineKind.EnumHeader;
 			}
 			if (line.Trim().StartsWith(z_a1125.z_a1166 + " "))
 			{
-				return z_a64.NamespaceStatement;
+				return LineKind.NamespaceStatement;
 			}
 			if (IsMethodHeader(line, className))
 			{
-				return z_a64.MethodHeader;
+				return LineKind.MethodHeader;
 			}
 		}
 		else
@@ -110,31 +110,31 @@ static class z_a65
 			// be caught before the "no paren means declaration" fallback at the end.
 			if (IsAbstractMethodHeader(line))
 			{
-				return z_a64.AbstractMethodHeader;
+				return LineKind.AbstractMethodHeader;
 			}
 			if (IsPartialMethodDefinition(line))
 			{
-				return z_a64.PartialMethodDefinition;
+				return LineKind.PartialMethodDefinition;
 			}
 			if (IsShortHandProperty(line))
 			{
-				return z_a64.ShortHandProperty;
+				return LineKind.ShortHandProperty;
 			}
 			if (IsApiDeclaration(line))
 			{
-				return z_a64.APIDeclaration;
+				return LineKind.APIDeclaration;
 			}
 			if (z_a75(line))
 			{
-				return z_a64.EventDeclaration;
+				return LineKind.EventDeclaration;
 			}
 			if (z_a76(line))
 			{
-				return z_a64.DelegateDeclaration;
+				return LineKind.DelegateDeclaration;
 			}
 			if (line.Trim().StartsWith("using "))
 			{
-				return z_a64.UsingStatement;
+				return LineKind.UsingStatement;
 			}
 			int iAssignStart = z_a649.z_a701(line, "=", 0);
 			// The text before '=' being a single name, equal to its last token, means a plain
@@ -142,12 +142,12 @@ static class z_a65
 			if (iAssignStart > -1 && z_a649.z_a740(line.Substring(0, iAssignStart).Trim()) == line.Substring(0, iAssignStart).Trim())
 			{
 				// It's just an assignment. Don't treat it as a file-level declaration.
-				return z_a64.Other;
+				return LineKind.Other;
 			}
 			int iOpenParen = z_a649.z_a701(line, "(", 0);
 			if (iOpenParen == -1)
 			{
-				return z_a64.FileLevelDeclaration;
+				return LineKind.FileLevelDeclaration;
 			}
 			else
 			{
@@ -155,21 +155,21 @@ static class z_a65
 				// something, for example "int a = F(1)", not a method.
 				if (iAssignStart > -1 && iAssignStart < iOpenParen)
 				{
-					return z_a64.FileLevelDeclaration;
+					return LineKind.FileLevelDeclaration;
 				}
 			}
 		}
-		return z_a64.Other;
+		return LineKind.Other;
 	}
 
-	internal static bool z_a70(z_a64 lineType)
+	internal static bool z_a70(LineKind lineType)
 	{
 		switch (lineType)
 		{
-			case z_a64.ClassHeader:
-			case z_a64.StructureHeader:
-			case z_a64.InterfaceHeader:
-			case z_a64.EnumHeader:
+			case LineKind.ClassHeader:
+			case LineKind.StructureHeader:
+			case LineKind.InterfaceHeader:
+			case LineKind.EnumHeader:
 				return true;
 		}
 		return false;
@@ -496,7 +496,7 @@ static class z_a65
 				int iStartAngle = heading.IndexOf('<', iStartName + sVal.Length);
 				// Each argument is added as written and trimmed; genericArgs is appended to and
 				// never cleared.
-				string sGenericList = z_a649.z_a742(heading, iStartAngle, z_a648.Angle).Trim();
+				string sGenericList = z_a649.z_a742(heading, iStartAngle, BracketType.Angle).Trim();
 				if (sGenericList.Length > 0)
 				{
 					string[] saGenericArgs = z_a649.z_a700(sGenericList, ',');
@@ -549,7 +549,7 @@ static class z_a65
 			z_a649.z_a659(line, z_a1125.z_a1190, false, true) ||
 			z_a649.z_a659(line, z_a1125.z_a1182, false, false) ||
 			z_a649.z_a659(line, "yield", false, true) ||
-			z_a989.z_a1006 == z_a0.CPlusCode && z_a649.z_a659(line, "delete ", false, true))
+			z_a989.z_a1006 == CodeLanguage.CPlusCode && z_a649.z_a659(line, "delete ", false, true))
 		{
 			return false;
 		}
@@ -581,7 +581,7 @@ static class z_a65
 		if (z_a649.z_a731(line, sZero.Length) == '[')
 		{
 			int iStartArrayIndices = line.IndexOf("[");
-			int iEndArrayIndices = z_a649.z_a748(line, iStartArrayIndices, z_a648.Square);
+			int iEndArrayIndices = z_a649.z_a748(line, iStartArrayIndices, BracketType.Square);
 			if (iEndArrayIndices > -1)
 			{
 				sDataType = line.Substring(0, 1 + iEndArrayIndices);
@@ -729,7 +729,7 @@ static class z_a65
 		{
 			return false;
 		}
-		bool cs = !(z_a989.z_a1006 == z_a0.VBCode);
+		bool cs = !(z_a989.z_a1006 == CodeLanguage.VBCode);
 		int iAddHandlerRef = z_a649.z_a701(line, "+= " + z_a1125.z_a1168, 0, false, cs);
 		if (iAddHandlerRef == -1)
 		{
@@ -749,16 +749,16 @@ static class z_a65
 				#region Look for a method group conversion like += (Of Integer)(AddressOf Foo)
 				// For C# input, a leading "(Of ...)" group is skipped so the paren after it holds
 				// the handler.
-				if (z_a989.z_a1006 == z_a0.CSharpCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
+				if (z_a989.z_a1006 == CodeLanguage.CSharpCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
 				{
-					iParenLimit = z_a649.z_a710(line, iAnonymousMeth, z_a648.Round);
+					iParenLimit = z_a649.z_a710(line, iAnonymousMeth, BracketType.Round);
 					if (iParenLimit > -1)
 					{
 						iAnonymousMeth = line.IndexOf("(", iParenLimit + 1);
 					}
 				}
 				#endregion
-				string sFollowingParen = z_a649.z_a742(line, iAnonymousMeth, z_a648.Round);
+				string sFollowingParen = z_a649.z_a742(line, iAnonymousMeth, BracketType.Round);
 
 				// A reference that names a handler type means the paren holds a method group,
 				// which is returned as the handler.
@@ -784,7 +784,7 @@ static class z_a65
 			if (iAddHandlerRef > -1 && iAddHandlerRef + 2 < line.Length)
 			{
 				string sNewRight = line.Substring(iAddHandlerRef + 2).Trim();
-				if (z_a989.z_a1006 == z_a0.CSharpCode)
+				if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 				{
 					string sAnon = "AddressOf " + z_a66;
 					// For C# input, the anonymous method may appear as "AddressOf
@@ -837,7 +837,7 @@ static class z_a65
 		{
 			return false;
 		}
-		bool cs = !(z_a989.z_a1006 == z_a0.VBCode);
+		bool cs = !(z_a989.z_a1006 == CodeLanguage.VBCode);
 		int iRemoveHandlerRef = z_a649.z_a701(line, "-= " + z_a1125.z_a1168, 0, false, cs);
 		if (iRemoveHandlerRef == -1)
 		{
@@ -855,16 +855,16 @@ static class z_a65
 			{
 				int iParenLimit = 0;
 				#region Look for a method group conversion like -= (Of Integer)(AddressOf Foo)
-				if (z_a989.z_a1006 == z_a0.CSharpCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
+				if (z_a989.z_a1006 == CodeLanguage.CSharpCode && line.Substring(iAnonymousMeth).StartsWith("(Of "))
 				{
-					iParenLimit = z_a649.z_a710(line, iAnonymousMeth, z_a648.Round);
+					iParenLimit = z_a649.z_a710(line, iAnonymousMeth, BracketType.Round);
 					if (iParenLimit > -1)
 					{
 						iAnonymousMeth = line.IndexOf("(", iParenLimit + 1);
 					}
 				}
 				#endregion
-				string sFollowingParen = z_a649.z_a742(line, iAnonymousMeth, z_a648.Round);
+				string sFollowingParen = z_a649.z_a742(line, iAnonymousMeth, BracketType.Round);
 
 				if (z_a989.z_a1030(sRef) || sRef.EndsWith("EventHandler"))
 				{
@@ -888,7 +888,7 @@ static class z_a65
 			if (iRemoveHandlerRef > -1 && iRemoveHandlerRef + 2 < line.Length)
 			{
 				string sNewRight = line.Substring(iRemoveHandlerRef + 2).Trim();
-				if (z_a989.z_a1006 == z_a0.CSharpCode)
+				if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 				{
 					string sAnon = "AddressOf " + z_a66;
 					// Unlike the add case, a parenthesized form and Function or Sub lambdas are
@@ -925,9 +925,9 @@ static class z_a65
 		// ...)" groups, or -1 if there is none.
 		while ((iIndex = z_a649.z_a701(line, "(", iIndex + 1)) > -1)
 		{
-			if (z_a989.z_a1006 == z_a0.CSharpCode && z_a649.z_a701(line, "(Of ", iIndex) == iIndex)
+			if (z_a989.z_a1006 == CodeLanguage.CSharpCode && z_a649.z_a701(line, "(Of ", iIndex) == iIndex)
 			{
-				int endOfCasting = z_a649.z_a710(line, iIndex, z_a648.Round);
+				int endOfCasting = z_a649.z_a710(line, iIndex, BracketType.Round);
 				if (endOfCasting > -1)
 				{
 					iIndex = endOfCasting;
@@ -935,7 +935,7 @@ static class z_a65
 				}
 			}
 
-			if (!z_a649.z_a726(line, iIndex, z_a648.Curly))
+			if (!z_a649.z_a726(line, iIndex, BracketType.Curly))
 			{
 				break;
 			}
@@ -974,23 +974,23 @@ static class z_a65
 	internal static void z_a102(string line, bool toNativeCpp)
 	{
 		// For C# input, nothing is reported when z_a989.z_a1014 is set.
-		if (z_a989.z_a1006 == z_a0.CSharpCode && z_a989.z_a1014)
+		if (z_a989.z_a1006 == CodeLanguage.CSharpCode && z_a989.z_a1014)
 		{
 			return;
 		}
 
 		if (z_a649.z_a701(line, "=>", 0) > -1)
 		{
-			if (z_a989.z_a1006 == z_a0.JavaCode)
+			if (z_a989.z_a1006 == CodeLanguage.JavaCode)
 			{
-				z_a513.z_a526(z_a512.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + ":");
+				z_a513.z_a526(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + ":");
 				return;
 			}
 			if (toNativeCpp)
 			{
 				// Only give this message when converting to C++.
 				// The calling converter can set a flag to make anonymous functions and lambdas compile to native code.
-				z_a513.z_a526(z_a512.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0X lambdas is selected:");
+				z_a513.z_a526(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0X lambdas is selected:");
 				return;
 			}
 		}
@@ -1004,21 +1004,21 @@ static class z_a65
 				case '(':
 				case '{':
 				case '\0':
-					if (z_a989.z_a1006 == z_a0.JavaCode)
+					if (z_a989.z_a1006 == CodeLanguage.JavaCode)
 					{
-						z_a513.z_a526(z_a512.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + ":");
+						z_a513.z_a526(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + ":");
 						return;
 					}
 					if (toNativeCpp)
 					{
 						// Only give this message when converting to C++.
 						// The calling conversion can set a flag to make anonymous functions and lambdas compile to native code.
-						z_a513.z_a526(z_a512.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0X lambdas is selected:");
+						z_a513.z_a526(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted to native C++ unless the option to convert to C++0X lambdas is selected:");
 						return;
 					}
 					// This warning is reached only by the anonymous-method keyword, not by "=>"
 					// lambdas when the target is neither Java nor native C++.
-					z_a513.z_a526(z_a512.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + " if local variables of the outer method are referenced within the anonymous method:");
+					z_a513.z_a526(CommentKind.ToDo, "Lambda expressions and anonymous methods are not converted by " + Application.ProductName + " if local variables of the outer method are referenced within the anonymous method:");
 					break;
 			}
 		}
@@ -1036,7 +1036,7 @@ static class z_a65
 		// While there's another modifier to skip.
 
 		string sFlagToRemove;
-		if (z_a989.z_a1006 == z_a0.CSharpCode)
+		if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 		{
 			sFlagToRemove = z_a649.z_a672(z_a1125.z_a1168);
 		}
@@ -1095,7 +1095,7 @@ static class z_a65
 		if (z_a649.z_a731(heading, iChecking) == '<')
 		{
 			int iOpenAngle = heading.IndexOf("<", iOpenParen);
-			int iCloseAngle = z_a649.z_a710(heading, iOpenAngle, z_a648.Angle);
+			int iCloseAngle = z_a649.z_a710(heading, iOpenAngle, BracketType.Angle);
 			if (iCloseAngle > -1)
 			{
 				iChecking = iCloseAngle + 1;
@@ -1107,11 +1107,11 @@ static class z_a65
 				return heading.Substring(iOpenParen, iChecking - iOpenParen).Trim();
 			}
 		}
-		if (z_a989.z_a1006 == z_a0.CSharpCode && heading.Substring(iChecking).TrimStart().StartsWith("(Of "))
+		if (z_a989.z_a1006 == CodeLanguage.CSharpCode && heading.Substring(iChecking).TrimStart().StartsWith("(Of "))
 		{
 			// Same as above
 			int iOpenAngle = heading.IndexOf("(Of ", iChecking);
-			int iCloseAngle = z_a649.z_a710(heading, iOpenAngle, z_a648.Round);
+			int iCloseAngle = z_a649.z_a710(heading, iOpenAngle, BracketType.Round);
 			if (iCloseAngle > -1)
 			{
 				iChecking = iCloseAngle + 1;
@@ -1131,7 +1131,7 @@ static class z_a65
 		if (heading.Substring(iChecking).TrimStart().StartsWith("["))
 		{
 			int iArrayOpen = heading.IndexOf("[", iChecking);
-			int iArrayClose = z_a649.z_a748(heading, iArrayOpen, z_a648.Square);
+			int iArrayClose = z_a649.z_a748(heading, iArrayOpen, BracketType.Square);
 			if (iArrayClose > -1)
 			{
 				iChecking = iArrayClose + 1;
@@ -1143,12 +1143,12 @@ static class z_a65
 		}
 
 		string sRet = heading.Substring(iOpenParen, iChecking - iOpenParen).Trim();
-		if (z_a989.z_a1006 == z_a0.CSharpCode)
+		if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 		{
 			int iOpenAngle = -1;
 			while ((iOpenAngle = sRet.IndexOf("(Of ", iOpenAngle + 1)) > -1)
 			{
-				int iCloseAngle = z_a649.z_a710(sRet, iOpenAngle, z_a648.Round);
+				int iCloseAngle = z_a649.z_a710(sRet, iOpenAngle, BracketType.Round);
 				if (iCloseAngle > -1)
 				{
 					// The closing paren is replaced before the opening "(Of " so the earlier index
@@ -1218,14 +1218,14 @@ static class z_a65
 		if (heading.EndsWith("}"))
 		{
 			// Getters and Setters have an open curly brace.
-			int iOpenCurls = z_a649.z_a711(heading, heading.Length - 1, z_a648.Curly);
+			int iOpenCurls = z_a649.z_a711(heading, heading.Length - 1, BracketType.Curly);
 			isQualified = false;
 			// A ']' before the accessor braces marks an indexer, which is named "get_Item" for C#
 			// input.
 			if (heading.Substring(0, iOpenCurls).TrimEnd().EndsWith("]"))
 			{
 				// If this is an indexer method:
-				if (z_a989.z_a1006 == z_a0.CSharpCode)
+				if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 				{
 					return "get_Item";
 				}
@@ -1238,7 +1238,7 @@ static class z_a65
 			// The match here ignores case, so ".this[" in any case marks a qualified indexer.
 			isQualified = z_a649.z_a701(heading, ".this[", 0, true, true) > -1;
 			// We don't know if it's a getter or setter.
-			if (z_a989.z_a1006 == z_a0.CSharpCode)
+			if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 			{
 				return "get_Item";
 			}
@@ -1268,10 +1268,10 @@ static class z_a65
 			{
 				switch (objStack[index].z_a1062)
 				{
-					case z_a1054.DoWhileBlock:
-					case z_a1054.WhileBlock:
-					case z_a1054.ForBlock:
-					case z_a1054.ForEachBlock:
+					case BlockType.DoWhileBlock:
+					case BlockType.WhileBlock:
+					case BlockType.ForBlock:
+					case BlockType.ForEachBlock:
 						return objStack[index];
 				}
 			}
@@ -1290,11 +1290,11 @@ static class z_a65
 			{
 				switch (objStack[index].z_a1062)
 				{
-					case z_a1054.SwitchBlock:
-					case z_a1054.DoWhileBlock:
-					case z_a1054.WhileBlock:
-					case z_a1054.ForBlock:
-					case z_a1054.ForEachBlock:
+					case BlockType.SwitchBlock:
+					case BlockType.DoWhileBlock:
+					case BlockType.WhileBlock:
+					case BlockType.ForBlock:
+					case BlockType.ForEachBlock:
 						return objStack[index];
 				}
 			}
@@ -1331,7 +1331,7 @@ static class z_a65
 			if (z_a649.z_a732(heading, iIColon - 1) == '>')
 			{
 				int iLastAngle = heading.LastIndexOf(">", iIColon);
-				int iSecondAngle = z_a649.z_a711(heading, iLastAngle, z_a648.Angle);
+				int iSecondAngle = z_a649.z_a711(heading, iLastAngle, BracketType.Angle);
 				if (iSecondAngle > -1)
 				{
 					genericParams = heading.Substring(iSecondAngle, 1 + iLastAngle - iSecondAngle);
@@ -1349,7 +1349,7 @@ static class z_a65
 			int iOpenAngle = heading.IndexOf("<");
 			if (iOpenAngle > -1)
 			{
-				int iCloseAngle = z_a649.z_a710(heading, iOpenAngle, z_a648.Angle);
+				int iCloseAngle = z_a649.z_a710(heading, iOpenAngle, BracketType.Angle);
 				if (iCloseAngle > -1)
 				{
 					genericParams = heading.Substring(iOpenAngle, 1 + iCloseAngle - iOpenAngle);
@@ -1400,7 +1400,7 @@ static class z_a65
 			string sRet = publ[0].Trim();
 			if (sRet.EndsWith(">"))
 			{
-				int iFirstAngle = z_a649.z_a711(sRet, sRet.Length - 1, z_a648.Angle);
+				int iFirstAngle = z_a649.z_a711(sRet, sRet.Length - 1, BracketType.Angle);
 				if (iFirstAngle > -1)
 				{
 					// The backtick marks a generic base so z_a989.z_a893 can test the open generic
@@ -1479,7 +1479,7 @@ static class z_a65
 		if (iAssign > -1)
 		{
 			// Make sure the equals sign is not in a lambda, such as (var1 = 5).
-			if (!z_a649.z_a726(declaration, iAssign, z_a648.Round))
+			if (!z_a649.z_a726(declaration, iAssign, BracketType.Round))
 			{
 				initializer = " " + declaration.Substring(iAssign).Trim();
 				declaration = declaration.Substring(0, iAssign).TrimEnd();
@@ -1511,12 +1511,12 @@ static class z_a65
 		isArgList = false;
 		string sDT = declaration.Substring(0, declaration.Length - varName.Length).Trim();
 		int iGenericThingy;
-		if (z_a989.z_a1006 == z_a0.CSharpCode)
+		if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 		{
 			iGenericThingy = z_a649.z_a701(sDT, "(Of ", 0);
 			if (iGenericThingy > -1)
 			{
-				int iClose = z_a649.z_a710(sDT, iGenericThingy, z_a648.Round);
+				int iClose = z_a649.z_a710(sDT, iGenericThingy, BracketType.Round);
 				genericArgs = sDT.Substring(iGenericThingy, 1 + iClose - iGenericThingy);
 				// Cuts the generic list out of the middle, for example "List(Of T) x" gives the
 				// type "List" and the args "(Of T)". If z_a710 returns -1, Substring throws.
@@ -1539,7 +1539,7 @@ static class z_a65
 			iGenericThingy = z_a649.z_a701(sDT, "<", 0);
 			if (iGenericThingy > -1)
 			{
-				int iClose = z_a649.z_a710(sDT, iGenericThingy, z_a648.Angle);
+				int iClose = z_a649.z_a710(sDT, iGenericThingy, BracketType.Angle);
 				genericArgs = sDT.Substring(iGenericThingy, 1 + iClose - iGenericThingy);
 				if (iClose != sDT.Length - 1)
 				{

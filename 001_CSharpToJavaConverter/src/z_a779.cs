@@ -41,7 +41,7 @@ internal static class z_a779
 	internal static void z_a852(ref string line, string name) => ConversionUtilities.RemoveSpaceBeforeParenthesis(ref line, name);
 	internal static string z_a853(string typeArguments) => ConversionUtilities.GetGenericTypeArgument(typeArguments);
 	internal static void z_a854(string typeName, out string baseType, out string genericPart, out string arrayPart) => ConversionUtilities.SplitCppTypeName(typeName, out baseType, out genericPart, out arrayPart);
-	internal static int z_a856(string line, int openIndex, _a986 bracketType, int dimension) => ConversionUtilities.FindClosingBracketOfDimension(line, openIndex, bracketType, dimension);
+	internal static int z_a856(string line, int openIndex, BracketType bracketType, int dimension) => ConversionUtilities.FindClosingBracketOfDimension(line, openIndex, bracketType, dimension);
 	internal static string z_a857 => ConversionUtilities.NextTempVariableName;
 	internal static void z_a858() => ConversionUtilities.ResetTempVariableCounter();
 	internal static void z_a859(ref string line) => ConversionUtilities.ReplaceSmartQuotes(ref line);

@@ -244,7 +244,7 @@ internal static class ParsingHelper
 					_g1378._g1407(ref line, enumeratorName + ".Current.Key", replacement + ".getKey()", true, false, true);
 					_g1378._g1407(ref line, enumeratorName + ".Current.Value", replacement + ".getValue()", true, false, true);
 					_g1378._g1407(ref line, enumeratorName + ".Current", replacement, true, false, true);
-					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode)
 					{
 						_g1378._g1407(ref line, enumeratorName + "->Current", replacement, true, false, true);
 					}
@@ -386,7 +386,7 @@ internal static class ParsingHelper
 
 					if (!_g1368._g1373(word, "while"))
 					{
-						if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode)
+						if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode)
 						{
 							switch (word)
 							{
@@ -410,7 +410,7 @@ internal static class ParsingHelper
 								continue;
 							}
 						}
-						else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+						else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode)
 						{
 							if (word == "for each")
 							{
@@ -422,7 +422,7 @@ internal static class ParsingHelper
 								continue;
 							}
 						}
-						else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.JavaCode && (word == "try" || _g1378._g1391(word, " instanceof", false, true)))
+						else if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.JavaCode && (word == "try" || _g1378._g1391(word, " instanceof", false, true)))
 						{
 							continue;
 						}
@@ -455,7 +455,7 @@ internal static class ParsingHelper
 	internal static void ConvertEnumeratorWhileLoop(ref string line, List<string> lines, int lineIndex)
 	{
 		string memberOperator;
-		if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+		if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode)
 		{
 			memberOperator = "->";
 		}
@@ -533,7 +533,7 @@ internal static class ParsingHelper
 						// arguments in C++ code are treated as a map entry.
 						typeArguments = typeArguments.Substring(1, typeArguments.Length - 2).Trim();
 						var argumentList = _g1378._g1411(typeArguments, ',');
-						isMapEntry = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode && argumentList.Length == 2;
+						isMapEntry = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode && argumentList.Length == 2;
 					}
 
 					// The loop condition is rewritten to hasNext() before the body is scanned.
@@ -544,7 +544,7 @@ internal static class ParsingHelper
 					ReplaceEnumeratorCurrent(lines, bodyStart, bodyEnd, enumeratorName, usesMoveNext, usesCurrent, isMapEntry, useCurrentVariable, variable);
 					if (useCurrentVariable)
 					{
-						if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)
+						if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)
 						{
 							if (typeArguments.Length > 0)
 							{
@@ -665,14 +665,14 @@ internal static class ParsingHelper
 				if (foundBody)
 				{
 					var isMapEntry = false;
-					var isJava = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.JavaCode;
-					var isCSharp = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode;
+					var isJava = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.JavaCode;
+					var isCSharp = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode;
 					string[] argumentList;
 					if (!skipTypeArguments && typeArguments.Length > 0)
 					{
 						typeArguments = typeArguments.Substring(1, typeArguments.Length - 2).Trim();
 						argumentList = _g1378._g1411(typeArguments, ',');
-						isMapEntry = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode && argumentList.Length == 2;
+						isMapEntry = Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode && argumentList.Length == 2;
 					}
 
 					var conditionConverted = false;
@@ -752,7 +752,7 @@ internal static class ParsingHelper
 						count++;
 					}
 
-					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+					if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode)
 					{
 						position = -1;
 						while ((position = _g1378._g1414(lines[i], enumeratorName + "->Current", position + 1, false, true)) > -1)
@@ -1018,7 +1018,7 @@ internal static class ParsingHelper
 					SplitTrailingComment(ref line, out _);
 				}
 
-				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode || Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode || Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode)
 				{
 					if (matchExact || matchStart)
 					{
@@ -1054,13 +1054,13 @@ internal static class ParsingHelper
 				else if (matchStart)
 				{
 					// Matching is case-insensitive for VB.
-					if (_g1378.Copyright_LorriVik_g1390(line, searchText, false, !(Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)))
+					if (_g1378.Copyright_LorriVik_g1390(line, searchText, false, !(Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)))
 					{
 						foundIndex = i;
 						return true;
 					}
 				}
-				else if (_g1378._g1413(line, searchText, 0, false, !(Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.VBCode)) > -1)
+				else if (_g1378._g1413(line, searchText, 0, false, !(Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.VBCode)) > -1)
 				{
 					foundIndex = i;
 					return true;
@@ -1115,7 +1115,7 @@ internal static class ParsingHelper
 		{
 			isBlockStatement = true;
 		}
-		else if (Copyright_LorriVik_g1650._g1654 == _g2.CSharpCode && _g1378.Copyright_LorriVik_g1390(trimmed, "foreach", false, true))
+		else if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CSharpCode && _g1378.Copyright_LorriVik_g1390(trimmed, "foreach", false, true))
 		{
 			isBlockStatement = true;
 		}
@@ -1259,7 +1259,7 @@ internal static class ParsingHelper
 		}
 
 		// A whole-line comment in C++ is left intact, and comment stays empty.
-		if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode && _g1368._g1372(line.TrimStart(), Copyright_LorriVik_g1650._g1653))
+		if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode && _g1368._g1372(line.TrimStart(), Copyright_LorriVik_g1650._g1653))
 		{
 			return;
 		}
@@ -1298,7 +1298,7 @@ internal static class ParsingHelper
 		var index = startIndex;
 		switch (Copyright_LorriVik_g1650._g1654)
 		{
-			case _g2.VBCode:
+			case CodeLanguage.VBCode:
 				for (; index < lines.Count; index++)
 				{
 					var line = lines[index].Trim();
@@ -1377,7 +1377,7 @@ internal static class ParsingHelper
 		var index = startIndex;
 		switch (Copyright_LorriVik_g1650._g1654)
 		{
-			case _g2.VBCode:
+			case CodeLanguage.VBCode:
 				for (; index < lines.Count; index++)
 				{
 					var line = lines[index].Trim();
@@ -1504,7 +1504,7 @@ internal static class ParsingHelper
 				{
 					switch (Copyright_LorriVik_g1650._g1654)
 					{
-						case _g2.VBCode:
+						case CodeLanguage.VBCode:
 							if (_g1368._g1372(line, "#Else") || _g1368._g1372(line, "#else") || _g1368._g1372(line, "#elif"))
 							{
 								// An #else or #elif branch is skipped up to its matching #endif.
@@ -1590,7 +1590,7 @@ internal static class ParsingHelper
 				{
 					switch (Copyright_LorriVik_g1650._g1654)
 					{
-						case _g2.VBCode:
+						case CodeLanguage.VBCode:
 							if (_g1368._g1372(line, "#Else") || _g1368._g1372(line, "#else") || _g1368._g1372(line, "#elif"))
 							{
 								var depth = 0;
@@ -1666,7 +1666,7 @@ internal static class ParsingHelper
 			{
 				// Reaching the end of a block comment stops the backward search and returns -1,
 				// outside VB.
-				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 != _g2.VBCode && _g1368._g1373(line, "*/"))
+				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 != CodeLanguage.VBCode && _g1368._g1373(line, "*/"))
 				{
 					return -1;
 				}
@@ -1696,7 +1696,7 @@ internal static class ParsingHelper
 			var line = lines[index].Trim();
 			if (line.Length > 0 && !_g1368._g1372(line, Copyright_LorriVik_g1650._g1653) && lines[index] != "ignore")
 			{
-				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 != _g2.VBCode && _g1368._g1373(line, "*/"))
+				if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 != CodeLanguage.VBCode && _g1368._g1373(line, "*/"))
 				{
 					return -1;
 				}
@@ -1825,7 +1825,7 @@ internal static class ParsingHelper
 	/// Returns the operand that ends just before the given position by reading backward. Balanced parentheses,
 	/// brackets and generic arguments are skipped over.
 	/// </summary>
-	internal static string GetOperandBefore(string text, int index, _g1269 level = _g1269.None)
+	internal static string GetOperandBefore(string text, int index, OperatorPrecedence level = OperatorPrecedence.None)
 	{
 		if (index <= 0)
 		{
@@ -1835,79 +1835,79 @@ internal static class ParsingHelper
 		// With no level given, the level is taken from the operator at index. The scan then
 		// absorbs operators of that precedence or tighter. For "a * b + c", the operand before '+'
 		// is "a * b".
-		if (level == _g1269.None)
+		if (level == OperatorPrecedence.None)
 		{
 			if (index >= text.Length)
 			{
 				// An index past the end means the operand runs to the end of the text, so only
 				// unary operators are absorbed.
-				level = _g1269.UnaryOps;
+				level = OperatorPrecedence.UnaryOps;
 			}
 			else if (text[index] == '*' || text[index] == '/' || text[index] == '%')
 			{
-				level = _g1269.MultiplicativeOrHigher;
+				level = OperatorPrecedence.MultiplicativeOrHigher;
 			}
 			else if (text[index] == '+' && (index + 1 >= text.Length || text[index + 1] != '+') || (text[index] == '-' && (index + 1 >= text.Length || text[index + 1] != '-')))
 			{
-				level = _g1269.AdditiveOrHigher;
+				level = OperatorPrecedence.AdditiveOrHigher;
 			}
 			else if (text[index] == '&' && index + 1 < text.Length)
 			{
 				if (text[index + 1] == '&')
 				{
-					level = _g1269.LogicalOrHigher;
+					level = OperatorPrecedence.LogicalOrHigher;
 				}
 				else
 				{
-					level = _g1269.BitwiseOrHigher;
+					level = OperatorPrecedence.BitwiseOrHigher;
 				}
 			}
 			else if (text[index] == '|' && index + 1 < text.Length)
 			{
 				if (text[index + 1] == '|')
 				{
-					level = _g1269.LogicalOrHigher;
+					level = OperatorPrecedence.LogicalOrHigher;
 				}
 				else
 				{
-					level = _g1269.BitwiseOrHigher;
+					level = OperatorPrecedence.BitwiseOrHigher;
 				}
 			}
 			else if (text[index] == '^' && (index + 1 >= text.Length || text[index + 1] != '^'))
 			{
-				level = _g1269.BitwiseOrHigher;
+				level = OperatorPrecedence.BitwiseOrHigher;
 			}
 			else if (text[index] == '=' && index + 1 < text.Length)
 			{
 				if (text[index + 1] == '=' || text[index + 1] == '!')
 				{
-					level = _g1269.EqualityOrHigher;
+					level = OperatorPrecedence.EqualityOrHigher;
 				}
 				else
 				{
-					level = _g1269.LogicalOrHigher;
+					level = OperatorPrecedence.LogicalOrHigher;
 				}
 			}
 			else if (text[index] == '<' && index + 1 < text.Length)
 			{
 				if (text[index + 1] == '<')
 				{
-					level = _g1269.BitShiftsOrHigher;
+					level = OperatorPrecedence.BitShiftsOrHigher;
 				}
 				else
 				{
-					level = _g1269.RelationalOrHigher;
+					level = OperatorPrecedence.RelationalOrHigher;
 				}
 			}
 			else if (text[index] == '>' && index + 1 < text.Length)
 			{
 				if (text[index + 1] == '>')
 				{
-					level = _g1269.BitShiftsOrHigher;
+					level = OperatorPrecedence.BitShiftsOrHigher;
 				}
 				else
 				{
-					level = _g1269.RelationalOrHigher;
+					level = OperatorPrecedence.RelationalOrHigher;
 				}
 			}
 		}
@@ -2074,7 +2074,7 @@ internal static class ParsingHelper
 		{
 			// For a leading cast, only the casted part is returned. "(int)x" yields "x", unless
 			// the parenthesis is followed by '.', '[' or '(' and so belongs to the operand.
-			if (text[start] == '(' && level == _g1269.None)
+			if (text[start] == '(' && level == OperatorPrecedence.None)
 			{
 				var operand = text.Substring(start, index - start);
 				var closeIndex = Copyright_LorriVik_g125.Copyright_LorriVik_g130(operand, 0, _g124.Round);
@@ -2093,7 +2093,7 @@ internal static class ParsingHelper
 	/// <summary>
 	/// Returns the operand that starts just after the given position by reading forward.
 	/// </summary>
-	internal static string GetOperandAfter(string text, int index, _g1269 level = _g1269.None)
+	internal static string GetOperandAfter(string text, int index, OperatorPrecedence level = OperatorPrecedence.None)
 	{
 		// An operator at the last character has no operand after it.
 		if (index == text.Length - 1)
@@ -2101,87 +2101,87 @@ internal static class ParsingHelper
 			return "";
 		}
 
-		if (level == _g1269.None)
+		if (level == OperatorPrecedence.None)
 		{
 			// An index of -1 reads the operand from the start of the text, and only unary
 			// operators are absorbed.
 			if (index < 0)
 			{
-				level = _g1269.UnaryOps;
+				level = OperatorPrecedence.UnaryOps;
 			}
 			else if (text[index] == '!' || text[index] == '~')
 			{
-				level = _g1269.UnaryOps;
+				level = OperatorPrecedence.UnaryOps;
 			}
 			else if (text[index] == '*' || text[index] == '/' || text[index] == '%')
 			{
-				level = _g1269.MultiplicativeOrHigher;
+				level = OperatorPrecedence.MultiplicativeOrHigher;
 			}
 			else if (text[index] == '+' && (index <= 0 || text[index - 1] != '+') || (text[index] == '-' && (index <= 0 || text[index - 1] != '-')))
 			{
-				level = _g1269.AdditiveOrHigher;
+				level = OperatorPrecedence.AdditiveOrHigher;
 			}
 			else if (text[index] == '&' && index > 0)
 			{
 				if (text[index - 1] == '&')
 				{
-					level = _g1269.LogicalOrHigher;
+					level = OperatorPrecedence.LogicalOrHigher;
 				}
 				else
 				{
-					level = _g1269.BitwiseOrHigher;
+					level = OperatorPrecedence.BitwiseOrHigher;
 				}
 			}
 			else if (text[index] == '|' && index > 0)
 			{
 				if (text[index - 1] == '|')
 				{
-					level = _g1269.LogicalOrHigher;
+					level = OperatorPrecedence.LogicalOrHigher;
 				}
 				else
 				{
-					level = _g1269.BitwiseOrHigher;
+					level = OperatorPrecedence.BitwiseOrHigher;
 				}
 			}
 			else if (text[index] == '^' && (index <= 0 || text[index - 1] != '^'))
 			{
-				level = _g1269.BitwiseOrHigher;
+				level = OperatorPrecedence.BitwiseOrHigher;
 			}
 			else if (text[index] == '=' && index > 0)
 			{
 				if (text[index - 1] == '<' || text[index - 1] == '>')
 				{
-					level = _g1269.RelationalOrHigher;
+					level = OperatorPrecedence.RelationalOrHigher;
 				}
 				else if (text[index - 1] == '=' || text[index - 1] == '!')
 				{
-					level = _g1269.EqualityOrHigher;
+					level = OperatorPrecedence.EqualityOrHigher;
 				}
 				else
 				{
-					level = _g1269.LogicalOrHigher;
+					level = OperatorPrecedence.LogicalOrHigher;
 				}
 			}
 			else if (text[index] == '<' && index > 0)
 			{
 				if (text[index - 1] == '<')
 				{
-					level = _g1269.BitShiftsOrHigher;
+					level = OperatorPrecedence.BitShiftsOrHigher;
 				}
 				else
 				{
-					level = _g1269.RelationalOrHigher;
+					level = OperatorPrecedence.RelationalOrHigher;
 				}
 			}
 			else if (text[index] == '>')
 			{
 				if (index > 0 && text[index - 1] == '>')
 				{
-					level = _g1269.BitShiftsOrHigher;
+					level = OperatorPrecedence.BitShiftsOrHigher;
 				}
 				else
 				{
-					level = _g1269.RelationalOrHigher;
+					level = OperatorPrecedence.RelationalOrHigher;
 				}
 			}
 		}
@@ -2482,9 +2482,9 @@ internal static class ParsingHelper
 	/// Returns true when an operator of the given level or tighter follows. position is left on the
 	/// operator's last character so the operand scan continues past it.
 	/// </summary>
-	private static bool SkipOperatorForward(string text, _g1269 level, bool allowBackslash, ref int position)
+	private static bool SkipOperatorForward(string text, OperatorPrecedence level, bool allowBackslash, ref int position)
 	{
-		if (level == _g1269.None)
+		if (level == OperatorPrecedence.None)
 		{
 			return false;
 		}
@@ -2543,9 +2543,9 @@ internal static class ParsingHelper
 		return false;
 	}
 
-	private static bool SkipOperatorBackward(string text, _g1269 level, bool allowBackslash, ref int position)
+	private static bool SkipOperatorBackward(string text, OperatorPrecedence level, bool allowBackslash, ref int position)
 	{
-		if (level == _g1269.None)
+		if (level == OperatorPrecedence.None)
 		{
 			return false;
 		}
@@ -2587,25 +2587,25 @@ internal static class ParsingHelper
 	/// <summary>
 	/// None and unknown levels return null, and the skip routines then report no operator.
 	/// </summary>
-	private static List<string> GetOperators(_g1269 level)
+	private static List<string> GetOperators(OperatorPrecedence level)
 	{
 		switch (level)
 		{
-			case _g1269.UnaryOps:
+			case OperatorPrecedence.UnaryOps:
 				return UnaryOperators;
-			case _g1269.MultiplicativeOrHigher:
+			case OperatorPrecedence.MultiplicativeOrHigher:
 				return MultiplicativeOrHigherOperators;
-			case _g1269.AdditiveOrHigher:
+			case OperatorPrecedence.AdditiveOrHigher:
 				return AdditiveOrHigherOperators;
-			case _g1269.BitShiftsOrHigher:
+			case OperatorPrecedence.BitShiftsOrHigher:
 				return BitShiftOrHigherOperators;
-			case _g1269.RelationalOrHigher:
+			case OperatorPrecedence.RelationalOrHigher:
 				return RelationalOrHigherOperators;
-			case _g1269.EqualityOrHigher:
+			case OperatorPrecedence.EqualityOrHigher:
 				return EqualityOrHigherOperators;
-			case _g1269.BitwiseOrHigher:
+			case OperatorPrecedence.BitwiseOrHigher:
 				return BitwiseOrHigherOperators;
-			case _g1269.LogicalOrHigher:
+			case OperatorPrecedence.LogicalOrHigher:
 				return LogicalOrHigherOperators;
 			default:
 				return null;
@@ -2621,7 +2621,7 @@ internal static class ParsingHelper
 		// Trailing semicolons are dropped, and the initializer after a top-level '=' is cut off.
 		// "int x = 5;" is tested as "int x".
 		line = trimmed.TrimEnd(';', ' ');
-		if (_g1378.Copyright_LorriVik_g1390(line, _g1724.Copyright_LorriVik_g1780, false, false) || _g1378.Copyright_LorriVik_g1390(line, _g1724._g1788, false, false) || _g1368._g1372(line, _g1724._g1729 + " ") || _g1368._g1372(line, _g1724._g1734 + " ") || (Copyright_LorriVik_g1650._g1654 == _g2.CPlusCode && _g1378.Copyright_LorriVik_g1390(line.TrimStart(), "delete ", false, true)))
+		if (_g1378.Copyright_LorriVik_g1390(line, _g1724.Copyright_LorriVik_g1780, false, false) || _g1378.Copyright_LorriVik_g1390(line, _g1724._g1788, false, false) || _g1368._g1372(line, _g1724._g1729 + " ") || _g1368._g1372(line, _g1724._g1734 + " ") || (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CPlusCode && _g1378.Copyright_LorriVik_g1390(line.TrimStart(), "delete ", false, true)))
 		{
 			return false;
 		}
@@ -2790,12 +2790,12 @@ internal static class ParsingHelper
 
 		var statement = line;
 		// A statement that is one whole operand, such as a call, is not a declaration.
-		if (statement.TrimEnd(';') == GetOperandAfter(line, -1, _g1269.None))
+		if (statement.TrimEnd(';') == GetOperandAfter(line, -1, OperatorPrecedence.None))
 		{
 			return false;
 		}
 
-		if ((Copyright_LorriVik_g1650._g1654 != _g2.VBCode) && (_g1368._g1372(line.TrimStart(), _g1724._g1783 + " ")))
+		if ((Copyright_LorriVik_g1650._g1654 != CodeLanguage.VBCode) && (_g1368._g1372(line.TrimStart(), _g1724._g1783 + " ")))
 		{
 			line = line.Substring(_g1724._g1783.Length).TrimStart();
 		}
@@ -2825,7 +2825,7 @@ internal static class ParsingHelper
 		_g1378._g1407(ref line, "volatile ", "", false, false, true);
 		_g1378._g1407(ref line, "extern ", "", false, false, true);
 		_g1378._g1407(ref line, "constexpr ", "", false, false, true);
-		if (Copyright_LorriVik_g1650._g1654 == _g2.VBCode)
+		if (Copyright_LorriVik_g1650._g1654 == CodeLanguage.VBCode)
 		{
 			_g1378._g1407(ref line, _g1724._g1783 + " ", "", false, false, true);
 		}
@@ -2901,7 +2901,7 @@ internal static class ParsingHelper
 		var following = _g1378._g1426(declarator, variableName.Length);
 		// Inside VB, a name ending the line counts as a declaration; elsewhere the name must be
 		// followed by ';'. In all languages, '=', ',', '(' or '[' after the name also counts.
-		if (following == '=' || (Copyright_LorriVik_g1650._g1654 != _g2.VBCode && following == ';') || (Copyright_LorriVik_g1650._g1654 == _g2.VBCode && following == '\0') || following == ',' || following == '(' || following == '[')
+		if (following == '=' || (Copyright_LorriVik_g1650._g1654 != CodeLanguage.VBCode && following == ';') || (Copyright_LorriVik_g1650._g1654 == CodeLanguage.VBCode && following == '\0') || following == ',' || following == '(' || following == '[')
 		{
 			return true;
 		}
@@ -2915,7 +2915,7 @@ internal static class ParsingHelper
 	internal static bool IsDeclarationStatement(string line)
 	{
 		line = line.Trim();
-		if (_g1378.Copyright_LorriVik_g1390(line, "goto", false, true) || _g1378.Copyright_LorriVik_g1390(line, _g1724._g1788, false, true) || _g1378.Copyright_LorriVik_g1390(line, _g1724.Copyright_LorriVik_g1780, false, false) || _g1378.Copyright_LorriVik_g1390(line, "yield", false, true) || (Copyright_LorriVik_g1650._g1654 == _g2.CPlusCode && _g1378.Copyright_LorriVik_g1390(line, "delete ", false, true)))
+		if (_g1378.Copyright_LorriVik_g1390(line, "goto", false, true) || _g1378.Copyright_LorriVik_g1390(line, _g1724._g1788, false, true) || _g1378.Copyright_LorriVik_g1390(line, _g1724.Copyright_LorriVik_g1780, false, false) || _g1378.Copyright_LorriVik_g1390(line, "yield", false, true) || (Copyright_LorriVik_g1650._g1654 == CodeLanguage.CPlusCode && _g1378.Copyright_LorriVik_g1390(line, "delete ", false, true)))
 		{
 			return false;
 		}
@@ -3227,7 +3227,7 @@ internal static class ParsingHelper
 			}
 
 			line = line.Substring(0, markerIndex);
-			if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CSharpCode || Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.JavaCode || Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == _g2.CPlusCode)
+			if (Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CSharpCode || Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.JavaCode || Copyright_LorriVik_g1650.Copyright_LorriVik_g1655 == CodeLanguage.CPlusCode)
 			{
 				var trimmedPart = part.TrimStart();
 				// "};" stays together, while a brace followed by other text is split off.

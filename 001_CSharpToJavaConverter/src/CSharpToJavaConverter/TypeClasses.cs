@@ -86,14 +86,14 @@ namespace CSharpToJavaConverter
         internal string TypeName;
         internal string FullName;
         internal Copyright_LorriVik_g1505 BaseType;
-        internal _g1211 Declaration;
+        internal TypeKind Declaration;
         internal List<Copyright_LorriVik_g795> Members;
         internal List<string> TypeParameters;
         internal bool IsGeneric;
         internal int TypeParameterCount;
         internal List<Copyright_LorriVik_g1505> Interfaces = new List<Copyright_LorriVik_g1505>();
 
-        internal TypeDeclarationInfo_2(string typeName, string fullName, _g1211 declaration, List<string> typeParameters)
+        internal TypeDeclarationInfo_2(string typeName, string fullName, TypeKind declaration, List<string> typeParameters)
         {
             TypeName = typeName;
             FullName = fullName;

@@ -236,7 +236,7 @@ namespace MelneTor
 									z_a949.z_a310(ref line);
 
 									// XML documentation comments are marked for conversion to Java doc comments.
-									if (z_a989.z_a1006 == z_a0.JavaCode)
+									if (z_a989.z_a1006 == CodeLanguage.JavaCode)
 									{
 										if (withinDocComment)
 										{
@@ -252,7 +252,7 @@ namespace MelneTor
 								}
 								else
 								{
-									if (z_a989.z_a1006 == z_a0.JavaCode && line.TrimStart(new char[0]).StartsWith("//#"))
+									if (z_a989.z_a1006 == CodeLanguage.JavaCode && line.TrimStart(new char[0]).StartsWith("//#"))
 									{
 										// Adding one slash keeps "//#" comments from being read as
 										// preprocessor directives.
@@ -262,7 +262,7 @@ namespace MelneTor
 							}
 							else
 							{
-								if (withinDocComment && z_a989.z_a1006 == z_a0.JavaCode)
+								if (withinDocComment && z_a989.z_a1006 == CodeLanguage.JavaCode)
 								{
 									// The end marker is written as soon as the first line that is
 									// not a comment follows a run of documentation comment lines.
@@ -280,7 +280,7 @@ namespace MelneTor
 									{
 										if (!line.TrimStart(new char[0]).StartsWith("/*"))
 										{
-											if (z_a989.z_a1006 == z_a0.CSharpCode)
+											if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 											{
 												ConvertVerbatimStringsWithCrLf(ref line, lines, lineIndex);
 											}
@@ -394,7 +394,7 @@ namespace MelneTor
 										if (isAspFile && line.TrimEnd(new char[0]).EndsWith("{") && nextLine.TrimStart(new char[0]).StartsWith("%>") && line.TrimEnd(new char[0]).Replace(" ", "").EndsWith("=>{"))
 										{
 											string result = "";
-											z_a513.z_a530(ref result, z_a512.ToDo, "There is no VB equivalent to the MVC C# approach of placing html within C# lambda's - see the original ASP.NET page.");
+											z_a513.z_a530(ref result, CommentKind.ToDo, "There is no VB equivalent to the MVC C# approach of placing html within C# lambda's - see the original ASP.NET page.");
 											return result;
 										}
 
@@ -572,7 +572,7 @@ namespace MelneTor
 												withinSpecialBlock = true;
 											}
 
-											if (z_a989.z_a1006 == z_a0.CSharpCode || z_a989.z_a1006 == z_a0.JavaCode)
+											if (z_a989.z_a1006 == CodeLanguage.CSharpCode || z_a989.z_a1006 == CodeLanguage.JavaCode)
 											{
 												// The initializer keyword z_a1125.z_a1130 is moved
 												// first, then z_a1125.z_a1189. Only C# and Java
@@ -642,7 +642,7 @@ namespace MelneTor
 												}
 											}
 
-											if (z_a989.z_a1006 != z_a0.JavaCode)
+											if (z_a989.z_a1006 != CodeLanguage.JavaCode)
 											{
 												z_a949.z_a957(ref line);
 											}
@@ -751,7 +751,7 @@ namespace MelneTor
 				catch
 				{
 					z_a513.z_a520 = false;
-					z_a513.z_a527(output, z_a512.ToDo, "The following line could not be converted:");
+					z_a513.z_a527(output, CommentKind.ToDo, "The following line could not be converted:");
 					output.Append(z_a649.z_a654 + z_a513.z_a531);
 				}
 			}
@@ -800,10 +800,10 @@ namespace MelneTor
 					bool isConditional;
 					int conditionEndIndex;
 
-					if (z_a649.z_a659(line.TrimStart(new char[0]), z_a1125.z_a1182 + " ", false, !(z_a989.z_a1006 == z_a0.VBCode)) || !z_a779.z_a827(line.Substring(0, questionIndex).Trim().Replace(" ", "")))
+					if (z_a649.z_a659(line.TrimStart(new char[0]), z_a1125.z_a1182 + " ", false, !(z_a989.z_a1006 == CodeLanguage.VBCode)) || !z_a779.z_a827(line.Substring(0, questionIndex).Trim().Replace(" ", "")))
 					{
 						z_a145.z_a168(line, questionIndex, out isConditional, out conditionEndIndex);
-						if (!z_a649.z_a659(line.Substring(conditionEndIndex).TrimStart(new char[0]), z_a1125.z_a1168 + " ", false, !(z_a989.z_a1006 == z_a0.VBCode)))
+						if (!z_a649.z_a659(line.Substring(conditionEndIndex).TrimStart(new char[0]), z_a1125.z_a1168 + " ", false, !(z_a989.z_a1006 == CodeLanguage.VBCode)))
 						{
 							continue;
 						}
@@ -931,7 +931,7 @@ namespace MelneTor
 				}
 				else if (trimmedLine.EndsWith(","))
 				{
-					if (!trimmedLine.StartsWith("[") || !z_a649.z_a726(trimmedLine, trimmedLine.Length - 1, z_a648.Square))
+					if (!trimmedLine.StartsWith("[") || !z_a649.z_a726(trimmedLine, trimmedLine.Length - 1, BracketType.Square))
 					{
 						return;
 					}
@@ -1032,7 +1032,7 @@ namespace MelneTor
 				int openParenIndex = line.IndexOf("(");
 				if (openParenIndex > -1)
 				{
-					int closeParenIndex = z_a649.z_a710(line, openParenIndex, z_a648.Round);
+					int closeParenIndex = z_a649.z_a710(line, openParenIndex, BracketType.Round);
 					// The split comes right after the condition's closing parenthesis. If the
 					// parenthesis is not closed, the condition continues on the next line.
 					if (closeParenIndex > -1 && closeParenIndex < line.Length)
@@ -1113,7 +1113,7 @@ namespace MelneTor
 						if (previousChar == ']')
 						{
 							int closeBracketIndex = line.LastIndexOf("]", index);
-							int openBracketIndex = z_a649.z_a711(line, closeBracketIndex, z_a648.Square);
+							int openBracketIndex = z_a649.z_a711(line, closeBracketIndex, BracketType.Square);
 							if (openBracketIndex > -1 && z_a649.z_a739(line.Substring(0, openBracketIndex)) == z_a1125.z_a1189)
 							{
 								splitIndex = index - 1;
@@ -1141,7 +1141,7 @@ namespace MelneTor
 
 									if (typeName.EndsWith(")"))
 									{
-										int argumentsStartIndex = z_a649.z_a711(typeName, typeName.Length - 1, z_a648.Round);
+										int argumentsStartIndex = z_a649.z_a711(typeName, typeName.Length - 1, BracketType.Round);
 										if (argumentsStartIndex > -1)
 										{
 											typeName = typeName.Substring(0, argumentsStartIndex).TrimEnd(new char[0]);
@@ -1150,7 +1150,7 @@ namespace MelneTor
 
 									if (typeName.EndsWith(">"))
 									{
-										int typeArgumentsStartIndex = z_a649.z_a711(typeName, typeName.Length - 1, z_a648.Angle);
+										int typeArgumentsStartIndex = z_a649.z_a711(typeName, typeName.Length - 1, BracketType.Angle);
 										if (typeArgumentsStartIndex > -1)
 										{
 											typeName = typeName.Substring(0, typeArgumentsStartIndex).TrimEnd(new char[0]);
@@ -1172,7 +1172,7 @@ namespace MelneTor
 						}
 
 						int curlyStartIndex = index;
-						index = z_a649.z_a710(line, index, z_a648.Curly);
+						index = z_a649.z_a710(line, index, BracketType.Curly);
 						// An initializer whose brace is not closed on this line is reported
 						// together with openCurlyIndex, so that the caller can join the following
 						// lines.
@@ -1185,7 +1185,7 @@ namespace MelneTor
 					}
 					else if (line[index] == '[')
 					{
-						index = z_a649.z_a748(line, index, z_a648.Square);
+						index = z_a649.z_a748(line, index, BracketType.Square);
 						if (index == -1)
 						{
 							needsContinuation = true;
@@ -1199,7 +1199,7 @@ namespace MelneTor
 					else if (line[index] == '(')
 					{
 						int parenStartIndex = index;
-						index = z_a649.z_a710(line, index, z_a648.Round);
+						index = z_a649.z_a710(line, index, BracketType.Round);
 						if (index == -1)
 						{
 							needsContinuation = true;
@@ -1215,7 +1215,7 @@ namespace MelneTor
 							if (afterDelegate == '(')
 							{
 								int parametersOpenIndex = line.IndexOf("(", delegateIndex);
-								int parametersCloseIndex = z_a649.z_a710(line, parametersOpenIndex, z_a648.Round);
+								int parametersCloseIndex = z_a649.z_a710(line, parametersOpenIndex, BracketType.Round);
 								if (parametersCloseIndex > -1 && z_a649.z_a731(line, parametersCloseIndex + 1) == '{')
 								{
 									splitIndex = parametersCloseIndex;
@@ -1236,7 +1236,7 @@ namespace MelneTor
 							if (afterLambda == '(')
 							{
 								int lambdaOpenIndex = line.IndexOf("(", lambdaIndex);
-								int lambdaCloseIndex = z_a649.z_a710(line, lambdaOpenIndex, z_a648.Round);
+								int lambdaCloseIndex = z_a649.z_a710(line, lambdaOpenIndex, BracketType.Round);
 								if (lambdaCloseIndex > -1 && z_a649.z_a731(line, lambdaCloseIndex + 1) == '{')
 								{
 									splitIndex = lambdaCloseIndex;
@@ -1286,7 +1286,7 @@ namespace MelneTor
 						string createdTypeName = line.Substring(lastNewKeywordIndex + z_a1125.z_a1168.Length).Trim();
 						if (createdTypeName.EndsWith(")"))
 						{
-							int argumentsStartIndex = z_a649.z_a711(createdTypeName, createdTypeName.Length - 1, z_a648.Round);
+							int argumentsStartIndex = z_a649.z_a711(createdTypeName, createdTypeName.Length - 1, BracketType.Round);
 							if (argumentsStartIndex > -1)
 							{
 								createdTypeName = createdTypeName.Substring(0, argumentsStartIndex).TrimEnd(new char[0]);
@@ -1295,7 +1295,7 @@ namespace MelneTor
 
 						if (createdTypeName.EndsWith(">"))
 						{
-							int typeArgumentsStartIndex = z_a649.z_a711(createdTypeName, createdTypeName.Length - 1, z_a648.Angle);
+							int typeArgumentsStartIndex = z_a649.z_a711(createdTypeName, createdTypeName.Length - 1, BracketType.Angle);
 							if (typeArgumentsStartIndex > -1)
 							{
 								createdTypeName = createdTypeName.Substring(0, typeArgumentsStartIndex).TrimEnd(new char[0]);
@@ -1575,7 +1575,7 @@ namespace MelneTor
 			if (colonIndex > -1)
 			{
 				string initializerCall = line.Substring(colonIndex + 1).TrimStart(new char[0]);
-				if (z_a989.z_a1006 == z_a0.CSharpCode)
+				if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 				{
 					// For C# output the call gets an extra segment built from the "new" keyword,
 					// so it becomes a call in the body rather than an initializer.
@@ -1774,7 +1774,7 @@ namespace MelneTor
 
 				// The colon must be enclosed by an unclosed round parenthesis. Outside any
 				// argument list the whole scan ends.
-				int openParenIndex = z_a649.z_a709(line, colonIndex, z_a648.Round);
+				int openParenIndex = z_a649.z_a709(line, colonIndex, BracketType.Round);
 				if (openParenIndex == -1)
 				{
 					// The colon is not within an argument list.
@@ -1786,7 +1786,7 @@ namespace MelneTor
 				// that colon is left alone.
 				if (questionIndex <= -1 || questionIndex >= colonIndex)
 				{
-					if (z_a989.z_a1006 == z_a0.CSharpCode)
+					if (z_a989.z_a1006 == CodeLanguage.CSharpCode)
 					{
 						// After inserting "=", the next search resumes at colonIndex + 1, so it
 						// does not find the same colon again.
@@ -1915,21 +1915,21 @@ namespace MelneTor
 									{
 										string namespacePath = z_a592.z_a140(namespaces);
 										string typeName;
-										z_a198 typeKind;
+										TypeKind typeKind;
 										if (isClass)
 										{
 											typeName = z_a65.z_a84(line);
-											typeKind = z_a198.ClassType;
+											typeKind = TypeKind.ClassType;
 										}
 										else if (isStruct)
 										{
 											typeName = z_a65.z_a85(line);
-											typeKind = z_a198.StructType;
+											typeKind = TypeKind.StructType;
 										}
 										else
 										{
 											typeName = z_a65.z_a86(line);
-											typeKind = z_a198.InterfaceType;
+											typeKind = TypeKind.InterfaceType;
 										}
 
 										string modifiers;
@@ -1954,7 +1954,7 @@ namespace MelneTor
 										// - generic", so overloads by arity do not collide.
 										if (typeParameters.Length > 0)
 										{
-											string typeArguments = z_a649.z_a742(typeParameters, 0, z_a648.Angle);
+											string typeArguments = z_a649.z_a742(typeParameters, 0, BracketType.Angle);
 											int typeParameterCount = z_a649.z_a700(typeArguments, ',').Length;
 											if (typeParameterCount == 1)
 											{

@@ -16,7 +16,7 @@ char beforePrevious = line [previousEquals - 1];
 // The same comparison check is applied to the earlier '=', so only a real chain of two assignments
 // is split.
 if (beforePrevious != '=' && beforePrevious != '!' && beforePrevious != '<' && beforePrevious != '>') {
-string value = Copyright_LorriVik_g1270 ._g1303 (line, lastEquals, _g1269 .None).Trim();
+string value = Copyright_LorriVik_g1270 ._g1303 (line, lastEquals, OperatorPrecedence .None).Trim();
 if (value.Length > 0) {
 bool canSplit;
 // An indexed value is judged by the name in front of its last bracket pair. Any other value has to
@@ -157,7 +157,7 @@ for (int k = lineIndex + 1; k <= nextIndex; k ++) lines [k] = "ignore";
 internal static void RemoveCheckedAndUnchecked (ref string line, out bool hasUnchecked) {
 hasUnchecked = false;
 if (_g1378 ._g1414 (line, "checked(", 0, false, true) > -1) {
-_g979 ._g999 (_g978 .NoEquivalentToChecked);
+_g979 ._g999 (ConversionIssue .NoEquivalentToChecked);
 int checkedPos = -1;
 // A call with no matching paren is left in place, and the search moves on from the next character.
 while ((checkedPos = _g1378 ._g1414 (line, "checked(", checkedPos + 1, false, true)) > -1) {
@@ -170,7 +170,7 @@ line = line .Remove (closeParen, 1);
 line = line .Remove (checkedPos, "checked(" .Length);
 }}}
 if (_g1378 ._g1414 (line, "unchecked(", 0, false, true) > -1) {
-_g979 ._g999 (_g978 .NoEquivalentToUnchecked);
+_g979 ._g999 (ConversionIssue .NoEquivalentToUnchecked);
 // Callers are told that unchecked was present, because removing it can change overflow behaviour
 // in the output.
 hasUnchecked = true;
@@ -212,7 +212,7 @@ if (asyncPos > openParen) return;
 if (_g1378 ._g1426 (line, asyncPos + "async" .Length) == '(') return;
 }
 line = line .Remove (asyncPos, "async " .Length);
-_g979 ._g999 (_g978 .NoEquivalentToAsync);
+_g979 ._g999 (ConversionIssue .NoEquivalentToAsync);
 }}
 internal static void ConvertPropertyIncrementDecrement (ref string line, string propertyName, ref int qualifierStart, ref int propertyStart, ref int propertyEnd, string qualifier, List<Copyright_LorriVik_g795 > overloadedOperators, List<string > lines, ref int lineIndex, StringBuilder pendingCode, bool inControlStatement) {
 bool convertIncrement = true;
@@ -321,7 +321,7 @@ if (postIncrement || postDecrement || preIncrement || preDecrement) {
 // More than one increment or decrement of the same property on one line cannot be ordered
 // correctly, so the line is reported and left as it is.
 if (_g1378 ._g1424 (line, qualifierPrefix + propertyName + "++", false)+ _g1378 ._g1424 (line, "++" + qualifierPrefix + propertyName, false)+ _g1378 ._g1424 (line, qualifierPrefix + propertyName + "--", false)+ _g1378 ._g1424 (line, "--" + qualifierPrefix + propertyName, false)> 1) {
-_g979 ._g999 (_g978 .MultipleUsesOfIncrementOrDecrementOperatorsOnProperties);
+_g979 ._g999 (ConversionIssue .MultipleUsesOfIncrementOrDecrementOperatorsOnProperties);
 return;
 }
 inIf = _g294 ._g333 (line);
@@ -329,7 +329,7 @@ inWhile = !inIf && _g294 ._g334 (line);
 inDoWhile = !inIf && !inWhile && _g294 .Copyright_LorriVik_g335 (line);
 // Inside other control statements, only if, while and do-while conditions are rewritten.
 if (inControlStatement && !inIf && !inWhile & !inDoWhile) {
-_g979 ._g999 (_g978 .IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements);
+_g979 ._g999 (ConversionIssue .IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements);
 return;
 }
 // Removing a prefix operator moves the property two characters left. A postfix operator lies after
@@ -473,7 +473,7 @@ typeArguments = typeText.Substring (openAngle, 1 + closeAngle - openAngle);
 }}
 else typeName = typeText.Substring (0, openParen).Trim();
 if (typeName.Length == 0) {
-_g979 ._g999 (_g978 .ObjectInitializerHasNoEquivalent);
+_g979 ._g999 (ConversionIssue .ObjectInitializerHasNoEquivalent);
 continue;
 }
 closeBrace = Copyright_LorriVik_g125 .Copyright_LorriVik_g130 (line, openBrace , _g124 .Curly);

@@ -18,7 +18,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			// over rather than found again forever.
 			while ((valuesPos = _g1363.Copyright_LorriVik_g1400 (code, "Enum.GetValues(", valuesPos + 1, false, true)) > - 1) {
 				int openParen = _g1353._g1361 (code, '(', valuesPos);
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					// Only a single E.class argument maps to E.values(); other argument shapes
@@ -37,7 +37,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			int namePos = - 1;
 			while ((namePos = _g1363.Copyright_LorriVik_g1400 (code, "Enum.GetName(", namePos + 1, false, true)) > - 1) {
 				int openParen = _g1353._g1361 (code, '(', namePos);
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {
@@ -72,7 +72,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 				// The argument text is taken up to the matching round paren here; the close
 				// position is found again later because the cast checks may continue before it is
 				// needed.
-				string args = _g102._g103 (code, openParen, _g101.Round).Trim ();
+				string args = _g102._g103 (code, openParen, BracketType.Round).Trim ();
 				if (args.Length > 0) {
 					string[] parts = _g1363._g1397 (args, ',');
 					if (parts.Length == 2 || parts.Length == 3) {
@@ -88,7 +88,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 								continue;
 							}
 							int castClose = _g1353._g1362 (code, ')', parsePos);
-							int castOpen = _g102._g108 (code, castClose, _g101.Round);
+							int castOpen = _g102._g108 (code, castClose, BracketType.Round);
 							if (castOpen <= - 1) {
 								continue;
 							}
@@ -101,7 +101,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 							enumName = castType;
 						}
 						string valueArg = parts[1].Trim ();
-						int closeParen = _g102._g107 (code, openParen, _g101.Round);
+						int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 						// A quoted argument whose inner text passes _g1008._g1012 is unwrapped and
 						// passed to forValue; any other value goes to valueOf as written.
 						if (_g1363.Copyright_LorriVik_g1380 (valueArg) && _g1008._g1012 (valueArg.Substring (1, valueArg.Length - 2))) {
@@ -115,7 +115,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 						// paren.
 						if (_g1353._g1358 (_g1353._g1354 (code.Substring (0, parsePos)), "(" + enumName + ")") || _g1353._g1358 (_g1353._g1354 (code.Substring (0, parsePos)), "(" + enumName + ")(")) {
 							int prevCastClose = _g1353._g1362 (code, ')', parsePos - 1);
-							int prevCastOpen = _g102._g108 (code, prevCastClose, _g101.Round);
+							int prevCastOpen = _g102._g108 (code, prevCastClose, BracketType.Round);
 							if (prevCastOpen > - 1) {
 								code = code.Remove (prevCastOpen, 1 + prevCastClose - prevCastOpen);
 							}
@@ -123,7 +123,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 						// A third argument is the ignore-case flag, which valueOf cannot honor, so
 						// a note is recorded instead of translating it.
 						if (parts.Length == 3) {
-							_g921._g942 (Copyright_LorriVik_g920.NoIgnoreCaseParameterForEnumValueOf);
+							_g921._g942 (ConversionIssue.NoIgnoreCaseParameterForEnumValueOf);
 						}
 					}
 				}
@@ -148,12 +148,12 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 				int pos = - 1;
 				while ((pos = _g1363._g1399 (code, ".getClass()", pos + 1, false, true)) > - 1) {
 					int openParen = _g1353._g1361 (code, '(', pos);
-					int closeParen = _g102._g107 (code, openParen, _g101.Round);
+					int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 					if (closeParen > - 1) {
 						// Each getClass() target is passed through the handling for System.Type
 						// members so any member chained after it is translated too.
 						_g1883 typeInfo = new _g1883 ("System.Type", "", "", false, new _g661 (), false, _g553.None);
-						string target = _g1248._g1283 (code, pos, _g1247.None);
+						string target = _g1248._g1283 (code, pos, OperatorPrecedence.None);
 						if (target.Length > 0) {
 							int targetStart = _g1353.Copyright_LorriVik_g1360 (code, target, pos);
 							int afterCall = closeParen + 1;
@@ -177,10 +177,10 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			int subclassPos = - 1;
 			while ((subclassPos = _g1363._g1399 (code, ".IsSubclassOf(", subclassPos + 1, false, true)) > - 1) {
 				int openParen = _g1353._g1361 (code, '(', subclassPos);
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1) {
 					string baseType = _g102._g103 (code, openParen, closeParen).Trim ();
-					string target = _g1248._g1283 (code, subclassPos, _g1247.None).Trim ();
+					string target = _g1248._g1283 (code, subclassPos, OperatorPrecedence.None).Trim ();
 					int targetStart = _g1353.Copyright_LorriVik_g1360 (code, target, subclassPos);
 					// The whole receiver and call are replaced, because Java reverses the
 					// operands: B.isAssignableFrom(A) stands for A.IsSubclassOf(B).
@@ -191,7 +191,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			int attributesPos = - 1;
 			while ((attributesPos = _g1363._g1399 (code, ".GetCustomAttributes(", attributesPos + 1, false, true)) > - 1) {
 				int openParen = _g1353._g1361 (code, '(', attributesPos);
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1) {
 					string argument = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (argument.Length > 0 && _g1363._g1397 (argument, ',').Length == 1) {
@@ -202,7 +202,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 						} else if (argument == "false") {
 							_g1363._g1391 (ref code, attributesPos, 1 + closeParen - attributesPos, ".getDeclaredAnnotations()");
 						} else {
-							string target = _g1248._g1283 (code, attributesPos, _g1247.None).Trim ();
+							string target = _g1248._g1283 (code, attributesPos, OperatorPrecedence.None).Trim ();
 							if (target.Length > 0) {
 								int targetStart = _g1353.Copyright_LorriVik_g1360 (code, target, attributesPos);
 								string replacement = "(" + argument + " ? " + target + ".getAnnotations() : " + target + ".getDeclaredAnnotations())";
@@ -219,7 +219,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			_g1363._g1393 (ref code, "System.Diagnostics.Debug.Assert", "Debug.Assert", false, false, true);
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Debug.Assert(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				// The closing paren must be second to last, leaving only the ';', so the assert is
 				// the whole statement and nothing follows it.
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
@@ -239,7 +239,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 		{
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Assert.AreEqual(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {
@@ -256,7 +256,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Assert.AreNotEqual(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {
@@ -270,7 +270,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Assert.IsTrue(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {
@@ -284,7 +284,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Assert.IsFalse(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {
@@ -300,7 +300,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Assert.IsNull(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {
@@ -314,7 +314,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 			
 			if (_g1353._g1357 (code.TrimStart (new char[0]), "Assert.IsNotNull(")) {
 				int openParen = _g1353._g1361 (code, '(');
-				int closeParen = _g102._g107 (code, openParen, _g101.Round);
+				int closeParen = _g102._g107 (code, openParen, BracketType.Round);
 				if (closeParen > - 1 && closeParen == code.Length - 2) {
 					string args = _g102._g103 (code, openParen, closeParen).Trim ();
 					if (args.Length > 0) {

@@ -15,9 +15,9 @@ namespace Dorbevo.C2J.x_original
 			Name = name;
 			Position = position;
 			TypeName = typeName;
-			// When _a1352._a1370 is _a1.Default, both spellings are compared through _a987._a995.
+			// When _a1352._a1370 is CodeLanguage.Default, both spellings are compared through _a987._a995.
 			// Otherwise three exact spellings are accepted, including lowercase "object".
-			if (_a1352._a1370 == _a1.Default)
+			if (_a1352._a1370 == CodeLanguage.Default)
 			{
 				IsObjectType = _a987._a995(TypeName, "System.Object") || _a987._a995(TypeName, "Object");
 			}
