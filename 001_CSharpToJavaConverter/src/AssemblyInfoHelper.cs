@@ -531,14 +531,14 @@ internal static class AssemblyInfoHelper
 			return false;
 		}
 
-		internal static void ResolveAssemblyFile(string path, string assemblyName, List<_g1318> unresolvedAssemblies, out bool fileExists, bool resolveFlag)
+		internal static void ResolveAssemblyFile(string path, string assemblyName, List<SystemReferenceItem> unresolvedAssemblies, out bool fileExists, bool resolveFlag)
 		{
 			if (System.IO.File.Exists(path))
 			{
 				fileExists = true;
 				if (!_g119.Copyright_LorriVik_g120._g62(path, resolveFlag))
 				{
-					_g1318 unresolvedAssembly = new _g1318();
+					SystemReferenceItem unresolvedAssembly = new SystemReferenceItem();
 					unresolvedAssembly._g1319 = assemblyName;
 					unresolvedAssemblies.Add(unresolvedAssembly);
 				}
@@ -888,7 +888,7 @@ internal static class AssemblyInfoHelper
 		/// while the file is written, so an entry cannot be written twice; the count is saved first
 		/// so the namespaces can be closed afterwards.
 		/// </summary>
-		internal static void WriteTypeFiles(Dictionary<string, _g531> typeFiles, List<string> writtenFileNames)
+		internal static void WriteTypeFiles(Dictionary<string, EmptyConstructorInfo> typeFiles, List<string> writtenFileNames)
 		{
 			foreach (string fileName in typeFiles.Keys)
 			{
@@ -1173,7 +1173,7 @@ internal static class AssemblyInfoHelper
 			}
 		}
 
-		internal static void ReportUnresolvedAssemblies(List<_g1318> unresolvedAssemblies)
+		internal static void ReportUnresolvedAssemblies(List<SystemReferenceItem> unresolvedAssemblies)
 		{
 			if (_g22._g29)
 			{

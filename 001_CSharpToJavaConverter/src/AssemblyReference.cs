@@ -28,7 +28,7 @@ class AssemblyReference
     /// <summary>
     /// Shared options used to match property calls, which take no argument list.
     /// </summary>
-    private Copyright_LorriVik_g900 noArgumentOptions = new Copyright_LorriVik_g900(false, false, true, false, 0, 0, false);
+    private CommentMessageWithNodeInfo noArgumentOptions = new CommentMessageWithNodeInfo(false, false, true, false, 0, 0, false);
 
     /// <summary>
     /// Initializes a new instance of the AssemblyReference class by
@@ -372,7 +372,7 @@ class AssemblyReference
                 {
                     int retTypeGenericArgPos = propInfo.PropertyType.IsGenericParameter ? propInfo.PropertyType.GenericParameterPosition : -1;
 
-                    var returnType = new _g732(-1, -1, retTypeGenericArgPos, -1);
+                    var returnType = new GenericTypeIndexes(-1, -1, retTypeGenericArgPos, -1);
 
                     var mInfo = new Copyright_LorriVik_g1580(_g1501.Methods, propertyName, propertyParentTypeName, isProtected, isStatic, javatypename, type.IsGenericType, propInfo.CanWrite, typeNamespace, propertyParentTypeJavaName, typejavaArguments, ProcessParameters(parameters, null, typeArguments), returnType, false, isMsCorLib);
 
@@ -393,7 +393,7 @@ class AssemblyReference
                 {
                     int retTypeGenericArgPos = propInfo.PropertyType.IsGenericParameter ? propInfo.PropertyType.GenericParameterPosition : -1;
 
-                    var returnType = new _g732(-1, -1, retTypeGenericArgPos, -1);
+                    var returnType = new GenericTypeIndexes(-1, -1, retTypeGenericArgPos, -1);
 
                     var mInfo = new Copyright_LorriVik_g1580(_g1501.Properties, propertyName, propertyParentTypeName, isProtected, isStatic, javatypename, type.IsGenericType, propInfo.CanWrite, typeNamespace, propertyParentTypeJavaName, typejavaArguments, null, returnType, false, isMsCorLib);
 
@@ -473,7 +473,7 @@ class AssemblyReference
             }
             System.Reflection.ParameterInfo[] parameters = methodInfo.GetParameters();
             Type[] methodTypeParameters = methodInfo.GetGenericArguments();
-            _g732 methodReturnType;
+            GenericTypeIndexes methodReturnType;
             if (hasReturnType)
                 methodReturnType = _g739.Copyright_LorriVik_g740(typeArguments, methodTypeParameters, methodParentTypeName, methodParentTypeJavaName, methodTypeArgument);
             else
@@ -591,7 +591,7 @@ class AssemblyReference
 
                 int retTypeGenericArgPos = fieldInfo.FieldType.IsGenericParameter ? fieldInfo.FieldType.GenericParameterPosition : -1;
 
-                var returnType = new _g732(-1, -1, retTypeGenericArgPos, -1);
+                var returnType = new GenericTypeIndexes(-1, -1, retTypeGenericArgPos, -1);
 
                 var mInfo = new Copyright_LorriVik_g1580(_g1501.Fields, fieldName, fieldParentTypeName, isProtected, fieldInfo.IsStatic, javatypename, type.IsGenericType, false, typeNamespace, fieldParentTypeJavaName, fieldTypeArgument, null, returnType, false, isMsCorLib);
 
@@ -695,7 +695,7 @@ class AssemblyReference
         if (_g739._g744(paramInfo, javaParamTypeName, csTypeName, typeJavaArgument, methodTypeParameters, typeParameters, out paramGenericArgPos, out paramGenericArgTypePos, out paramMethodGenericArgPos, out paramMethodGenericArgTypePos))
             isRef = true;
 
-        var paramReturnType = new _g732(paramGenericArgPos, paramGenericArgTypePos, paramMethodGenericArgPos, paramMethodGenericArgTypePos);
+        var paramReturnType = new GenericTypeIndexes(paramGenericArgPos, paramGenericArgTypePos, paramMethodGenericArgPos, paramMethodGenericArgTypePos);
 
         bool isParamOut, isParamRef;
         _g551.Copyright_LorriVik_g595(paramInfo, out isParamOut, out isParamRef);
@@ -1216,7 +1216,7 @@ class AssemblyReference
         internal int ParamCount;
         internal int RequiredParamCount;
         internal List<_g1874> Parameters;
-        internal Copyright_LorriVik_g900 Options;
+        internal CommentMessageWithNodeInfo Options;
 
         internal MethodSignature(string name, string typeName, bool isGeneric, bool hasReturnType, bool isStatic, int paramCount, int requiredParamCount, List<_g1874> parameters)
         {
@@ -1230,7 +1230,7 @@ class AssemblyReference
             Parameters = parameters;
             // Every signature is built with the same options; required parameter count is kept
             // separate so calls that leave out optional arguments still match.
-            Options = new Copyright_LorriVik_g900(HasReturnType, false, false, (ParamCount > 0), ParamCount, RequiredParamCount, false);
+            Options = new CommentMessageWithNodeInfo(HasReturnType, false, false, (ParamCount > 0), ParamCount, RequiredParamCount, false);
         }
     }
 }

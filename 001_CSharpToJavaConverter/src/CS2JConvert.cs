@@ -423,9 +423,9 @@ static partial class ConversionHelper
 	/// removal and the next top is waiting for a statement, and is not a do-while. closedBlockInfos
 	/// gets one entry for each popped block, in order.
 	/// </summary>
-	internal static void CloseBlocks(Stack<z_a1061> openBlocks, List<string> lines, int lineIndex, 
+	internal static void CloseBlocks(Stack<BlockInfo> openBlocks, List<string> lines, int lineIndex, 
 		bool partialDump, 
-		Queue<z_a1055> closedBlockInfos, out bool classClosed, out bool structClosed, out bool methodClosed, out bool enumClosed, 
+		Queue<ClosedBlock> closedBlockInfos, out bool classClosed, out bool structClosed, out bool methodClosed, out bool enumClosed, 
 		out bool interfaceClosed, out bool namespaceClosed,
 		ref bool needsStaticBlock, ref bool needsFields)
 	{
@@ -450,10 +450,10 @@ static partial class ConversionHelper
 			// are not do-while bodies keep cascading closed.
 			if (multipleBlocks || (openBlocks.Peek().z_a1063 == HeaderParseState.WaitingForStatement && openBlocks.Peek().z_a1062 != BlockType.DoWhileBlock))
 			{
-				z_a1055 si = new z_a1055();
+				ClosedBlock si = new ClosedBlock();
 				closedBlockInfos.Enqueue(si);
 
-				z_a1061 b = openBlocks.Pop();
+				BlockInfo b = openBlocks.Pop();
 
 				bool isClosing;
 				bool blockRemoved;
@@ -478,7 +478,7 @@ static partial class ConversionHelper
 		}
 	}
 
-	private static void CloseBlock(z_a1061 block, List<string> lines, int lineIndex, 
+	private static void CloseBlock(BlockInfo block, List<string> lines, int lineIndex, 
 		bool partialDump, 
 		out bool hasBraces, out bool blockRemoved, out bool isClass, out bool isStruct, out bool isMethod, 
 		out bool isEnum, out bool isInterface, out bool isNamespace,

@@ -18,7 +18,7 @@ internal static class ClassReplacementEditor
         }
     }
 
-    internal static void AddClass(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements, System.Collections.Generic.Dictionary<string, string> classReplacements)
+    internal static void AddClass(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements, System.Collections.Generic.Dictionary<string, string> classReplacements)
     {
         bool accepted;
         string original, replacement;
@@ -46,12 +46,12 @@ internal static class ClassReplacementEditor
             // checking.
             if (!memberReplacements.ContainsKey(original))
             {
-                memberReplacements.Add(original, new System.Collections.Generic.List<z_a475>());
+                memberReplacements.Add(original, new System.Collections.Generic.List<ReplacementItem>());
             }
         }
     }
 
-    internal static bool DeleteClass(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements, System.Collections.Generic.Dictionary<string, string> classReplacements)
+    internal static bool DeleteClass(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements, System.Collections.Generic.Dictionary<string, string> classReplacements)
     {
         if (classList.SelectedItems.Count > 0)
         {
@@ -59,7 +59,7 @@ internal static class ClassReplacementEditor
 
             if (memberReplacements.ContainsKey(original))
             {
-                System.Collections.Generic.List<z_a475> members = memberReplacements[original];
+                System.Collections.Generic.List<ReplacementItem> members = memberReplacements[original];
 
                 // The user is asked only when the class has member replacements; answering No
                 // cancels the whole delete.
@@ -86,7 +86,7 @@ internal static class ClassReplacementEditor
         return false;
     }
 
-    internal static bool EditClass(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements, System.Collections.Generic.Dictionary<string, string> classReplacements)
+    internal static bool EditClass(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements, System.Collections.Generic.Dictionary<string, string> classReplacements)
     {
         if (classList.SelectedItems.Count > 0)
         {
@@ -136,7 +136,7 @@ internal static class ClassReplacementEditor
                     {
                         if (memberReplacements.ContainsKey(original))
                         {
-                            System.Collections.Generic.List<z_a475> members = memberReplacements[original];
+                            System.Collections.Generic.List<ReplacementItem> members = memberReplacements[original];
                             // Member replacements move to the new name unless it already has a
                             // list, in which case the old list is kept under the old name.
                             memberReplacements.Add(newOriginal, members);
@@ -144,7 +144,7 @@ internal static class ClassReplacementEditor
                         }
                         else
                         {
-                            memberReplacements.Add(newOriginal, new System.Collections.Generic.List<z_a475>());
+                            memberReplacements.Add(newOriginal, new System.Collections.Generic.List<ReplacementItem>());
                         }
                     }
 
@@ -156,14 +156,14 @@ internal static class ClassReplacementEditor
         return false;
     }
 
-    internal static void AddMember(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements)
+    internal static void AddMember(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements)
     {
         if (classList.SelectedItems.Count > 0)
         {
             string className = classList.SelectedItems[0].Text;
 
             z_a363 dialog = new z_a363();
-            z_a475 member = dialog.z_a365(owner, memberReplacements, className);
+            ReplacementItem member = dialog.z_a365(owner, memberReplacements, className);
 
             if (member != null)
             {
@@ -175,7 +175,7 @@ internal static class ClassReplacementEditor
         }
     }
 
-    internal static bool DeleteMember(System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements)
+    internal static bool DeleteMember(System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements)
     {
         if (classList.SelectedItems.Count > 0)
         {
@@ -185,7 +185,7 @@ internal static class ClassReplacementEditor
             {
                 if (memberList.SelectedItems.Count > 0)
                 {
-                    z_a475 member = (z_a475) memberList.SelectedItems[0].Tag;
+                    ReplacementItem member = (ReplacementItem) memberList.SelectedItems[0].Tag;
 
                     if (member != null)
                     {
@@ -201,7 +201,7 @@ internal static class ClassReplacementEditor
         return false;
     }
 
-    internal static void FillMemberList(System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements)
+    internal static void FillMemberList(System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements)
     {
         if (classList.SelectedItems.Count > 0)
         {
@@ -209,7 +209,7 @@ internal static class ClassReplacementEditor
 
             if (memberReplacements.ContainsKey(className))
             {
-                foreach (z_a475 member in memberReplacements[className])
+                foreach (ReplacementItem member in memberReplacements[className])
                 {
                     AddMemberItem(member, memberList);
                 }
@@ -220,7 +220,7 @@ internal static class ClassReplacementEditor
     /// <summary>
     /// Each row holds its member in Tag, which DeleteMember and EditMember read back.
     /// </summary>
-    private static void AddMemberItem(z_a475 member, System.Windows.Forms.ListView memberList)
+    private static void AddMemberItem(ReplacementItem member, System.Windows.Forms.ListView memberList)
     {
         System.Windows.Forms.ListViewItem li = new System.Windows.Forms.ListViewItem();
         li.Text = member.z_a476;
@@ -257,13 +257,13 @@ internal static class ClassReplacementEditor
         memberList.Items.Add(li);
     }
 
-    internal static bool EditMember(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a475>> memberReplacements)
+    internal static bool EditMember(System.Windows.Forms.Form owner, System.Windows.Forms.ListView classList, System.Windows.Forms.ListView memberList, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ReplacementItem>> memberReplacements)
     {
         if (classList.SelectedItems.Count > 0)
         {
             string className = classList.SelectedItems[0].Text;
             // Assumes a member row is selected; with none selected, indexing SelectedItems throws.
-            z_a475 member = (z_a475) memberList.SelectedItems[0].Tag;
+            ReplacementItem member = (ReplacementItem) memberList.SelectedItems[0].Tag;
             int index = memberReplacements[className].IndexOf(member);
 
             z_a363 dialog = new z_a363();

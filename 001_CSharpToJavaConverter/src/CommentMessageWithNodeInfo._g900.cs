@@ -1,6 +1,5 @@
 /// <summary>
-/// The first flag under the name AssemblyReference reads it by (Copyright_LorriVik_g900 is this
-/// class in its build).
+/// The first flag under the name AssemblyReference reads it by.
 /// </summary>
 partial class CommentMessageWithNodeInfo
 {

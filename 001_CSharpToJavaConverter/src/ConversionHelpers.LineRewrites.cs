@@ -375,7 +375,7 @@ internal static partial class ConversionHelpers
 						}
 						bool notConvertible = false;
 						List<string> body = new List<string>();
-						List<z_a1258> captured = new List<z_a1258>();
+						List<VariableDeclaration> captured = new List<VariableDeclaration>();
 						for (int bodyIndex = openLine + 1; bodyIndex < closeLine; bodyIndex++)
 						{
 							string bodyLine = lines[bodyIndex].TrimEnd(new char[0]);
@@ -401,7 +401,7 @@ internal static partial class ConversionHelpers
 							string signature = "(" + parameters;
 							if (lambdaStyle)
 							{
-								foreach (z_a1258 variable in captured)
+								foreach (VariableDeclaration variable in captured)
 								{
 									if (signature != "(")
 									{

@@ -20,9 +20,9 @@ internal partial class ConversionState
 
 	internal bool StateFlag9;
 
-	internal Stack<z_a1074> TypeStack = new Stack<z_a1074>();
+	internal Stack<TypeContext> TypeStack = new Stack<TypeContext>();
 
-	internal Stack<z_a1061> BlockStack = new Stack<z_a1061>();
+	internal Stack<BlockInfo> BlockStack = new Stack<BlockInfo>();
 
 	internal string StateText1 = "";
 	internal string StateText2 = "";
@@ -39,7 +39,7 @@ internal partial class ConversionState
 			ConversionState copy = new ConversionState();
 			if (TypeStack.Count > 0)
 			{
-				z_a1074[] types = TypeStack.ToArray();
+				TypeContext[] types = TypeStack.ToArray();
 				for (int i = types.Length - 1; i >= 0; i--)
 				{
 					// Each type and block entry is pushed as its z_a489 value rather than the same
@@ -49,7 +49,7 @@ internal partial class ConversionState
 			}
 			if (BlockStack.Count > 0)
 			{
-				z_a1061[] blocks = BlockStack.ToArray();
+				BlockInfo[] blocks = BlockStack.ToArray();
 				for (int i = blocks.Length - 1; i >= 0; i--)
 				{
 					copy.BlockStack.Push(blocks[i].z_a489);
@@ -115,9 +115,9 @@ internal partial class ConversionState
 	}
 
 	// The names the converters use for the fields above.
-	internal ref Stack<z_a1074> z_a1089 => ref TypeStack;
-	internal ref Stack<z_a1061> z_a1090 => ref BlockStack;
-	internal ref Stack<z_a1061> Blocks => ref BlockStack;
+	internal ref Stack<TypeContext> z_a1089 => ref TypeStack;
+	internal ref Stack<BlockInfo> z_a1090 => ref BlockStack;
+	internal ref Stack<BlockInfo> Blocks => ref BlockStack;
 	internal ref Stack<string> z_a1091 => ref NameStack;
 	internal ref Stack<string> Namespaces => ref NameStack;
 	internal ref bool z_a1092 => ref StateFlag1;

@@ -17,9 +17,9 @@ internal static partial class ConversionUtilities
 
 	//Given a generic type syntax, looks up its qualified type and returns the
 	//type parameter used and the generic parts of its definition.
-	internal static bool GetQualifiedTypeGenericParts(string typeName, out string typeParmUsed, out string genericArguments, out string genericSuffix, Dictionary<string, List<_a1625>> qualifiedTypeMap, _a1088<_a1625> qualifiedTypeCache)
+	internal static bool GetQualifiedTypeGenericParts(string typeName, out string typeParmUsed, out string genericArguments, out string genericSuffix, Dictionary<string, List<MethodEntry>> qualifiedTypeMap, _a1088<MethodEntry> qualifiedTypeCache)
 	{
-		_a1625 objQualTypeInfo = _a900._a931(typeName, qualifiedTypeMap, qualifiedTypeCache);
+		MethodEntry objQualTypeInfo = _a900._a931(typeName, qualifiedTypeMap, qualifiedTypeCache);
 		if (objQualTypeInfo != null && objQualTypeInfo._a1220 != null)
 		{
 			typeParmUsed = objQualTypeInfo._a1220._a1542;
@@ -40,9 +40,9 @@ internal static partial class ConversionUtilities
 	/// Same out values as GetQualifiedTypeGenericParts, but looked up among user-defined items. All
 	/// three outs are empty strings when it returns false.
 	/// </summary>
-	private static bool GetItemGenericTypeParts(string typeName, out string typeParmUsed, out string genericArguments, out string genericSuffix, List<_a1599> items, Dictionary<string, List<_a1599>> itemMap, _a1088<_a1599> itemCache)
+	private static bool GetItemGenericTypeParts(string typeName, out string typeParmUsed, out string genericArguments, out string genericSuffix, List<FieldEntry> items, Dictionary<string, List<FieldEntry>> itemMap, _a1088<FieldEntry> itemCache)
 	{
-		_a1599 objTempItem = _a900._a933(typeName, items, itemMap, itemCache);
+		FieldEntry objTempItem = _a900._a933(typeName, items, itemMap, itemCache);
 		if (objTempItem != null)
 		{
 			typeParmUsed = objTempItem._a1612._a1542;
@@ -63,7 +63,7 @@ internal static partial class ConversionUtilities
 	// For example:
 	//     ResolveGenericTypeArgument("Dictionary(Of string, int)", ..., 1) 
 	//     would return "int"
-	internal static string ResolveGenericTypeArgument(string typeName, List<_a1599> items, Dictionary<string, List<_a1599>> itemMap, _a1088<_a1599> itemCache, Dictionary<string, List<_a1625>> qualifiedTypeMap, _a1088<_a1625> qualifiedTypeCache, int argumentIndex)
+	internal static string ResolveGenericTypeArgument(string typeName, List<FieldEntry> items, Dictionary<string, List<FieldEntry>> itemMap, _a1088<FieldEntry> itemCache, Dictionary<string, List<MethodEntry>> qualifiedTypeMap, _a1088<MethodEntry> qualifiedTypeCache, int argumentIndex)
 	{
 		// An empty name returns "" without any lookup.
 		if (typeName.Length == 0)

@@ -322,34 +322,34 @@ internal static partial class ConvertArithmetic
     //--------------------------------------------------------------
     //- Various operations that can be applied to java structure.
     //+
-    private static System.Collections.Generic.List<_g793> _bigDecimalOperations = new System.Collections.Generic.List<_g793>
+    private static System.Collections.Generic.List<OperatorOverload> _bigDecimalOperations = new System.Collections.Generic.List<OperatorOverload>
         {
-            new _g793(OperatorKind.OpAddition, "add", false), new _g793(OperatorKind.OpMultiply, "multiply", false),
-            new _g793(OperatorKind.OpDivision, "divide", false), new _g793(OperatorKind.OpSubtraction, "subtract", false),
-            new _g793(OperatorKind.OpUnaryNegation, "negate", false) 
+            new OperatorOverload(OperatorKind.OpAddition, "add", false), new OperatorOverload(OperatorKind.OpMultiply, "multiply", false),
+            new OperatorOverload(OperatorKind.OpDivision, "divide", false), new OperatorOverload(OperatorKind.OpSubtraction, "subtract", false),
+            new OperatorOverload(OperatorKind.OpUnaryNegation, "negate", false) 
         };
 
     //--------------------------------------------------------------
     //- Various operations that can be applied to java structure.
     //+
-    private static System.Collections.Generic.List<_g793> _bigIntegerOperations = new System.Collections.Generic.List<_g793>
+    private static System.Collections.Generic.List<OperatorOverload> _bigIntegerOperations = new System.Collections.Generic.List<OperatorOverload>
         {
-            new _g793(OperatorKind.OpAddition, "add", false), new _g793(OperatorKind.OpMultiply, "multiply", false),
-            new _g793(OperatorKind.OpDivision, "divide", false), new _g793(OperatorKind.OpSubtraction, "subtract", false),
-            new _g793(OperatorKind.OpUnaryNegation, "negate", false), new _g793(OperatorKind.OpOnesComplement, "not", false),
-            new _g793(OperatorKind.OpBitwiseAnd, "and", false), new _g793(OperatorKind.OpBitwiseOr, "or", false),
-            new _g793(OperatorKind.OpExclusiveOr, "xor", false), new _g793(OperatorKind.OpLeftShift, "shiftLeft", false),
-            new _g793(OperatorKind.OpRightShift, "shiftRight", false), new _g793(OperatorKind.OpModulus, "mod", false) 
+            new OperatorOverload(OperatorKind.OpAddition, "add", false), new OperatorOverload(OperatorKind.OpMultiply, "multiply", false),
+            new OperatorOverload(OperatorKind.OpDivision, "divide", false), new OperatorOverload(OperatorKind.OpSubtraction, "subtract", false),
+            new OperatorOverload(OperatorKind.OpUnaryNegation, "negate", false), new OperatorOverload(OperatorKind.OpOnesComplement, "not", false),
+            new OperatorOverload(OperatorKind.OpBitwiseAnd, "and", false), new OperatorOverload(OperatorKind.OpBitwiseOr, "or", false),
+            new OperatorOverload(OperatorKind.OpExclusiveOr, "xor", false), new OperatorOverload(OperatorKind.OpLeftShift, "shiftLeft", false),
+            new OperatorOverload(OperatorKind.OpRightShift, "shiftRight", false), new OperatorOverload(OperatorKind.OpModulus, "mod", false) 
         };
 
-    internal static System.Collections.Generic.List<_g793> BigDecimalOperations
+    internal static System.Collections.Generic.List<OperatorOverload> BigDecimalOperations
     {
         // The shared list itself is returned, so callers that change it change it for all later
         // conversions.
         get { return _bigDecimalOperations; }
     }
 
-    internal static System.Collections.Generic.List<_g793> BigIntegerOperations
+    internal static System.Collections.Generic.List<OperatorOverload> BigIntegerOperations
     {
         get { return _bigIntegerOperations; }
     }

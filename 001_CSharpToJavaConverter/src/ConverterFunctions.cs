@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 internal static class ConverterFunctions
 {
-	private static z_a1074 CurrentType;
+	private static TypeContext CurrentType;
 
 	private static void AppendCommentAndOpeningBrace(ref string Comment, ref string Line, StringBuilder sb, string Indent, out bool SkipLine, out bool SkipOutput, out bool EndOfLine)
 	{
@@ -22,7 +22,7 @@ internal static class ConverterFunctions
 		Line = "";
 	}
 
-	private static void ResetMethodState(z_a1088 CSState, string CurrLine, List<string> SourceLines, ref int OutLineNo, List<string> ConvertedIdentifiers, Dictionary<string, int> DotToForNames, ref int NumCatches)
+	private static void ResetMethodState(ConversionState CSState, string CurrLine, List<string> SourceLines, ref int OutLineNo, List<string> ConvertedIdentifiers, Dictionary<string, int> DotToForNames, ref int NumCatches)
 	{
 		CSState.z_a1093 = false;
 		CSState.z_a1094 = "";
@@ -34,7 +34,7 @@ internal static class ConverterFunctions
 		ConvertedIdentifiers.Clear();
 	}
 
-	private static bool IsInsideInnerClass(Stack<z_a1074> CSStack, bool bTreatSnippetAsFullProgram)
+	private static bool IsInsideInnerClass(Stack<TypeContext> CSStack, bool bTreatSnippetAsFullProgram)
 	{
 		if (bTreatSnippetAsFullProgram)
 		{
@@ -64,7 +64,7 @@ internal static class ConverterFunctions
 	/// <param name="ConvertedToRefObject">Returns whether RefObject is used in the source file</param>
 	/// <param name="ConvertedToDotNetToJavaStringHelper">Returns whether the .NET to Java string helper is used in the source file</param>
 	/// <returns>The converted source code</returns>
-	internal static string Convert(string S, bool TreatSnippetAsFullProgram, bool TypeConvertedFileIn, z_a1088 ConversionState, bool StartInsideMethod, out bool ConvertedToRefObject, out bool ConvertedToDotNetToJavaStringHelper)
+	internal static string Convert(string S, bool TreatSnippetAsFullProgram, bool TypeConvertedFileIn, ConversionState ConversionState, bool StartInsideMethod, out bool ConvertedToRefObject, out bool ConvertedToDotNetToJavaStringHelper)
 	{
 		ConvertedToRefObject = false;
 		ConvertedToDotNetToJavaStringHelper = false;
@@ -81,17 +81,17 @@ internal static class ConverterFunctions
 		bool IsDeclaration = false;
 		List<string> Lines = new List<string>();
 
-		z_a1088 CSState;
+		ConversionState CSState;
 		if (TypeConvertedFileIn && ConversionState != null)
 		{
 			CSState = ConversionState;
 		}
 		else
 		{
-			CSState = new z_a1088();
+			CSState = new ConversionState();
 		}
 
-		Stack<z_a1088> CSStateStack = new Stack<z_a1088>();
+		Stack<ConversionState> CSStateStack = new Stack<ConversionState>();
 		Dictionary<string, string> Usings = new Dictionary<string, string>();
 		List<string> TypeScopedItems = new List<string>();
 		bool NeedsJavaSwingImport = false;
@@ -127,7 +127,7 @@ internal static class ConverterFunctions
 			{
 				// Holds the unnamed outer type that wraps a full-program snippet.
 				// IsInsideInnerClass depends on this entry.
-				CurrentType = new z_a1074("", "", false, false);
+				CurrentType = new TypeContext("", "", false, false);
 				CSState.z_a1089.Push(CurrentType);
 				z_a577.z_a581("");
 			}
@@ -225,7 +225,7 @@ internal static class ConverterFunctions
 							if (CurrLine.Trim().Replace(" ", "").StartsWith(z_a1125.z_a1151 + "("))
 							{
 								CSState.z_a1093 = true;
-								CSState.z_a1090.Push(new z_a1061(BlockType.FixedBlock, z_a649.z_a663(CurrLine)));
+								CSState.z_a1090.Push(new BlockInfo(BlockType.FixedBlock, z_a649.z_a663(CurrLine)));
 								z_a513.z_a526(CommentKind.ToDo, "There is no direct Java equivalent to 'fixed' blocks:");
 							}
 							else if (CurrLine.TrimStart().StartsWith("extern alias"))
@@ -336,7 +336,7 @@ internal static class ConverterFunctions
 
 										if (CSState.z_a1090.Count > 0)
 										{
-											z_a1061 Block = CSState.z_a1090.Peek();
+											BlockInfo Block = CSState.z_a1090.Peek();
 											if (Block.z_a1063 == HeaderParseState.HeaderState)
 											{
 												Block.z_a1063 = HeaderParseState.WaitingForStatement;
@@ -504,9 +504,9 @@ internal static class ConverterFunctions
 															}
 															IsSerializable = false;
 														}
-														CSState.z_a1090.Push(new z_a1061(BlockType.ClassBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new BlockInfo(BlockType.ClassBlock, z_a649.z_a663(CurrLine)));
 
-														CurrentType = new z_a1074(ClassName, ClassTypeParameters, false, IsStaticClass);
+														CurrentType = new TypeContext(ClassName, ClassTypeParameters, false, IsStaticClass);
 														CSState.z_a1089.Push(CurrentType);
 
 														z_a577.z_a581(ClassName);
@@ -540,9 +540,9 @@ internal static class ConverterFunctions
 															}
 															IsSerializable = false;
 														}
-														CSState.z_a1090.Push(new z_a1061(BlockType.StructBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new BlockInfo(BlockType.StructBlock, z_a649.z_a663(CurrLine)));
 
-														CurrentType = new z_a1074(StructName, "", true, false);
+														CurrentType = new TypeContext(StructName, "", true, false);
 														CSState.z_a1089.Push(CurrentType);
 
 														z_a577.z_a581(StructName);
@@ -560,7 +560,7 @@ internal static class ConverterFunctions
 
 														z_a949.z_a964(ref CurrLine, InterfaceName, z_a779.z_a860(TreatSnippetAsFullProgram, CSState.z_a1089.Count));
 
-														CSState.z_a1090.Push(new z_a1061(BlockType.InterfaceBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new BlockInfo(BlockType.InterfaceBlock, z_a649.z_a663(CurrLine)));
 														break;
 													}
 
@@ -576,7 +576,7 @@ internal static class ConverterFunctions
 
 														z_a949.z_a963(ref CurrLine, z_a779.z_a860(TreatSnippetAsFullProgram, CSState.z_a1089.Count));
 
-														CSState.z_a1090.Push(new z_a1061(BlockType.EnumBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new BlockInfo(BlockType.EnumBlock, z_a649.z_a663(CurrLine)));
 														break;
 													}
 
@@ -674,7 +674,7 @@ internal static class ConverterFunctions
 															CSState.z_a1091.Push(FileLevelNameSpace);
 														}
 
-														CSState.z_a1090.Push(new z_a1061(BlockType.NamespaceBlock, z_a649.z_a663(CurrLine)));
+														CSState.z_a1090.Push(new BlockInfo(BlockType.NamespaceBlock, z_a649.z_a663(CurrLine)));
 
 														z_a513.z_a523(sb);
 														SkipOutput = true;
@@ -706,25 +706,25 @@ internal static class ConverterFunctions
 											else if (z_a145.z_a179(CurrLine))
 											{
 												CSState.z_a1093 = true;
-												CSState.z_a1090.Push(new z_a1061(BlockType.IfBlock, z_a649.z_a663(CurrLine)));
+												CSState.z_a1090.Push(new BlockInfo(BlockType.IfBlock, z_a649.z_a663(CurrLine)));
 											}
 											else if (z_a145.z_a180(CurrLine))
 											{
 												CSState.z_a1093 = true;
-												CSState.z_a1090.Push(new z_a1061(BlockType.ElseIfBlock, z_a649.z_a663(CurrLine)));
+												CSState.z_a1090.Push(new BlockInfo(BlockType.ElseIfBlock, z_a649.z_a663(CurrLine)));
 												IsElseIfBlock = true;
 											}
 											else if (CurrLine.Trim().StartsWith(z_a1125.z_a1152 + " (") || CurrLine.Trim().StartsWith(z_a1125.z_a1152 + "("))
 											{
 												CSState.z_a1093 = true;
 												z_a949.z_a968(ref CurrLine, CSState.z_a1090.Count);
-												z_a1061 NewBlk = new z_a1061(BlockType.ForBlock, z_a649.z_a663(CurrLine));
+												BlockInfo NewBlk = new BlockInfo(BlockType.ForBlock, z_a649.z_a663(CurrLine));
 												CSState.z_a1090.Push(NewBlk);
 											}
 											else if (CurrLine.Trim().StartsWith(z_a1125.z_a1152 + z_a1125.z_a1140 + " (") || CurrLine.Trim().StartsWith(z_a1125.z_a1152 + z_a1125.z_a1140 + "("))
 											{
 												CSState.z_a1093 = true;
-												z_a1061 NewBlk = new z_a1061(BlockType.ForEachBlock, z_a649.z_a663(CurrLine));
+												BlockInfo NewBlk = new BlockInfo(BlockType.ForEachBlock, z_a649.z_a663(CurrLine));
 												// When the foreach body needs a brace, the block
 												// already counts as braced and waits for a
 												// statement. PendingLine holds a line to write after
@@ -761,7 +761,7 @@ internal static class ConverterFunctions
 												}
 												else
 												{
-													CSState.z_a1090.Push(new z_a1061(BlockType.WhileBlock, z_a649.z_a663(CurrLine)));
+													CSState.z_a1090.Push(new BlockInfo(BlockType.WhileBlock, z_a649.z_a663(CurrLine)));
 													z_a392.z_a414(CurrLine, SourceLines, LineNo);
 												}
 											}
@@ -811,7 +811,7 @@ internal static class ConverterFunctions
 													}
 												}
 
-												CSState.z_a1090.Push(new z_a1061(BlockType.CatchBlock, z_a649.z_a663(CurrLine)));
+												CSState.z_a1090.Push(new BlockInfo(BlockType.CatchBlock, z_a649.z_a663(CurrLine)));
 											}
 											else if (z_a649.z_a659(CurrLine.Trim(), z_a1125.z_a1132, false, true))
 											{
@@ -834,7 +834,7 @@ internal static class ConverterFunctions
 												{
 													z_a513.z_a532();
 
-													z_a1061 CurrSwitchBlock = CSState.z_a1090.Peek();
+													BlockInfo CurrSwitchBlock = CSState.z_a1090.Peek();
 													string Keyword;
 													if (CurrSwitchBlock.z_a1069)
 													{
@@ -911,7 +911,7 @@ internal static class ConverterFunctions
 											{
 												CSState.z_a1093 = true;
 
-												z_a1061 NewBlk = new z_a1061(BlockType.SwitchBlock, z_a649.z_a663(CurrLine));
+												BlockInfo NewBlk = new BlockInfo(BlockType.SwitchBlock, z_a649.z_a663(CurrLine));
 												CSState.z_a1090.Push(NewBlk);
 
 												//Get the switch variable and record it for later addition of if conditions
@@ -965,7 +965,7 @@ internal static class ConverterFunctions
 												CSState.z_a1093 = true;
 												if (CSState.z_a1090.Peek().z_a1066)
 												{
-													z_a1061 CurrSwitchBlock2 = CSState.z_a1090.Peek();
+													BlockInfo CurrSwitchBlock2 = CSState.z_a1090.Peek();
 													// A "default" before any case has started the chain
 													// has no "if" to follow. It opens a plain block
 													// instead of an else.
@@ -984,7 +984,7 @@ internal static class ConverterFunctions
 												CSState.z_a1093 = true;
 
 												z_a949.z_a970(ref CurrLine);
-												z_a1061 NewBlk = new z_a1061(BlockType.LockBlock, z_a649.z_a663(CurrLine));
+												BlockInfo NewBlk = new BlockInfo(BlockType.LockBlock, z_a649.z_a663(CurrLine));
 												CSState.z_a1090.Push(NewBlk);
 											}
 											else if (z_a649.z_a659(CurrLine.Trim(), z_a1125.z_a1193, false, true))
@@ -995,7 +995,7 @@ internal static class ConverterFunctions
 												string UsingPreamble;
 												string UsingReferenceName;
 												z_a949.z_a971(ref CurrLine, UsingHasBrace, out UsingPreamble, out UsingReferenceName);
-												z_a1061 NewBlk = new z_a1061(BlockType.UsingBlock, z_a649.z_a663(CurrLine));
+												BlockInfo NewBlk = new BlockInfo(BlockType.UsingBlock, z_a649.z_a663(CurrLine));
 												NewBlk.z_a1065 = UsingReferenceName;
 												CSState.z_a1090.Push(NewBlk);
 												z_a513.z_a523(sb);
@@ -1207,7 +1207,7 @@ internal static class ConverterFunctions
 
 											if (CurrentType != null)
 											{
-												foreach (z_a199 Generic in CurrentType.z_a1079)
+												foreach (IndexerInfo Generic in CurrentType.z_a1079)
 												{
 													// Don't allow partial replaces
 													if (!z_a1309.z_a128(Generic.z_a200))
@@ -1305,7 +1305,7 @@ internal static class ConverterFunctions
 									// so later added braces line up with it.
 									if (IsElseIfBlock)
 									{
-										z_a1061 CurrBlock = CSState.z_a1090.Peek();
+										BlockInfo CurrBlock = CSState.z_a1090.Peek();
 										if (CurrBlock.z_a1062 == BlockType.ElseIfBlock)
 										{
 											CurrBlock.z_a1058 = z_a649.z_a663(CurrLine);
@@ -1390,12 +1390,12 @@ internal static class ConverterFunctions
 				// added here are written.
 				if (SkipLine && CSState.z_a1090.Count > 0)
 				{
-					Queue<z_a1055> ClosedBlocks = new Queue<z_a1055>();
+					Queue<ClosedBlock> ClosedBlocks = new Queue<ClosedBlock>();
 					bool ClosedClass, ClosedStruct, ClosedMethod, ClosedEnum, ClosedOther, ClosedNamespace;
 					z_a937.z_a945(CSState.z_a1090, SourceLines, LineNo, false, ClosedBlocks, out ClosedClass, out ClosedStruct, out ClosedMethod, out ClosedEnum, out ClosedOther, out ClosedNamespace, ref CSState.z_a1101, ref CSState.z_a1097);
 					while (ClosedBlocks.Count > 0)
 					{
-						z_a1055 ClosedBlock = ClosedBlocks.Dequeue();
+						ClosedBlock ClosedBlock = ClosedBlocks.Dequeue();
 						ClosedBlock.z_a1060(sb);
 						if (ClosedBlock.z_a1059)
 						{
@@ -1789,7 +1789,7 @@ internal static class ConverterFunctions
 		}
 	}
 
-	private static void ConvertMethodHeader(ref string CurrLine, z_a1088 CSState, StringBuilder sb, List<string> SourceLines, int LineNo, bool TreatSnippetAsFullProgram, bool IsDeprecated, ref bool HasAttribute, ref string CState, ref bool ConvertedToRefObject, List<string> ConvertedIdentifiers, out bool IsStaticConstructor, out bool SkipOutput, out bool LineDone)
+	private static void ConvertMethodHeader(ref string CurrLine, ConversionState CSState, StringBuilder sb, List<string> SourceLines, int LineNo, bool TreatSnippetAsFullProgram, bool IsDeprecated, ref bool HasAttribute, ref string CState, ref bool ConvertedToRefObject, List<string> ConvertedIdentifiers, out bool IsStaticConstructor, out bool SkipOutput, out bool LineDone)
 	{
 		SkipOutput = false;
 		LineDone = false;
@@ -1815,7 +1815,7 @@ internal static class ConverterFunctions
 			// throws Throwable" at the access level in z_a1177. The usual header conversion is
 			// skipped.
 			CurrLine = z_a649.z_a663(CurrLine) + z_a1125.z_a1177 + " void finalize() throws Throwable";
-			CSState.z_a1090.Push(new z_a1061(BlockType, z_a649.z_a663(CurrLine)));
+			CSState.z_a1090.Push(new BlockInfo(BlockType, z_a649.z_a663(CurrLine)));
 			LineDone = true;
 			return;
 		}
@@ -1846,7 +1846,7 @@ internal static class ConverterFunctions
 			ConvertedToRefObject = true;
 		}
 
-		CSState.z_a1090.Push(new z_a1061(BlockType, z_a649.z_a663(CurrLine)));
+		CSState.z_a1090.Push(new BlockInfo(BlockType, z_a649.z_a663(CurrLine)));
 
 		// A static constructor is replaced by just its indent and the keyword z_a1185.
 		if (IsStaticConstructor)
@@ -1875,7 +1875,7 @@ internal static class ConverterFunctions
 		z_a392.z_a410(ref CurrLine, SourceLines, LineNo, z_a145.z_a156(SourceLines, LineNo));
 	}
 
-	private static void ConvertPreprocessorLine(ref string CurrLine, ref z_a1088 CSState, List<string> SourceLines, int LineNo, Stack<z_a1088> CSStateStack, ref bool SkipLine, out bool RemoveLine)
+	private static void ConvertPreprocessorLine(ref string CurrLine, ref ConversionState CSState, List<string> SourceLines, int LineNo, Stack<ConversionState> CSStateStack, ref bool SkipLine, out bool RemoveLine)
 	{
 		RemoveLine = false;
 		// This applies a close deferred from a single statement that sits inside a conditional
@@ -1923,7 +1923,7 @@ internal static class ConverterFunctions
 		CurrLine = z_a649.z_a663(CurrLine) + "///" + CurrLine.Trim();
 	}
 
-	private static void HandleBlockLine(ref string CurrLine, z_a1088 CSState, out bool IsBlockLine, out bool SkipOutput, bool TypeConvertedFileIn, StringBuilder sb, List<string> SourceLines, int LineNo, ref int OutLineNo, List<string> ConvertedIdentifiers, Dictionary<string, int> DotToForNames, List<string> TypeScopedItems, ref string LineComment, ref bool SkipLine, ref int NumCatches)
+	private static void HandleBlockLine(ref string CurrLine, ConversionState CSState, out bool IsBlockLine, out bool SkipOutput, bool TypeConvertedFileIn, StringBuilder sb, List<string> SourceLines, int LineNo, ref int OutLineNo, List<string> ConvertedIdentifiers, Dictionary<string, int> DotToForNames, List<string> TypeScopedItems, ref string LineComment, ref bool SkipLine, ref int NumCatches)
 	{
 		SkipOutput = false;
 		IsBlockLine = false;
@@ -1970,14 +1970,14 @@ internal static class ConverterFunctions
 
 			if (IsOpenBrace)
 			{
-				z_a1061 CurrBlock;
+				BlockInfo CurrBlock;
 				if (CSState.z_a1090.Count > 0)
 				{
 					CurrBlock = CSState.z_a1090.Peek();
 				}
 				else
 				{
-					CurrBlock = new z_a1061(BlockType.UnknownBlock, "");
+					CurrBlock = new BlockInfo(BlockType.UnknownBlock, "");
 				}
 
 				// Namespace and using blocks write no brace in Java, so their opening brace is
@@ -2000,7 +2000,7 @@ internal static class ConverterFunctions
 				// matching "}" has a block entry to pop.
 				if (CSState.z_a1090.Count == 0 || CurrBlock.z_a1063 != HeaderParseState.HeaderState)
 				{
-					CSState.z_a1090.Push(new z_a1061(BlockType.UnknownBlock, HeaderParseState.WaitingForClosingBrace, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.UnknownBlock, HeaderParseState.WaitingForClosingBrace, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
@@ -2021,7 +2021,7 @@ internal static class ConverterFunctions
 						return;
 					}
 
-					Queue<z_a1055> ClosedBlocks = new Queue<z_a1055>();
+					Queue<ClosedBlock> ClosedBlocks = new Queue<ClosedBlock>();
 					bool ClosedClass, ClosedStruct, ClosedMethod, ClosedEnum, ClosedOther, ClosedNamespace;
 					z_a937.z_a945(CSState.z_a1090, SourceLines, LineNo, true, ClosedBlocks, out ClosedClass, out ClosedStruct, out ClosedMethod, out ClosedEnum, out ClosedOther, out ClosedNamespace, ref CSState.z_a1101, ref CSState.z_a1097);
 
@@ -2041,7 +2041,7 @@ internal static class ConverterFunctions
 					// The first closed block belongs to this "}" line. Any further entries in the
 					// queue are outer brace-less blocks closed by the same line, and those get
 					// only the braces that were added for them.
-					z_a1055 ClosedBlock = ClosedBlocks.Dequeue();
+					ClosedBlock ClosedBlock = ClosedBlocks.Dequeue();
 
 					if (ClosedNamespace && z_a577.z_a583 > 0)
 					{
@@ -2092,7 +2092,7 @@ internal static class ConverterFunctions
 
 					while (ClosedBlocks.Count > 0)
 					{
-						z_a1055 OuterBlock = ClosedBlocks.Dequeue();
+						ClosedBlock OuterBlock = ClosedBlocks.Dequeue();
 						OuterBlock.z_a1060(sb);
 						if (OuterBlock.z_a1059)
 						{
@@ -2114,7 +2114,7 @@ internal static class ConverterFunctions
 			{
 				if (CSState.z_a1090.Count > 0)
 				{
-					z_a1061 Block = CSState.z_a1090.Peek();
+					BlockInfo Block = CSState.z_a1090.Peek();
 					if (Block.z_a1063 == HeaderParseState.HeaderState)
 					{
 						Block.z_a1063 = HeaderParseState.WaitingForStatement;
@@ -2137,8 +2137,8 @@ internal static class ConverterFunctions
 					// it is dropped. The nearest block other than an anonymous one decides this.
 					if (IsBreak)
 					{
-						z_a1061 EnclosingBlock = null;
-						z_a1061[] Blocks = CSState.z_a1090.ToArray();
+						BlockInfo EnclosingBlock = null;
+						BlockInfo[] Blocks = CSState.z_a1090.ToArray();
 						for (int i = 0; i < Blocks.Length; i++)
 						{
 							if (Blocks[i].z_a1062 != BlockType.UnknownBlock)
@@ -2158,14 +2158,14 @@ internal static class ConverterFunctions
 
 				if (IsElse)
 				{
-					CSState.z_a1090.Push(new z_a1061(BlockType.ElseBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.ElseBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsTry)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(BlockType.TryBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.TryBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
@@ -2180,27 +2180,27 @@ internal static class ConverterFunctions
 						CurrLine = CurrLine + NumCatches.ToString();
 					}
 					CurrLine = CurrLine + ")";
-					CSState.z_a1090.Push(new z_a1061(BlockType.CatchBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.CatchBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsFinally)
 				{
-					CSState.z_a1090.Push(new z_a1061(BlockType.FinallyBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.FinallyBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsDo)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(BlockType.DoWhileBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.DoWhileBlock, z_a649.z_a663(CurrLine)));
 					return;
 				}
 
 				if (IsChecked)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(BlockType.CheckedBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.CheckedBlock, z_a649.z_a663(CurrLine)));
 					z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to an 'checked' block in Java:");
 					return;
 				}
@@ -2208,7 +2208,7 @@ internal static class ConverterFunctions
 				if (IsUnchecked)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(BlockType.UncheckedBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.UncheckedBlock, z_a649.z_a663(CurrLine)));
 					z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to an 'unchecked' block in Java:");
 					return;
 				}
@@ -2216,7 +2216,7 @@ internal static class ConverterFunctions
 				if (IsUnsafe)
 				{
 					CSState.z_a1093 = true;
-					CSState.z_a1090.Push(new z_a1061(BlockType.UnsafeBlock, z_a649.z_a663(CurrLine)));
+					CSState.z_a1090.Push(new BlockInfo(BlockType.UnsafeBlock, z_a649.z_a663(CurrLine)));
 					z_a513.z_a526(CommentKind.ToDo, "There is no equivalent to an 'unsafe' block in Java:");
 				}
 			}

@@ -29,7 +29,7 @@ internal class Copyright_LorriVik_g1580 : Copyright_LorriVik_g625
 	internal bool _g1586;
 	internal int _g1587;
 	internal List<ParameterGenericData> _g1588;
-	internal Copyright_LorriVik_g900 _g1591;
+	internal CommentMessageWithNodeInfo _g1591;
 	internal _g1801 _g1592;
 	internal string _g524;
 	internal string Copyright_LorriVik_g1170;
@@ -68,7 +68,7 @@ internal class Copyright_LorriVik_g1580 : Copyright_LorriVik_g625
 		}
 		// Built like AssemblyReference's method signature options; a member without parameters
 		// is matched with no argument list.
-		_g1591 = new Copyright_LorriVik_g900(hasReturnType, false, false, (_g1587 > 0), _g1587, _g1587, false);
+		_g1591 = new CommentMessageWithNodeInfo(hasReturnType, false, false, (_g1587 > 0), _g1587, _g1587, false);
 		// A member without a type (a void method) has nothing to convert.
 		if (propertyParentTypeName.Length > 0)
 			_g1592 = new _g1801(propertyParentTypeName, typeNamespace, propertyParentTypeJavaName, typejavaArguments, false, returnType, false);

@@ -2078,7 +2078,7 @@ internal static partial class DeclarationConverter
         }
     }
 
-    internal static void ConvertEnumMember(ref string line, z_a1088 enumInfo, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool inComment, ref string pendingComment, ref bool hasAttribute, ref bool attributeHandled, ref string trailingComment, out bool handled)
+    internal static void ConvertEnumMember(ref string line, ConversionState enumInfo, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool inComment, ref string pendingComment, ref bool hasAttribute, ref bool attributeHandled, ref string trailingComment, out bool handled)
     {
         // This method converts enum member declarations:
         handled = false;

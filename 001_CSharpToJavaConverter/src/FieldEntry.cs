@@ -59,7 +59,7 @@ internal class FieldEntry
 		}
 	}
 
-	// The _a build's names (_a1599).
+	// The _a build's names.
 	internal ref string _a372 => ref Name;
 	internal ref TypeDescriptor _a1612 => ref Type;
 }

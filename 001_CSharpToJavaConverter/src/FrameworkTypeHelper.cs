@@ -484,14 +484,14 @@ static class FrameworkTypeHelper
     /// _a1352._a1356._a1226 rejects is recorded in unresolvedReferences under referenceName; a
     /// missing file records nothing.
     /// </summary>
-    internal static void CheckReferencePath(string referencePath, string referenceName, List<_a939> unresolvedReferences, out bool fileExists, bool mustBeInTargetFramework)
+    internal static void CheckReferencePath(string referencePath, string referenceName, List<SystemReferenceItem> unresolvedReferences, out bool fileExists, bool mustBeInTargetFramework)
     {
         if (File.Exists(referencePath))
         {
             fileExists = true;
             if (!_a1352._a1356._a1226(referencePath, mustBeInTargetFramework))
             {
-                _a939 unresolvedRefInfo = new _a939();
+                SystemReferenceItem unresolvedRefInfo = new SystemReferenceItem();
                 unresolvedRefInfo._a940 = referenceName;
                 unresolvedReferences.Add(unresolvedRefInfo);
             }
@@ -831,7 +831,7 @@ static class FrameworkTypeHelper
     /// writes no namespace blocks. The content follows _a1352._a1370, while the file extension
     /// follows _a1352._a1369.
     /// </summary>
-    internal static void WriteTypeFiles(Dictionary<string, _a377> types, List<string> writtenPaths)
+    internal static void WriteTypeFiles(Dictionary<string, EmptyConstructorInfo> types, List<string> writtenPaths)
     {
         string indentString;
         StringBuilder str;
@@ -1124,11 +1124,11 @@ static class FrameworkTypeHelper
     /// Prints only when _a17._a24 is true. An entry names its assembly through _a940, or failing
     /// that its project through _a941; entries with both empty print nothing.
     /// </summary>
-    internal static void ReportUnresolvedReferences(List<_a939> unresolvedReferences)
+    internal static void ReportUnresolvedReferences(List<SystemReferenceItem> unresolvedReferences)
     {
         if (_a17._a24)
         {
-            foreach (_a939 unresolvedRefInfo in unresolvedReferences)
+            foreach (SystemReferenceItem unresolvedRefInfo in unresolvedReferences)
             {
                 if (unresolvedRefInfo._a940.Length > 0)
                 {

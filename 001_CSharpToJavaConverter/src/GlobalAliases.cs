@@ -201,20 +201,14 @@ global using _a592 = BusyCursor;
 
 // Records and data types
 global using BlockClosing = ClosedBlock;
-global using z_a1055 = ClosedBlock;
 global using MethodSignature = CommentMessageWithNodeInfo;
 global using CallSignature = CommentMessageWithNodeInfo;
-global using z_a199 = IndexerInfo;
 global using GenericParameter = IndexerInfo;
 global using _g1754 = BaseTypeInfo;
-global using Copyright_LorriVik_g2255 = KnownType;
 global using _g564 = _g503;
-global using _g793 = OperatorOverload;
 global using OperatorMethod = OperatorOverload;
 global using OperatorMethodData = OperatorOverload;
-global using z_a455 = CommentMessageWithNodeInfo;
 global using Method = OperatorOverload;
-global using z_a604 = SystemReferenceItem;
 global using _g1402 = SystemReferenceItem;
 global using INameAndTypeParamCount = IGenericTypeInfo;
 global using ITypeInfo = IGenericTypeInfo;
@@ -247,7 +241,6 @@ global using WaitCondition = CheckHandler;
 global using _g864 = CheckHandler;
 global using TypeNameCheck = IsLocalVariableDelegate;
 global using ClassLayoutInfo = CommentMessageWithNodeInfo;
-global using Copyright_LorriVik_g900 = CommentMessageWithNodeInfo;
 global using DotNetFieldOptions = CommentMessageWithNodeInfo;
 global using MatchOptions = CommentMessageWithNodeInfo;
 global using MemberCallInfo = CommentMessageWithNodeInfo;
@@ -256,9 +249,6 @@ global using TangibleObjectTree = CommentMessageWithNodeInfo;
 global using TokenizerOptions = CommentMessageWithNodeInfo;
 global using TypeModifiers = CommentMessageWithNodeInfo;
 global using ValidContinuations = CommentMessageWithNodeInfo;
-// The _a build's records of the member look-up (_a900, MemberLookup): a method and a field
-global using _a1625 = MethodEntry;
-global using _a1599 = FieldEntry;
 
 // Classes with more than one version or piece
 
@@ -292,7 +282,6 @@ global using SourceLanguageType = CodeLanguage;
 
 // Type scans and SharedProjectHelper's records (issues 9 and 10, ctx2)
 global using TypeDeclInHierarchInfo = z_a1302;
-global using z_a386 = OperatorOverload;
 
 // Expressions, member and library calls, type names (issue 11)
 // (lib3: the _g524 build's delegate record; the helper-class kind MemberConversions names)
@@ -303,7 +292,6 @@ global using DelegateDetails = _g2263;
 global using PrimitiveArrayKind = HelperClass;
 global using _g1818 = BlockType;
 // (lib2: assembly references and type knowledge)
-global using _g1318 = SystemReferenceItem;
 global using ReferenceInfo = SystemReferenceItem;
 global using ElvaLin_g2050 = Copyright_LorriVik_g2050;
 global using _g32 = CodeLanguage;
@@ -318,10 +306,8 @@ global using ConversionMessage = MessageDefinition;
 
 // Project and folder conversion, history and command line (issue 16)
 global using ProjectType = SourceKind;
-global using _a939 = SystemReferenceItem;
 
 // Member replacements: the rule record and its lookup arguments under their other names (issue 15, repl)
-global using z_a475 = ReplacementItem;
 global using MethodJavaNameAndCSharpName = ReplacementItem;
 global using LocalTypeInformation = UsingTypeAlias;
 global using AbstractMemberModel = OperatorOverload;
@@ -340,11 +326,8 @@ global using CSThreadedClass = ctlBrowseConvertProgress;
 global using CodeConverter = ConvertCSharpToJava;
 global using CSVariable = FieldData;
 global using ImportCollection = SourceFileIdentifier;
-global using Copyright_LorriVik_g720 = SourceFileIdentifier;
 global using HelperClassRegistry = HelperClassUsage;
 global using TargetOptions = ConversionOptions;
-global using _g1657 = CSharpToJavaConverter.JavaType;
-global using _g2049 = FieldData;
 global using MethodCallConverter = CSharpToJavaConverter.JavaType;
 global using ConversionFlags = JavaStreamType;
 global using _g1983 = CSharpToJavaConverter.JavaType;
@@ -354,40 +337,27 @@ global using ConversionKind = LicenseState.ConversionScope;
 global using JavaTargetCommonOptions = JavaTargetOptions;
 global using gSettings = CSCONV.gSettings;
 global using Block = BlockInfo;
-global using z_a1061 = BlockInfo;
 global using CSToJavaClassInfo = ConversionState;
-global using z_a1088 = ConversionState;
 global using MethodReturnConverter = TargetType;
-global using z_a1074 = TypeContext;
 global using _g1593 = AssemblyReference;
 global using MemberDeclInfo = MemberData;
-global using z_a871 = MemberData;
-global using _g331 = BlockTracker;
-global using _a377 = EmptyConstructorInfo;
-global using z_a204 = EmptyConstructorInfo;
 global using _g436 = EmptyConstructorInfo;
 global using CtlBrowseConvertProgress = ctlBrowseConvertProgress;
 global using _g639 = frmAssemblyResolution;
 global using RemoveGenericListMethod = z_a65.RemoveGenericListMethod;
 global using ASPFileType = ProjConverter.ASPFileType;
 global using ParameterType = TargetType;
-global using z_a1206 = TypeInfo;
-global using z_a1258 = VariableDeclaration;
-global using _g732 = GenericTypeIndexes;
-global using _g661 = GenericTypeIndexes;
 global using GenericSlot = GenericTypeIndexes;
 global using GenericTypeInfo = GenericTypeIndexes;
 global using DotNetGenericInfo = GenericTypeIndexes;
 global using GenericInfo = GenericTypeIndexes;
 global using MethodVariable = GenericTypeIndexes;
 global using TypeDescriptor = CSharpToJavaConverter.JavaType;
-global using _g2153 = CSharpToJavaConverter.JavaType;
 global using LastLineOfIfElseSequenceDelegate = LocalExtensions.LastLineOfIfElseSequenceDelegate;
 global using MessagesForm = frmAssemblyResolution;
 global using ParameterEntry = CSharpToJavaConverter.Parameter;
 global using DelegateEntry = CSharpToJavaConverter.DelegateDefinition;
 global using ReturnTypeInfo = CSharpToJavaConverter.JavaType;
-global using _g1883 = CSharpToJavaConverter.JavaType;
 global using CastExpression = CSharpToJavaConverter.JavaType;
 global using _g2127 = CSharpToJavaConverter.JavaType;
 global using TypeArgumentList = GenericTypeIndexes;
@@ -398,7 +368,6 @@ global using WaitDialog = CSharpToVBConverter.frmWait;
 global using _a590 = CSharpToVBConverter.frmWait;
 global using Copyright_LorriVik_g865 = CSharpToVBConverter.frmWait;
 global using _g1801 = CSharpToJavaConverter.JavaType;
-global using _g531 = EmptyConstructorInfo;
 global using ElvaLin_g1460 = Copyright_LorriVik_g1460;
 global using _g1460 = Copyright_LorriVik_g1460;
 global using ElvaLin_g1615 = Copyright_LorriVik_g1615;
@@ -406,14 +375,12 @@ global using CodeAnalysis = LocalExtensions;
 global using AssemblyTypes = CSToJavaConverter.Parse.AssemblyInventory;
 global using AspConversion = ProjConverter;
 global using Identifier = CSharpToJavaConverter.Utility.Identifier;
-global using z_a1281 = MemberDeclaration;
 global using LineReference = VariableDeclaration;
 global using _g1852 = ConversionState;
 global using _g1949 = FieldData;
 global using MethodDeclInfo = MemberDeclaration;
 global using VariableDeclInfo = VariableDeclaration;
 global using TypeUse = TypeInfo;
-global using _g1862 = FieldData;
 global using GenericMethodData = ExplicitImplementation;
 global using _g786 = SourceFileIdentifier;
 global using MessagePrefixes = CommentMarkers;
@@ -424,12 +391,9 @@ global using _g1881 = MethodData;
 global using JavaOptions = JavaTargetOptions;
 global using _g2223 = FieldData;
 global using ParameterGenericData = ParameterInfo;
-global using _g721 = GenericTypeIndexes;
-global using _g2062 = ParameterInfo;
 global using SourceLanguageKind = CodeLanguage;
 global using ProjectTypeInfo = KnownType;
 global using ReplacementIfAssignmentUsed = UnsignedKind;
-global using _g1886 = AssemblyReference;
 global using UserOptions = UserSettings;
 global using CustomTypeConversion = _g2263;
 global using _g1362 = _g1194;

@@ -198,7 +198,7 @@ internal static partial class LibraryConverter
             return "";
     }
 
-    private static void ConvertConsole(ref string code, Copyright_LorriVik_g720 conversionState)
+    private static void ConvertConsole(ref string code, SourceFileIdentifier conversionState)
     {
         if (_g1353._g1361(code, '.') == -1)
             return;

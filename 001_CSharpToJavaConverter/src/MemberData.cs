@@ -1,6 +1,6 @@
 /// <summary>
 /// A property, field or method of an inventoried assembly type (AssemblyInventory), with the Java
-/// form of its type. SharedProjectHelper reads the same record as MemberDeclInfo, z_a1309 as z_a871.
+/// form of its type. SharedProjectHelper reads the same record as MemberDeclInfo.
 /// </summary>
 internal class MemberData
 {
@@ -52,7 +52,7 @@ internal class MemberData
 	internal string OwnerType => QualifiedName;
 	internal string ContainingTypeFullName => QualifiedName;
 	internal bool IsNonStatic => !IsStatic;
-	// The z_a build's names (z_a871, as z_a1309 reads the members it registers).
+	// The z_a build's names (as z_a1309 reads the members it registers).
 	internal string z_a200 => Name;
 	internal bool z_a873 => IsProtected;
 	internal bool z_a874 => IsStatic;

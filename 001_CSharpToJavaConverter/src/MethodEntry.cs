@@ -96,7 +96,7 @@ internal class MethodEntry
 	internal ref TypeDescriptor Type => ref ReturnType;
 	internal ref bool IsMethod => ref IsFunction;
 	internal ref CommentMessageWithNodeInfo SearchFlags => ref GenericInfo;
-	// The _a build's names (_a1625): TypeBlacklist takes a constructor (named as its class) of the
+	// The _a build's names: TypeBlacklist takes a constructor (named as its class) of the
 	// current or the base type for this or super.
 	internal ref TypeDescriptor _a1220 => ref ReturnType;
 	internal ref string _a372 => ref Name;

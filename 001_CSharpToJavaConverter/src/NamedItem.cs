@@ -6,7 +6,7 @@ internal class NamedItem
 {
     internal string Name;
     internal bool Flag;
-    internal System.Collections.Generic.List<z_a386> Items;
+    internal System.Collections.Generic.List<OperatorOverload> Items;
     internal MethodDescriptor MethodInfo;
     internal TypeKind Owner;
 

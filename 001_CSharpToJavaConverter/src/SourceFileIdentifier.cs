@@ -50,7 +50,7 @@ internal class SourceFileIdentifier
     }
 
     // Other names the callers use for this class's flags and its import lines: the main pass's
-    // (ImportCollection) and those of the _g524 (_g786) and _g462 (Copyright_LorriVik_g720) builds.
+    // (ImportCollection) and those of the _g524 (_g786) and _g462 builds.
     internal ref bool UsesSwing => ref UsesSwingTypes;
     internal ref bool HasPendingImports => ref UsesUtilTypes;
     internal ref bool _g787 => ref UsesSwingTypes;

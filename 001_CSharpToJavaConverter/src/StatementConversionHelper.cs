@@ -347,7 +347,7 @@ internal static class StatementConversionHelper
     /// accessor methods. The ref positions describe where the qualifier and name sit in the line
     /// and are kept in step with every edit, so callers can keep using them.
     /// </summary>
-    internal static void ConvertPropertyIncrementOrDecrement(ref string line, _g1852 blockContext, string propertyName, ref int qualifierStart, ref int nameStart, ref int nameEnd, string qualifier, List<_g793> operatorOverloads, List<string> lines, ref int lineIndex, StringBuilder output, string propertyType)
+    internal static void ConvertPropertyIncrementOrDecrement(ref string line, _g1852 blockContext, string propertyName, ref int qualifierStart, ref int nameStart, ref int nameEnd, string qualifier, List<OperatorOverload> operatorOverloads, List<string> lines, ref int lineIndex, StringBuilder output, string propertyType)
     {
         bool convertIncrement = true;
         bool convertDecrement = true;
@@ -700,7 +700,7 @@ internal static class StatementConversionHelper
     /// argument is named. A name containing '?' is skipped, since that colon belongs to a
     /// conditional.
     /// </summary>
-    internal static bool ReorderNamedArguments(ref string arguments, int parameterCount, List<_g2062> parameters)
+    internal static bool ReorderNamedArguments(ref string arguments, int parameterCount, List<ParameterInfo> parameters)
     {
         if (arguments.IndexOf(':') >= 0)
         {
@@ -857,7 +857,7 @@ internal static class StatementConversionHelper
                                                     string[] arguments = ElvaLin_g1460._g1498(argumentText, ',');
                                                     if (arguments.Length == parameterInfos.Length)
                                                     {
-                                                        List<_g2062> parameters = new List<_g2062>();
+                                                        List<ParameterInfo> parameters = new List<ParameterInfo>();
                                                         for (int k = 0; k < parameterInfos.Length; k++)
                                                         {
                                                             string defaultValue;
@@ -865,7 +865,7 @@ internal static class StatementConversionHelper
                                                                 defaultValue = _g456._g482(parameterInfos[k]);
                                                             else
                                                                 defaultValue = "";
-                                                            parameters.Add(new _g2062(parameterInfos[k].Name, false, false, defaultValue, "", "", "", new _g721(), false));
+                                                            parameters.Add(new ParameterInfo(parameterInfos[k].Name, false, false, defaultValue, "", "", "", new GenericTypeIndexes(), false));
                                                         }
                                                         int originalLength = argumentText.Length;
                                                         if (ReorderNamedArguments(ref argumentText, parameterInfos.Length, parameters))

@@ -181,7 +181,7 @@ internal static class TypeBlacklist
 		_privateMembers[sNamespace].Add(memberName);
 	}
 
-	internal static bool ContainsItemName(string text, List<_a1599> items)
+	internal static bool ContainsItemName(string text, List<FieldEntry> items)
 	{
 		for (int i = 0; i <= items.Count - 1; i++)
 		{
@@ -193,7 +193,7 @@ internal static class TypeBlacklist
 		return false;
 	}
 
-	internal static void AddContainedItems(string text, List<_a1599> items, List<_a1599> containedItems)
+	internal static void AddContainedItems(string text, List<FieldEntry> items, List<FieldEntry> containedItems)
 	{
 		for (int i = 0; i <= items.Count - 1; i++)
 		{
@@ -206,7 +206,7 @@ internal static class TypeBlacklist
 		}
 	}
 
-	internal static string GetItemTypeName(string text, _a1625 typeInfo, string firstTypeName, string secondTypeName)
+	internal static string GetItemTypeName(string text, MethodEntry typeInfo, string firstTypeName, string secondTypeName)
 	{
 		// The marker names are returned only for a _a684 type whose name equals the given name and
 		// its _a1422, and which _a987._a1039 doesn't find in text. firstTypeName is checked before

@@ -14,7 +14,7 @@ internal class TypeInfo
 	/// <summary>
 	/// Any version conversions that are attached to this type.
 	/// </summary>
-	internal List<z_a475> VersionConversions = null;
+	internal List<ReplacementItem> VersionConversions = null;
 
 
 	/// <summary>
@@ -91,7 +91,7 @@ internal class TypeInfo
 	/// <summary>
 	/// The operator overloads known for this type.
 	/// </summary>
-	internal List<z_a386> OperatorOverloads = null;
+	internal List<OperatorOverload> OperatorOverloads = null;
 
 	/// <summary>
 	/// TRUE if this is defined as some sort of namespace.
@@ -101,7 +101,7 @@ internal class TypeInfo
 	/// <summary>
 	/// Namespace fields for this subtype declaration.
 	/// </summary>
-	internal List<z_a199> NamespaceFields = new List<z_a199>();
+	internal List<IndexerInfo> NamespaceFields = new List<IndexerInfo>();
 
 	/// <summary>
 	/// TRUE if this is a Nullable.
@@ -268,11 +268,11 @@ internal class TypeInfo
 
 		if (IsNamespaceType)
 		{
-			foreach (z_a199 field in z_a989.z_a891(originalType))
+			foreach (IndexerInfo field in z_a989.z_a891(originalType))
 			{
 				// Each namespace field is copied into a new object, so later changes to this
 				// type's list leave the shared source list untouched.
-				NamespaceFields.Add(new z_a199(field.z_a200, field.z_a201, field.z_a202));
+				NamespaceFields.Add(new IndexerInfo(field.z_a200, field.z_a201, field.z_a202));
 			}
 		}
 
@@ -482,9 +482,9 @@ internal class TypeInfo
 							// operators.
 							if (hasEquality)
 							{
-								OperatorOverloads = new List<z_a386>();
-								OperatorOverloads.Add(new z_a386(OperatorKind.OpEquality));
-								OperatorOverloads.Add(new z_a386(OperatorKind.OpInequality));
+								OperatorOverloads = new List<OperatorOverload>();
+								OperatorOverloads.Add(new OperatorOverload(OperatorKind.OpEquality));
+								OperatorOverloads.Add(new OperatorOverload(OperatorKind.OpInequality));
 							}
 						}
 					}
@@ -892,7 +892,7 @@ internal class TypeInfo
 	/// <summary>
 	/// Special subtype definitions for arrays, string arrays and strings.
 	/// </summary>
-	private static void ConvertNamespaceFields(ref string line, string variableName, List<z_a199> namespaceFields, int start, int end)
+	private static void ConvertNamespaceFields(ref string line, string variableName, List<IndexerInfo> namespaceFields, int start, int end)
 	{
 		foreach (var field in namespaceFields)
 		{
@@ -916,7 +916,7 @@ internal class TypeInfo
 	internal ref string z_a1219 => ref MatchPattern;
 	internal ref bool z_a1220 => ref HasDefaultValue;
 	internal ref string z_a1221 => ref DefaultValue;
-	internal ref List<z_a386> z_a1222 => ref OperatorOverloads;
+	internal ref List<OperatorOverload> z_a1222 => ref OperatorOverloads;
 	internal ref bool z_a1223 => ref IsGeneric;
 	internal ref bool z_a1225 => ref IsNullable;
 	internal ref bool z_a1227 => ref IsEnum;

@@ -1578,7 +1578,7 @@ internal static class _a72
 	/// two parameters in namespace N give "N.T - generic 2". An existing key is merged through
 	/// _a390.
 	/// </summary>
-	internal static void _a77(string code, string filePath, Dictionary<string, _a377> types, System.Text.Encoding encoding, out bool typeFound, out bool fileDeleted)
+	internal static void _a77(string code, string filePath, Dictionary<string, EmptyConstructorInfo> types, System.Text.Encoding encoding, out bool typeFound, out bool fileDeleted)
 	{
 		typeFound = false;
 		fileDeleted = false;
@@ -1744,7 +1744,7 @@ internal static class _a72
 									System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath);
 									string directoryPath = fileInfo.DirectoryName;
 
-									types.Add(typeKey, new _a377(typeKind, declarationPrefix, genericParameters, declarationSuffix, headerLines, "", declarationModifiers, bodyLines, namespaceStack, directoryPath, encoding));
+									types.Add(typeKey, new EmptyConstructorInfo(typeKind, declarationPrefix, genericParameters, declarationSuffix, headerLines, "", declarationModifiers, bodyLines, namespaceStack, directoryPath, encoding));
 								}
 
 								bodyLines.Clear();

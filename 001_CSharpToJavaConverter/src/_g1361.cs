@@ -16,7 +16,7 @@ internal static class _g1361
 	/// <summary>
 	/// Whether the type named by name has otherName among its base types, directly or through them.
 	/// </summary>
-	internal static bool Copyright_LorriVik_g300(string name, string otherName, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	internal static bool Copyright_LorriVik_g300(string name, string otherName, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		return inheritsFrom(name, otherName, typeInfos, fullTypeNames, new List<string>());
 	}
@@ -24,7 +24,7 @@ internal static class _g1361
 	/// <summary>
 	/// The base class and interfaces the type was declared with, or null for a type not recorded.
 	/// </summary>
-	internal static List<_g1754> _g301(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	internal static List<_g1754> _g301(string name, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		string fullName = findFullName(name, typeInfos, fullTypeNames);
 		return fullName.Length > 0 ? typeInfos[fullName]._g2258 : null;
@@ -34,7 +34,7 @@ internal static class _g1361
 	/// The type a name used in the given namespace refers to, the namespace and the import groups
 	/// deciding between types of the same simple name; null and an empty full name if none.
 	/// </summary>
-	internal static Copyright_LorriVik_g2255 _g302(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string fullName, string namespaceName, List<List<string>> importGroups)
+	internal static KnownType _g302(string name, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string fullName, string namespaceName, List<List<string>> importGroups)
 	{
 		name = withoutTypeArguments(name);
 		if (typeInfos.ContainsKey(name))
@@ -63,7 +63,7 @@ internal static class _g1361
 	/// <summary>
 	/// Whether both names refer to the same recorded type (or are the same text).
 	/// </summary>
-	internal static bool _g303(string name, string otherName, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	internal static bool _g303(string name, string otherName, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		if (withoutTypeArguments(name) == withoutTypeArguments(otherName))
 		{
@@ -103,7 +103,7 @@ internal static class _g1361
 		return false;
 	}
 
-	internal static bool _g304(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string fullName, out Copyright_LorriVik_g1360 kind)
+	internal static bool _g304(string name, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string fullName, out Copyright_LorriVik_g1360 kind)
 	{
 		fullName = findFullName(name, typeInfos, fullTypeNames);
 		if (fullName.Length == 0 && _g304(name, fullTypeNames))
@@ -125,7 +125,7 @@ internal static class _g1361
 	/// <summary>
 	/// The full name of the type, or "" if it is not recorded.
 	/// </summary>
-	internal static string _g306(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	internal static string _g306(string name, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		return findFullName(name, typeInfos, fullTypeNames);
 	}
@@ -134,7 +134,7 @@ internal static class _g1361
 	/// As above; result gets the part of the full name before the type's own name (its namespace or
 	/// enclosing type), "" for a type at file level or not recorded.
 	/// </summary>
-	internal static string _g306(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string result)
+	internal static string _g306(string name, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames, out string result)
 	{
 		string fullName = findFullName(name, typeInfos, fullTypeNames);
 		int lastDot = fullName.LastIndexOf('.');
@@ -145,7 +145,7 @@ internal static class _g1361
 	/// <summary>
 	/// The type parameters of the type recorded under this full name, or null.
 	/// </summary>
-	internal static List<string> Copyright_LorriVik_g310(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos)
+	internal static List<string> Copyright_LorriVik_g310(string name, Dictionary<string, KnownType> typeInfos)
 	{
 		return typeInfos.ContainsKey(name) ? typeInfos[name]._g2260 : null;
 	}
@@ -153,13 +153,13 @@ internal static class _g1361
 	/// <summary>
 	/// Whether the type declares a nested type of the given name.
 	/// </summary>
-	internal static bool _g314(string name, string memberName, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	internal static bool _g314(string name, string memberName, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		string fullName = findFullName(name, typeInfos, fullTypeNames);
 		return fullName.Length > 0 && typeInfos.ContainsKey(fullName + "." + memberName);
 	}
 
-	private static bool inheritsFrom(string name, string otherName, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames, List<string> visited)
+	private static bool inheritsFrom(string name, string otherName, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames, List<string> visited)
 	{
 		string fullName = findFullName(name, typeInfos, fullTypeNames);
 		// visited keeps a cycle of declarations (a type named as its own base) from looping.
@@ -195,7 +195,7 @@ internal static class _g1361
 	/// The full name the name refers to in the current namespace and imports: the name itself when
 	/// it is a recorded full name, else the first full name of its simple name that it matches.
 	/// </summary>
-	private static string findFullName(string name, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	private static string findFullName(string name, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		name = withoutTypeArguments(name);
 		if (typeInfos.ContainsKey(name))

@@ -903,7 +903,7 @@ internal static class _g1388
     /// from the innermost generic argument for nested [][] indexing, or for indexer calls from the
     /// indexer type or the first overload whose argument count fits.
     /// </summary>
-    private static bool TryGetElementType(_g2153 typeInfo, string expression, bool isIndexerCall, out string typeName, out string genericPart, out string arrayPart)
+    private static bool TryGetElementType(CSharpToJavaConverter.JavaType typeInfo, string expression, bool isIndexerCall, out string typeName, out string genericPart, out string arrayPart)
     {
         if (typeInfo._g2161)
         {
@@ -1870,7 +1870,7 @@ internal static class _g1388
     /// Replaces a member type that equals a type parameter with the matching argument. Nothing is
     /// replaced unless the parameter and argument counts are equal.
     /// </summary>
-    private static void ReplaceGenericParameter(ref _g2153 typeInfo, List<string> typeParameters, List<string> typeArguments)
+    private static void ReplaceGenericParameter(ref CSharpToJavaConverter.JavaType typeInfo, List<string> typeParameters, List<string> typeArguments)
     {
         if (typeParameters != null && typeArguments != null && typeParameters.Count == typeArguments.Count)
         {
@@ -1881,7 +1881,7 @@ internal static class _g1388
                     string typeName, genericPart, arrayPart;
                     _g1477.Copyright_LorriVik_g1485(typeArguments[index], out typeName, out genericPart, out arrayPart);
                     _g1984._g1999(typeName);
-                    typeInfo = new _g2153(typeName, _g1254._g1293, genericPart, arrayPart, false, -1, -1, false);
+                    typeInfo = new CSharpToJavaConverter.JavaType(typeName, _g1254._g1293, genericPart, arrayPart, false, -1, -1, false);
                     return;
                 }
             }

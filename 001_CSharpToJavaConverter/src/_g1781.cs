@@ -1198,7 +1198,7 @@ static class _g1781
 
     /// <summary>
     /// Finds each _g2076._g2152 token that is followed by a named call and hands the call to
-    /// _g2153._g2221, which rewrites line in place. A token followed directly by '(' or '=' is
+    /// CSharpToJavaConverter.JavaType._g2221, which rewrites line in place. A token followed directly by '(' or '=' is
     /// skipped. converted reports only the last call handled.
     /// </summary>
     internal static void Copyright_LorriVik_g1830(ref string line, List<string> names, int index, StringBuilder builder, out bool converted)
@@ -1255,7 +1255,7 @@ static class _g1781
                         int closeParenAfterPos;
                         if (_g1477._g1514(ref line, ref foundTemplateInstanceIdx, ref openParenAfterTokenPos, out closeParenBeforePos, out closeParenAfterPos))
                         {
-                            _g2153 funcCall = new _g2153(explicitCallFuncName, "", templateParams, "", false, -1, -1, false);
+                            CSharpToJavaConverter.JavaType funcCall = new CSharpToJavaConverter.JavaType(explicitCallFuncName, "", templateParams, "", false, -1, -1, false);
                             int possibleParamParenBeforePos = closeParenAfterPos + 1;
                             string possibleExplicitCallFuncName = _g887._g897(line.Substring(possibleParamParenBeforePos + 1));
                             int endPossibleExplicitFnc = (possibleParamParenBeforePos + 1) + possibleExplicitCallFuncName.Length;

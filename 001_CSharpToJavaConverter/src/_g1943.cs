@@ -2982,7 +2982,7 @@ internal static class _g1943
 
                 if (baseType.Length > 0 && _g887._g891(baseType))
                 {
-                    _g2153 cast = new _g2153(baseType, "", genericPart, arrayPart, false, -1, -1, false);
+                    CSharpToJavaConverter.JavaType cast = new CSharpToJavaConverter.JavaType(baseType, "", genericPart, arrayPart, false, -1, -1, false);
 
                     cast._g2221(ref line, "", false, ref openIndex, ref afterIndex, "", false, lines, ref lineIndex, output, out converted);
 

@@ -6,7 +6,7 @@ class _g1983
 	/// instances so they follow the same lookup rule.
 	/// </summary>
 	internal bool Copyright_LorriVik_g2045 = false;
-	internal _g1983(string typeName, string genericArguments, string arraySuffix, bool alwaysResolve, _g721 context, bool skipLookup, Copyright_LorriVik_g610 streamType)
+	internal _g1983(string typeName, string genericArguments, string arraySuffix, bool alwaysResolve, GenericTypeIndexes context, bool skipLookup, Copyright_LorriVik_g610 streamType)
 	{
 		// An empty name returns at once. All fields keep their defaults: empty strings, empty
 		// operator and overload lists, a null method list, and every flag false, including the
@@ -388,7 +388,7 @@ class _g1983
 					_g1341._g1351(elementType, out elementName, out elementGenerics, out elementArray);
 					// The element instance never forces resolution, gets a fresh context, keeps
 					// this instance's skip-lookup setting and has no stream kind.
-					Copyright_LorriVik_g2000 = new _g1983(elementName, elementGenerics, elementArray, false, new _g721(), Copyright_LorriVik_g2045, Copyright_LorriVik_g610.None);
+					Copyright_LorriVik_g2000 = new _g1983(elementName, elementGenerics, elementArray, false, new GenericTypeIndexes(), Copyright_LorriVik_g2045, Copyright_LorriVik_g610.None);
 					// Return before the overload branch below. A collection-like generic type gets
 					// an element instance but never an overload instance.
 					return;
@@ -405,7 +405,7 @@ class _g1983
 
 			 try
 			 {
-					this._g1998 = new _g1983(overloadName, overloadGenerics, overloadArray, false, new _g721(), Copyright_LorriVik_g2045, Copyright_LorriVik_g610.None);
+					this._g1998 = new _g1983(overloadName, overloadGenerics, overloadArray, false, new GenericTypeIndexes(), Copyright_LorriVik_g2045, Copyright_LorriVik_g610.None);
 			 }
 			 finally
 			 {
@@ -494,7 +494,7 @@ class _g1983
 		}
 
 		bool handled = false;
-		System.Collections.Generic.List<_g793> operators = _g2102._g2123(typeName, genericCount, out handled);
+		System.Collections.Generic.List<OperatorOverload> operators = _g2102._g2123(typeName, genericCount, out handled);
 		if (operators != null)
 		{
 			this._g1996.AddRange(operators);
@@ -535,9 +535,9 @@ class _g1983
 			{
 				// A new list replaces the existing one here, so it holds only the equality and
 				// inequality entries.
-				this._g1996 = new System.Collections.Generic.List<_g793>();
-				this._g1996.Add(new _g793(OperatorKind.OpEquality));
-				this._g1996.Add(new _g793(OperatorKind.OpInequality));
+				this._g1996 = new System.Collections.Generic.List<OperatorOverload>();
+				this._g1996.Add(new OperatorOverload(OperatorKind.OpEquality));
+				this._g1996.Add(new OperatorOverload(OperatorKind.OpInequality));
 			}
 		}
 	}
@@ -573,129 +573,129 @@ class _g1983
 				case "operator+":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpAddition, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpAddition, method._g963, flag));
 					}
 					else if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpUnaryPlus, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpUnaryPlus, method._g963, flag));
 					}
 					break;
 				case "operator-":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpSubtraction, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpSubtraction, method._g963, flag));
 					}
 					else if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpUnaryNegation, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpUnaryNegation, method._g963, flag));
 					}
 					break;
 				case "operator*":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpMultiply, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpMultiply, method._g963, flag));
 					}
 					break;
 				case "operator/":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpDivision, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpDivision, method._g963, flag));
 					}
 					break;
 				case "operator&":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpBitwiseAnd, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpBitwiseAnd, method._g963, flag));
 					}
 					break;
 				case "operator|":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpBitwiseOr, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpBitwiseOr, method._g963, flag));
 					}
 					break;
 				case "operator^":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpExclusiveOr, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpExclusiveOr, method._g963, flag));
 					}
 					break;
 				case "operator++":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpIncrement, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpIncrement, method._g963, flag));
 					}
 					break;
 				case "operator--":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpDecrement, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpDecrement, method._g963, flag));
 					}
 					break;
 				case "operator==":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpEquality, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpEquality, method._g963, flag));
 					}
 					break;
 				case "operator!=":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpInequality, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpInequality, method._g963, flag));
 					}
 					break;
 				case "operator>":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpGreaterThan, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpGreaterThan, method._g963, flag));
 					}
 					break;
 				case "operator>=":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpGreaterThanOrEqual, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpGreaterThanOrEqual, method._g963, flag));
 					}
 					break;
 				case "operator<":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpLessThan, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpLessThan, method._g963, flag));
 					}
 					break;
 				case "operator<=":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpLessThanOrEqual, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpLessThanOrEqual, method._g963, flag));
 					}
 					break;
 				case "operator<<":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpLeftShift, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpLeftShift, method._g963, flag));
 					}
 					break;
 				case "operator>>":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpRightShift, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpRightShift, method._g963, flag));
 					}
 					break;
 				case "operator!":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpLogicalNot, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpLogicalNot, method._g963, flag));
 					}
 					break;
 				case "operator%":
 					if (parameterCount == 2)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpModulus, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpModulus, method._g963, flag));
 					}
 					break;
 				case "operator~":
 					if (parameterCount == 1)
 					{
-						_g1996.Add(new _g793(OperatorKind.OpOnesComplement, method._g963, flag));
+						_g1996.Add(new OperatorOverload(OperatorKind.OpOnesComplement, method._g963, flag));
 					}
 					break;
 			}
@@ -708,14 +708,14 @@ class _g1983
 	internal string _g1987 = "";
 	internal string _g1658 = "";
 	internal System.Collections.Generic.List<_g956> Copyright_LorriVik_g1840 = null;
-	internal System.Collections.Generic.List<_g793> _g1996 = new System.Collections.Generic.List<_g793>(); // extracted operators
+	internal System.Collections.Generic.List<OperatorOverload> _g1996 = new System.Collections.Generic.List<OperatorOverload>(); // extracted operators
 	internal System.Collections.Generic.List<_g427> _g1839 = new System.Collections.Generic.List<_g427>();
 	internal _g1983 Copyright_LorriVik_g1985;
 	internal bool _g1677;
 	internal bool _g1988;
 	internal int _g1989;
 	internal string _g1993 = "";
-	internal _g721 _g1758;
+	internal GenericTypeIndexes _g1758;
 
 	internal bool _g1897;
 	internal _g2088 Copyright_LorriVik_g1990;
@@ -793,7 +793,7 @@ class _g1983
 		{
 			// When the qualifier changes the name, generics or suffix, a fresh instance describes
 			// the use. Otherwise this instance is used as is.
-			current = new _g1983(typeName, generics, arraySuffix, false, new _g721(), false, Copyright_LorriVik_g610.None);
+			current = new _g1983(typeName, generics, arraySuffix, false, new GenericTypeIndexes(), false, Copyright_LorriVik_g610.None);
 		}
 		else
 		{

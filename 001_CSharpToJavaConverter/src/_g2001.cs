@@ -853,7 +853,7 @@ using System.Text;
 					parameterCount = 1;
 					requiredCount = 1;
 					parameters = new List<_g1963>();
-					parameters.Add(new _g1963("__arglist", false, false, "", "__arglist", "", "", new _g661()));
+					parameters.Add(new _g1963("__arglist", false, false, "", "__arglist", "", "", new GenericTypeIndexes()));
 					return;
 				}
 
@@ -894,7 +894,7 @@ using System.Text;
 						isRef = true;
 					}
 
-					_g661 typeInfo = _g667._g671(genericParameters, parameterType, typeArguments);
+					GenericTypeIndexes typeInfo = _g667._g671(genericParameters, parameterType, typeArguments);
 					parameters.Add(new _g1963(parameterName, isOut, isRef, defaultArgVal, _g1698._g1712(parameterType), arraySuffix, typeArguments, typeInfo));
 				}
 			}
@@ -1463,11 +1463,11 @@ using System.Text;
 				}
 			}
 
-			_g661 typeInfo = _g667._g671(genericParameters, returnType, genericArguments);
-			_g1883 delegateInfo;
+			GenericTypeIndexes typeInfo = _g667._g671(genericParameters, returnType, genericArguments);
+			CSharpToJavaConverter.JavaType delegateInfo;
 			if (isDelegateDeclaration || isAbstractDelegate)
 			{
-				delegateInfo = new _g1883(returnType, genericArguments, arraySuffix, false, typeInfo, false, _g553.None);
+				delegateInfo = new CSharpToJavaConverter.JavaType(returnType, genericArguments, arraySuffix, false, typeInfo, false, _g553.None);
 			}
 			else
 			{
@@ -1902,12 +1902,12 @@ using System.Text;
 				arraySuffix = "";
 			}
 
-			_g1883 delegateInfo;
+			CSharpToJavaConverter.JavaType delegateInfo;
 			if (hasDelegateType)
 			{
 				_g1054.Copyright_LorriVik_g1070(typeName, genericArguments, out int i, out int typeArgumentCount);
-				_g661 typeInfo = new _g661(-1, -1, i, typeArgumentCount);
-				delegateInfo = new _g1883(typeName, genericArguments, arraySuffix, property._g1646._g1799, typeInfo, isInterfaceType, _g553.None);
+				GenericTypeIndexes typeInfo = new GenericTypeIndexes(-1, -1, i, typeArgumentCount);
+				delegateInfo = new CSharpToJavaConverter.JavaType(typeName, genericArguments, arraySuffix, property._g1646._g1799, typeInfo, isInterfaceType, _g553.None);
 			}
 			else
 			{
@@ -1989,8 +1989,8 @@ using System.Text;
 			}
 
 			_g1054.Copyright_LorriVik_g1070(typeName, genericArguments, out int typeIndex, out int typeArgumentCount);
-			_g661 typeInfo = new _g661(-1, -1, typeIndex, typeArgumentCount);
-			_g1883 delegateInfo = new _g1883(typeName, genericArguments, arraySuffix, property._g1646._g1799, typeInfo, isInterfaceType, _g553.None);
+			GenericTypeIndexes typeInfo = new GenericTypeIndexes(-1, -1, typeIndex, typeArgumentCount);
+			CSharpToJavaConverter.JavaType delegateInfo = new CSharpToJavaConverter.JavaType(typeName, genericArguments, arraySuffix, property._g1646._g1799, typeInfo, isInterfaceType, _g553.None);
 			// A property becomes an abstract-delegate entry with no parameters; it is flagged
 			// through !_g1642.
 			_g1973 method = new _g1973(property._g371, className, false, delegateInfo, property._g1641, property._g1641, true, false, false, property._g1103, !property._g1642, false, 0, 0, null, false, "", false, _g1947.None);

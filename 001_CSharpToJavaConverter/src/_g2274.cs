@@ -8,7 +8,7 @@ using System.Collections.Generic;
 internal static class _g2274
 {
 	internal static void _g2286(string line, string baseClass, List<string> lines, int lineIndex) => Method_AST.AddAbstractMember(line, lines, lineIndex);
-	internal static void Copyright_LorriVik_g2285(string line, bool isInterface, string interfaceName, string baseClass, List<string> lines, int lineIndex, LineKind kind, Dictionary<string, Copyright_LorriVik_g2255> typeInfos) => Method_AST.AddMethodDeclaration(line, isInterface, interfaceName, lines, lineIndex, kind);
+	internal static void Copyright_LorriVik_g2285(string line, bool isInterface, string interfaceName, string baseClass, List<string> lines, int lineIndex, LineKind kind, Dictionary<string, KnownType> typeInfos) => Method_AST.AddMethodDeclaration(line, isInterface, interfaceName, lines, lineIndex, kind);
 	internal static void _g1448(string typeName, string baseTypeName, string simpleBaseTypeName, string baseTypeArguments) => Method_AST.InheritMembers(typeName, baseTypeName, _g1228.Copyright_LorriVik_g1265);
 	internal static void _g2289(string name, string className, bool isClassMember, string accessModifier, string genericArguments, bool isStatic, string arraySuffix, bool holdsDelegate, bool isProtected, string typeName, bool isConstant, int scopeDepth, bool isTypeParameter) => Method_AST.AddField(name, className, isClassMember, accessModifier, genericArguments, isStatic, arraySuffix, holdsDelegate, isProtected, typeName, isConstant, scopeDepth, isTypeParameter, SpecialType.None);
 
@@ -16,12 +16,12 @@ internal static class _g2274
 	/// Records an interface declared in the converted code in the type tables, under its full name
 	/// as classes are (the first declaration of a full name wins), and in Method_AST.
 	/// </summary>
-	internal static void _g2288(string line, string interfaceName, string fullName, Dictionary<string, Copyright_LorriVik_g2255> typeInfos, Dictionary<string, List<string>> fullTypeNames)
+	internal static void _g2288(string line, string interfaceName, string fullName, Dictionary<string, KnownType> typeInfos, Dictionary<string, List<string>> fullTypeNames)
 	{
 		List<string> typeParameters = _g214._g261(line);
 		if (!typeInfos.ContainsKey(fullName))
 		{
-			typeInfos.Add(fullName, new Copyright_LorriVik_g2255(interfaceName, Copyright_LorriVik_g1360.InterfaceType, typeParameters));
+			typeInfos.Add(fullName, new KnownType(interfaceName, Copyright_LorriVik_g1360.InterfaceType, typeParameters));
 			if (!fullTypeNames.ContainsKey(interfaceName))
 			{
 				fullTypeNames.Add(interfaceName, new List<string>());

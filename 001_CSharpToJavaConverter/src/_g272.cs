@@ -26,7 +26,7 @@ internal static class CodeDetails
 		delegateNames.Clear();
 	}
 
-	internal static Dictionary<string, Copyright_LorriVik_g2255> TypeInfos => typeInfos;
+	internal static Dictionary<string, KnownType> TypeInfos => typeInfos;
 
 	/// <summary>
 	/// Tries three lookups in order: the current container's local delegates by simple name, then
@@ -706,7 +706,7 @@ internal static class CodeDetails
 										// partial type, adds nothing.
 										if (!typeInfos.ContainsKey(fullName))
 										{
-											typeInfos.Add(fullName, new Copyright_LorriVik_g2255(typeName, Copyright_LorriVik_g1360.ClassType, _g214._g261(statement)));
+											typeInfos.Add(fullName, new KnownType(typeName, Copyright_LorriVik_g1360.ClassType, _g214._g261(statement)));
 											if (!fullTypeNames.ContainsKey(typeName))
 											{
 												fullTypeNames.Add(typeName, new List<string>());
@@ -765,7 +765,7 @@ internal static class CodeDetails
 
 										if (!typeInfos.ContainsKey(fullName))
 										{
-											typeInfos.Add(fullName, new Copyright_LorriVik_g2255(typeName, Copyright_LorriVik_g1360.StructType, _g214._g261(statement)));
+											typeInfos.Add(fullName, new KnownType(typeName, Copyright_LorriVik_g1360.StructType, _g214._g261(statement)));
 											if (!fullTypeNames.ContainsKey(typeName))
 											{
 												fullTypeNames.Add(typeName, new List<string>());
@@ -897,7 +897,7 @@ internal static class CodeDetails
 
 									if (!typeInfos.ContainsKey(FullEnumName))
 									{
-										typeInfos.Add(FullEnumName, new Copyright_LorriVik_g2255(enumName, Copyright_LorriVik_g1360.EnumType, null));
+										typeInfos.Add(FullEnumName, new KnownType(enumName, Copyright_LorriVik_g1360.EnumType, null));
 										if (!fullTypeNames.ContainsKey(enumName))
 										{
 											fullTypeNames.Add(enumName, new List<string>());
@@ -996,7 +996,7 @@ internal static class CodeDetails
 		return _g1361._g301(name, typeInfos, fullTypeNames);
 	}
 
-	internal static Copyright_LorriVik_g2255 FindType(string name, out string fullName, string namespaceName, List<List<string>> importGroups)
+	internal static KnownType FindType(string name, out string fullName, string namespaceName, List<List<string>> importGroups)
 	{
 		return _g1361._g302(name, typeInfos, fullTypeNames, out fullName, namespaceName, importGroups);
 	}
@@ -1035,7 +1035,7 @@ internal static class CodeDetails
 	{
 		return _g1361._g314(name, memberName, typeInfos, fullTypeNames);
 	}
-	private static Dictionary<string, Copyright_LorriVik_g2255> typeInfos = new Dictionary<string, Copyright_LorriVik_g2255>();
+	private static Dictionary<string, KnownType> typeInfos = new Dictionary<string, KnownType>();
 	private static Dictionary<string, List<string>> fullTypeNames = new Dictionary<string, List<string>>();
 	internal static Dictionary<string, int> Counters = new Dictionary<string, int>();
 	private static Dictionary<string, string> enumNames = new Dictionary<string, string>();

@@ -137,7 +137,7 @@ internal static class _g336
     internal static void _g342(ref string line, System.Collections.Generic.List<string> lines, int startLine)
     {
         line = _g1477.Copyright_LorriVik_g1495(line);
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -175,7 +175,7 @@ internal static class _g336
     /// </summary>
     internal static void _g342(System.Collections.Generic.List<string> lines, int startLine)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -319,7 +319,7 @@ internal static class _g336
     /// </summary>
     internal static int Copyright_LorriVik_g350(System.Collections.Generic.List<string> lines, int startLine)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -350,7 +350,7 @@ internal static class _g336
     /// </summary>
     internal static void _g351(System.Collections.Generic.List<string> lines, string target, int startLine, bool exact, bool startsWith, System.Collections.Generic.List<string> matches)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -390,7 +390,7 @@ internal static class _g336
     /// </summary>
     internal static void _g352(System.Collections.Generic.List<string> lines, string target, int startLine, bool exact, bool startsWith, System.Collections.Generic.List<int> matches)
     {
-        _g331 tracker = new _g331(1);
+        BlockTracker tracker = new BlockTracker(1);
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -427,7 +427,7 @@ internal static class _g336
     /// </summary>
     internal static bool _g353(System.Collections.Generic.List<string> lines, string target, int startLine, bool exact, bool startsWith, out int foundLine, string excluded, bool ignoreBlockEnd)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -490,7 +490,7 @@ internal static class _g336
     /// </summary>
     internal static bool _g353(System.Collections.Generic.List<string> lines, string[] targets, int startLine, bool exact, bool startsWith, out int foundLine, bool ignoreBlockEnd)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -546,7 +546,7 @@ internal static class _g336
 
     internal static bool Copyright_LorriVik_g355(System.Collections.Generic.List<string> lines, string target, int startLine, bool exact, bool startsWith, out int foundLine, string excluded, bool ignoreBlockEnd)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -609,7 +609,7 @@ internal static class _g336
 
     internal static bool Copyright_LorriVik_g355(System.Collections.Generic.List<string> lines, string[] targets, int startLine, bool exact, bool startsWith, out int foundLine, bool ignoreBlockEnd)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -665,7 +665,7 @@ internal static class _g336
     /// </summary>
     internal static bool _g357(System.Collections.Generic.List<string> lines, string target, int startLine, out int foundLine)
     {
-        _g331 tracker = new _g331(2);
+        BlockTracker tracker = new BlockTracker(2);
         for (int i = startLine; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -704,7 +704,7 @@ internal static class _g336
         bool afterBody = false;
         bool inElse = false;
         int lastLine = ifLine;
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = ifLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -766,7 +766,7 @@ internal static class _g336
     internal static int _g359(System.Collections.Generic.List<string> lines, int startLine, out bool endedEarly)
     {
         endedEarly = false;
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         int lastLine = startLine;
         bool flag = false;
         for (int i = startLine + 1; i < lines.Count; ++i)
@@ -802,7 +802,7 @@ internal static class _g336
     internal static void Copyright_LorriVik_g360(ref string line, System.Collections.Generic.List<string> lines, int startLine)
     {
         line = "ignore";
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -834,7 +834,7 @@ internal static class _g336
 
     internal static void _g361(System.Collections.Generic.List<string> lines, int startLine)
     {
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -866,7 +866,7 @@ internal static class _g336
     {
         removed.Add(line);
         line = "ignore";
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -913,7 +913,7 @@ internal static class _g336
     internal static void _g363(System.Collections.Generic.List<string> lines, int startLine, System.Collections.Generic.List<string> removed, out int endLine)
     {
         endLine = -1;
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();
@@ -1334,7 +1334,7 @@ internal static class _g336
     internal static void Copyright_LorriVik_g375(ref string line, System.Collections.Generic.List<string> lines, int startLine)
     {
         line = "ignore";
-        _g331 tracker = new _g331();
+        BlockTracker tracker = new BlockTracker();
         for (int i = startLine + 1; i < lines.Count; ++i)
         {
             string str = lines[i].Trim();

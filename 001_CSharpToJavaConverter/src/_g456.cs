@@ -16,9 +16,9 @@ internal static partial class _g456
 	internal static void _g464() => CSharpConverter.SystemReferencer.InitializeFromVisualStudioProject();
 	internal static bool _g466(string fileContents) => AssemblyInfoHelper.LacksVisualStudioProjectTag(fileContents);
 	internal static Assembly _g468(string assemblyName) => AssemblyInfoHelper.LoadAssembly(assemblyName);
-	internal static void _g481(Dictionary<string, _g531> typeFiles, List<string> writtenFileNames) => AssemblyInfoHelper.WriteTypeFiles(typeFiles, writtenFileNames);
+	internal static void _g481(Dictionary<string, EmptyConstructorInfo> typeFiles, List<string> writtenFileNames) => AssemblyInfoHelper.WriteTypeFiles(typeFiles, writtenFileNames);
 	internal static string _g482(System.Reflection.ParameterInfo parameter) => AssemblyInfoHelper.GetDefaultValueText(parameter);
 	internal static bool _g483 => AssemblyInfoHelper.BypassResolutionDialogs;
-	internal static void _g484(List<_g1318> unresolvedAssemblies) => AssemblyInfoHelper.ReportUnresolvedAssemblies(unresolvedAssemblies);
+	internal static void _g484(List<SystemReferenceItem> unresolvedAssemblies) => AssemblyInfoHelper.ReportUnresolvedAssemblies(unresolvedAssemblies);
 	internal static BindingFlags _g488 => AssemblyInfoHelper.AllMembersBindingFlags;
 }

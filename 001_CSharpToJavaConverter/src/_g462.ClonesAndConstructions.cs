@@ -186,7 +186,7 @@ internal static partial class _g462
     /// Wraps an int-typed parenthesized expression ending at end in a Java narrowing cast for byte,
     /// sbyte, short and ushort targets. end is kept pointing just after the closing paren.
     /// </summary>
-    internal static void AddNarrowingCast(ref string line, _g1883 targetType, int start, ref int end)
+    internal static void AddNarrowingCast(ref string line, CSharpToJavaConverter.JavaType targetType, int start, ref int end)
     {
         if (targetType._g1929 == _g1438.Byte || targetType._g1929 == _g1438.SByte || targetType._g1929 == _g1438.UnsignedShort || targetType._g1929 == _g1438.Short)
         {

@@ -7,7 +7,7 @@ internal static partial class _g462
 	/// forms. The separator constants go first, and each call gets its System.IO prefix removed
 	/// before its own pass, so qualified and unqualified calls are both caught.
 	/// </summary>
-	private static void _m22(ref string code, Copyright_LorriVik_g720 conversionState)
+	private static void _m22(ref string code, SourceFileIdentifier conversionState)
 	{
 		//File
 		//'Copy

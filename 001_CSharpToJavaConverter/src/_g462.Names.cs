@@ -72,5 +72,5 @@ internal static partial class _g462
     /// <summary>
     /// The file-system step under the name _g524 (another version of this class) reaches it by.
     /// </summary>
-    internal static void ConvertFileSystemCalls(ref string code, Copyright_LorriVik_g720 conversionState) { _m22(ref code, conversionState); }
+    internal static void ConvertFileSystemCalls(ref string code, SourceFileIdentifier conversionState) { _m22(ref code, conversionState); }
 }

@@ -574,7 +574,7 @@ internal static partial class _g524
         bool flag1, flag2;
         string refType;
         _g1818 memberKind;
-        _g1657 memberInfo;
+        CSharpToJavaConverter.JavaType memberInfo;
         _g1762._g1768(ref signature, delegateName, "", true, false, false, false, convertedLines, out memberKind, null, lines, lineIndex, false, false, out flag1, false, out flag2, out refType, false, out memberInfo);
         Copyright_LorriVik_g1460._g1494(ref signature, delegateName, "invoke", false, false, true);
 

@@ -701,7 +701,7 @@ static partial class _g524
             {
                 int afterParen = closeParen + 1;
 
-                _g1983 converter = new _g1983(context, "", "", false, new _g721(), false, Copyright_LorriVik_g610.None);
+                _g1983 converter = new _g1983(context, "", "", false, new GenericTypeIndexes(), false, Copyright_LorriVik_g610.None);
 
                 int unusedIndex = -1;
 

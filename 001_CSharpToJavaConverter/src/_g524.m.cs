@@ -349,7 +349,7 @@ internal static partial class _g524
 				int closeParen = _g122._g127(line, openParen, _g121.Round);
 				if (closeParen > -1)
                 {
-					_g1983 typeInfo = new _g1983("System.Type", "", "", false, new _g721(), false, Copyright_LorriVik_g610.None);
+					_g1983 typeInfo = new _g1983("System.Type", "", "", false, new GenericTypeIndexes(), false, Copyright_LorriVik_g610.None);
 					// The call is only handed to the System.Type member conversion when a
 					// qualifier is found in front of getClass().
 					var qualifier = _g1341._g1379(line, getClassPos, OperatorPrecedence.None);

@@ -30,11 +30,11 @@ class _g54
 		};
 
     private bool useFrameworkTypes = false;
-	private System.Collections.Generic.List<_g1886> assembliesToExtract = null;  // set with value right before starting thread; thread level
+	private System.Collections.Generic.List<AssemblyReference> assembliesToExtract = null;  // set with value right before starting thread; thread level
 	private bool extractionDone = false;  // has value written to it within thread; main thread level
 
-	private System.Collections.Generic.List<_g1886> allAssemblies = new System.Collections.Generic.List<_g1886>();  // all stored and valid _g1886 types
-	private System.Collections.Generic.List<_g1886> loadedAssemblies = new System.Collections.Generic.List<_g1886>();  // just currently loaded and valid _g1886 types
+	private System.Collections.Generic.List<AssemblyReference> allAssemblies = new System.Collections.Generic.List<AssemblyReference>();  // all stored and valid AssemblyReference types
+	private System.Collections.Generic.List<AssemblyReference> loadedAssemblies = new System.Collections.Generic.List<AssemblyReference>();  // just currently loaded and valid AssemblyReference types
 
     private System.Collections.Generic.Dictionary<string, bool> typeCheckCache = new System.Collections.Generic.Dictionary<string, bool>();  // used to store values returned from _g133
     private System.Collections.Generic.Dictionary<string, bool> memberCheckCache = new System.Collections.Generic.Dictionary<string, bool>();  // used to store values returned from _g83 and _g84
@@ -44,7 +44,7 @@ class _g54
 
     // used to speed up finding the type - if a type was found previously in some assembly, it's stored here as a key
     // so the next time a function is called with the .net type full string as a parameter, that assembly can be checked directly
-    private System.Collections.Generic.Dictionary<string, _g1886> assemblyByTypeName = new System.Collections.Generic.Dictionary<string, _g1886>();
+    private System.Collections.Generic.Dictionary<string, AssemblyReference> assemblyByTypeName = new System.Collections.Generic.Dictionary<string, AssemblyReference>();
 
     internal _g54(bool enabled)
     {
@@ -61,7 +61,7 @@ class _g54
         _g658._g57(loadedAssemblies);
     }
 
-    private _g1886 FindCachedAssembly(string fullTypeName)
+    private AssemblyReference FindCachedAssembly(string fullTypeName)
     {
         if (assemblyByTypeName.ContainsKey(fullTypeName))
         {
@@ -70,7 +70,7 @@ class _g54
         return null;
     }
 
-    private void CacheAssembly(string fullTypeName, _g1886 assembly)
+    private void CacheAssembly(string fullTypeName, AssemblyReference assembly)
     {
         if (!assemblyByTypeName.ContainsKey(fullTypeName))
             assemblyByTypeName.Add(fullTypeName, assembly);
@@ -94,8 +94,8 @@ class _g54
         // without being constructed again.
         loadedAssemblies.Clear();
 
-        System.Collections.Generic.List<_g1886> newAssemblies = new System.Collections.Generic.List<_g1886>();
-        foreach (_g1886 assembly in allAssemblies)
+        System.Collections.Generic.List<AssemblyReference> newAssemblies = new System.Collections.Generic.List<AssemblyReference>();
+        foreach (AssemblyReference assembly in allAssemblies)
         {
 			// mscorlib and System are always searched, but they are never added to newAssemblies
 			// here, so this method never starts extraction for them; their type information has to
@@ -648,13 +648,13 @@ class _g54
                 return;
 
             // start extracting
-            foreach (_g1886 assembly in assembliesToExtract)
+            foreach (AssemblyReference assembly in assembliesToExtract)
             {
                 assembly._g1901();  // extract assembly info
             }
 
             // extract types
-            foreach (_g1886 assembly in assembliesToExtract)
+            foreach (AssemblyReference assembly in assembliesToExtract)
             {
                 assembly._g1902();
             }
@@ -689,12 +689,12 @@ class _g54
 
     /// <summary>
     /// This adds a single assembly by name outside the usage rules. It returns false and stores
-    /// nothing when the _g1886 constructor reports the assembly as invalid.
+    /// nothing when the AssemblyReference constructor reports the assembly as invalid.
     /// </summary>
     internal bool _g62(string assemblyName, bool isReference)
     {
         bool isValid;
-        _g1886 assembly = new _g1886(assemblyName, isReference, out isValid);
+        AssemblyReference assembly = new AssemblyReference(assemblyName, isReference, out isValid);
         if (isValid && assembly != null)
         {
             // add to both of them
@@ -716,7 +716,7 @@ class _g54
     /// </summary>
     internal void _g63()
     {
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             assembly._g1901();
         }
@@ -724,7 +724,7 @@ class _g54
 
     internal void _g64()
     {
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             assembly._g1902();
         }
@@ -737,7 +737,7 @@ class _g54
     internal bool _g68(string memberName, string typeName)
     {
         string simpleTypeName = _g1477._g1501(typeName);
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g68(memberName, simpleTypeName))
                 return true;
@@ -752,7 +752,7 @@ class _g54
     /// </summary>
     internal bool _g72(string name, string typeName)
     {
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g72(name, typeName))
                 return true;
@@ -764,7 +764,7 @@ class _g54
     {
         System.Collections.Generic.List<Copyright_LorriVik_g625> members;
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             members = assembly._g73(name, typeName);
             if (members != null)
@@ -779,7 +779,7 @@ class _g54
     /// </summary>
     internal System.Collections.Generic.List<Copyright_LorriVik_g625> _g74(string fullTypeName)
     {
-        _g1886 cachedAssembly = FindCachedAssembly(fullTypeName);
+        AssemblyReference cachedAssembly = FindCachedAssembly(fullTypeName);
 
         System.Collections.Generic.List<Copyright_LorriVik_g625> members;
 
@@ -792,7 +792,7 @@ class _g54
         else
         {
             // loop through all types, but this doesn't check if the type is used in this file
-            foreach (_g1886 assembly in loadedAssemblies)
+            foreach (AssemblyReference assembly in loadedAssemblies)
             {
                 System.Collections.Generic.List<Copyright_LorriVik_g625> foundMembers = assembly._g74(fullTypeName);
                 if (foundMembers != null)
@@ -849,7 +849,7 @@ class _g54
     internal bool _g82(string name)
     {
         // checks the name as if it were a type
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g82(name))
                 return true;
@@ -867,7 +867,7 @@ class _g54
             return memberCheckCache[name];
 
         string simpleName = _g1477._g1501(name);
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g83(name, simpleName))
             {
@@ -891,7 +891,7 @@ class _g54
         if (memberCheckCache.ContainsKey(fullTypeName))
             return memberCheckCache[fullTypeName];
 
-        _g1886 cachedAssembly = FindCachedAssembly(fullTypeName);
+        AssemblyReference cachedAssembly = FindCachedAssembly(fullTypeName);
 
         if (cachedAssembly != null)
         {
@@ -904,7 +904,7 @@ class _g54
         else
         {
             // loop through all types
-            foreach (_g1886 assembly in loadedAssemblies)
+            foreach (AssemblyReference assembly in loadedAssemblies)
             {
                 if (assembly._g84(fullTypeName))
                 {
@@ -929,7 +929,7 @@ class _g54
             return typeMemberCheckCache[name];
 
         string simpleName = _g1477._g1501(name);
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g86(name, simpleName))
             {
@@ -950,7 +950,7 @@ class _g54
         if (typeMemberCheckCache.ContainsKey(fullTypeName))
             return typeMemberCheckCache[fullTypeName];
 
-        _g1886 cachedAssembly = FindCachedAssembly(fullTypeName);
+        AssemblyReference cachedAssembly = FindCachedAssembly(fullTypeName);
 
         if (cachedAssembly != null)
         {
@@ -963,7 +963,7 @@ class _g54
         else
         {
             // loop through all types
-            foreach (_g1886 assembly in loadedAssemblies)
+            foreach (AssemblyReference assembly in loadedAssemblies)
             {
                 if (assembly._g87(fullTypeName))
                 {
@@ -985,7 +985,7 @@ class _g54
     internal bool _g89(string name)
     {
         // things like System, System.Data, System.IO, System.Windows, etc.
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g89(name))
                 return true;
@@ -1004,7 +1004,7 @@ class _g54
         if (invalidTypeCache.ContainsKey(name))
             return invalidTypeCache[name];
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g94(name))
             {
@@ -1043,7 +1043,7 @@ class _g54
         // assembly is seen by the assemblies that follow.
         string mappedNamespace = null;     // only used for mapped Visual Basic namespaces
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g106(expression, memberName, ref mappedNamespace, qualifier, out isStatic))
                 return true;
@@ -1073,7 +1073,7 @@ class _g54
 
         string mappedNamespace = null;     // only used for mapped Visual Basic namespaces
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g106(expression, memberName, ref mappedNamespace, qualifier, out isStatic, out typeName))
                 return true;
@@ -1105,7 +1105,7 @@ class _g54
 
         string mappedNamespace = null;     // only used for mapped Visual Basic namespaces
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g108(expression, memberName, ref mappedNamespace, qualifier, isQualifierOnly))
                 return true;
@@ -1124,7 +1124,7 @@ class _g54
         if (typeNameCache.ContainsKey(name))
             return typeNameCache[name];
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             string result = assembly._g109(name, kind);
                         
@@ -1147,7 +1147,7 @@ class _g54
     /// </summary>
     internal bool _g111(string fullTypeName, int kind, out System.Collections.Generic.List<_g1362> members)
     {
-        _g1886 cachedAssembly = FindCachedAssembly(fullTypeName);
+        AssemblyReference cachedAssembly = FindCachedAssembly(fullTypeName);
 
         if (cachedAssembly != null)
         {
@@ -1157,7 +1157,7 @@ class _g54
 
         else
         {
-            foreach (_g1886 assembly in loadedAssemblies)
+            foreach (AssemblyReference assembly in loadedAssemblies)
             {
                 if (assembly._g111(fullTypeName, kind, out members))
                 {
@@ -1180,7 +1180,7 @@ class _g54
         get
         {
             System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
-            foreach (_g1886 assembly in loadedAssemblies)
+            foreach (AssemblyReference assembly in loadedAssemblies)
             {
                 if (assembly._g112 != null)
                     names.AddRange(assembly._g112);
@@ -1247,7 +1247,7 @@ class _g54
                     key = null;
 
                 bool handled = false;
-                foreach (_g1886 assembly in loadedAssemblies)
+                foreach (AssemblyReference assembly in loadedAssemblies)
                 {
                     if (assembly._g119(ref line, builder, usings, ref index, option, fileName, usageCounts, context, identifier, dotPosition + 1))
                     {
@@ -1309,7 +1309,7 @@ class _g54
                     key = null;
 
                 bool handled = false;
-                foreach (_g1886 assembly in loadedAssemblies)
+                foreach (AssemblyReference assembly in loadedAssemblies)
                 {
                     if (assembly._g122(ref line, option, fileName, builder, usings, ref index, identifier, dotPosition + 1))
                     {
@@ -1368,7 +1368,7 @@ class _g54
                     key = null;
 
                 bool handled = false;
-                foreach (_g1886 assembly in loadedAssemblies)
+                foreach (AssemblyReference assembly in loadedAssemblies)
                 {
                     if (assembly._g123(ref line, option, fileName, builder, usings, ref index, identifier, dotPosition + 1))
                     {
@@ -1423,7 +1423,7 @@ class _g54
                     key = null;
 
                 bool handled = false;
-                foreach (_g1886 assembly in loadedAssemblies)
+                foreach (AssemblyReference assembly in loadedAssemblies)
                 {
                     if (assembly.ConvertFieldAccess(ref line, option, fileName, builder, usings, ref index, identifier, dotPosition + 1))
                     {
@@ -1460,7 +1460,7 @@ class _g54
 
         string mappedNamespace = null;     // only used for mapped Visual Basic namespaces
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g128(expression, memberName, qualifier, ref mappedNamespace, isQualifierOnly))
                 return true;
@@ -1475,7 +1475,7 @@ class _g54
     /// </summary>
     internal void _g129(string typeName, string memberName, string value)
     {
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g129(typeName, memberName, value))
                 return;
@@ -1497,7 +1497,7 @@ class _g54
 
         string mappedNamespace = null;     // only used for mapped Visual Basic namespaces
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             string result = assembly.Copyright_LorriVik_g130(expression, memberName, ref mappedNamespace, qualifier, isQualifierOnly);
             if (result.Length > 0)
@@ -1526,7 +1526,7 @@ class _g54
 
         string mappedNamespace = null;     // only used for mapped Visual Basic namespaces
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g131(expression, memberName, ref mappedNamespace, qualifier, out firstResult, out secondResult, out thirdResult, isQualifierOnly))
                 return true;
@@ -1559,7 +1559,7 @@ class _g54
 
         string simpleName = _g1477._g1501(name);
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             if (assembly._g133(name, kind))
             {
@@ -1601,7 +1601,7 @@ class _g54
             name = baseName;
         }
 
-        foreach (_g1886 assembly in loadedAssemblies)
+        foreach (AssemblyReference assembly in loadedAssemblies)
         {
             // The out value from an assembly that returns false is discarded when the next
             // assembly overwrites it, and the final miss resets it to an empty string.

@@ -631,7 +631,7 @@ internal static class _g611
                     // The variable name is taken from the text left of the last '=' before the
                     // constructor.
                     string varName = Copyright_LorriVik_g775._g781(line.Substring(0, findIndex));
-                    _g2049 t = _g2102._g1331(varName);
+                    FieldData t = _g2102._g1331(varName);
                     if (t != null && t._g2061._g2043 != Copyright_LorriVik_g610.None)
                     {
                         int varIndex = _g1451._g1458(line, varNameType, conIndex);
@@ -673,7 +673,7 @@ internal static class _g611
                         {
                             int findIndex = line.LastIndexOf('=', (conIndex - 1));
                             string varName = Copyright_LorriVik_g775._g781(line.Substring(0, findIndex));
-                            _g2049 t = _g2102._g1331(varName);
+                            FieldData t = _g2102._g1331(varName);
                             if (t != null && t._g2061._g2043 != Copyright_LorriVik_g610.None)
                             {
                                 if (t._g2061._g2043 == Copyright_LorriVik_g610.FileInputStream)

@@ -9,7 +9,7 @@ internal static class _g641
 {
 	private static Dictionary<string, string> baseClasses = new Dictionary<string, string>();
 
-	internal static void Copyright_LorriVik_g690(string baseClass, string typeArguments, Dictionary<string, Copyright_LorriVik_g2255> typeInfos)
+	internal static void Copyright_LorriVik_g690(string baseClass, string typeArguments, Dictionary<string, KnownType> typeInfos)
 	{
 		if (CodeDetails.IsKnownType(baseClass) || baseClasses.ContainsKey(baseClass))
 		{

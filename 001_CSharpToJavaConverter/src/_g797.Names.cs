@@ -17,8 +17,8 @@ internal static partial class _g797
     // The members of TargetSnippets, the readable version of this class, that _g797 and the other
     // versions of the library-call conversions use under this build's numbers.
     private static OperatorKind _g811(string line) { return Java_Target.TargetSnippets.GetOverloadedOperator(line); }
-    internal static List<_g793> _g812 { get { return Java_Target.TargetSnippets.bigDecimalOperators; } }
-    internal static List<_g793> _g813 { get { return Java_Target.TargetSnippets.bigIntegerOperators; } }
+    internal static List<OperatorOverload> _g812 { get { return Java_Target.TargetSnippets.bigDecimalOperators; } }
+    internal static List<OperatorOverload> _g813 { get { return Java_Target.TargetSnippets.bigIntegerOperators; } }
     internal static string _g838(string typeName) { return Java_Target.TargetSnippets.GetWrapperTypeName(typeName); }
     private static string _g839(PrimitiveType type) { return Java_Target.TargetSnippets.GetWrapperTypeName(type); }
     internal static string _g867(string typeName, out HelperClass helperClass) { return Java_Target.TargetSnippets.GetPrimitiveListsHelperClass(typeName, out helperClass); }

@@ -7,7 +7,7 @@ internal static partial class _g797 {
     /// endIndex are updated to the operand's new position after each rewrite so later overloads
     /// keep working on the same occurrence.
     /// </summary>
-    internal static void _g814(ref string line, string operand, string typeName, List<_g793> overloads, List<string> lines, ref int lineIndex, ref int startIndex, ref int endIndex) {
+    internal static void _g814(ref string line, string operand, string typeName, List<OperatorOverload> overloads, List<string> lines, ref int lineIndex, ref int startIndex, ref int endIndex) {
         // Drops a redundant pair of round brackets that wraps only the operand, so "(a) + b" is
         // handled like "a + b". Both indexes move back by one because the opening bracket before
         // them is removed.

@@ -25,7 +25,7 @@ internal class frmAssemblyResolution : System.Windows.Forms.Form
     /// Shows itself modally from the constructor; continueConversion is only set once the dialog
     /// has closed.
     /// </summary>
-    internal frmAssemblyResolution(System.Windows.Forms.Form owner, string settingsKey, string projectName, List<z_a604> unresolvedReferences, ref bool continueConversion, string helpTopic)
+    internal frmAssemblyResolution(System.Windows.Forms.Form owner, string settingsKey, string projectName, List<SystemReferenceItem> unresolvedReferences, ref bool continueConversion, string helpTopic)
     {
         this.InitializeComponent();
         if (projectName.Length > 0)
@@ -47,7 +47,7 @@ internal class frmAssemblyResolution : System.Windows.Forms.Form
 
         this.settingsKey = settingsKey;
         this.helpTopic = helpTopic;
-        foreach (z_a604 reference in unresolvedReferences)
+        foreach (SystemReferenceItem reference in unresolvedReferences)
         {
             ListViewItem listViewItem = new ListViewItem();
             // The display text prefers z_a605, then z_a606; when both are empty the item is added

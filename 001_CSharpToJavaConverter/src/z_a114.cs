@@ -16,7 +16,7 @@ internal static class z_a114
     internal static void z_a123(string name) { TypeRegistry.AddStruct(name); }
     internal static void z_a124(string name) { TypeRegistry.AddFileStruct(name); }
     internal static bool z_a125(string name) { return TypeRegistry.IsStruct(name); }
-    internal static bool z_a126(string name, Dictionary<string, List<z_a1281>> members) { return TypeRegistry.IsMember(name, members); }
+    internal static bool z_a126(string name, Dictionary<string, List<MemberDeclaration>> members) { return TypeRegistry.IsMember(name, members); }
     internal static bool z_a127(string name, string className, List<VariableDeclaration> variables) { return TypeRegistry.IsGlobalVariableOfClass(name, className, variables); }
     internal static bool z_a128(string name, List<VariableDeclaration> variables) { return TypeRegistry.IsLocalVariable(name, variables); }
     internal static string z_a129(string name, List<VariableDeclaration> variables) { return TypeRegistry.LocalVariableType(name, variables); }

@@ -8,7 +8,7 @@ internal class z_a1302
 	internal string DeclaredClass;
 	internal TypeKind Value1;
 	internal bool z_a1304;
-	internal List<z_a386> z_a1305;
+	internal List<OperatorOverload> z_a1305;
 	internal z_a773 z_a1306;
 	internal TypeKind z_a1307;
 

@@ -3,11 +3,11 @@ internal static class z_a1309 {
         return z_a114.z_a126(name, classMethods);
     }
     internal static bool z_a77(string name) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         return method != null && method.z_a458;
     }
     internal static bool z_a77(string name, out bool hasSetter) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         if (method != null) {
             hasSetter = method.z_a1287;
             return method.z_a458;
@@ -16,7 +16,7 @@ internal static class z_a1309 {
         return false;
     }
     internal static bool z_a77(string name, out bool hasSetter, out string typeName) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         if (method != null) {
             hasSetter = method.z_a1287;
             typeName = method.z_a878.z_a1207;
@@ -39,7 +39,7 @@ internal static class z_a1309 {
             if (classMethods.Count > 0) {
                 string classKey = z_a577.z_a591;
                 if (classMethods.ContainsKey(classKey)) {
-                    System.Collections.Generic.List<z_a1281> methods = classMethods[classKey];
+                    System.Collections.Generic.List<MemberDeclaration> methods = classMethods[classKey];
                     for (int i = 0; i < methods.Count; i++) {
                         if (methods[i].z_a458 && ownerName == z_a649.z_a739(methods[i].z_a1075) && methods[i].z_a1282 == name) {
                             return true;
@@ -51,18 +51,18 @@ internal static class z_a1309 {
         return false;
     }
     internal static bool z_a1317(string name) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         if (method != null) {
             return true;
         }
         return false;
     }
     private static bool IsMethod(string name) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         return method != null && method.z_a456;
     }
     internal static bool z_a1318(string name) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         // True only for a member that is neither a method nor a property, as flagged on the stored
         // record.
         return method != null && (!method.z_a456 && !method.z_a458);
@@ -99,7 +99,7 @@ internal static class z_a1309 {
         if (z_a779.z_a827(name) && classVariables.Count > 0) {
             string classKey = z_a577.z_a591;
             if (classVariables.ContainsKey(classKey)) {
-                System.Collections.Generic.List<z_a1258> variables = classVariables[classKey];
+                System.Collections.Generic.List<VariableDeclaration> variables = classVariables[classKey];
                 for (int i = 0; i < variables.Count; i++) {
                     if (variables[i].z_a1265 || variables[i].z_a1266) {
                         if (variables[i].z_a200 == name) {
@@ -115,7 +115,7 @@ internal static class z_a1309 {
         return z_a114.z_a129(name, localVariables);
     }
     internal static string z_a1325(string name) {
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
+        VariableDeclaration variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
         if (variable != null) {
             return variable.z_a1269.z_a206;
         }
@@ -134,7 +134,7 @@ internal static class z_a1309 {
         // the element type, with any generic arguments dropped: "List<int>" becomes "List".
         // Otherwise it returns the variable's own type.
         bool hadSuffix = z_a779.z_a861(ref name);
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
+        VariableDeclaration variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
         if (variable != null) {
             if (hadSuffix || name.EndsWith("]")) {
                 if (variable.z_a1269.z_a1213) {
@@ -160,7 +160,7 @@ internal static class z_a1309 {
     }
     internal static bool z_a1330(string name) {
         z_a779.z_a861(ref name);
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
+        VariableDeclaration variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
         if (variable != null && variable.z_a1269.z_a1225) {
             return true;
         }
@@ -168,18 +168,18 @@ internal static class z_a1309 {
     }
     internal static bool z_a1331(string name) {
         z_a779.z_a861(ref name);
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         if (method != null && method.z_a878 != null && method.z_a878.z_a1225) {
             return true;
         }
         return false;
     }
     internal static bool z_a1332(string name) {
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
+        VariableDeclaration variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
         return variable != null && variable.z_a1269.z_a1223;
     }
     internal static bool z_a1333(string name) {
-        z_a1258 variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
+        VariableDeclaration variable = z_a218.z_a256(name, localVariables, classVariables, globalVariables);
         if (variable != null) {
             return true;
         }
@@ -189,7 +189,7 @@ internal static class z_a1309 {
     /// Returns the current class's field list itself, or null when there is none. Callers that
     /// change the list change the stored table.
     /// </summary>
-    internal static System.Collections.Generic.List<z_a1258> z_a1334 {
+    internal static System.Collections.Generic.List<VariableDeclaration> z_a1334 {
         get {
             if (classVariables.Count > 0) {
                 string classKey = z_a577.z_a591;
@@ -204,7 +204,7 @@ internal static class z_a1309 {
         if (z_a779.z_a827(name) && classVariables.Count > 0) {
             string classKey = z_a577.z_a591;
             if (classVariables.ContainsKey(classKey)) {
-                System.Collections.Generic.List<z_a1258> variables = classVariables[classKey];
+                System.Collections.Generic.List<VariableDeclaration> variables = classVariables[classKey];
                 for (int i = 0; i < variables.Count; i++) {
                     if (variables[i].z_a200 == name) {
                         return true;
@@ -228,7 +228,7 @@ internal static class z_a1309 {
             if (classVariables.Count > 0) {
                 string classKey = z_a577.z_a591;
                 if (classVariables.ContainsKey(classKey)) {
-                    System.Collections.Generic.List<z_a1258> variables = classVariables[classKey];
+                    System.Collections.Generic.List<VariableDeclaration> variables = classVariables[classKey];
                     for (int i = 0; i < variables.Count; i++) {
                         if (variables[i].z_a1269.z_a1227 && variables[i].z_a200 == name) {
                             return true;
@@ -269,7 +269,7 @@ internal static class z_a1309 {
     /// calls. The last loop lets the return type adjust each reference. Calls that are handled
     /// through a qualifier are recorded in handledCalls, so later lines skip them.
     /// </summary>
-    private static void ConvertMethodReferences(ref string line, z_a1281 method, MethodTarget kind, VariableScope scope, string className, string outerClassName, string currentMethod, bool skipSpecial, bool strictMatch, System.Collections.Generic.List<string> handledCalls, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, ref bool usedTempRef, ref bool declaredTemp, ref bool changed) {
+    private static void ConvertMethodReferences(ref string line, MemberDeclaration method, MethodTarget kind, VariableScope scope, string className, string outerClassName, string currentMethod, bool skipSpecial, bool strictMatch, System.Collections.Generic.List<string> handledCalls, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, ref bool usedTempRef, ref bool declaredTemp, ref bool changed) {
         // For the outer-class pass, only static members of the outer class can be reached from the
         // nested class, so instance members are ignored.
         if (kind == MethodTarget.OuterClassStaticMethods && !method.z_a874) {
@@ -394,7 +394,7 @@ internal static class z_a1309 {
                     searchName = name;
                 }
                 position = -1;
-                z_a455 options = new z_a455(method.z_a456 || method.z_a458, method.z_a457, false, (method.z_a460 > 0), method.z_a460, method.z_a1296);
+                CommentMessageWithNodeInfo options = new CommentMessageWithNodeInfo(method.z_a456 || method.z_a458, method.z_a457, false, (method.z_a460 > 0), method.z_a460, method.z_a1296);
                 while ((position = z_a464.z_a465(line, searchName, ownClass ? VariableScope.ClassLevel : scope, position, method.z_a874, method.z_a1262, false, out prefix, className, currentMethod, z_a1038.z_a1051, out start, out end, options, false, strictMatch, CodeOrigin.UserCode)) > -1) {
                     string reference = line.Substring(start, end - start);
                     int oldStart = start;
@@ -412,7 +412,7 @@ internal static class z_a1309 {
     /// it tries the wrapper, assignment and getter forms in that order. For a method it rewrites
     /// the argument list. The method returns as soon as one form applies.
     /// </summary>
-    private static void ConvertMethodCall(ref string line, ref int position, string name, z_a1281 method, bool isOwnClass, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, ref bool usedTempRef, ref bool declaredTemp) {
+    private static void ConvertMethodCall(ref string line, ref int position, string name, MemberDeclaration method, bool isOwnClass, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, System.Collections.Generic.Dictionary<string, int> tempNameCounts, string indent, bool isStatement, bool inExpression, ref bool usedTempRef, ref bool declaredTemp) {
         bool isQualified = z_a649.z_a673(line, position);
         string qualifier;
         if (isQualified) {
@@ -623,7 +623,7 @@ internal static class z_a1309 {
         usedTempRef = false;
         bool declaredTemp = false;
         VariableScope scope = VariableScope.Global;
-        System.Collections.Generic.List<z_a1281> methods = null;
+        System.Collections.Generic.List<MemberDeclaration> methods = null;
         if (kind == MethodTarget.ClassMethods) {
             if (classMethods.Count > 0) {
                 string classKey = z_a577.z_a591;
@@ -723,11 +723,11 @@ internal static class z_a1309 {
         z_a779.z_a854(header, out baseType, out typeArguments, out suffix);
         z_a937.z_a941(ref typeArguments);
         string convertedArguments = typeArguments;
-        z_a1206 returnType = null;
+        TypeInfo returnType = null;
         if (isMethod || isProperty) {
-            returnType = new z_a1206(baseType, namespaceName, convertedArguments, suffix, false);
+            returnType = new TypeInfo(baseType, namespaceName, convertedArguments, suffix, false);
         } else {
-            returnType = new z_a1206();
+            returnType = new TypeInfo();
         }
         bool hasSetter = false;
         bool hasGetter = false;
@@ -753,10 +753,10 @@ internal static class z_a1309 {
                 hasSetter = true;
             }
         }
-        z_a1281 method = new z_a1281(name, className, namespaceName, isIndexer, returnType, isPrivate, isProtected, isProperty, isMethod, isConstructor, hasModifier, hasSetter, hasGetter, declaration);
+        MemberDeclaration method = new MemberDeclaration(name, className, namespaceName, isIndexer, returnType, isPrivate, isProtected, isProperty, isMethod, isConstructor, hasModifier, hasSetter, hasGetter, declaration);
         string classKey = z_a577.z_a591;
         if (!classMethods.ContainsKey(classKey)) {
-            classMethods.Add(classKey, new System.Collections.Generic.List<z_a1281>());
+            classMethods.Add(classKey, new System.Collections.Generic.List<MemberDeclaration>());
         }
         classMethods[classKey].Add(method);
         if (!isPrivate && !method.z_a1266) {
@@ -1038,9 +1038,9 @@ internal static class z_a1309 {
                                     OperatorKind operatorKind = z_a392.z_a402(line);
                                     if (operatorKind != OperatorKind.OpNotConverted) {
                                         if (declaredTypes[z_a577.z_a591].z_a1305 == null) {
-                                            declaredTypes[z_a577.z_a591].z_a1305 = new System.Collections.Generic.List<z_a386>();
+                                            declaredTypes[z_a577.z_a591].z_a1305 = new System.Collections.Generic.List<OperatorOverload>();
                                         }
-                                        declaredTypes[z_a577.z_a591].z_a1305.Add(new z_a386(operatorKind));
+                                        declaredTypes[z_a577.z_a591].z_a1305.Add(new OperatorOverload(operatorKind));
                                     }
                                 }
                             } else {
@@ -1307,7 +1307,7 @@ internal static class z_a1309 {
     /// </summary>
     internal static void z_a1349(string name, string namespaceName, string className, bool isMember, string access, string typeArguments, bool isStatic, string arraySuffix, bool isReadOnly, bool isProtected, string typeName, bool isConstant, bool isEvent, int depth) {
         bool isPrivate = access == z_a1125.z_a1176;
-        z_a1258 variable = new z_a1258(name, namespaceName, className, isPrivate, typeName, typeArguments, arraySuffix, isStatic, isReadOnly, isProtected, isConstant, isEvent, depth);
+        VariableDeclaration variable = new VariableDeclaration(name, namespaceName, className, isPrivate, typeName, typeArguments, arraySuffix, isStatic, isReadOnly, isProtected, isConstant, isEvent, depth);
         VariableScope scope;
         if (isMember) {
             if (isPrivate || isProtected) {
@@ -1331,7 +1331,7 @@ internal static class z_a1309 {
         case VariableScope.ClassLevel:
             classKey = z_a577.z_a591;
             if (!classVariables.ContainsKey(classKey)) {
-                classVariables.Add(classKey, new System.Collections.Generic.List<z_a1258>());
+                classVariables.Add(classKey, new System.Collections.Generic.List<VariableDeclaration>());
             }
             classVariables[classKey].Add(variable);
             break;
@@ -1339,7 +1339,7 @@ internal static class z_a1309 {
             globalVariables.Add(variable);
             classKey = z_a577.z_a591;
             if (!classVariables.ContainsKey(classKey)) {
-                classVariables.Add(classKey, new System.Collections.Generic.List<z_a1258>());
+                classVariables.Add(classKey, new System.Collections.Generic.List<VariableDeclaration>());
             }
             classVariables[classKey].Add(variable);
             break;
@@ -1353,7 +1353,7 @@ internal static class z_a1309 {
         if (classVariables.Count > 0) {
             string classKey = z_a577.z_a591;
             if (classVariables.ContainsKey(classKey)) {
-                System.Collections.Generic.List<z_a1258> variables = classVariables[classKey];
+                System.Collections.Generic.List<VariableDeclaration> variables = classVariables[classKey];
                 for (int i = 0; i < variables.Count; i++) {
                     if (z_a649.z_a701(line, variables[i].z_a200, 0) != -1) {
                         if (!skipSpecial || !(variables[i].z_a200 == z_a1125.z_a1194)) {
@@ -1372,7 +1372,7 @@ internal static class z_a1309 {
             int dotIndex = classKey.LastIndexOf('.');
             string outerKey = classKey.Substring(0, dotIndex);
             if (classVariables.ContainsKey(outerKey)) {
-                System.Collections.Generic.List<z_a1258> variables = classVariables[outerKey];
+                System.Collections.Generic.List<VariableDeclaration> variables = classVariables[outerKey];
                 for (int i = 0; i < variables.Count; i++) {
                     if (variables[i].z_a874 && z_a649.z_a701(line, variables[i].z_a200, 0) != -1) {
                         if (!skipSpecial || !(variables[i].z_a200 == z_a1125.z_a1194)) {
@@ -1410,7 +1410,7 @@ internal static class z_a1309 {
     /// Rewrites each reference to a variable. After each rewrite the search position is moved by
     /// how far the reference start moved, so the scan continues past the new text.
     /// </summary>
-    private static void ConvertVariableReferences(ref string line, z_a1258 variable, VariableScope scope, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, string className, string currentMethod, ref bool changed, bool strictMatch) {
+    private static void ConvertVariableReferences(ref string line, VariableDeclaration variable, VariableScope scope, System.Text.StringBuilder notes, System.Collections.Generic.List<string> insertedLines, ref int insertIndex, string className, string currentMethod, ref bool changed, bool strictMatch) {
         string name = variable.z_a200;
         int position = -1;
         int start;
@@ -1424,14 +1424,14 @@ internal static class z_a1309 {
         }
     }
     internal static bool z_a1354(string name) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         return method != null && method.z_a878.z_a1248;
     }
     internal static string z_a1355(string name) {
         return z_a218.z_a259(name, classMethods, globalMethods);
     }
     internal static string z_a1356(string name) {
-        z_a1281 method = z_a218.z_a255(name, classMethods, globalMethods);
+        MemberDeclaration method = z_a218.z_a255(name, classMethods, globalMethods);
         if (method != null) {
             return method.z_a878.z_a1254;
         }
@@ -1521,7 +1521,7 @@ internal static class z_a1309 {
     internal static bool z_a133(string name) {
         return z_a114.z_a133(name, localVariables);
     }
-    internal static void z_a134(string name, System.Collections.Generic.List<z_a1258> variables) {
+    internal static void z_a134(string name, System.Collections.Generic.List<VariableDeclaration> variables) {
         z_a114.z_a134(name, localVariables, variables);
     }
     /// <summary>
@@ -1565,17 +1565,17 @@ internal static class z_a1309 {
     }
     private static void AddIndexer(string typeName, int indexCount, string name) {
         if (!indexers.ContainsKey(typeName)) {
-            indexers.Add(typeName, new System.Collections.Generic.List<z_a199>());
+            indexers.Add(typeName, new System.Collections.Generic.List<IndexerInfo>());
         }
-        indexers[typeName].Add(new z_a199(name, indexCount, false));
+        indexers[typeName].Add(new IndexerInfo(name, indexCount, false));
     }
-    internal static System.Collections.Generic.List<z_a199> z_a891(string typeName) {
+    internal static System.Collections.Generic.List<IndexerInfo> z_a891(string typeName) {
         string shortName = z_a649.z_a739(typeName);
         if (indexers.ContainsKey(shortName)) {
             return indexers[shortName];
         }
         // Unknown types get an empty list, never null.
-        return new System.Collections.Generic.List<z_a199>();
+        return new System.Collections.Generic.List<IndexerInfo>();
     }
     internal static bool z_a893(string name) {
         foreach (string interfaceKey in interfaces.Keys) {
@@ -1599,7 +1599,7 @@ internal static class z_a1309 {
     /// Returns the operators recorded for the first class or struct that matches the name, with
     /// found set to true. found is true even when that list is null.
     /// </summary>
-    internal static System.Collections.Generic.List<z_a386> z_a1368(string name, string namespaceName, out bool found) {
+    internal static System.Collections.Generic.List<OperatorOverload> z_a1368(string name, string namespaceName, out bool found) {
         if (declaredTypes != null) {
             foreach (string typeKey in declaredTypes.Keys) {
                 if (declaredTypes[typeKey].z_a1307 == TypeKind.ClassType || declaredTypes[typeKey].z_a1307 == TypeKind.StructType) {
@@ -1620,11 +1620,11 @@ internal static class z_a1309 {
     /// Adds an inherited property from a base type under the current class key. Members from Form
     /// and Control are kept out of the global table.
     /// </summary>
-    internal static void z_a1370(z_a871 member, string className, string namespaceName) {
-        z_a1281 method = new z_a1281(member.z_a200, className, namespaceName, false, member.z_a878, member.z_a873, member.z_a873, true, false, false, member.z_a874, member.z_a877 == false, false, "");
+    internal static void z_a1370(MemberData member, string className, string namespaceName) {
+        MemberDeclaration method = new MemberDeclaration(member.z_a200, className, namespaceName, false, member.z_a878, member.z_a873, member.z_a873, true, false, false, member.z_a874, member.z_a877 == false, false, "");
         string classKey = z_a577.z_a591;
         if (!classMethods.ContainsKey(classKey)) {
-            classMethods.Add(classKey, new System.Collections.Generic.List<z_a1281>());
+            classMethods.Add(classKey, new System.Collections.Generic.List<MemberDeclaration>());
         }
         classMethods[classKey].Add(method);
         // Form and Control members are only visible through the class table, so their common names
@@ -1633,7 +1633,7 @@ internal static class z_a1309 {
             globalMethods.Add(method);
         }
     }
-    internal static void z_a1371(z_a871 member, string className, string namespaceName) {
+    internal static void z_a1371(MemberData member, string className, string namespaceName) {
         z_a1349(member.z_a200, namespaceName, className, true, member.z_a873 ? "protected" : "public", member.z_a878.z_a1212, member.z_a874, member.z_a878.z_a1214, false, member.z_a873, member.z_a878.z_a1208, false, false, 0);
     }
     internal static bool z_a1372(string name, string baseName) {
@@ -1651,22 +1651,22 @@ internal static class z_a1309 {
     /// <summary>
     /// Indexer lists are keyed by the short owner type or interface name.
     /// </summary>
-    private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a199>> indexers = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a199>>();
+    private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<IndexerInfo>> indexers = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<IndexerInfo>>();
     private static System.Collections.Generic.Dictionary<string, DelegateInfo> delegates = new System.Collections.Generic.Dictionary<string, DelegateInfo>();
     private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, DelegateInfo>> classDelegates = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, DelegateInfo>>();
-    private static System.Collections.Generic.List<z_a1258> globalVariables = new System.Collections.Generic.List<z_a1258>();
-    private static System.Collections.Generic.List<z_a1258> localVariables = new System.Collections.Generic.List<z_a1258>();
+    private static System.Collections.Generic.List<VariableDeclaration> globalVariables = new System.Collections.Generic.List<VariableDeclaration>();
+    private static System.Collections.Generic.List<VariableDeclaration> localVariables = new System.Collections.Generic.List<VariableDeclaration>();
     /// <summary>
     /// Class-level tables are keyed by the class key from z_a591, for example "A.B". Nested-class
     /// lookups strip the last segment to reach the enclosing class.
     /// </summary>
-    private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a1258>> classVariables = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a1258>>();
-    private static System.Collections.Generic.List<z_a1281> globalMethods = new System.Collections.Generic.List<z_a1281>();
+    private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<VariableDeclaration>> classVariables = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<VariableDeclaration>>();
+    private static System.Collections.Generic.List<MemberDeclaration> globalMethods = new System.Collections.Generic.List<MemberDeclaration>();
     /// <summary>
     /// Every method is stored under its class key. Methods that are not private also appear in
     /// globalMethods, so the same object can be in both tables.
     /// </summary>
-    private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a1281>> classMethods = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<z_a1281>>();
+    private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<MemberDeclaration>> classMethods = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<MemberDeclaration>>();
     private class DelegateInfo {
         internal string OwnerClass;
         internal string Signature;

@@ -1257,13 +1257,13 @@ static class z_a65
 		return z_a106(heading, out unused, removeGenericList);
 	}
 
-	internal static z_a1061 z_a108(Stack<z_a1061> blocks)
+	internal static BlockInfo z_a108(Stack<BlockInfo> blocks)
 	{
 		// ToArray lists the top of the stack first, so the innermost loop block is returned, or
 		// null if there is none.
 		if (blocks != null && blocks.Count > 0)
 		{
-			z_a1061[] objStack = blocks.ToArray();
+			BlockInfo[] objStack = blocks.ToArray();
 			for (int index = 0; index < objStack.Length; index++)
 			{
 				switch (objStack[index].z_a1062)
@@ -1281,11 +1281,11 @@ static class z_a65
 
 	// Same as above, but a switch block also counts.
 
-	internal static z_a1061 z_a109(Stack<z_a1061> blocks)
+	internal static BlockInfo z_a109(Stack<BlockInfo> blocks)
 	{
 		if (blocks != null && blocks.Count > 0)
 		{
-			z_a1061[] objStack = blocks.ToArray();
+			BlockInfo[] objStack = blocks.ToArray();
 			for (int index = 0; index < objStack.Length; index++)
 			{
 				switch (objStack[index].z_a1062)

@@ -28,7 +28,7 @@ internal static class z_a949
     internal static void z_a972(ref string line, out bool unresolved) { DeclarationConverter.ConvertNamedArguments(ref line, out unresolved); }
     internal static bool z_a973(ref string arguments, int count, z_a1272[] parameters, out List<int> positions) { return DeclarationConverter.ReorderNamedArguments(ref arguments, count, parameters, out positions); }
     internal static void z_a974(ref string line, StringBuilder output) { DeclarationConverter.ConvertObjectInitializer(ref line, output); }
-    internal static void z_a975(ref string line, z_a1088 enumInfo, StringBuilder output, List<string> lines, int lineIndex, ref bool inComment, ref string pendingComment, ref bool hasAttribute, ref bool attributeHandled, ref string trailingComment, out bool handled) { DeclarationConverter.ConvertEnumMember(ref line, enumInfo, output, lines, lineIndex, ref inComment, ref pendingComment, ref hasAttribute, ref attributeHandled, ref trailingComment, out handled); }
+    internal static void z_a975(ref string line, ConversionState enumInfo, StringBuilder output, List<string> lines, int lineIndex, ref bool inComment, ref string pendingComment, ref bool hasAttribute, ref bool attributeHandled, ref string trailingComment, out bool handled) { DeclarationConverter.ConvertEnumMember(ref line, enumInfo, output, lines, lineIndex, ref inComment, ref pendingComment, ref hasAttribute, ref attributeHandled, ref trailingComment, out handled); }
     internal static void z_a976(ref string line) { DeclarationConverter.OptimizeIncrements(ref line); }
     // The doc comment conversion has the same name in both classes; DeclarationConverter.cs does
     // not hold it, so the member of JavaTargetConversion is called.

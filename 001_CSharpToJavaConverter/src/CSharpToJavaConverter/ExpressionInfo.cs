@@ -78,7 +78,7 @@ namespace CSharpToJavaConverter
             int _startCharPos;
             _g1112._g1127(declaredType, typeArguments, out _startLineNum, out _startCharPos);
 
-            _g732 position = new _g732(-1, -1, _startLineNum, _startCharPos);
+            GenericTypeIndexes position = new GenericTypeIndexes(-1, -1, _startLineNum, _startCharPos);
             TypeReference = new _g1801(declaredType, _g1112.Copyright_LorriVik_g1150, typeArguments, typeSuffix, false, position, isNullable);
 
             // This is skipped for package members, unlike the same step in MethodReference.
@@ -115,14 +115,14 @@ namespace CSharpToJavaConverter
                         // is treated as the return type.
                         if (isFunc && arguments.Length == 2 || !isFunc && arguments.Length == 1)
                         {
-                            parameters.Add(new Parameter("t", false, false, "", arguments[0].Trim(), "", "", new _g732(), null));
+                            parameters.Add(new Parameter("t", false, false, "", arguments[0].Trim(), "", "", new GenericTypeIndexes(), null));
                         }
                         else
                         {
                             int parameterCount = isFunc ? arguments.Length - 1 : arguments.Length;
                             for (int i = 0; i < parameterCount; i++)
                             {
-                                parameters.Add(new Parameter("t" + i.ToString(), false, false, "", arguments[i].Trim(), "", "", new _g732(), null));
+                                parameters.Add(new Parameter("t" + i.ToString(), false, false, "", arguments[i].Trim(), "", "", new GenericTypeIndexes(), null));
                             }
                         }
                         DelegateInfo = new MethodReference(Name, TypeName, false, TypeReference, isFieldOrVariableDeclaration, isMethodInvocation, false,

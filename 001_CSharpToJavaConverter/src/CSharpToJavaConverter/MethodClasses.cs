@@ -17,13 +17,13 @@ namespace CSharpToJavaConverter
         internal string ParameterType;
         internal string Modifiers;
         internal string Attributes;
-        internal _g732 Position;
+        internal GenericTypeIndexes Position;
         internal DelegateDefinition DelegateDefinition;
 
         private Parameter() { }
 
         internal Parameter(string name, bool isRef, bool isOut, string defaultValue, string parameterType, string modifiers, string attributes,
-            _g732 position, DelegateDefinition delegateDefinition)
+            GenericTypeIndexes position, DelegateDefinition delegateDefinition)
         {
             Name = name;
             IsRef = isRef;
@@ -91,7 +91,7 @@ namespace CSharpToJavaConverter
         internal ref string ArraySuffix => ref Modifiers;
         internal ref string GenericArguments => ref Attributes;
         internal ref string GenericSuffix => ref Attributes;
-        internal ref _g732 TypeInfo => ref Position;
+        internal ref GenericTypeIndexes TypeInfo => ref Position;
         internal ref DelegateDefinition Delegate => ref DelegateDefinition;
         internal ref DelegateDefinition DelegateType => ref DelegateDefinition;
         internal Parameter Copy => Clone;
@@ -128,7 +128,7 @@ namespace CSharpToJavaConverter
         internal int MaxParameterCount;
         internal List<Parameter> Parameters;
         internal bool HasDelegateParameter;
-        internal Copyright_LorriVik_g900 Signature;
+        internal CommentMessageWithNodeInfo Signature;
         internal _g1801 TypeReference;
         internal string DeclaringMethodName = "";
         internal string Alias = "";
@@ -203,7 +203,7 @@ namespace CSharpToJavaConverter
 
             // Signature is computed once here. Changing the counts or flags afterwards does not
             // update it; the third flag is true only when MinParameterCount > 0.
-            Signature = new Copyright_LorriVik_g900(ReturnsValue, IsExtensionMethod, IsLambda, MinParameterCount > 0,
+            Signature = new CommentMessageWithNodeInfo(ReturnsValue, IsExtensionMethod, IsLambda, MinParameterCount > 0,
                 MinParameterCount, MaxParameterCount, false);
         }
 

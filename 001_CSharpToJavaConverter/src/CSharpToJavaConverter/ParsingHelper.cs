@@ -219,7 +219,7 @@ internal static class ParsingHelper
 		return -1;
 	}
 
-	private static void ReplaceEnumeratorCurrent(List<string> lines, int start, int end, string enumeratorName, bool replaceCurrent, bool usesCurrent, bool isMapEntry, bool useCurrentVariable, _g1862 variable)
+	private static void ReplaceEnumeratorCurrent(List<string> lines, int start, int end, string enumeratorName, bool replaceCurrent, bool usesCurrent, bool isMapEntry, bool useCurrentVariable, FieldData variable)
 	{
 		for (var i = start; i <= end; i++)
 		{

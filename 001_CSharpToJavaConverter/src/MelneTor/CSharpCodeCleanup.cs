@@ -1800,7 +1800,7 @@ namespace MelneTor
 		/// Moves the class, struct and interface declarations of a file into the type dictionary.
 		/// The file is rewritten with the remaining code, or deleted when nothing remains.
 		/// </summary>
-		internal static void ExtractTypes(string code, string filePath, Dictionary<string, z_a204> types, Encoding encoding, out bool typesFound, out bool fileDeleted)
+		internal static void ExtractTypes(string code, string filePath, Dictionary<string, EmptyConstructorInfo> types, Encoding encoding, out bool typesFound, out bool fileDeleted)
 		{
 			typesFound = false;
 			fileDeleted = false;
@@ -1980,7 +1980,7 @@ namespace MelneTor
 										{
 											FileInfo fileInfo = new FileInfo(filePath);
 											string directory = fileInfo.DirectoryName;
-											types.Add(typeKey, new z_a204(typeKind, modifiers, typeParameters, constraints, headerLines, "", baseTypes, typeLines, namespaces, directory, encoding));
+											types.Add(typeKey, new EmptyConstructorInfo(typeKind, modifiers, typeParameters, constraints, headerLines, "", baseTypes, typeLines, namespaces, directory, encoding));
 										}
 
 										typeLines.Clear();

@@ -152,7 +152,7 @@ namespace deproj_renritro.tangible_tagliatelli_cs_0
 					if (closeParen > - 1) {
 						// Each getClass() target is passed through the handling for System.Type
 						// members so any member chained after it is translated too.
-						_g1883 typeInfo = new _g1883 ("System.Type", "", "", false, new _g661 (), false, _g553.None);
+						CSharpToJavaConverter.JavaType typeInfo = new CSharpToJavaConverter.JavaType ("System.Type", "", "", false, new GenericTypeIndexes (), false, _g553.None);
 						string target = _g1248._g1283 (code, pos, OperatorPrecedence.None);
 						if (target.Length > 0) {
 							int targetStart = _g1353.Copyright_LorriVik_g1360 (code, target, pos);
