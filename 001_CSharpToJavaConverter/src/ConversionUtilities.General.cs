@@ -2174,7 +2174,7 @@ internal static partial class ConversionUtilities
     }
 
     //text in code comments enclosed in XML-style tags named tagName is run through converter
-    internal static string ConvertTaggedComments(string code, string tagName, _a1434 converter)
+    internal static string ConvertTaggedComments(string code, string tagName, MangledTermFunction converter)
     {
         // With no tag name the code is returned unchanged.
         if (tagName.Length == 0)
@@ -2345,7 +2345,7 @@ internal static partial class ConversionUtilities
     /// Returns true at the first test that accepts the expression. additionalTest may be null and
     /// is consulted only after every built-in test has failed.
     /// </summary>
-    internal static bool IsConstantExpression(string expression, _a1397 additionalTest)
+    internal static bool IsConstantExpression(string expression, IsLocalVariableDelegate additionalTest)
     {
         expression = expression.Trim();
 

@@ -35,7 +35,7 @@ internal static class z_a779
 	internal static int z_a840(List<string> lines, int startIndex) => ConversionUtilities.FindNextNonDirectiveLine(lines, startIndex, true);
 	internal static int z_a840(List<string> lines, int startIndex, bool skipAlternateBranches, bool startsInsideBlockComment) => ConversionUtilities.FindNextNonDirectiveLine(lines, startIndex, skipAlternateBranches, startsInsideBlockComment);
 	internal static int z_a842(List<string> lines, int startIndex) => ConversionUtilities.FindPreviousCodeLine(lines, startIndex);
-	internal static bool z_a845(string expression, _a1397 additionalTest) => ConversionUtilities.IsConstantExpression(expression, additionalTest);
+	internal static bool z_a845(string expression, IsLocalVariableDelegate additionalTest) => ConversionUtilities.IsConstantExpression(expression, additionalTest);
 	internal static void z_a846(string line, List<string> lines, int index) => ConversionUtilities.RemoveBracesAroundSingleStatement(line, lines, index);
 	internal static void z_a851(ref string line) => ConversionUtilities.ConvertMultiDimensionalIndexers(ref line);
 	internal static void z_a852(ref string line, string name) => ConversionUtilities.RemoveSpaceBeforeParenthesis(ref line, name);
