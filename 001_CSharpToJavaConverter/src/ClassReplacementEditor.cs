@@ -25,7 +25,7 @@ internal static class ClassReplacementEditor
 
         // The dialog reports its result through out parameters; original and replacement are
         // meaningful only when accepted is true.
-        new z_a377(owner, z_a493.z_a495, out accepted, "", "", out original, out replacement);
+        new TypeReplacementForm(owner, z_a493.z_a495, out accepted, "", "", out original, out replacement);
         if (accepted)
         {
             // Removing first lets Add act as an upsert for a name that already exists.
@@ -104,7 +104,7 @@ internal static class ClassReplacementEditor
 
             bool accepted;
             string newOriginal, newReplacement;
-            new z_a377(owner, z_a493.z_a495, out accepted, original, replacement, out newOriginal, out newReplacement);
+            new TypeReplacementForm(owner, z_a493.z_a495, out accepted, original, replacement, out newOriginal, out newReplacement);
             if (accepted)
             {
                 if (classReplacements.ContainsKey(original))

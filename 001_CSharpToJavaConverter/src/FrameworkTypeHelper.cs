@@ -236,7 +236,7 @@ static class FrameworkTypeHelper
     {
         if (!TypeInfoExtracted)
         {
-            _a590 dialog = new _a590("Extracting .NET Framework Type Information...",
+            CSharpToVBConverter.frmWait dialog = new CSharpToVBConverter.frmWait("Extracting .NET Framework Type Information...",
                 "Please wait for the extraction of .NET framework type information", 
                 IsTypeInfoExtracted);
 

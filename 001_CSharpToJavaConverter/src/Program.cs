@@ -128,7 +128,7 @@ internal static class ProjectConverter
 			else if (!_g456._g483)
 			{
 				bool proceed = true;
-				new _g639(AppUI.MainForm, sourceFolder, "", references, ref proceed, "html\\hs100.htm");
+				new frmAssemblyResolution(AppUI.MainForm, sourceFolder, "", references, ref proceed, "html\\hs100.htm");
 
 				if (!proceed)
 				{

@@ -623,7 +623,7 @@ class _g54
             else
             {
                 // show waitform meanwhile
-                Copyright_LorriVik_g865 waitForm = new Copyright_LorriVik_g865("Extracting .NET Framework Type Information...", "Please wait for the extraction of .NET framework type information", new CheckHandler(Copyright_LorriVik_g60));
+                CSharpToVBConverter.frmWait waitForm = new CSharpToVBConverter.frmWait("Extracting .NET Framework Type Information...", "Please wait for the extraction of .NET framework type information", new CheckHandler(Copyright_LorriVik_g60));
                 // This is modal and owned by AppUI.MainForm, so the method returns only after the
                 // dialog closes.
                 waitForm.ShowDialog(AppUI.MainForm);
