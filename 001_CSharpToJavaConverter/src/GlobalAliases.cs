@@ -273,43 +273,43 @@ global using PointerDimension = z_a1272;
 global using MemberMatchOptions = CommentMessageWithNodeInfo;
 global using z_a151 = Edition;
 
-// Engine helpers of the main pass and their z_a/_g build names (issues 9 and 10, ctx)
+// Engine helpers of the main pass and their z_a/_g build names
 global using _g2014 = Syntax.StmntAndLine;
 global using SourceLanguageType = CodeLanguage;
 
-// Type scans and SharedProjectHelper's records (issues 9 and 10, ctx2)
+// Type scans and SharedProjectHelper's records
 global using TypeDeclInHierarchInfo = z_a1302;
 
-// Expressions, member and library calls, type names (issue 11)
-// (lib3: the _g524 build's delegate record; the helper-class kind MemberConversions names)
+// Expressions, member and library calls, type names
+// The _g524 build's delegate record; the helper-class kind MemberConversions names
 global using _g2088 = _g2263;
 global using _g1746 = _g2263;
 global using DelegateDefinition = _g2263;
 global using DelegateDetails = _g2263;
 global using PrimitiveArrayKind = HelperClass;
 global using _g1818 = BlockType;
-// (lib2: assembly references and type knowledge)
+// Assembly references and type knowledge
 global using ReferenceInfo = SystemReferenceItem;
 global using ElvaLin_g2050 = Copyright_LorriVik_g2050;
 global using _g32 = CodeLanguage;
 global using _g35 = CodeLanguage;
 global using CodeSubject = CodeLanguage;
-// (lib4: the assembly inventory, its helpers and the type names of project types)
+// The assembly inventory, its helpers and the type names of project types
 global using InventorySource = CodeOrigin;
 
-// Final pass, helper classes, formatting pass and notes (issue 12)
+// Final pass, helper classes, formatting pass and notes
 global using CommentTypeInfo = MessageDefinition;
 global using ConversionMessage = MessageDefinition;
 
-// Project and folder conversion, history and command line (issue 16)
+// Project and folder conversion, history and command line
 global using ProjectType = SourceKind;
 
-// Member replacements: the rule record and its lookup arguments under their other names (issue 15, repl)
+// Member replacements: the rule record and its lookup arguments under their other names
 global using MethodJavaNameAndCSharpName = ReplacementItem;
 global using LocalTypeInformation = UsingTypeAlias;
 global using AbstractMemberModel = OperatorOverload;
 
-// Engine driver and member tracker (issues 9 and 10, drv2)
+// Engine driver and member tracker
 global using _g1651 = CodeLanguage;
 global using InsertionPoint = ControlBlockType;
 global using ConvertedTypeInfo = KnownType;
