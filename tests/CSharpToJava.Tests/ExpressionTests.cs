@@ -2,8 +2,7 @@ using Xunit;
 
 /// <summary>
 /// The member-replacement primitives and type-name steps the expression conversion rests on, as
-/// the converter calls them on a C# line (issue 11). Rename this file to ExpressionTests.cs once
-/// MemberConversion.CallsAndProperties.cs, the façades over it and DelegateConverter.cs are in the build.
+/// the converter calls them on a C# line.
 /// </summary>
 public class ExpressionTests
 {

@@ -8,7 +8,7 @@ using static MainWindowTests;
 
 /// <summary>
 /// Options set through the options dialog's own controls and store members change the next
-/// conversion (issues 15 and 21).
+/// conversion.
 /// </summary>
 public class OptionsTests
 {
