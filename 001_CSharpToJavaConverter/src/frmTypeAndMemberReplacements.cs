@@ -26,8 +26,8 @@ class frmTypeAndMemberReplacements : Form
 	private ColumnHeader colOriginalType;
 	private ColumnHeader colReplacementType;
 	/// <summary>
-	/// Both maps are replaced in the constructor by the settings objects; edits go straight into
-	/// those objects until OK saves them.
+	/// Both maps are replaced in the constructor by copies of the settings objects; edits stay in
+	/// those copies until OK saves them.
 	/// </summary>
 	private Dictionary<string, List<ReplacementItem>> memberReplacements = new Dictionary<string, List<ReplacementItem>>();
 	private Dictionary<string, string> typeReplacements = new Dictionary<string, string>();
