@@ -7,10 +7,14 @@ using Xunit;
 public class EngineTests
 {
 	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
-	// program's own window thread), so each test gets a Windows Forms context of its own.
-	public EngineTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-
-	private static string Convert(string code) => ConvertCSharpToJava.Convert(code, false, "");
+	// program's own window thread), so each conversion gets a Windows Forms context of its own. It is
+	// set in the test, not in the constructor, where xUnit's context would wrap it and wait for the
+	// worker's end on a thread that no longer pumps.
+	private static string Convert(string code)
+	{
+		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+		return ConvertCSharpToJava.Convert(code, false, "");
+	}
 
 	[Fact]
 	public void AClassWithAPropertyAConstructorAForeachAndAStringComparisonBecomesJava()

@@ -14,19 +14,18 @@ public class MainWindowTests : IDisposable
 {
 	private readonly string dir = Path.Combine(Path.GetTempPath(), "c2j-window-" + Guid.NewGuid().ToString("N"));
 
-	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
-	// program's own window thread), so each test gets a Windows Forms context of its own.
-	public MainWindowTests()
-	{
-		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-		Directory.CreateDirectory(this.dir);
-	}
+	public MainWindowTests() => Directory.CreateDirectory(this.dir);
 
 	public void Dispose() => Directory.Delete(this.dir, true);
 
+	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
+	// program's own window thread), so the window gets a Windows Forms context of its own. It is
+	// set in the test, not in the constructor, where xUnit's context would wrap it and wait for the
+	// worker's end on a thread that no longer pumps.
 	/// <summary>The window as Main makes and shows it; its Load sets up the menu and the samples.</summary>
 	internal static frmMain Show()
 	{
+		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 		Program.MainForm = new frmMain();
 		Program.StartUp(new string[0]);
 		Program.MainForm.Show();
@@ -90,6 +89,7 @@ public class MainWindowTests : IDisposable
 	[Fact]
 	public void TheSnippetTabConvertsItsSourceIntoJava()
 	{
+		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 		using (var window = new frmMain())
 		{
 			Program.MainForm = window;

@@ -13,8 +13,14 @@ using static MainWindowTests;
 public class OptionsTests
 {
 	// The window's conversion waits for its worker while it pumps this thread's messages (as on the
-	// program's own window thread), so each test gets a Windows Forms context of its own.
-	public OptionsTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+	// program's own window thread), so each conversion gets a Windows Forms context of its own. It is
+	// set in the test, not in the constructor, where xUnit's context would wrap it and wait for the
+	// worker's end on a thread that no longer pumps.
+	private static string Convert(string code)
+	{
+		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+		return ConvertCSharpToJava.Convert(code, true, "");
+	}
 
 	private const string Source = "class Program\n{\n    void Test(int x)\n    {\n        if (x > 0)\n        {\n            x = 0;\n        }\n    }\n}\n";
 
@@ -25,12 +31,12 @@ public class OptionsTests
 		{
 			Field<RadioButton>(braces, "optOpeningBracesOnSameLine").Checked = true;
 			braces.StoreData();
-			string sameLine = ConvertCSharpToJava.Convert(Source, true, "");
+			string sameLine = Convert(Source);
 			Assert.Contains("if (x > 0) {", sameLine);
 
 			Field<RadioButton>(braces, "optOpeningBracesOnSeparateLine").Checked = true;
 			braces.StoreData();
-			string separateLine = ConvertCSharpToJava.Convert(Source, true, "");
+			string separateLine = Convert(Source);
 			Assert.DoesNotContain("if (x > 0) {", separateLine);
 			Assert.Contains("if (x > 0)", separateLine);
 		}
@@ -51,7 +57,7 @@ public class OptionsTests
 			Assert.True(replacements.SaveStringReplacementsToFile());
 			try
 			{
-				string converted = ConvertCSharpToJava.Convert("class Program\n{\n    int counter = 1;\n}\n", true, "");
+				string converted = Convert("class Program\n{\n    int counter = 1;\n}\n");
 				Assert.Contains("total", converted);
 				Assert.DoesNotContain("counter", converted);
 			}
@@ -76,7 +82,7 @@ public class OptionsTests
 			typesAndMembers.StoreCustomMemberReplacements();
 			try
 			{
-				string converted = ConvertCSharpToJava.Convert("using System.Text;\nclass Program\n{\n    private StringBuilder sb = new StringBuilder();\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n", true, "");
+				string converted = Convert("using System.Text;\nclass Program\n{\n    private StringBuilder sb = new StringBuilder();\n    void Test()\n    {\n        Foo f = null;\n    }\n}\n");
 				Assert.Contains("Bar f = null;", converted);
 				Assert.Contains("private StringBuffer sb = new StringBuffer();", converted);
 			}
@@ -97,7 +103,7 @@ public class OptionsTests
 		ConverterSettings.CopyUnconvertedTag = "TRACE";
 		try
 		{
-			string converted = ConvertCSharpToJava.Convert("class Program\n{\n    void Test()\n    {\n#if DEBUG\n        Log(1);\n#endif\n#if TRACE\n        string  s = null;\n#endif\n    }\n}\n", true, "");
+			string converted = Convert("class Program\n{\n    void Test()\n    {\n#if DEBUG\n        Log(1);\n#endif\n#if TRACE\n        string  s = null;\n#endif\n    }\n}\n");
 			Assert.DoesNotContain("Log(1)", converted);
 			Assert.DoesNotContain("#if", converted);
 			Assert.Contains("string  s = null;", converted);
@@ -121,7 +127,7 @@ public class OptionsTests
 			indentation.SaveOptions();
 			try
 			{
-				string converted = ConvertCSharpToJava.Convert("namespace Shapes\n{\n    public class Foo\n    {\n        private int x;\n    }\n}\n", true, "");
+				string converted = Convert("namespace Shapes\n{\n    public class Foo\n    {\n        private int x;\n    }\n}\n");
 				string[] lines = converted.Replace("\r", "").Split('\n');
 				Assert.Contains("public class Foo", lines);
 				Assert.Contains("  private int x;", lines);
