@@ -509,8 +509,7 @@ internal static partial class _g524
 				int position;
 				// This reads the leading argument index. It stops either at a digit that ends the
 				// item, at the ',' that starts an alignment or at the ':' that starts a format. The
-				// item is then cut to what
-				// follows, so the width and format loop never sees the index.
+				// item is then cut to what follows, so the width and format loop never sees the index.
 				for (position = 0; position < item.Length; position++)
 				{
 					if (!Char.IsWhiteSpace(item[position]))
