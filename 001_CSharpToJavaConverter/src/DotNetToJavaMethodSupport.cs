@@ -270,6 +270,7 @@ internal static partial class DotNetToJavaMethodSupport
 				// The operand is searched for from the operator onward, so its first textual match
 				// after the operator is taken as its position.
 				int endIndexOfString = StringFunctions.IndexOf(code, stringToHandle, tokenIndex) + stringToHandle.Length;
+				int comparisonStart = assignmentIndex;
 
 				if (targetType == DataType.String && CompilerSettings.CompilerToUse != CodeLanguage.CPlusCode && ConversionOptions.DefaultUseStringHelper)
 				{
@@ -306,14 +307,14 @@ internal static partial class DotNetToJavaMethodSupport
 				// indexes move by the inserted length to stay on target.
 				if (handleNotEquals && targetType != DataType.Decimal)
 				{
-					code = code.Insert(assignmentIndex, "! ");
+					code = code.Insert(comparisonStart, "! ");
 					assignmentIndex = assignmentIndex + "! ".Length;
 					nextTokenIndex = nextTokenIndex + "! ".Length;
 					// Keeps a space before the inserted "!" so it does not join the token before
 					// it.
-					if (assignmentIndex > 2 && code[assignmentIndex - 3] != ' ')
+					if (comparisonStart > 0 && code[comparisonStart - 1] != ' ')
 					{
-						code = code.Insert(assignmentIndex - 2, " ");
+						code = code.Insert(comparisonStart, " ");
 						assignmentIndex = assignmentIndex + 1;
 						nextTokenIndex = nextTokenIndex + 1;
 					}
