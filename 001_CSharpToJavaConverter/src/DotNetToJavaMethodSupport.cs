@@ -375,6 +375,23 @@ internal static partial class DotNetToJavaMethodSupport
 					assignmentIndex = CodeEditing.GetCodeStartIndex(code, target, startIndexOfString, false, true);
 					nextTokenIndex = assignmentIndex + target.Length;
 				}
+				else if (targetType == DataType.Decimal)
+				{
+					// Decimals keep the operator inside the compareTo test, as in the forward form,
+					// so no "!" prefix is needed for them.
+					string replacement;
+					if (prependedHandleNotEquals)
+					{
+						replacement = target + ".compareTo(" + stringToHandle + ") != 0";
+					}
+					else
+					{
+						replacement = target + ".compareTo(" + stringToHandle + ") == 0";
+					}
+					CodeEditing.Replace(ref code, startIndexOfString, nextTokenIndex - startIndexOfString, replacement);
+					assignmentIndex = CodeEditing.GetCodeStartIndex(code, target, startIndexOfString, false, true);
+					nextTokenIndex = assignmentIndex + target.Length;
+				}
 				else
 				{
 					// The call is written on target even though the operand stood on the left; for
@@ -384,7 +401,7 @@ internal static partial class DotNetToJavaMethodSupport
 					assignmentIndex = CodeEditing.GetCodeStartIndex(code, target, startIndexOfString, false, true);
 					nextTokenIndex = assignmentIndex + target.Length;
 				}
-				if (prependedHandleNotEquals)
+				if (prependedHandleNotEquals && targetType != DataType.Decimal)
 				{
 					code = code.Insert(startIndexOfString, "! ");
 					assignmentIndex = assignmentIndex + "! ".Length;
