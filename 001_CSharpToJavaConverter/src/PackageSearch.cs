@@ -818,20 +818,20 @@ internal class PackageSearch
     }
 
     /// <summary>
-    /// Looks up the raw name, then the name with its enclosure stripped, in the cache. A result
-    /// found under the stripped name is stored under the stripped name only.
+    /// Looks up the raw name, then the name with its enclosure stripped, each with argCount, in
+    /// the cache. A result found under the stripped name is stored under the stripped name only.
     /// </summary>
     internal bool HasBindingTypeMatch(string methodName, int argCount)
     {
         bool exists;
-        if (bindingMatchCache.TryGetValue(methodName, out exists))
+        if (bindingMatchCache.TryGetValue(methodName + "," + argCount, out exists))
         {
             return exists;
         }
         string noEnclose = EnclosureUtility.StripEnclosure(methodName);
         if (noEnclose.Length > 0)
         {
-            if (bindingMatchCache.TryGetValue(noEnclose, out exists))
+            if (bindingMatchCache.TryGetValue(noEnclose + "," + argCount, out exists))
             {
                 return exists;
             }
@@ -842,11 +842,11 @@ internal class PackageSearch
         {
             if (su.HasBindingTypeMatch(methodName, argCount))
             {
-                bindingMatchCache.Add(methodName, true);
+                bindingMatchCache.Add(methodName + "," + argCount, true);
                 return true;
             }
         }
-        bindingMatchCache.Add(methodName, false);
+        bindingMatchCache.Add(methodName + "," + argCount, false);
         return false;
     }
 
@@ -857,7 +857,7 @@ internal class PackageSearch
     internal bool HasBindingTypeMatch(string methodName, int count, out string methodNameUsed)
     {
         bool exists;
-        if (bindingMatchCache.TryGetValue(methodName, out exists))
+        if (bindingMatchCache.TryGetValue(methodName + "," + count, out exists))
         {
             methodNameUsed = methodName;
             return exists;
@@ -865,7 +865,7 @@ internal class PackageSearch
         string noEnclose = EnclosureUtility.StripEnclosure(methodName);
         if (noEnclose.Length > 0)
         {
-            if (bindingMatchCache.TryGetValue(noEnclose, out exists))
+            if (bindingMatchCache.TryGetValue(noEnclose + "," + count, out exists))
             {
                 methodNameUsed = noEnclose;
                 return exists;
@@ -876,11 +876,11 @@ internal class PackageSearch
         {
             if (su.HasBindingTypeMatch(methodName, count, out methodNameUsed))
             {
-                bindingMatchCache.Add(methodName, true);
+                bindingMatchCache.Add(methodName + "," + count, true);
                 return true;
             }
         }
-        bindingMatchCache.Add(methodName , false);
+        bindingMatchCache.Add(methodName + "," + count, false);
         methodNameUsed = "";
         return false;
     }
