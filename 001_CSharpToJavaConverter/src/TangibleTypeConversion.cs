@@ -369,8 +369,9 @@ internal static class TangibleTypeConversion
 								int genericParamsStart;
 								int genericParamsEnd;
 								string replacementGenerics;
+								bool fail = false;
 
-								if (PartsMatchWithGenericsMatches(code, index + unqualifiedName.Length, keyGenericParameters, replacementGenericParameters, out genericParamsStart, out genericParamsEnd, out replacementGenerics))
+								if (TypeUsageHelper.IsReplaceableAt(code, index, unqualifiedName, replacement, out fail) && PartsMatchWithGenericsMatches(code, index + unqualifiedName.Length, keyGenericParameters, replacementGenericParameters, out genericParamsStart, out genericParamsEnd, out replacementGenerics))
 								{
 									if (replacementGenerics.Length > 0)
 									{
@@ -405,14 +406,7 @@ internal static class TangibleTypeConversion
 										}
 									}
 
-									// In this pass the arguments are rewritten before the usage
-									// check. When the check then rejects the name, the rewritten
-									// arguments remain in the code.
-									bool fail = false;
-									if (TypeUsageHelper.IsReplaceableAt(code, index, unqualifiedName, replacement, out fail))
-									{
-										CodeTextHelper.Replace(ref code, index, unqualifiedName.Length, fail ? replacementSinglePartName.TrimEnd('?') : replacementSinglePartName);
-									}
+									CodeTextHelper.Replace(ref code, index, unqualifiedName.Length, fail ? replacementSinglePartName.TrimEnd('?') : replacementSinglePartName);
 								}
 							}
 						}
