@@ -520,16 +520,20 @@ internal class TypeInfoCache
     }
 
     /// <summary>
-    /// Gets whether the enum type name is contained in the dictionary, under its unqualified name.
+    /// Gets whether the enum type name is contained in the list of any file.
     /// </summary>
     /// <param name="enumTypeName"> The enum type name. </param>
     /// <returns> Returns whether the enum type is contained in the dictionary. </returns>
     internal bool IsKnownEnumType(string enumTypeName)
     {
         string unqualifiedName = TypeNameHelper.GetUnqualifiedName(enumTypeName);
-        // This uses the unqualified name as the dictionary key, while AddEnumType keys by file
-        // name, so only entries stored under that name are found.
-        return enumTypes.ContainsKey(unqualifiedName) && enumTypes[unqualifiedName].Contains(enumTypeName);
+        // The lists of all files are searched, since AddEnumType keys them by file name.
+        foreach (List<string> fileEnumTypes in enumTypes.Values)
+        {
+            if (fileEnumTypes.Contains(enumTypeName))
+                return true;
+        }
+        return false;
     }
 
     /// <summary>
@@ -572,16 +576,20 @@ internal class TypeInfoCache
     }
 
     /// <summary>
-    /// Gets whether the enum member name is contained in the dictionary, under its unqualified name.
+    /// Gets whether the enum member name is contained in the list of any file.
     /// </summary>
     /// <param name="enumMemberName"> The enum member name. </param>
     /// <returns> Returns whether the enum member is contained in the dictionary. </returns>
     internal bool IsKnownEnumMember(string enumMemberName)
     {
         string unqualifiedName = TypeNameHelper.GetUnqualifiedName(enumMemberName);
-        // Lists are keyed by the unqualified name here, unlike AddEnumMember's file-name key. Only
-        // lists stored under that key are searched.
-        return enumMembers.ContainsKey(unqualifiedName) && enumMembers[unqualifiedName].Contains(enumMemberName);
+        // The lists of all files are searched, since AddEnumMember keys them by file name.
+        foreach (List<string> fileEnumMembers in enumMembers.Values)
+        {
+            if (fileEnumMembers.Contains(enumMemberName))
+                return true;
+        }
+        return false;
     }
     
     /// <summary>
