@@ -60,9 +60,6 @@ internal static class MemberReplacementHandler
         {
             string fullClassName = lvMemberClasses.SelectedItems[0].Text;
 
-            if (normalClassesToAdd.ContainsKey(fullClassName))
-                normalClassesToAdd.Remove(fullClassName);
-
             if (memberReplacementsList.ContainsKey(fullClassName))
             {
                 List<ReplacementItem> memberReplacements = memberReplacementsList[fullClassName];
@@ -73,6 +70,9 @@ internal static class MemberReplacementHandler
                 }
                 memberReplacementsList.Remove(fullClassName);
             }
+
+            if (normalClassesToAdd.ContainsKey(fullClassName))
+                normalClassesToAdd.Remove(fullClassName);
 
             lvMemberClasses.Items.Remove(lvMemberClasses.SelectedItems[0]);
             return true;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -79,6 +80,14 @@ public class OptionsTests
 			Dictionary<string, string> types = Field<Dictionary<string, string>>(typesAndMembers, "typeReplacements");
 			types["Foo"] = "Bar";
 			types["System.Text.StringBuilder"] = "StringBuffer";
+			// A type that has member rules keeps its replacement when its delete is answered No.
+			Dictionary<string, List<ReplacementItem>> members = Field<Dictionary<string, List<ReplacementItem>>>(typesAndMembers, "memberReplacements");
+			members["Foo"] = new List<ReplacementItem> { new ReplacementItem("Count", false, false, false, 0, "size", false, false, false, "", 0, false, "") };
+			form.Controls.Add(typesAndMembers);
+			form.Show();
+			Field<ListView>(typesAndMembers, "lsvClasses").Items.Add("Foo").Selected = true;
+			using (Answer(box => box.Controls.OfType<Button>().First(button => button.Text.Replace("&", "") == "No").PerformClick()))
+				Field<Button>(typesAndMembers, "cmdDeleteClassName").PerformClick();
 			typesAndMembers.StoreCustomMemberReplacements();
 			try
 			{
@@ -90,6 +99,7 @@ public class OptionsTests
 			{
 				types.Remove("Foo");
 				types.Remove("System.Text.StringBuilder");
+				members.Remove("Foo");
 				typesAndMembers.StoreCustomMemberReplacements();
 			}
 		}
