@@ -285,8 +285,10 @@ internal static class StringReplacements
 					catch
 					{
 						MessageBox.Show("The regex expression " + objFrom.ToString() + " caused an exception when tested.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-						// Returning here leaves the settings unchanged, while ReplacementList
-						// holds only the rows before the failing one.
+						// Returning here leaves the settings unchanged, and ReplacementList is
+						// read back from them.
+						ReplacementList.Clear();
+						LoadReplacements();
 						return;
 					}
 				}
