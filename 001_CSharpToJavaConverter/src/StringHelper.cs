@@ -115,7 +115,7 @@ internal static class StringHelper
 		}
 		// Longer literals are accepted only as escape forms; whether \0 and \x count depends on
 		// the current language.
-		if (literal.Length > 4 && (literal[2] == 'u' || (TargetLanguage.SourceCodeType != CodeLanguage.CSharpCode && literal[3] == '0') || (TargetLanguage.SourceCodeType != CodeLanguage.JavaCode && literal[3] == 'x') || literal[3] == 'U'))
+		if (literal.Length > 4 && (literal[2] == 'u' || (TargetLanguage.SourceCodeType != CodeLanguage.CSharpCode && literal[2] == '0') || (TargetLanguage.SourceCodeType != CodeLanguage.JavaCode && literal[2] == 'x') || literal[2] == 'U'))
 		{
 			return true;
 		}

@@ -58,6 +58,7 @@ public class StringHelperTests
 		Assert.True(StringFunctions.IsInLineComment(code, code.LastIndexOf('b')));
 		Assert.True(StringFunctions.IsInStringLiteral(code, code.IndexOf('c')));
 		Assert.True(StringFunctions.IsInCharLiteral("x = 'c';", 5));
+		Assert.True(StringHelper.IsCharLiteral("'\\x41'"));
 	}
 
 	[Fact]
