@@ -938,15 +938,14 @@ internal static class z_a1309 {
                         }
                     }
                     // Interfaces do not push onto typeStack, so the scope entered by z_a581 at the
-                    // interface header is left here. z_a582 runs on every closing brace while
-                    // inInterface is set, not only on the final brace of the interface.
+                    // interface header is left here, on the brace that closes the interface.
                     if (inInterface) {
                         interfaceDepth -= 1;
                         if (interfaceDepth == 0) {
                             inInterface = false;
                             interfaceName = "";
+                            z_a577.z_a582();
                         }
-                        z_a577.z_a582();
                     }
                     // The namespace depth is only adjusted while z_a583 reports an open namespace;
                     // otherwise namespaceStack could be empty and Peek would throw.
