@@ -423,8 +423,8 @@ static partial class TargetLanguage
 	}
     internal static string GetKeywordEquivalent(string keyword)
     {
-        // Only the keywords listed here map to themselves; any other input, including "false" or
-        // "base", returns the this keyword.
+        // Only the keywords listed here are checked; any other input, including "false" or
+        // "base", is returned as it is.
         if (keyword == Keywords.This)
             return Keywords.This;	// this, super, base
         else if (keyword == Keywords.True)
@@ -436,7 +436,7 @@ static partial class TargetLanguage
         else if (keyword == Keywords.New)
             return Keywords.New;
         else
-            return Keywords.This;
+            return keyword;
     }
     /// <summary>
     /// Order matters: a type declared as a class in the current code returns false before the
