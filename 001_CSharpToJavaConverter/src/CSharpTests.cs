@@ -862,15 +862,15 @@ internal static class CSharpTests
     /// </summary>
     internal static bool StartsWithControlStatement(string statement)
     {
-        if (StringFunctions.StartsWith(statement.TrimStart(), Keywords.If))
+        if (TextSearch.StartsWithKeyword(statement.TrimStart(), Keywords.If, false, true))
             return true;
-        if (StringFunctions.StartsWith(statement.TrimStart(), Keywords.Else))
+        if (TextSearch.StartsWithKeyword(statement.TrimStart(), Keywords.Else, false, true))
             return true;
-        if (StringFunctions.StartsWith(statement.TrimStart(), Keywords.While))
+        if (TextSearch.StartsWithKeyword(statement.TrimStart(), Keywords.While, false, true))
             return true;
-        if (StringFunctions.StartsWith(statement.TrimStart(), Keywords.Do))
+        if (TextSearch.StartsWithKeyword(statement.TrimStart(), Keywords.Do, false, true))
             return true;
-        if (StringFunctions.StartsWith(statement.TrimStart(), Keywords.For))
+        if (TextSearch.StartsWithKeyword(statement.TrimStart(), Keywords.For, false, true))
             return true;
         return false;
     }

@@ -31,6 +31,10 @@ public class EngineTests
 		Assert.Contains("setName(name);", java);
 		Assert.Contains("for (tangible.EventHandler<tangible.EventArgs> listener : Changed.listeners())", java);
 		Assert.Contains("listener.invoke(this, tangible.EventArgs.Empty);", java);
+
+		// A call whose name begins with "do" is no do loop: its left operand of ?? is called once.
+		string called = Convert("public class Shop\n{\n    private string Find() { return null; }\n    private void doShow(string s) { }\n    public void Run()\n    {\n        doShow(Find() ?? \"none\");\n    }\n}");
+		Assert.Contains("doShow((tempVar != null) ? tempVar : \"none\");", called);
 	}
 
 	[Fact]
