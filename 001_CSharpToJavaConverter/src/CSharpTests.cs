@@ -766,7 +766,8 @@ internal static class CSharpTests
             if (ConversionContext.Language == LanguageKind.VB && TextSearch.IndexOfCode(text, "(Of ", parenIndex, false, true) == parenIndex)
             {
                 int PostGenericParam = Brackets.FindClosing(text, parenIndex, BracketKind.Round);
-                parenIndex = PostGenericParam;
+                if (PostGenericParam > -1)
+                    parenIndex = PostGenericParam;
             }
             else
             {
