@@ -987,9 +987,9 @@ class AssemblyReference
                 int currPos = _g908._g909(line, methodInfo._g524, VariableScope.Global, version - 1, methodInfo._g1583, methodInfo.Copyright_LorriVik_g1170, methodInfo._g1584, "", true, out string methodArguments, out _, qualifier, out int methodArgsBeginPos, out int methodArgCount, noArgumentOptions, false, blank, isMsCorLib ? CodeOrigin.MsCorLib : CodeOrigin.ReferencedAssembly);
                 if (currPos == version)
                 {
-                    _g1049._g1059(ref line, methodInfo._g524, ref methodArgsBeginPos, ref currPos, ref methodArgCount, methodArguments, methodInfo._g1592._g1814, argsList, ref indexA, sLine, _g193._g219(line));
+                    _g1049._g1059(ref line, methodInfo._g524, ref methodArgsBeginPos, ref currPos, ref methodArgCount, methodArguments, methodInfo._g1592 != null ? methodInfo._g1592._g1814 : null, argsList, ref indexA, sLine, _g193._g219(line));
 
-                    MemberConversion.ConvertPropertyAccess(ref line, methodInfo._g524, currPos, true, methodInfo._g1586, methodInfo._g1592._g1821, ref methodArgCount);
+                    MemberConversion.ConvertPropertyAccess(ref line, methodInfo._g524, currPos, true, methodInfo._g1586, methodInfo._g1592 != null && methodInfo._g1592._g1821, ref methodArgCount);
 
                     // This is true when the member is flagged _g1586 and the text at the match
                     // begins with _g1782 plus the member name. That decides which of the three
