@@ -526,7 +526,6 @@ internal class TypeInfoCache
     /// <returns> Returns whether the enum type is contained in the dictionary. </returns>
     internal bool IsKnownEnumType(string enumTypeName)
     {
-        string unqualifiedName = TypeNameHelper.GetUnqualifiedName(enumTypeName);
         // The lists of all files are searched, since AddEnumType keys them by file name.
         foreach (List<string> fileEnumTypes in enumTypes.Values)
         {
@@ -582,7 +581,6 @@ internal class TypeInfoCache
     /// <returns> Returns whether the enum member is contained in the dictionary. </returns>
     internal bool IsKnownEnumMember(string enumMemberName)
     {
-        string unqualifiedName = TypeNameHelper.GetUnqualifiedName(enumMemberName);
         // The lists of all files are searched, since AddEnumMember keys them by file name.
         foreach (List<string> fileEnumMembers in enumMembers.Values)
         {
